@@ -1,0 +1,12 @@
+public  class  MapManager
+{
+    /// <summary>
+    /// Level id last clicked on the map.
+    /// </summary>
+    public int clickLevelID;
+    public MapManager()
+    {
+        
+    }
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RPCDefine
+{
+    public const string RPC_FIGHT_START = "RPC_FightStart";
+}

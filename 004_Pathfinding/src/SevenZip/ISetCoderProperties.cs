@@ -1,0 +1,10 @@
+namespace SevenZip
+{
+	public interface ISetCoderProperties
+	{
+		/// <summary>
+		/// propIDs and properties are parallel arrays, paired by index.
+		/// </summary>
+		void SetCoderProperties(CoderPropID[] propIDs, object[] properties);
+	}
+}
