@@ -8,7 +8,7 @@ using ProtoBuf.Meta;
 /// Read that builds or fills an instance. The field numbers and wire types here are the contract
 /// with the other side, so a type's Write and Read must change together.
 /// </summary>
-public sealed class ProtocolSeralizer : TypeModel {
+public sealed partial class ProtocolSeralizer : TypeModel {
   /// <summary>
   /// Reads one ChibiNetData message. If an instance is passed in, the message fills that object, so
   /// a partial message updates existing data. Fields may arrive in any order, and a scalar field

@@ -18,20 +18,20 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		// WriteInt32 sign-extends a negative value to a ten-byte varint. A value of 300 takes two
 		// bytes (0xAC 0x02).
 		int num1 = a.cid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(num1, b);
 		// eid is written as a 64-bit varint, so narrowing it to int would lose the high bits.
 		long num2 = a.eid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt64(num2, b);
 		int num3 = a.intenLv;
 		if (num3 != 0) {
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num3, b);
 		}
 		int num4 = a.washLv;
 		if (num4 != 0) {
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num4, b);
 		}
 		List<EquipAttrChange.GemInfo> list1 = a.gemList;
@@ -76,7 +76,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		}
 		int num5 = a.refineLv;
 		if (num5 != 0) {
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num5, b);
 		}
 		// Unknown fields kept from an earlier read are written back after the known ones. This
@@ -205,10 +205,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		if (((object) a).GetType() != typeof (EquipAttrChange.GemInfo))
 			TypeModel.ThrowUnexpectedSubtype(typeof (EquipAttrChange.GemInfo), ((object) a).GetType());
 		int num1 = a.gemPos;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(num1, b);
 		int num2 = a.isKill;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(num2, b);
 		ProtoWriter.AppendExtensionData((IExtensible) a, b);
 	}
@@ -254,7 +254,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof (EquipAttrChange.WashInfo), ((object) a).GetType());
 		int num1 = a.attrPos;
 		if (num1 != 0) {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num1, b);
 		}
 
@@ -268,13 +268,13 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 
 		int num2 = a.attrValue;
 		if (num2 != 0) {
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num2, b);
 		}
 
 		int num3 = a.star;
 		if (num3 != 0) {
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num3, b);
 		}
 
@@ -348,21 +348,21 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		if (((object)a).GetType() != typeof(global::netData.EquipData))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.EquipData), ((object)a).GetType());
 		long num1 = a.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt64(num1, b);
 		int num2 = a.tempID;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(num2, b);
 		int num3 = a.intenLv;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num3, b);
 		}
 		int num4 = a.fightValue;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num4, b);
 		}
 		List<EquipData.GemData> list1 = a.gemList;
@@ -410,7 +410,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		// default.
 		if (num5 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
 			ProtoWriter.WriteInt64(num5, b);
 		}
 		List<EquipData.WashData> list3 = a.washAttr;
@@ -436,7 +436,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		int num6 = a.refineLv;
 		if (num6 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num6, b);
 		}
 		ProtoWriter.AppendExtensionData((IExtensible)a, b);
@@ -613,7 +613,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		if (((object)a).GetType() != typeof(netData.EquipData.AttrData))
 			TypeModel.ThrowUnexpectedSubtype(typeof(netData.EquipData.AttrData), ((object)a).GetType());
 		int num1 = a.attrPos;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(num1, b);
 		string str = a.attrName;
 		// An empty name is still written here as a zero-length string; only null is skipped.
@@ -625,13 +625,13 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		int num2 = a.attrValue;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num2, b);
 		}
 		int num3 = a.attrMax;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num3, b);
 		}
 		ProtoWriter.AppendExtensionData((IExtensible)a, b);
@@ -716,10 +716,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		if (((object)a).GetType() != typeof(netData.EquipData.GemData))
 			TypeModel.ThrowUnexpectedSubtype(typeof(netData.EquipData.GemData), ((object)a).GetType());
 		int num1 = a.gemPos;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(num1, b);
 		int num2 = a.tempId;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(num2, b);
 		ProtoWriter.AppendExtensionData((IExtensible)a, b);
 	}
@@ -779,7 +779,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		int num1 = a.attrPos;
 		if (num1 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num1, b);
 		}
 		string str1 = a.attrName;
@@ -791,13 +791,13 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		int num2 = a.attrValue;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num2, b);
 		}
 		int num3 = a.star;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num3, b);
 		}
 		// Fields 5 to 7 follow the same skip-at-default rule as fields 2 to 4.
@@ -810,13 +810,13 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 		int num4 = a.attrValueRef;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num4, b);
 		}
 		int num5 = a.starRef;
 		if (num5 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num5, b);
 		}
 		ProtoWriter.AppendExtensionData((IExtensible)a, b);

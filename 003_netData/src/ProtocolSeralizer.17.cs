@@ -41,7 +41,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // Null is passed, so each element is read into a fresh ChangeData and never
                     // merged with an earlier one.
-                    netData.HeroEuqipSetData.ChangeData item = Read(null, reader);
+                    netData.HeroEuqipSetData.ChangeData item = Read((netData.HeroEuqipSetData.ChangeData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     local5.Add(item);
                 }
@@ -154,7 +154,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     {
                         System.Collections.Generic.List<netData.HeroEquipData> local5 = equipList;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        netData.HeroEquipData item = Read(null, reader);
+                        netData.HeroEquipData item = Read((netData.HeroEquipData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         local5.Add(item);
                     }
@@ -561,7 +561,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                         // Each HeroData is read fresh with null, never merged into an earlier
                         // entry.
-                        netData.HeroData item = Read(null, reader);
+                        netData.HeroData item = Read((netData.HeroData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         local5.Add(item);
                     }
@@ -586,7 +586,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     {
                         System.Collections.Generic.List<netData.HeroData> local7 = updateList;
                         ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        netData.HeroData item = Read(null, reader);
+                        netData.HeroData item = Read((netData.HeroData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token2, reader);
                         local7.Add(item);
                     }

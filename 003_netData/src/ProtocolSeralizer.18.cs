@@ -69,12 +69,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		}
 		var heroId = obj.heroId;
 		// heroId is written even when zero, unlike equipId, so field 1 is always on the wire.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(heroId, dest);
 		var equipId = obj.equipId;
 		if (equipId != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(equipId, dest);
 		}
 		// Unknown fields kept by Read are emitted again after the known ones, so a message from a
@@ -152,7 +152,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		var count = obj.count;
 		if (count != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(count, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -231,19 +231,19 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// object has them.
 		if (heroId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(heroId, dest);
 		}
 		var type = obj.type;
 		if (type != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(type, dest);
 		}
 		var cnt = obj.cnt;
 		if (cnt != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(cnt, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -310,12 +310,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		}
 		var heroId = obj.heroId;
 		// heroId is always written; lv is left off when zero.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(heroId, dest);
 		var lv = obj.lv;
 		if (lv != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(lv, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -376,13 +376,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		var hurt = obj.hurt;
 		if (hurt != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(hurt, dest);
 		}
 		var hurtCnt = obj.hurtCnt;
 		if (hurtCnt != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(hurtCnt, dest);
 		}
 		var id = obj.id;
@@ -390,13 +390,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		{
 			// Written as a varint, so an id of 300 takes two bytes, 0xAC 0x02, while a negative id
 			// takes ten.
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(id, dest);
 		}
 		var time = obj.time;
 		if (time != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(time, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -485,7 +485,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		var hurtCnt = obj.hurtCnt;
 		if (hurtCnt != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(hurtCnt, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -554,7 +554,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		var data = obj.data;
 		if (data != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(data, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -612,7 +612,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 					int current = enumerator.Current;
 					// Unpacked form, so every element carries its own header: the value 5 costs
 					// two bytes, 0x08 then 0x05.
-					ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+					ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 					ProtoWriter.WriteInt32(current, dest);
 				}
 			}
@@ -656,7 +656,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				{
 					var token = ProtoReader.StartSubItem(source);
 					// HasSubValue stays true until the packed block's length prefix is used up.
-					while (ProtoReader.HasSubValue(WireType.Varint, source))
+					while (ProtoReader.HasSubValue(WireType.Variant, source))
 					{
 						list.Add(source.ReadInt32());
 					}
@@ -697,7 +697,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		var value = obj.value;
 		if (value != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(value, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -760,20 +760,20 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		var giftFunc = obj.giftFunc;
 		if (giftFunc)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// A boolean goes out as a one-byte varint, 1 for true.
 			ProtoWriter.WriteBoolean(giftFunc, dest);
 		}
 		var rankFunc = obj.rankFunc;
 		if (rankFunc)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(rankFunc, dest);
 		}
 		var signFunc = obj.signFunc;
 		if (signFunc)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(signFunc, dest);
 		}
 		var adShowFunc = obj.adShowFunc;
@@ -782,7 +782,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// IosFuncData starts with, so both ends must treat omission as true.
 		if (!adShowFunc)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(adShowFunc, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -865,18 +865,18 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		var id = obj.id;
 		// id, tempId and itemNum are written even when zero; only isLock is skipped at its default
 		// of false.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(id, dest);
 		var tempId = obj.tempId;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(tempId, dest);
 		var itemNum = obj.itemNum;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(itemNum, dest);
 		var isLock = obj.isLock;
 		if (isLock)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(isLock, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);

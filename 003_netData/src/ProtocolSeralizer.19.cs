@@ -57,7 +57,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                 {
                     // delList is also written unpacked. Three ids become three field-3 headers,
                     // each followed by one varint.
-                    ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+                    ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
                     // A negative long uses the full 10 varint bytes, so -1 is written as ten
                     // bytes.
                     ProtoWriter.WriteInt64(item, b);
@@ -140,7 +140,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         else
                         {
                             global::ProtoBuf.SubItemToken token_item = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, b)) listValue.Add(b.ReadInt64());
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, b)) listValue.Add(b.ReadInt64());
                             ProtoReader.EndSubItem(token_item, b);
                         }
                     }
@@ -168,7 +168,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             // only round-trips if that initial value is also 0.
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                 // A negative int32 is sign-extended to 64 bits on the wire, so -1 costs 10 bytes
                 // rather than 5.
                 ProtoWriter.WriteInt32(valueField, b);
@@ -178,7 +178,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.num;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -187,7 +187,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             long valueField = a.heroId;
             if (valueField != default(long))
             {
-                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt64(valueField, b);
             }
         }
@@ -195,7 +195,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             long valueField = a.itemKey;
             if (valueField != default(long))
             {
-                ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt64(valueField, b);
             }
         }
@@ -276,7 +276,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             // todayCnt and monthCnt are only written when non-zero.
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -284,7 +284,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.monthCnt;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -350,7 +350,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.loginDay;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -362,7 +362,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                 // kept.
                 foreach (int item in listValue)
                 {
-                    ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+                    ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
                     ProtoWriter.WriteInt32(item, b);
                 }
             }
@@ -372,7 +372,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.signInCnt;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -381,7 +381,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             // canSignIn is written only when true, so false and absent read back the same.
             if (valueField != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteBoolean(valueField, b);
             }
         }
@@ -389,7 +389,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.signInTCnt;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -397,7 +397,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.signRound;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -405,7 +405,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.serverOpenDay;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -443,7 +443,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         else
                         {
                             global::ProtoBuf.SubItemToken token_item = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, b)) listValue.Add(b.ReadInt32());
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, b)) listValue.Add(b.ReadInt32());
                             ProtoReader.EndSubItem(token_item, b);
                         }
                     }
@@ -567,7 +567,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.reLogin;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -597,7 +597,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.pspType;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }
@@ -711,7 +711,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             long valueField = a.data;
             if (valueField != default(long))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt64(valueField, b);
             }
         }
@@ -751,7 +751,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                 List<long> listValue = a.datas;
                 foreach (long item in listValue)
                 {
-                    ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+                    ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                     ProtoWriter.WriteInt64(item, b);
                 }
             }
@@ -783,7 +783,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         else
                         {
                             global::ProtoBuf.SubItemToken token_item = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, b)) listValue.Add(b.ReadInt64());
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, b)) listValue.Add(b.ReadInt64());
                             ProtoReader.EndSubItem(token_item, b);
                         }
                     }
@@ -810,7 +810,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             long valueField = a.key;
             if (valueField != default(long))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt64(valueField, b);
             }
         }
@@ -818,7 +818,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
             int valueField = a.value;
             if (valueField != default(int))
             {
-                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
                 ProtoWriter.WriteInt32(valueField, b);
             }
         }

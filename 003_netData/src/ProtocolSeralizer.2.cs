@@ -21,7 +21,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(AdminUserData), reqAdminUserData.GetType());
 		}
 		int reqType = reqAdminUserData.reqType;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(reqType, writer);
 		List<AdminItemData> itemsList = reqAdminUserData.itemsList;
 		if (itemsList != null)
@@ -248,13 +248,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		long time = apcAdminData.time;
 		if (time != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(time, writer);
 		}
 		int cid = apcAdminData.cid;
 		if (cid != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(cid, writer);
 		}
 		ProtoWriter.AppendExtensionData(apcAdminData, writer);
@@ -363,7 +363,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// whose default differs would see an absent field 3 as a different value.
 		if (!isSucc)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(isSucc, writer);
 		}
 		string sign = reqApcData.sign;
@@ -542,13 +542,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		int aid = approvedData.aid;
 		if (aid != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(aid, writer);
 		}
 		int result = approvedData.result;
 		if (result != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(result, writer);
 		}
 		ProtoWriter.AppendExtensionData(approvedData, writer);
@@ -612,13 +612,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		int tempID = reqAwardData.tempID;
 		if (tempID != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tempID, writer);
 		}
 		int type = reqAwardData.type;
 		if (type != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(type, writer);
 		}
 		int num = reqAwardData.num;
@@ -626,7 +626,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// num of 0 is written explicitly, e.g. num 0 gives header 3 plus value 0.
 		if (num != 1)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(reqAwardData, writer);
@@ -776,15 +776,15 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(BattleData), reqBattleData.GetType());
 		}
 		long battleId = reqBattleData.battleId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(battleId, writer);
 		int battleType = reqBattleData.battleType;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(battleType, writer);
 		int passId = reqBattleData.passId;
 		if (passId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(passId, writer);
 		}
 		// attTeam, waveTeam and waveEvent share the WaveData type but use fields 4, 5 and 18, so
@@ -818,19 +818,19 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		int timeMode = reqBattleData.timeMode;
 		if (timeMode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(timeMode, writer);
 		}
 		int isResurrect = reqBattleData.isResurrect;
 		if (isResurrect != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(isResurrect, writer);
 		}
 		int isAuto = reqBattleData.isAuto;
 		if (isAuto != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(isAuto, writer);
 		}
 		string winReq = reqBattleData.winReq;
@@ -860,7 +860,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		int playMode = reqBattleData.playMode;
 		if (playMode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(playMode, writer);
 		}
 		float spRecover = reqBattleData.spRecover;
@@ -906,13 +906,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// opposite rule.
 		if (openEvent)
 		{
-			ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(openEvent, writer);
 		}
 		int randomNum = reqBattleData.randomNum;
 		if (randomNum != 0)
 		{
-			ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(randomNum, writer);
 		}
 		ProtoWriter.AppendExtensionData(reqBattleData, writer);

@@ -68,7 +68,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                         // HasSubValue returns false at the block's end. An empty packed block adds
                         // no values.
                         var oldToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Variant, reader))
                         {
                             list.Add(reader.ReadInt32());
                         }
@@ -201,7 +201,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             // takes 10 bytes where 1 takes one.
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -209,7 +209,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.aid;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -217,7 +217,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.hasIdreceiveTimes;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -225,7 +225,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.serverTimes;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -233,7 +233,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.state;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -297,7 +297,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.suggest;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -305,7 +305,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.suggestTotal;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -313,7 +313,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.consume;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -321,7 +321,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.consumeTotal;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -329,7 +329,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.onlineTime;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -337,7 +337,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.reloginCnt;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -345,7 +345,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.fightValue;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -363,7 +363,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.reqNum;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -371,7 +371,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             bool val = instance.hasInvite;
             if (val != default(bool))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(val, writer);
             }
         }
@@ -397,7 +397,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.cnt;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -511,7 +511,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.id;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -522,7 +522,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             // shifts what absent means.
             if (val != 1)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -532,7 +532,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             long val = instance.startTime;
             if (val != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
@@ -540,7 +540,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             long val = instance.endTime;
             if (val != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
@@ -548,7 +548,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             long val = instance.noticeTime;
             if (val != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
@@ -571,7 +571,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             // be read as 1.
             if (val != 1)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -627,7 +627,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.awardType;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -635,7 +635,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.awardSelectNum;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -671,7 +671,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             bool val = instance.hot;
             if (val != default(bool))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(val, writer);
             }
         }
@@ -679,7 +679,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.order;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -687,7 +687,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             long val = instance.delayTime;
             if (val != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
@@ -700,7 +700,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                     // This list is unpacked: each int gets its own field-21 header. Three values
                     // therefore take three header bytes plus their varints. The OperateAwardData
                     // reader accepts both the packed and the unpacked form of its repeated ints.
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(item, writer);
                 }
             }
@@ -709,7 +709,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.tempId;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -719,7 +719,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             {
                 foreach (var item in list)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(item, writer);
                 }
             }
@@ -774,7 +774,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.sign;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -782,7 +782,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
             int val = instance.rechId;
             if (val != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }

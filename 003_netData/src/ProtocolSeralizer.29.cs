@@ -98,7 +98,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         // 0 writes nothing.
         if (id != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // WriteInt32 sign-extends a negative value to 64 bits, so any negative id takes ten
             // varint bytes on the wire.
             ProtoWriter.WriteInt32(id, writer);
@@ -106,7 +106,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int lv = data.lv;
         if (lv != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(lv, writer);
         }
         // Preserved unknown fields are appended after the known ones. A round trip keeps them, but
@@ -168,7 +168,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int id = data.id;
         if (id != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(id, writer);
         }
         List<TalentAttrData> attrList = data.attrList;
@@ -298,26 +298,26 @@ public sealed partial class ProtocolSeralizer : TypeModel
         // existing instance, an explicit 0 overwrites the old value, whereas an omitted field
         // would leave it unchanged.
         long heroId = data.heroId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Example: heroId = 1 costs two bytes (0x08 0x01). A negative heroId costs eleven bytes:
         // one header byte plus ten varint bytes.
         ProtoWriter.WriteInt64(heroId, writer);
         int talentId = data.talentId;
         if (talentId != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(talentId, writer);
         }
         int opType = data.opType;
         if (opType != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(opType, writer);
         }
         int targetID = data.targetId;
         if (targetID != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(targetID, writer);
         }
         ProtoWriter.AppendExtensionData(data, writer);
@@ -434,14 +434,14 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int cnt = data.cnt;
         if (cnt != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(cnt, writer);
         }
         bool battleing = data.battleing;
         // false is the default and is omitted. Only true produces bytes: 0x10 0x01.
         if (battleing)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(battleing, writer);
         }
         // Each team member is written as its own length-delimited entry under field 3. An empty
@@ -464,19 +464,19 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int helpCnt = data.helpCnt;
         if (helpCnt != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(helpCnt, writer);
         }
         int teamCid = data.teamCid;
         if (teamCid != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(teamCid, writer);
         }
         int fbId = data.fbId;
         if (fbId != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(fbId, writer);
         }
         ProtoWriter.AppendExtensionData(data, writer);
@@ -592,12 +592,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int id = data.id;
         // id is always written, including 0, for the same reason as heroId in TalentOpData. The
         // other TaskData fields are skipped at their defaults.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(id, writer);
         int state = data.state;
         if (state != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(state, writer);
         }
         List<long> progressNum = data.progressNum;
@@ -610,7 +610,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     long progress = enumerator.Current;
                     // Each progress value gets its own header (unpacked). Example: values 5 and 7
                     // become 18 05 18 07.
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(progress, writer);
                 }
             }
@@ -618,7 +618,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int finishNum = data.finishNum;
         if (finishNum != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(finishNum, writer);
         }
         ProtoWriter.AppendExtensionData(data, writer);
@@ -671,7 +671,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (reader.WireType == WireType.String)
                     {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while (ProtoReader.HasSubValue(WireType.Variant, reader))
                         {
                             list.Add(reader.ReadInt64());
                         }
@@ -763,7 +763,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int id = enumerator3.Current;
                     // delList ids are written unpacked, one header per id. The matching Read
                     // accepts this and the packed form.
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(id, writer);
                 }
             }
@@ -843,7 +843,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (reader.WireType == WireType.String)
                     {
                         SubItemToken token3 = ProtoReader.StartSubItem(reader);
-                        while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while (ProtoReader.HasSubValue(WireType.Variant, reader))
                         {
                             list5.Add(reader.ReadInt32());
                         }
@@ -885,7 +885,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int cid = data.cid;
         if (cid != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(cid, writer);
         }
         string name = data.name;
@@ -899,13 +899,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int fightValue = data.fightValue;
         if (fightValue != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(fightValue, writer);
         }
         int playerId = data.playerId;
         if (playerId != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(playerId, writer);
         }
         List<TeamHeroInfoData> heros = data.heros;
@@ -928,7 +928,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int lv = data.lv;
         if (lv != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(lv, writer);
         }
         ProtoWriter.AppendExtensionData(data, writer);

@@ -316,14 +316,14 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		// heroId is written even when zero, unlike pos, so a reader always finds field 1 present.
 		long heroId = obj.heroId;
 		// For a heroId of 5 the output is 0x08 0x05: header (1 << 3) | 0, then the varint value.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,writer);
 		ProtoBuf.ProtoWriter.WriteInt64(heroId,writer);
 		int pos = obj.pos;
 		// Zero is omitted. On read the field then stays at whatever a new instance holds, so a
 		// nonzero default in the class would not round-trip a zero.
 		if(pos!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Variant,writer);
 			// Varint size grows with the value. 300 takes two bytes, 0xAC 0x02, and any negative
 			// int32 is sign-extended to ten bytes.
 			ProtoBuf.ProtoWriter.WriteInt32(pos,writer);
@@ -397,25 +397,25 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		// tempID is written unconditionally, so a zero tempID still appears on the wire as 0x08
 		// 0x00.
 		int tempID = obj.tempID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,writer);
 		ProtoBuf.ProtoWriter.WriteInt32(tempID,writer);
 		int hp = obj.hp;
 		if(hp!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(hp,writer);
 		}
 		int maxHp = obj.maxHp;
 		if(maxHp!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(maxHp,writer);
 		}
 		// id is a 64-bit varint under field 4, and Read uses ReadInt64 for it.
 		long id = obj.id;
 		if(id!=0L)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt64(id,writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj,writer);
@@ -515,55 +515,55 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		int buyTiliCnt = obj.buyTiliCnt;
 		if(buyTiliCnt!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(buyTiliCnt,writer);
 		}
 		int heroFreeTime = obj.heroFreeTime;
 		if(heroFreeTime!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(heroFreeTime,writer);
 		}
 		int soulExchCnt = obj.soulExchCnt;
 		if(soulExchCnt!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(soulExchCnt,writer);
 		}
 		int heroBuyCnt = obj.heroBuyCnt;
 		if(heroBuyCnt!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(heroBuyCnt,writer);
 		}
 		int beautyFreeCnt = obj.beautyFreeCnt;
 		if(beautyFreeCnt!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(beautyFreeCnt,writer);
 		}
 		int moneyShakeCnt = obj.moneyShakeCnt;
 		if(moneyShakeCnt!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(moneyShakeCnt,writer);
 		}
 		int moneyCnt = obj.moneyCnt;
 		if(moneyCnt!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(moneyCnt,writer);
 		}
 		int worshipCnt = obj.worshipCnt;
 		if(worshipCnt!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(worshipCnt,writer);
 		}
 		int worshipBuyCnt = obj.worshipBuyCnt;
 		if(worshipBuyCnt!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(worshipBuyCnt,writer);
 		}
 		// Unknown fields kept from an earlier read follow the nine counters.
@@ -730,7 +730,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		int titleId = obj.titleId;
 		if(titleId!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(titleId,writer);
 		}
 		List<netData.TitleInfoData> titles;
@@ -760,7 +760,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		int titleId2 = obj.titleId2;
 		if(titleId2!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(titleId2,writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj,writer);
@@ -861,7 +861,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		int id = obj.id;
 		if(id!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(id,writer);
 		}
 		// atTime is 64 bits wide, so Read must use ReadInt64. An int32 read could not hold values
@@ -869,7 +869,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		long atTime = obj.atTime;
 		if(atTime!=0L)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt64(atTime,writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj,writer);
@@ -942,37 +942,37 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		long fHero = obj.fHero;
 		if(fHero!=0L)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt64(fHero,writer);
 		}
 		long tHero = obj.tHero;
 		if(tHero!=0L)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt64(tHero,writer);
 		}
 		int time = obj.time;
 		if(time!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(time,writer);
 		}
 		int pos = obj.pos;
 		if(pos!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(pos,writer);
 		}
 		int timeType = obj.timeType;
 		if(timeType!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(timeType,writer);
 		}
 		int exp = obj.exp;
 		if(exp!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(exp,writer);
 		}
 		// Unknown fields kept from an earlier read are re-emitted after field 6.
@@ -1098,19 +1098,19 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 		long key = obj.key;
 		if(key!=0L)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt64(key,writer);
 		}
 		int value = obj.value;
 		if(value!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(value,writer);
 		}
 		int changeLv = obj.changeLv;
 		if(changeLv!=0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Varint,writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3,ProtoBuf.WireType.Variant,writer);
 			ProtoBuf.ProtoWriter.WriteInt32(changeLv,writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj,writer);

@@ -16,12 +16,12 @@ public sealed partial class ProtocolSeralizer : TypeModel {
             // Field numbers and wire types must match the peer exactly. Renumbering a field or
             // changing its wire type makes the other side decode it as a different field, or skip
             // it as unknown.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(buffId, writer);
         }
         int lv = data.lv;
         if (lv != 0) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(lv, writer);
         }
         // Unknown fields kept during Read are written back after the known ones. A record that
@@ -83,17 +83,17 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         if (data.GetType() != typeof(netData.TrialData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.TrialData), data.GetType());
         int score = data.score;
         if (score != 0) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(score, writer);
         }
         int phase = data.phase;
         if (phase != 0) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(phase, writer);
         }
         int wave = data.wave;
         if (wave != 0) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(wave, writer);
         }
         // Each element gets its own field-4 header: 0x22, which is 4 << 3 | 2 (length-delimited).
@@ -132,29 +132,29 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         }
         int killNum = data.killNum;
         if (killNum != 0) {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(killNum, writer);
         }
         int chapId = data.chapId;
         if (chapId != 0) {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
             ProtoWriter.WriteInt32(chapId, writer);
         }
         int cnt = data.cnt;
         if (cnt != 0) {
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
             ProtoWriter.WriteInt32(cnt, writer);
         }
         // Only true is written: battleing = true becomes 0x50 (10 << 3 | 0) followed by 0x01.
         // False is left out, the same as a zero int.
         bool battleing = data.battleing;
         if (battleing) {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(battleing, writer);
         }
         int passPhase = data.passPhase;
         if (passPhase != 0) {
-            ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
             ProtoWriter.WriteInt32(passPhase, writer);
         }
         ProtoWriter.AppendExtensionData(data, writer);
@@ -317,14 +317,14 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         // lose their high bits.
         long heroId = data.heroId;
         if (heroId != 0L) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt64(heroId, writer);
         }
         // hp is an int32 varint. A negative value is sign-extended to 64 bits on the wire and
         // takes ten bytes, for example hp = -1.
         int hp = data.hp;
         if (hp != 0) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(hp, writer);
         }
         List<netData.HeroSkillData> skill = data.skill;
@@ -397,34 +397,34 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         if (data.GetType() != typeof(netData.UnionChapterData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.UnionChapterData), data.GetType());
         int chapter = data.chapter;
         if (chapter != 0) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(chapter, writer);
         }
         int pveId = data.pveId;
         if (pveId != 0) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(pveId, writer);
         }
         int bossId = data.bossId;
         if (bossId != 0) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(bossId, writer);
         }
         // Both boss HP fields are 64-bit varints and are read back with ReadInt64, so values above
         // the Int32 range come through intact.
         long bossHp = data.bossHp;
         if (bossHp != 0L) {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt64(bossHp, writer);
         }
         long bossMaxHp = data.bossMaxHp;
         if (bossMaxHp != 0L) {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt64(bossMaxHp, writer);
         }
         bool isOver = data.isOver;
         if (isOver) {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(isOver, writer);
         }
         // Each log string is its own field-7 entry rather than one packed block. The order of the
@@ -439,7 +439,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         }
         int resetCnt = data.resetCnt;
         if (resetCnt != 0) {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
             ProtoWriter.WriteInt32(resetCnt, writer);
         }
         ProtoWriter.AppendExtensionData(data, writer);
@@ -545,7 +545,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         // type = 0 is not sent, so the reader cannot tell zero from a missing value.
         int type = data.type;
         if (type != 0) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(type, writer);
         }
         // Both null and empty names are left out. A reader given an existing instance keeps
@@ -661,7 +661,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         if (data.GetType() != typeof(netData.UnionExamineData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.UnionExamineData), data.GetType());
         int type = data.type;
         if (type != 0) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(type, writer);
         }
         // Written unpacked: every value gets its own header, 0x10 (field 2, varint). For example,
@@ -670,7 +670,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         if (list != null) {
             List<int> values = list;
             foreach (int value in values) {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(value, writer);
             }
         }
@@ -708,7 +708,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                     // The sub-item token limits reading to the packed block's declared length.
                     // This loop must not run past it into the next field.
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader)) list.Add(reader.ReadInt32());
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader)) list.Add(reader.ReadInt32());
                     ProtoReader.EndSubItem(token, reader);
                 }
                 break;

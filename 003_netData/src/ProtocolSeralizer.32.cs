@@ -18,19 +18,19 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// Zero is never written. A reader that finds the field absent keeps the int default of 0,
 		// so the value still round-trips while costing no bytes.
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
 		c = a.type; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
 		c = a.cid; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
@@ -101,19 +101,19 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		int c;
 		c = a.itemId; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
 		c = a.type; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
 		c = a.num; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
@@ -130,7 +130,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		}
 		c = a.myOrder; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
@@ -291,7 +291,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		foreach(var f in g) {
 		// Each id is written as its own varint entry. A value such as -1 written as Int64 takes
 		// ten bytes.
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b); 
 		ProtoWriter.WriteInt64(f, b); 
 		
 		}
@@ -328,14 +328,14 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				List<long> g = a.examineList;
 				if (g == null) g = new List<long>();
 				// Field 2 is accepted in two layouts. Separate varint entries arrive with
-				// WireType.Varint, while a packed block arrives as one length-delimited run of
+				// WireType.Variant, while a packed block arrives as one length-delimited run of
 				// varints. The writer always emits the unpacked form.
 				if (b.WireType != WireType.String) {
 				int h = b.FieldNumber;
 				do g.Add(b.ReadInt64()); while (b.TryReadFieldHeader(h)); }
 				else {
 				SubItemToken token = ProtoReader.StartSubItem(b);
-				while (ProtoReader.HasSubValue(WireType.Varint, b)) g.Add(b.ReadInt64());
+				while (ProtoReader.HasSubValue(WireType.Variant, b)) g.Add(b.ReadInt64());
 				ProtoReader.EndSubItem(token, b); }
 				
 				
@@ -364,7 +364,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		int c;
 		c = a.cid; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
@@ -381,31 +381,31 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		}
 		c = a.lv; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
 		c = a.fightValue; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
 		c = a.time; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
 		c = a.playerId; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
 		c = a.vip; 
 		if(c != 0) { 
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(c, b); 
 		
 		}
@@ -502,7 +502,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		int d;
 		d = a.position; 
 		if(d != 0) { 
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(d, b); 
 		
 		}
@@ -640,25 +640,25 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		}
 		d = a.position; 
 		if(d != 0) { 
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(d, b); 
 		
 		}
 		d = a.contribution; 
 		if(d != 0) { 
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(d, b); 
 		
 		}
 		d = a.tContribution; 
 		if(d != 0) { 
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(d, b); 
 		
 		}
 		d = a.rank; 
 		if(d != 0) { 
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(d, b); 
 		
 		}
@@ -666,19 +666,19 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		f = a.getSalary; 
 		// Only true is written. An absent field 6 leaves getSalary at its default of false.
 		if(f) { 
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, b); 
 		ProtoWriter.WriteBoolean(f, b); 
 		
 		}
 		d = a.worshipTime; 
 		if(d != 0) { 
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(d, b); 
 		
 		}
 		d = a.worshipCnt; 
 		if(d != 0) { 
-		ProtoWriter.WriteFieldHeader(8, WireType.Varint, b); 
+		ProtoWriter.WriteFieldHeader(8, WireType.Variant, b); 
 		ProtoWriter.WriteInt32(d, b); 
 		
 		}

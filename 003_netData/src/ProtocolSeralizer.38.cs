@@ -8,7 +8,7 @@ public sealed partial class ProtocolSeralizer:ProtoBuf.Meta.TypeModel
 	/// negative ones included, matches no case, so the method returns without writing anything and
 	/// raises no error. Callers cannot tell from this method that nothing was written.
 	/// </summary>
-	protected internal void Serialize(int i, object o, ProtoBuf.ProtoWriter writer)
+	protected override void Serialize(int i, object o, ProtoBuf.ProtoWriter writer)
 	{
 		// The cast in each case selects the matching Write overload at compile time; o itself is
 		// not inspected. If o is not of the case's type, or of a type derived from it, the cast

@@ -8,7 +8,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 /// must stay in step with that list. Adding, removing or reordering a type without renumbering
 /// every case after it sends a message to the wrong reader.
 /// </summary>
-protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
 {			
     // Keys run without gaps from 0x0 to 0x102, which is 259 kinds in all. Any key outside that
     // range, including a negative one, skips every case and falls through to the null return.

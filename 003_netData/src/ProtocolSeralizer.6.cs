@@ -45,14 +45,14 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
             if (myHurt != default(long)) {
                 // int64 values are varints of 7 bits per byte. Example: 300 is written as 0xAC
                 // 0x02 after the tag 0x10.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt64(myHurt, writer);
             }
         }
         {
             int worshipCnt = data.worshipCnt;
             if (worshipCnt != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(worshipCnt, writer);
             }
         }
@@ -61,7 +61,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
             if (group != default(int)) {
                 // WriteInt32 sign-extends negative values to 64 bits, so -1 takes ten bytes, while
                 // 1 takes one.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(group, writer);
             }
         }
@@ -197,7 +197,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
         {
             int bossIndex = data.bossIndex;
             if (bossIndex != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(bossIndex, writer);
             }
         }
@@ -280,14 +280,14 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
         {
             long hurt = data.hurt;
             if (hurt != default(long)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt64(hurt, writer);
             }
         }
         {
             int rank = data.rank;
             if (rank != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(rank, writer);
             }
         }
@@ -373,7 +373,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
         {
             int group = data.group;
             if (group != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(group, writer);
             }
         }
@@ -467,21 +467,21 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
         {
             int shakeCnt = data.shakeCnt;
             if (shakeCnt != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(shakeCnt, writer);
             }
         }
         {
             int buyCnt = data.buyCnt;
             if (buyCnt != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(buyCnt, writer);
             }
         }
         {
             int money = data.money;
             if (money != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(money, writer);
             }
         }
@@ -493,7 +493,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
             // nothing, while crit 0 writes the two bytes 0x20 0x00, since the tag is (4 << 3) | 0
             // = 32.
             if (crit != 1) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(crit, writer);
             }
         }
@@ -581,7 +581,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
         {
             int sceneId = data.sceneId;
             if (sceneId != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(sceneId, writer);
             }
         }
@@ -663,20 +663,20 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
             // Unlike every other field in these writers, pos is written even when it is zero, so
             // each costume entry always carries field 1. Example: pos 0 gives the two bytes 0x08
             // 0x00.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(pos, writer);
         }
         {
             long id = data.id;
             if (id != default(long)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt64(id, writer);
             }
         }
         {
             int tempId = data.tempId;
             if (tempId != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(tempId, writer);
             }
         }
@@ -752,7 +752,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
         {
             int cid = data.cid;
             if (cid != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(cid, writer);
             }
         }
@@ -770,28 +770,28 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
         {
             int fightValue = data.fightValue;
             if (fightValue != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(fightValue, writer);
             }
         }
         {
             long money = data.money;
             if (money != default(long)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt64(money, writer);
             }
         }
         {
             long gold = data.gold;
             if (gold != default(long)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt64(gold, writer);
             }
         }
         {
             int playerId = data.playerId;
             if (playerId != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(playerId, writer);
             }
         }
@@ -818,42 +818,42 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
         {
             int pveStar = data.pveStar;
             if (pveStar != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(pveStar, writer);
             }
         }
         {
             int titleId1 = data.titleId1;
             if (titleId1 != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(titleId1, writer);
             }
         }
         {
             int titleId2 = data.titleId2;
             if (titleId2 != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(titleId2, writer);
             }
         }
         {
             int vip = data.vip;
             if (vip != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(vip, writer);
             }
         }
         {
             int ranking = data.ranking;
             if (ranking != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(ranking, writer);
             }
         }
         {
             int lv = data.lv;
             if (lv != default(int)) {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(lv, writer);
             }
         }
@@ -894,7 +894,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
             if (serverId != default(int)) {
                 // From field 16 upward the tag needs two bytes: (16 << 3) | 0 = 128, encoded as
                 // 0x80 0x01.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(serverId, writer);
             }
         }

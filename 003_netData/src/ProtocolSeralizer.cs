@@ -136,27 +136,27 @@ public sealed partial class ProtocolSeralizer : TypeModel
         // and the union types. The field numbers here must match those in the Read below. Field 1
         // as a varint has the header (1<<3)|0 = 8.
         long c = a.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteInt64(c, b);
         int c2 = a.tempId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
         // WriteInt32 sign-extends negatives, so -1 costs ten bytes after the header, while 300
         // costs two (0xAC 0x02).
         ProtoWriter.WriteInt32(c2, b);
         int d = a.lv;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
         ProtoWriter.WriteInt32(d, b);
         int d2 = a.fightVal;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
         ProtoWriter.WriteInt32(d2, b);
         int d3 = a.star;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
         ProtoWriter.WriteInt32(d3, b);
         int d4 = a.isBt;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
         ProtoWriter.WriteInt32(d4, b);
         int d5 = a.ctTime;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
         ProtoWriter.WriteInt32(d5, b);
         // Extension data collected by Read is appended after the known fields, so fields this code
         // does not know survive a read/write round trip.
@@ -283,16 +283,16 @@ public sealed partial class ProtocolSeralizer : TypeModel
         // including zeros.
         if (a.GetType() != typeof(netData.AdminItemData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminItemData), a.GetType());
         long c = a.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteInt64(c, b);
         int c2 = a.tempId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
         ProtoWriter.WriteInt32(c2, b);
         int d = a.itemNum;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
         ProtoWriter.WriteInt32(d, b);
         int d2 = a.ctTime;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
         ProtoWriter.WriteInt32(d2, b);
         ProtoWriter.AppendExtensionData(a, b);
     }
@@ -380,10 +380,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
         if (a.GetType() != typeof(netData.AdminReqInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminReqInfo), a.GetType());
         // cid and reqType are always written, even when 0, so every encoded request carries both.
         int c = a.cid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteInt32(c, b);
         int c2 = a.reqType;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
         ProtoWriter.WriteInt32(c2, b);
         int d = a.dataType;
         // From field 3 on, zero values are omitted. An absent field leaves the target untouched,
@@ -391,7 +391,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         // written as zero.
         if (d != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(d, b);
         }
 
@@ -409,14 +409,14 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int f = a.slv;
         if (f != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteInt32(f, b);
         }
 
         int g = a.elv;
         if (g != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
             ProtoWriter.WriteInt32(g, b);
         }
 
@@ -424,7 +424,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         // equipId is Int64 on both sides. Each field must use the same width in Write and Read.
         if (h != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
             ProtoWriter.WriteInt64(h, b);
         }
 
@@ -559,28 +559,28 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int c2 = a.lv;
         if (c2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(c2, b);
         }
 
         int d = a.stime;
         if (d != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(d, b);
         }
 
         int d2 = a.etime;
         if (d2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(d2, b);
         }
 
         int d3 = a.sort;
         if (d3 != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteInt32(d3, b);
         }
 
@@ -779,7 +779,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         long c = a.id;
         if (c != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt64(c, b);
         }
 
@@ -802,28 +802,28 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int f = a.lv;
         if (f != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(f, b);
         }
 
         int g = a.memeberNum;
         if (g != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteInt32(g, b);
         }
 
         int h = a.fightValue;
         if (h != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
             ProtoWriter.WriteInt32(h, b);
         }
 
         int i = a.headId;
         if (i != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
             ProtoWriter.WriteInt32(i, b);
         }
 
@@ -839,42 +839,42 @@ public sealed partial class ProtocolSeralizer : TypeModel
         long k = a.money;
         if (k != 0)
         {
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
             ProtoWriter.WriteInt64(k, b);
         }
 
         long l = a.tMoney;
         if (l != 0)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
             ProtoWriter.WriteInt64(l, b);
         }
 
         int m = a.buildValue;
         if (m != 0)
         {
-            ProtoWriter.WriteFieldHeader(11, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
             ProtoWriter.WriteInt32(m, b);
         }
 
         int n = a.tBuildValue;
         if (n != 0)
         {
-            ProtoWriter.WriteFieldHeader(12, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(12, WireType.Variant, b);
             ProtoWriter.WriteInt32(n, b);
         }
 
         int o = a.examineNum;
         if (o != 0)
         {
-            ProtoWriter.WriteFieldHeader(13, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(13, WireType.Variant, b);
             ProtoWriter.WriteInt32(o, b);
         }
 
         int p = a.eventNum;
         if (p != 0)
         {
-            ProtoWriter.WriteFieldHeader(14, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(14, WireType.Variant, b);
             ProtoWriter.WriteInt32(p, b);
         }
 
@@ -883,7 +883,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
         int q = a.createTime;
         if (q != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, b);
             ProtoWriter.WriteInt32(q, b);
         }
 

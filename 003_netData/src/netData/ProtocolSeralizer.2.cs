@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
-namespace netData
-{
+using netData;
 	public sealed partial class ProtocolSeralizer: TypeModel
 	{
 		/// <summary>
@@ -506,4 +505,3 @@ namespace netData
 			ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, dest);
 		}
 	}
-}

@@ -3,8 +3,7 @@ using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace netData
-{
+using netData;
 	public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
 	{
 		private static readonly System.Collections.Generic.Dictionary<System.Type, int> knownTypes;
@@ -724,4 +723,3 @@ namespace netData
 			ProtoWriter.AppendExtensionData (obj, writer);
 		}
 	}
-}

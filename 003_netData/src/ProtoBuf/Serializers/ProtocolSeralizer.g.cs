@@ -1,6 +1,4 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace ProtoBuf.Serializers
-{
     public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
     {
         private static global::netData.ExploreData Read(global::netData.ExploreData value, global::ProtoBuf.ProtoReader source)
@@ -607,5 +605,4 @@ namespace ProtoBuf.Serializers
             return value;
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

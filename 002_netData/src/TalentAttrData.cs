@@ -1,0 +1,37 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace netData
+{
+    /// <summary>
+    /// Message TalentAttrData: the fields, numbers and types that ProtocolSeralizer reads and writes for it.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"TalentAttrData")]
+    public class TalentAttrData : IExtensible
+    {
+        private IExtension extensionObject;
+        private int _id = (int)0;
+        private int _lv = (int)0;
+        [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue((int)0)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+        [ProtoMember(2, IsRequired = false, Name = @"lv", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue((int)0)]
+        public int lv
+        {
+            get { return _lv; }
+            set { _lv = value; }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}
