@@ -105,6 +105,25 @@ public class BLMiliBase
         UpdateTargetPos = 94,
         Win = 95,
         Unknown = 96,
+        // The names BTMiliBaseT2 and T15 (suffix Action) and T11 (prefix Army_) use for the same actions.
+        AttackBeforeAction = AttackBefore, AttackCastAction = AttackCast,
+        ChangeTargetAction = ChangeTarget, FollowAction = Follow, FollowOffsetAction = FollowOffset,
+        GameBeginAction = GameBegin, HasAttackSkillAction = HasAttackSkill, HideAction = Hide,
+        IdleAction = Idle, IsCurrentPatrolPosCompleteAction = IsCurrentPatrolPosComplete,
+        IsHoldAction = IsHold, IsInAttackRangeAction = IsInAttackRange,
+        IsPatrolCompleteAction = IsPatrolComplete,
+        IsPatrolCompleteHideAction = IsPatrolCompleteHide,
+        IsSelfSideNotCurrentAction = IsSelfSideNotCurrent, IsShowFinishAction = IsShowFinish,
+        IsTargetCanAttackAction = IsTargetCanAttack, MobaStartBeginAction = MobaStartBegin,
+        MobaStartFinishAction = MobaStartFinish, MoveAction = Move,
+        MoveToAttackAction = MoveToAttack, NeedFollowAction = NeedFollow,
+        NeedMobaStartAction = NeedMobaStart, NeedPatrolAction = NeedPatrol, PatrolAction = Patrol,
+        PatrolStayTimeOverAction = PatrolStayTimeOver, SelectTargetAction = SelectTarget,
+        SetAttackerAction = SetAttacker, SetMobaStartMovePosAction = SetMobaStartMovePos,
+        SetNextPatrolPosAction = SetNextPatrolPos, ShowAction = Show, StartSkillAction = StartSkill,
+        UpdateFollowPosAction = UpdateFollowPos, UpdateTargetPosAction = UpdateTargetPos,
+        hasNextPatrolPointAction = hasNextPatrolPoint,
+        Army_Idle = Idle, Army_IsHold = IsHold, Army_Patrol = Patrol,
     }
     
     public enum ContextType
@@ -151,6 +170,11 @@ public class BLMiliBase
         Tower = 17,
         Trap = 18,
         Unknown = 19,
+        // The names the agents in ArmyBehave and BItem*Behave ask for.
+        TT_Army = Army_Behave,
+        TreeType_BItemCollectionBehave_Default = Collection, TreeType_BItemGateBehave_Default = Gate,
+        TreeType_BItemSupplyBehave_Default = Supply, TreeType_BItemTowerBehave_Default = Tower,
+        TreeType_BItemTrapBehave_Default = Trap,
     }
 
     /// <summary>

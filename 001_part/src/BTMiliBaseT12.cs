@@ -1,6 +1,5 @@
 using UnityEngine;
 using Behave.Runtime;
-using BLMiliBase;
 using Resources = Behave.Runtime.Resources;
 using Tree = Behave.Runtime.Tree;
 

@@ -1,6 +1,5 @@
 using Behave;
 using Behave.Runtime;
-using TriggerInfo_AI_Info = Behave.Runtime.Resources.GameData.TriggerInfo<Skill.Target.IInfo>;
 using TriggerInfo_System_Int32 = Behave.Runtime.Resources.GameData.TriggerInfo<int>;
 using TriggerInfo_System_Single = Behave.Runtime.Resources.GameData.TriggerInfo<float>;
 public partial class BTMiliBaseT4 : Behave.Runtime.Tree {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using QTUtility;
-using POBrave;
 /// <summary>
 /// 界面  激活英雄对比
 /// </summary>

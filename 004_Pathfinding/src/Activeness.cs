@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using netData;
-using netlogic;
 using UnityEngine;
 
 //活跃度信息

@@ -18,6 +18,11 @@ public class ActivityDesc
     public string m_cycle;            // 周期
     public string[] m_item;            // 道具
 
+    // Field indexes in an "id,type,num" item string.
+    public const int INDEX_ID = 0;
+    public const int INDEX_type = 1;
+    public const int INDEX_num = 2;
+
     /// <summary>
     /// Returns null when the root element is missing; rows keep document order and ids are not
     /// checked for duplicates.

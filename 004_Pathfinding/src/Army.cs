@@ -211,7 +211,8 @@ public class Army : MiliBase
         MoveOrder,
         AttackOrder,
         ReteatOrder,
-        MoveAttackOrder
+        MoveAttackOrder,
+        WaitOrder
     }
 
     //巡逻相关
@@ -778,7 +779,7 @@ public class Army : MiliBase
     /// or sharing. When the hit is lethal, the overshoot below zero is taken off it. For example,
     /// -100 that leaves HP at -70 returns -30.
     /// </summary>
-    public override float HPChange(MiliBase kcaster, float fHpChange, EDamageText eDamageText)
+    public override float HPChange(MiliBase kcaster, float fHpChange, EDamageText eDamageText = EDamageText.DT_None)
     {
 
         float fLeftHp = fHpChange;

@@ -8,7 +8,7 @@ public class BCollection : BItem
 	{
 	}
 
-	public override void Initialize(MiliDesc kDef, MiliBase.ESide eMySide)
+	public override void Initialize(MiliDesc kDef, ESide eMySide)
 	{
 		
 		base.Initialize(kDef, eMySide);

@@ -9,7 +9,7 @@ public class BExit : BItem
 	{
 	}
 
-	public override void Initialize(MiliDesc kDef, MiliBase.ESide eMySide)
+	public override void Initialize(MiliDesc kDef, ESide eMySide)
 	{
 		base.Initialize(kDef,eMySide);
 		// The exit counts as dead from the start and cannot be attacked, so it is never a combat

@@ -16,7 +16,7 @@ public class BGate : BItem
 	{
 	}
 
-	public override void Initialize(MiliDesc kDef, MiliBase.ESide eMySide)
+	public override void Initialize(MiliDesc kDef, ESide eMySide)
 	{
 		base.Initialize(kDef, eMySide);
 		// Bounds radius and health-bar height, in world units.

@@ -53,7 +53,7 @@ public class BItemCollectionBehave : BAMiliBase_MiliBaseBehave {
 	// action
 	public override BehaveResult TickSkillAction(Tree sender) 
 	{
-		if(FightData.Instance().bStartFighting && FightData.Instance().eBattleResult == E_FightResult.FR_NONE)
+		if(FightData.Instance().bStartFighting && FightData.Instance().eBattleResult == EBattleResult.BR_None)
 		{
 			// This targets SIDE_Self, while the other items look at the enemy side.
 			List<Army> pArmyList = FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self);

@@ -68,7 +68,7 @@ public class BItemSupplyBehave : BAMiliBase_MiliBaseBehave {
 	
 	public override BehaveResult TickSkillAction(Tree sender) 
 	{
-		if(FightData.Instance().bStartFighting && FightData.Instance().eBattleResult == E_FightResult.FR_NONE)
+		if(FightData.Instance().bStartFighting && FightData.Instance().eBattleResult == EBattleResult.BR_None)
 		{
 			List<Army> pArmyList = FightData.Instance().kFightMain.GetArmysBySide(owner.GetEnemySide());
 			for(int i = 0;i < pArmyList.Count;i++)

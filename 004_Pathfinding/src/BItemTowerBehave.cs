@@ -95,8 +95,8 @@ public class BItemTowerBehave : BAMiliBase_MiliBaseBehave {
 	
 	public override BehaveResult TickIsWinAction(Tree sender) 
 	{
-		// Any result other than FR_NONE succeeds, whether the battle was won or lost.
-		if(FightData.Instance().eBattleResult != E_FightResult.FR_NONE)
+		// Any result other than BR_None succeeds, whether the battle was won or lost.
+		if(FightData.Instance().eBattleResult != EBattleResult.BR_None)
 			return BehaveResult.Success;
 		return BehaveResult.Failure;
 	}

@@ -11,7 +11,7 @@ public class BSupply : BItem
 	{
 	}
 
-	public override void Initialize(MiliDesc kDef, MiliBase.ESide eMySide)
+	public override void Initialize(MiliDesc kDef, ESide eMySide)
 	{
 		base.Initialize(kDef,eMySide);
 		m_kBehave = GetObj().AddComponent<BItemSupplyBehave>();

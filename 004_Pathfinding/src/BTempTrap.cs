@@ -10,7 +10,7 @@ public class BTempTrap : BItem
     {
     }
 
-	public override void Initialize(MiliDesc kDef, MiliBase.ESide eMySide)
+	public override void Initialize(MiliDesc kDef, ESide eMySide)
 	{
 		base.Initialize(kDef, eMySide);
 		m_kBehave = GetObj().AddComponent<BItemTempTrapBehave>();

@@ -15,7 +15,7 @@ public class BTower : BItem
 	{
 	}
 
-	public override void Initialize(MiliDesc kDef, MiliBase.ESide eMySide)
+	public override void Initialize(MiliDesc kDef, ESide eMySide)
 	{
 		base.Initialize(kDef, eMySide);
 		m_fUIOffset = Vector3.up * 5.0f;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using pole;
 
 /// <summary>
 /// 战斗中对话逻辑状态

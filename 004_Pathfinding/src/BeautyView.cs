@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Quaberex.Unity.Debuger;
 using UnityEngine;
 
 /// <summary>

@@ -333,7 +333,7 @@ public class BraveTrialView: IView {
 			// fightLevel is 0 to 2 while trial data is looked up by level 1 to 3, hence the +1.
 			HeroTrialDesc _data= DataManager.Instance.HeroTrialDescContainer.GetData(m_BraveHero.heroTrialData.heroData.TempId,m_BraveHero.heroTrialData.fightLevel+1);
 			if(_data!=null){			
-				Dictionary<int,HeroWithUid> _dic= GamePlayer.Instance.GetHeroManager ().PveTeamData;
+				Dictionary<long,int> _dic= GamePlayer.Instance.GetHeroManager ().PveTeamData;
 				
 				// The hero has to be in the PVE team and an attempt has to be left; otherwise a
 				// popup names whichever check failed, team membership first.
@@ -356,7 +356,7 @@ public class BraveTrialView: IView {
 		}else if(UIButton.current == btnSaoDang){
 			HeroTrialDesc _data= DataManager.Instance.HeroTrialDescContainer.GetData(m_BraveHero.heroTrialData.heroData.TempId,m_BraveHero.heroTrialData.fightLevel+1);
 			if(_data!=null){			
-				Dictionary<int,HeroWithUid> _dic= GamePlayer.Instance.GetHeroManager ().PveTeamData;
+				Dictionary<long,int> _dic= GamePlayer.Instance.GetHeroManager ().PveTeamData;
 				
 				if(_dic.ContainsKey(m_BraveHero.heroTrialData.heroData.Uid)&&timeLeft>0)
 				{

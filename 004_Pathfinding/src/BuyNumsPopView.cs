@@ -1,6 +1,6 @@
 using System.Linq;
 using UnityEngine;
-using CommonDefine;
+using static CommonDefine;
 
 /// <summary>
 /// A pop-up for buying several attempts or shop items at once. The callers fill the static fields

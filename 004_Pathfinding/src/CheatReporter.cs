@@ -1,9 +1,6 @@
 using UnityEngine;
-using DALRIRA.Constant;
 using CodeStage.AntiCheat.Detectors;
 using CodeStage.AntiCheat.ObscuredTypes;
-using netProto;
-using DALRIRA.Logic;
 
 /// <summary>
 /// Lazily created singleton with no locking, so it relies on first access happening from a single

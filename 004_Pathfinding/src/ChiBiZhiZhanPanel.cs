@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using netData;
-using qxmobile.protobuf;
 
 
 public class ChiBiZhiZhanPanel : IView

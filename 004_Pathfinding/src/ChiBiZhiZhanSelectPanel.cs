@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using pelveto.protobuf;
 
 /// <summary>
 /// Screen for choosing the event team. m_nUpHeros is the working selection, and it reaches the

@@ -14,6 +14,7 @@ public class ClientDesc
     public string m_BackChannelUrl2;
     public string m_DevAndroidConfigUrl;
     public string m_DevIPhoneConfigUrl;
+    public string m_SdkEnvironment;
 
     /// <summary>
     /// Returns one record per ClientDesc element, or null when the ClientConfig root is missing.
@@ -59,6 +60,7 @@ public class ClientDesc
 			child.m_BackChannelUrl2 = item.GetAttribute("BackChannelUrl2");
 			child.m_DevAndroidConfigUrl = item.GetAttribute("DevAndroidConfigUrl");
 			child.m_DevIPhoneConfigUrl = item.GetAttribute("DevIPhoneConfigUrl");
+			child.m_SdkEnvironment = item.GetAttribute("SdkEnvironment");
 			list.Add(child);
 		}
 

@@ -16,6 +16,12 @@ public class CommonDefine
     public const int PUSH_NOTI_TRAIN_FIN            = 8;
     public const int PUSH_NOTI_AWAKE                = 9; 
 
+    // Unity layers the city scene ray casts against (22 is named at the call).
+    public const int Layer_Target = 20;
+    public const int Layer_Npc = 21;
+    public const int Layer_OtherRole = 23;
+    public const int Layer_Portal = 24;
+
     //client
     public static SDK_ENVIRONMENT SDKEnvironment = SDK_ENVIRONMENT.None;
     public static PLATFORM_TYPE Platform = PLATFORM_TYPE.None;

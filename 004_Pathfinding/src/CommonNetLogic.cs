@@ -1911,7 +1911,7 @@ public class CommonNetLogic : BaseNetLogic
         if(CommonDefine.SDKEnvironment == SDK_ENVIRONMENT.ComplexSyncLoginCer ||
             CommonDefine.SDKEnvironment == SDK_ENVIRONMENT.KakaoSyncLoginCer)
         {
-            if (GamePlayer.PspLoginType == PspLoginType.Guest && !String.IsNullOrEmpty(GamePlayer.ClientUniqueUserId))
+            if (GamePlayer.PspLoginType == LOGIN_TYPE.Guest && !String.IsNullOrEmpty(GamePlayer.ClientUniqueUserId))
             {
                 // The recharge id is handed to the dialog as args[0], which GuestContinueRecharge
                 // casts back to int.

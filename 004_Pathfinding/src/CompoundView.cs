@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoMsg;
 
 /// <summary>
 /// Crafting screen with four tabs: 1 gem fusion, 2 material fusion, 3 equipment upgrade, 4 forging.

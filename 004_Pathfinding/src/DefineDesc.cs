@@ -1,6 +1,8 @@
 using System.Xml;
 using System.Collections.Generic;
 
+namespace DALRIRA;
+
 public class DefineDesc
 {
 	public int m_id;

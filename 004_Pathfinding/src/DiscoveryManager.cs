@@ -1,7 +1,6 @@
 using UnityEngine;
 using netData;
 using System.Collections.Generic;
-using CommonDefine;
 
 /// <summary>
 /// Client model of exploration: one DiscoverAreaModel per map area, filled from server data and

@@ -29,9 +29,9 @@ public class DownloadManager : MonoBehaviour {
             if (string.IsNullOrEmpty(m_DownloadURL))
             {
 #if AB_BUILD
-                m_DownloadURL = Application.persistentDataPath + "/QutangRes";
+                m_DownloadURL = Application.persistentDataPath + "/QuaberexRes";
 #else
-                m_DownloadURL = Application.persistentDataPath + "/QutangRes";
+                m_DownloadURL = Application.persistentDataPath + "/QuaberexRes";
 #endif
             }
 

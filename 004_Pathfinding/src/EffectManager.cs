@@ -476,7 +476,7 @@ public class EffectManager  {
         {
             for (int index = 0; index < md.m_MotionEventList.Count; index++)
             {
-                if (md.m_MotionEventList[index].m_EventType == (int)MotionEvent.EMotionEventType.EFFECT)
+                if (md.m_MotionEventList[index].m_EventType == (int)MotionEventType.CreateEffect)
                 {
                     CacheEffectInPool(XmlHelper.GetStrValue(md.m_MotionEventList[index].m_Args, 0));
                 }

@@ -178,7 +178,7 @@ public class EquipIntensify : IView
             m_curEquipUid = m_curEquip.Uid;
             // The rerolling tab is shown only for non-white equipment whose function is open. This
             // overrides the visibility that OnShow set without knowing the equipment's colour.
-            m_togPolish.gameObject.SetActive(m_curEquip.BaseData.m_color != EquipColor.White && GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.EquipPolish));
+            m_togPolish.gameObject.SetActive(m_curEquip.BaseData.m_color != (int)EquipColor.White && GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.EquipPolish));
             // The refining tab appears only when refine data exists for this template and the
             // function is open. Its colour separately reflects the version switch, so a black tab
             // can still be clicked and will give a not-open popup.

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
-using DSProtoData;
 using ProtoBuf;
-using ClientBattle;
 using UnityEngine;
 
 public class FightNetLogic : BaseNetLogic

@@ -1,19 +1,7 @@
 #pragma warning disable 414
-using Army;
-using Data;
-using Dest.Math;
-using DG.Tweening;
-using Foundation;
-using Foundation.Sound;
-using Holoville.HOTween;
-using LifetimeData;
-using ProtoTable;
-using ScenarioData;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
 
 /// <summary>
 /// Drives the first battle's tutorial as one Start coroutine; other code sets the public flags

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using netData;
 
 /// <summary>
 /// Captain tab: one slot per team up to the count allowed at the highest force level, shown as

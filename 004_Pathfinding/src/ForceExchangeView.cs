@@ -273,7 +273,7 @@ public class ForceExchangeView : IView
             m_nId = desc.m_id;
             m_nCurDesc = desc;
 
-            int[] item = desc.m_item;
+            string item = desc.m_item;
             int item_catetory = XmlHelper.GetIntValue(item, 0);
             int item_id = XmlHelper.GetIntValue(item, 1);
             int item_num = XmlHelper.GetIntValue(item, 2);

@@ -317,7 +317,7 @@ public class ForceFubenView : IView
         {
             m_BtnFight.SetState(UIButtonColor.State.Normal, true);
             m_BtnFight.GetComponent<Collider>().enabled = true;
-            m_LblBossHp.text = CommonHelper.GetChineseNum(serverData.bossHp) + " / " + CommonHelper.GetChineseNum(DataManager.Instance.MonsterDescContainer.GetMonsterHp(bossId));
+            m_LblBossHp.text = CommonHelper.GetChineseNum(serverData.bossHp) + " / " + CommonHelper.GetChineseNum((long)DataManager.Instance.MonsterDescContainer.GetMonsterHp(bossId));
         }
         RefreshFubenLog();
     }

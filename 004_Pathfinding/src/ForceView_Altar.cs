@@ -110,7 +110,7 @@ public class ForceView_Altar
     /// </summary>
     public void UpdateTime()
     {
-        long nColdTime = m_ForceManager.GetEnableWorshipColdTime();
+        long nColdTime = (long)m_ForceManager.GetEnableWorshipColdTime();
 
 		// Once the daily limit is reached the cooldown is irrelevant, so the timer and speed-up
 		// button stay hidden even if time remains.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using netData;
 using System;
-using UnityEngine.UI;
 
 public class FriendManager {
 

@@ -1,6 +1,5 @@
 using ProtoBuf;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Wraps one daily dungeon entry card: shows remaining attempts, and while locked shows a lock with

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using netData;
 using UnityEngine;
-using Qarth;
 
 /// <summary>
 /// 群蛇阵英雄选择

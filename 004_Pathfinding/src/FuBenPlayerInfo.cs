@@ -1,5 +1,5 @@
 using UnityEngine;
-using Qarth;
+using netData;
 /// <summary>
 /// 副本玩家信息
 /// </summary>

@@ -1,6 +1,5 @@
 using ProtoBuf;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Entry card for the second daily dungeon. It tracks both its own fight attempts and help

@@ -1,4 +1,4 @@
-using CommonDefine;
+using static CommonDefine;
 using netData;
 using System.Collections.Generic;
 using UnityEngine;

@@ -535,12 +535,12 @@ public class GUIManager : MonoBehaviour
         ShowPopView_Internal(POP_TYPE.NONE, showText, POPVIEW_TYPE.SureAndCancel, OkHandler, okArgs, null, replace);
     }
 
-    public void ShowConfirmView(string showText, CommonObjectDelegate okHandler, object[] okArgs, CommonObjectDelegate cancelHandler, params object[] textReplace)
+    public void ShowConfirmView(string showText, CommonObjectDelegate okHandler, object[] okArgs = null, CommonObjectDelegate cancelHandler = null, params object[] textReplace)
     {
         ShowPopView_Internal(POP_TYPE.NONE, showText, POPVIEW_TYPE.SureAndCancel, okHandler, okArgs, cancelHandler, textReplace);
     }
 
-    public void ShowPopView(POP_TYPE popType, string showText, CommonObjectDelegate okHandler, object[] okArgs, params object[] replace)
+    public void ShowPopView(POP_TYPE popType, string showText, CommonObjectDelegate okHandler, object[] okArgs = null, params object[] replace)
     {
         // When this pop type is set to not ask, the ok handler runs at once as if confirmed.
         if (PlayerPrefsManager.Instance.IsNeedPop(popType))
@@ -596,7 +596,7 @@ public class GUIManager : MonoBehaviour
             popViewType, okHandler, okArgs, cancelHandler);
     }
 
-    public void ShowDialogView(string showText, CommonObjectDelegate okHandler, object[] args1, CommonObjectDelegate cancelHandler, object[] args2, params object[] replace)
+    public void ShowDialogView(string showText, CommonObjectDelegate okHandler, object[] args1 = null, CommonObjectDelegate cancelHandler = null, object[] args2 = null, params object[] replace)
     {
         ShowDialogView(showText, okHandler, args1, cancelHandler, args2, null, null, replace);
     }
@@ -623,14 +623,14 @@ public class GUIManager : MonoBehaviour
     #endregion
 
     #region valuechangeview
-    public void ShowValueChangeView(UILabel lbl, float originValue, float curValue, bool showPlus)
+    public void ShowValueChangeView(UILabel lbl, float originValue, float curValue, bool showPlus = false)
     {
         LogicEventDispatcher.Instance.SendLogicEventForce<ValueChangeView>(LogicEventType.ValueChangeView_Req, lbl, originValue, curValue, showPlus);
     }
     #endregion
 
     #region mode
-    public void ShowModePopView(string showText, CommonObjectDelegate OkHandler, object[] okArgs, params object[] replace)
+    public void ShowModePopView(string showText, CommonObjectDelegate OkHandler, object[] okArgs = null, params object[] replace)
     {
         showText = UIHelper.GetReplaceText(showText, replace);
 

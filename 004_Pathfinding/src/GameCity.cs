@@ -1,5 +1,4 @@
 using UnityEngine;
-using QTD;
 
 public class GameCity : GameState
 {

@@ -154,7 +154,7 @@ public class GamePlayer
         m_QutangAccount = account;
         m_QutangAccountPwd = pwd;
 
-        PlayerPrefsManager.Instance.CacheQutangAccountInfo(account, pwd);
+        PlayerPrefsManager.Instance.CacheQuaberexAccountInfo(account, pwd);
     }
     
     /// <summary>
@@ -165,8 +165,8 @@ public class GamePlayer
     {
         if(CommonDefine.SDKEnvironment == SDK_ENVIRONMENT.eSimple) // 简单环境，本地随机ID进入
         {
-            m_QutangAccount = PlayerPrefsManager.Instance.GetQutangAccount();
-            m_QutangAccountPwd = PlayerPrefsManager.Instance.GetQutangPassword();
+            m_QutangAccount = PlayerPrefsManager.Instance.GetQuaberexAccount();
+            m_QutangAccountPwd = PlayerPrefsManager.Instance.GetQuaberexPassword();
             m_ClientUniqueUserId = PlayerPrefsManager.Instance.GetUniqueUserId();
             // Falls back to the cached account name when no unique id was cached, so UserId can be
             // null if both are empty.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using netData;
-using QTLuoGui_LOL_CN_Headers;
 using UnityEngine;
 
 public class GuideManager
@@ -351,7 +350,7 @@ public class GuideManager
 		}
 
 		SkipGuideCondition type = (SkipGuideCondition)XmlHelper.GetIntValue(condition, 0);
-		if (type == SkipGuideCondition.Null)
+		if (type == SkipGuideCondition.None)
 		{
 			return true;
 		}

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using netData;
-using EMili = ExcelData.EMili;
 
 public class Hero
 {

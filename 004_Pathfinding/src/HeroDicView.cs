@@ -98,7 +98,7 @@ public class HeroDicView : IView
             }
             
             m_objSelect.SetActive(false);
-            m_sprMili.spriteName = UIHelper.GetUIMiliIcon(hero.BaseData.m_armyType, MiliBaseBuild.ESide.SIDE_Self);
+            m_sprMili.spriteName = UIHelper.GetUIMiliIcon(hero.BaseData.m_armyType, ESide.SIDE_Self);
         }
 
         public void ShowSelectMask(bool showActive)
@@ -547,7 +547,7 @@ public class HeroDicView : IView
     {
         if (m_CurHero == null)
         {
-            Quaberex.Debuger.Log("Please click the activated hero to put into battle!!!");
+            Quaberex.Tools.Debuger.Log("Please click the activated hero to put into battle!!!");
             return;
         }
         List<long> uidList = new List<long>();

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using Logic.Event;
 using System.Collections.Generic;
-using SDK.Common;
 
 public class HeroInnateSkill : IView 
 {

@@ -656,7 +656,7 @@ public class HeroManager
     /// <summary>
     /// 判断英雄是否还可进行升级操作(moneyLimit=false时不需要判断金币是否足以升级)
     /// </summary>
-    public bool CheckEnableLevelUp(Hero hero, bool moneyLimit)
+    public bool CheckEnableLevelUp(Hero hero, bool moneyLimit = false)
     {
         if (GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.HeroLevelUp) == false)
         {
@@ -953,7 +953,7 @@ public class HeroManager
     /// <summary>
     /// 判断英雄是否还可进行淬炼操作（如果有 but don't enough money 也判定为可以淬炼）
     /// </summary>
-    public bool CheckEquipEnableIntensify(Hero hero, bool moneyLimit)
+    public bool CheckEquipEnableIntensify(Hero hero, bool moneyLimit = false)
     {
         if (GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.EquipStrength) == false)
         {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MuGame;
 using System;
 
 public class HeroRankUp : IView

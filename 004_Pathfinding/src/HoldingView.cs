@@ -1,5 +1,4 @@
 using UnityEngine;
-using Quaberex.Base;
 
 /// <summary>
 /// Blocking overlay on the Mode layer that closes itself.

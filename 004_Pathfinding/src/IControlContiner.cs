@@ -32,6 +32,11 @@ public abstract class IControlContiner
 	public abstract void Show();
 	public abstract void Hide();
 
+	protected static UnityEngine.Object Instantiate(UnityEngine.Object original)
+	{
+		return UnityEngine.Object.Instantiate(original);
+	}
+
 	public virtual void Destroy()
 	{
 		// Timers and listeners registered with this object as target are removed before OnDestroy,

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Logic;
-using PacketCommon;
 using UnityEngine;
 using ProtoBuf;
 /// <summary>

@@ -1,8 +1,4 @@
-using QTFramework;
-using QTFramework.System;
-using QTFramework.Data;
 using UnityEngine;
-using QTFramework.UI;
 
 public class InputManager
 {

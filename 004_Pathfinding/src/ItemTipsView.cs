@@ -1,6 +1,4 @@
 using System;
-using Logic;
-using PacketCommon;
 using UnityEngine;
 using ProtoBuf;
 

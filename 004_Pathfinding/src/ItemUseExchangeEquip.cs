@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.Battle.Ability;
-using Logic.EffectBullet;
 
 /// <summary>
 /// Lists other heroes whose equipment can be moved to the clicked hero; choosing one sends a

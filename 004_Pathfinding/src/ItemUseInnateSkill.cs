@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MiliTactics;
 
 /// <summary>
 /// Panel listing the player's heroes of three stars or more whose army type is in the requested

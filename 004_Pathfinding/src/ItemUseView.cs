@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using PacketCommon;
 /// <summary>
 /// Host for the item-use widgets; each request hides all widgets and then lets one widget fill and
 /// show itself.

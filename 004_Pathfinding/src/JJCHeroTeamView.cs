@@ -382,8 +382,8 @@ public class JJCHeroTeamView : IView
             HeroLevel = Obj.transform.Find("HeroLevel").GetComponent<UILabel>();
             HeroRank = Obj.transform.Find("HeroRank").GetComponent<UISprite>();
             HeroMili = Obj.transform.Find("HeroMili").GetComponent<UISprite>();
-            HeroShadow = Obj.GetChild<UISprite>("Shadow");
-            HeroName = Obj.GetChild<UILabel>("HeroName");
+            HeroShadow = UIHelper.GetChild<UISprite>(Obj, "Shadow");
+            HeroName = UIHelper.GetChild<UILabel>(Obj, "HeroName");
             HeroInfo = null;
 		}
 
@@ -467,8 +467,8 @@ public class JJCHeroTeamView : IView
             HeroLevel = Obj.transform.Find("HeroLevel").GetComponent<UILabel>();
             HeroRank = Obj.transform.Find("HeroRank").GetComponent<UISprite>();
             HeroMili = Obj.transform.Find("HeroMili").GetComponent<UISprite>();
-            m_sprEffect = Obj.GetChild<UISprite>("sprEffect");
-            HeroName = Obj.GetChild<UILabel>("HeroName");
+            m_sprEffect = UIHelper.GetChild<UISprite>(Obj, "sprEffect");
+            HeroName = UIHelper.GetChild<UILabel>(Obj, "HeroName");
             HeroInfo = null;
             m_View = view;
             UIEventListener.Get(HeroIcon.gameObject).onClick = OnClickHead;

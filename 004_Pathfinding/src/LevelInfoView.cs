@@ -1,5 +1,3 @@
-using CommonDefine;
-using GameDefine;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
     using UnityEngine;
-using CommonDefine;
 
 /// <summary>
 /// Full-screen loading view with random art, a progress bar and timed tips; Escape is ignored while
@@ -34,11 +33,11 @@ public class LoadingView : IView
     {
         //需要一个随机索引保证两次不重复显示
         int randomTexIndex = Random.Range(0, 5);
-        if (randomTexIndex == CommonDefine.CommonDefine.LoadingTexIndex)
+        if (randomTexIndex == CommonDefine.LoadingTexIndex)
         {
             randomTexIndex = (randomTexIndex + 1) % 5;
         }
-        CommonDefine.CommonDefine.LoadingTexIndex = randomTexIndex;
+        CommonDefine.LoadingTexIndex = randomTexIndex;
 
         m_TexLoading.mainTexture = ResourcesManager.Instance.LoadUITexture(TEXTURENAME[randomTexIndex]);
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LitJson;
 
 /// <summary>
 /// Lazily created plain singleton, not a MonoBehaviour; hostList is filled by LocNetworkUI when the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using QutangDebuger;
 
 /// <summary>
 /// Account panel switching between username/password entry and guest mode.

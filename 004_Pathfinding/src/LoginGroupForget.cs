@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using XUPorterJSON;
-using QutangDebuger;
 
 /// <summary>
 /// Password recovery: account name plus activation code, then hands over to the register panel in

@@ -165,9 +165,9 @@ public class LoginNetLogic : BaseNetLogic
 		}
 		else
 		{
-			Debuger.Log("LoginQuaberexAccount: login to server@ " + GamePlayer.QuaberexAccount);
-			lgpaData.userName = GamePlayer.QuaberexAccount;
-			lgpaData.password = GamePlayer.QuaberexAccountPwd;
+			Debuger.Log("LoginQuaberexAccount: login to server@ " + GamePlayer.QutangAccount);
+			lgpaData.userName = GamePlayer.QutangAccount;
+			lgpaData.password = GamePlayer.QutangAccountPwd;
 		}
 
 		lgpaData.reLogin = relogin;

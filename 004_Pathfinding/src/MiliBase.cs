@@ -23,7 +23,7 @@ public class MiliBase : MonoBehaviour
 
 		public MiliBase target;
 
-		public Skill(int skillId, int skillLv, bool isSkill)
+		public Skill(int skillId, int skillLv, bool isSkill = false)
 		{
 			this.skillId = skillId;
 			this.skillLv = skillLv;
@@ -732,7 +732,7 @@ public class MiliBase : MonoBehaviour
 		m_kModelRootObj.SetActive(false);
 	}
 
-	public virtual float HPChange(MiliBase kcaster, float fHpChange, EDamageText eDamageText)
+	public virtual float HPChange(MiliBase kcaster, float fHpChange, EDamageText eDamageText = EDamageText.DT_None)
 	{
 		return fHpChange;
 	}
@@ -1181,7 +1181,7 @@ public class MiliBase : MonoBehaviour
 		}
 	}
 
-	public void MakeDamage(MiliBase kTarget, Skill skill, EState state, EDamageText damageText)
+	public void MakeDamage(MiliBase kTarget, Skill skill, EState state, EDamageText damageText = EDamageText.DT_None)
 	{
 		// The hit count goes up before any effects run, so on the first hit hitNums already equals
 		// 1 for the S_SkillHitNumEQ1 check below.

@@ -1,7 +1,5 @@
-using XmlConfig;
 using System;
 using System.Collections.Generic;
-using Pathfinding.Serialization.JsonFx;
 using System.Text;
 using UnityEngine;
 

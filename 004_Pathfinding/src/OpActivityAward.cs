@@ -12,6 +12,11 @@ public class OpActivityAward
 
     private OP_STATE m_OpenState;//状态
 
+    // Award states as the server sends them in OperateAwardData.state.
+    public const int UN_FINISHED = 0;
+    public const int FINISHED_UN_AWARD = 1;
+    public const int FINISHED_GOT_AWARD = 2;
+
     public OpActivityAward(int oid, OperateAwardData baseData)
     {
         m_Oid = oid;

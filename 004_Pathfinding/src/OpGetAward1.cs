@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using msg;
 using System.Linq;
 
 public class OpGetAward1 : OpActivityTemplate

@@ -1,4 +1,3 @@
-using Client;
 using netData;
 using System.Collections.Generic;
 using UnityEngine;

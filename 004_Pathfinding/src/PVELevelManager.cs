@@ -1,6 +1,4 @@
-using AssetPipeline;
 using System.Collections.Generic;
-using LevelDesc;
 using netData;
 
 /// <summary>

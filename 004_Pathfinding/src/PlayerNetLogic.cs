@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Behave.Runtime;
-using com.QTFramework;
 using netData;
-using QTEventHandlers;
 using UnityEngine;
 
 

@@ -672,7 +672,7 @@ public class PlayerOrder : MonoBehaviour
                 continue;
             }
 
-            if (it.Current.Key.m_eArmyOrder == Army.eArmyOrder.NoOrder)
+            if (it.Current.Key.m_eArmyOrder == Army.eArmyOrder.None)
             {
                 lineRenderUtils[it.Current.Key].gameObject.SetActive(false);
                 continue;

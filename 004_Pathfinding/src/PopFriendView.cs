@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using netData;
-using litJson;
 
 /// <summary>
 /// Friend picker for co-op dungeon invites. Rows are pooled: grid children are reused by index and

@@ -280,7 +280,7 @@ public class PreUpdateView : IView
             // GetSizeText.
             m_LabelUpdateDesc.text = string.Format(m_UpdateDesc, CommonHelper.GetSizeText(m_ResUpdater.UpdateTotalSize));
         }
-        else if (state == ResourcesUpdater.ResState.AlreadyOK)
+        else if (state == ResourcesUpdater.ResState.None)
         {
             m_LabProgress.text = string.Empty;
             m_LabTips.text = m_EnterTipDesc;

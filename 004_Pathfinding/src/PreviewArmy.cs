@@ -1,5 +1,4 @@
 using UnityEngine;
-using MiliBase;
 
 using System.Collections.Generic;
 
@@ -57,8 +56,8 @@ public class PreviewArmy : MonoBehaviour
     private bool m_IsMove;				//正在执行移动
     private bool m_IsAttack;			//正在执行攻击
 
-    private Skill attackSkill;            //用于攻击回调的索引
-    private List<Skill> m_kAttackSkills = null;	//普通攻击,技能攻击
+    private MiliBase.Skill attackSkill;            //用于攻击回调的索引
+    private List<MiliBase.Skill> m_kAttackSkills = null;	//普通攻击,技能攻击
     private List<PreviewArmy> m_AttackEnemy = new List<PreviewArmy>();  //满天花雨技能时的目标
     private int m_nNormalAttackIndex = 0;
     private bool attackFinish = false;
@@ -221,7 +220,7 @@ public class PreviewArmy : MonoBehaviour
         DunShouRange.SetActive(false);
 
         //加载特效
-        m_kAttackSkills = new List<Skill>();
+        m_kAttackSkills = new List<MiliBase.Skill>();
 
         KeyValuePair<int, int>[] attacks = m_HeroDesc.m_attack;
         for (int i = 0; i < attacks.Length; i++)
@@ -234,7 +233,7 @@ public class PreviewArmy : MonoBehaviour
                 continue;
             }
             int level = attacks[i].Value;
-            Skill skill = new Skill(id, level, false);
+            MiliBase.Skill skill = new MiliBase.Skill(id, level, false);
 
             m_kAttackSkills.Add(skill);
             EffectManager.Instance.LoadSkillEffect(id, level);
@@ -442,7 +441,7 @@ public class PreviewArmy : MonoBehaviour
         return 999;       //default attack range
     }
 
-    public Skill GetAttackSkillsByIndex(int index)
+    public MiliBase.Skill GetAttackSkillsByIndex(int index)
     {
         return m_kAttackSkills[index];
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using CommonDefine;
 
 /// <summary>
 /// 剑客士兵的攻击状态

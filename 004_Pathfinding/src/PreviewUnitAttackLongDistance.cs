@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using CommonDefine;
 
 /// <summary>
 /// 远程攻击状态

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using CommonDefine;
 
 /// <summary>
 /// 被击飞的状态

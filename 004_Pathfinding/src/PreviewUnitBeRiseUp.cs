@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using CommonDefine;
 
 /// <summary>
 /// 被抛起的状态

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using CommonDefine;
 
 /// <summary>
 /// 剑客士兵逃跑状态的状态

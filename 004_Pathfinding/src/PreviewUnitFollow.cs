@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using CommonDefine;
 
 /// <summary>
 /// 剑客战士兵的普通状态

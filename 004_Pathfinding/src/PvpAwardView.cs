@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Msg.PlayerMessage;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CommonDefine;
 
 /// <summary>
 /// Arena help panel; it fills the daily reward list for a rank and group and reuses icon objects

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System;
 
 using UnityEngine;
-using QuaneNor.Local;
-using Msg.PlayerMessage;
 
 /// <summary>
 /// 跨服奖励

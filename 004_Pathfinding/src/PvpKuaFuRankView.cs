@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Util;
 
 public class PvpKuaFuRankView : IView {
     private UIToggle weekToggle;

@@ -187,7 +187,7 @@ public class PvpKuaFuView : IView
 				this.m_LblAwardTip.text = UIHelper.GetReplaceText("KuaFuCanGetAward", new object[] { this.m_ServerName });
 			}
 			this.m_PrizeItem.RefreshIcon(this.m_PrizeData.type, this.m_PrizeData.tempID, this.m_PrizeData.num, null);
-			this.m_PrizeItem.SetTipDel(null, false);
+			this.m_PrizeItem.SetTipDel();
 			this.m_LblAwardTip.color = Color.green;
 			return;
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CommonDefine;
 
 /// <summary>
 /// View wrapper for one arena battle log row; the constructor caches child widgets by path, so

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MilitaryAttache.IO;
 
 /// <summary>
 /// Wraps Google Play billing: registers product ids, connects, loads product details and forwards

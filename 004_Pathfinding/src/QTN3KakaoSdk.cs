@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using XUPorterJSON;
-using MilitaryAttache.IO;
 
 /// <summary>
 /// A friend entry built from one item of a Kakao friend-list JSON.

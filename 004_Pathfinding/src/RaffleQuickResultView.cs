@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CommonDefine;
 
 /// <summary>
 /// Result view for a recruitment draw: it plays the chest animation and sounds, lays out 1 or 10

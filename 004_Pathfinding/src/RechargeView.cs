@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using netProto;
 
 /// <summary>
 /// Top-up screen: shows VIP progress and a reusable list of recharge package rows, refreshed from
@@ -548,7 +547,7 @@ public class RechargeView : IView {
         {
             // Purchase is only attempted in a non-default SDK environment with billing ready;
             // otherwise a not-supported popup is shown.
-            if (CommonDefine.SDKEnvironment != default(SDKType))
+            if (CommonDefine.SDKEnvironment != default(SDK_ENVIRONMENT))
             {
                 if (QTGameSdk.IsBillingInit())
                 {

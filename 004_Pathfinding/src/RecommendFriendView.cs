@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using netProto;
 
 /// <summary>
 /// Popup listing up to six suggested players, with an add-all action.

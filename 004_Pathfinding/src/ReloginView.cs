@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using netProto;
 
 /// <summary>
 /// Seven-day login reward calendar. Days are numbered 1 to 7, and each day can be claimed once the

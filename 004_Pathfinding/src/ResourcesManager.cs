@@ -66,7 +66,7 @@ public class ResourcesManager
         return LoadXMLAsset(name, RES_DEF.RESPATH_CONFIG_DATA, true);
     }
 
-    public string LoadXMLAsset(string name, string path, bool encryption) {
+    public string LoadXMLAsset(string name, string path, bool encryption = true) {
         UnityEngine.Object target = null;
         // Built as path + "/" + name, e.g. "Config" and "HeroConfig" give "Config/HeroConfig".
         string objName = GetAssetName(name, path);

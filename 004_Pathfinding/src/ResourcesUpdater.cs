@@ -450,7 +450,7 @@ public class ResourcesUpdater : MonoBehaviour
 
     private byte[] DeCompressBytesLZMA(ref byte[] bytes)
     {
-        Decoder decoder = new Decoder();
+        SevenZip.Compression.LZMA.Decoder decoder = new SevenZip.Compression.LZMA.Decoder();
         MemoryStream newInStream = new MemoryStream(bytes);
         MemoryStream outStream = new MemoryStream();
         byte[] properties = new byte[5];

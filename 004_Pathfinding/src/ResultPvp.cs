@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using netData;
-using UIconfig;
 
 /// <summary>
 /// Versus result panel. The reveal is timer driven: evaluation at once, exp bar at 2s, exp/coin

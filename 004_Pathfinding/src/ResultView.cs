@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Robot;
-using Data;
 using netData;
 
 public class ResultView : IView

@@ -1,6 +1,3 @@
-using CommonDefine;
-using GameDataTable;
-using WeldaNix;
 using netData;
 using System.Collections.Generic;
 using UnityEngine;

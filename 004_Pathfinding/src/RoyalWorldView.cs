@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Quaberex.GameLog;
 using UnityEngine;
 
 /// <summary>

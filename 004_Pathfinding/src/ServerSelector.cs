@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using WeldaNix;
 
 /// <summary>
 /// Instance is set in Awake, so it is null until the component exists in the scene.

@@ -577,7 +577,7 @@ public class SettingView : IView
     {
         // The bind button shows only for AsyncLoginCer users who have no stored password, meaning
         // they are not yet bound.
-        if (string.IsNullOrEmpty(GamePlayer.QuaberexAccountPwd) && CommonDefine.SDKEnvironment == SDK_ENVIRONMENT.AsyncLoginCer) {
+        if (string.IsNullOrEmpty(GamePlayer.QutangAccountPwd) && CommonDefine.SDKEnvironment == SDK_ENVIRONMENT.AsyncLoginCer) {
             m_BtnAccountBind.gameObject.SetActive(true);            
         }
         else {
@@ -747,7 +747,7 @@ public class SettingView : IView
             // The client-generated id is dropped, and the bound account becomes the UserId.
             GamePlayer.ClientUniqueUserId = null;
             GamePlayer.UserId = m_BindAccount;
-            GamePlayer.SetQuaberexAccountInfo(m_BindAccount, m_BindPwd);
+            GamePlayer.SetQutangAccountInfo(m_BindAccount, m_BindPwd);
         }
     }
 }

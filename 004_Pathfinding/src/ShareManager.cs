@@ -1,4 +1,3 @@
-using GameDataTable;
 using netData;
 using System.Collections.Generic;
 using UnityEngine;

@@ -91,7 +91,7 @@ public class SignInObj
         string aw = m_DescData.m_award;
 
         viewObj.SetSignPopPrize(aw);
-        netlogic.NetLogicManager.Instance.GetNetLogic<netlogic.CommonNetLogic>().ReqCommonInt("signInAward", 1);
+        NetLogicManager.Instance.GetNetLogic<CommonNetLogic>().ReqCommonInt("signInAward", 1);
 
         //客户端自己维护  不需要再发请求
         GamePlayer.Instance.m_loginAwardData.canSignIn = false;
@@ -197,7 +197,7 @@ public class SignInObj
         string aw = m_DescData.m_award;
 
         viewObj.SetSignPopPrize(aw);
-        netlogic.NetLogicManager.Instance.GetNetLogic<netlogic.CommonNetLogic>().ReqCommonInt("fillSignIn", 1);
+        NetLogicManager.Instance.GetNetLogic<CommonNetLogic>().ReqCommonInt("fillSignIn", 1);
     }
 
 }

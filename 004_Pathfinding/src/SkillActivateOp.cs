@@ -1,4 +1,3 @@
-using netData.response;
 
 using UnityEngine;
 

@@ -40,6 +40,17 @@ public class SkillDesc
     {
     }
 
+    // Short forms of SkillEffect.ESkillEffect and SkillEffect.ESkillEffectTarget.
+    public static class ESkillEffect
+    {
+        public const int SE_Buff = SkillEffect.ESkillEffect.BUFF;
+    }
+
+    public static class ESkillEffectTargetType
+    {
+        public const int SET_SELF = 0;
+    }
+
     public class SkillEffect
     {
         public int m_eSkillEffect;
@@ -47,6 +58,23 @@ public class SkillDesc
         public int m_fParas;
         public int m_nProb;
         public int m_eSkillEffectTarget;
+
+        // Effect kinds as MiliBase.SkillEffect reads m_eSkillEffect: 0 adds the buff m_fParas,
+        // 1 summons, 3 casts the skill m_fParas, 4 raises a passive skill's level.
+        public static class ESkillEffect
+        {
+            public const int BUFF = 0;
+            public const int ADDBUFF = 0;
+            public const int SUMMON = 1;
+            public const int UPSKILL = 3;
+            public const int UPLEVELSKILL = 4;
+        }
+
+        // m_eSkillEffectTarget: 0 is the caster, 1 the units the skill hit.
+        public static class ESkillEffectTarget
+        {
+            public const int LacalAll = 1;
+        }
 
         public SkillEffect()
         {

@@ -11,6 +11,11 @@ public class SkillOperateView: IView
         SkillLevelUp = 1,
         SkillActivate = 2,
     }
+    public enum Operation
+    {
+        LEVEL_UP = (int)operateType.SkillLevelUp,
+        ACTIVATE = (int)operateType.SkillActivate,
+    }
     #region widget
     private GameObject m_wgtSkillActivate;
     private SkillActivateOp m_SkillActivateOp;

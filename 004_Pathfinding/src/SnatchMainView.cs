@@ -1,4 +1,3 @@
-using GCGame.Table;
 using netData;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CommonDefine;
+using static CommonDefine;
 using netData;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System;
-using UnityEngine;using Assets.Script.Common;
+using UnityEngine;
 
 
 /// <summary>

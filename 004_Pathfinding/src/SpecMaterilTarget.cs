@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Qutang.Debuger;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Protocol;
 
 /// <summary>
 /// Summon definitions keyed by id.

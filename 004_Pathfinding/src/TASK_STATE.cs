@@ -7,5 +7,8 @@ public enum TASK_STATE
 	UnAccepted,
 	Accepted,
 	Finished,
-	Completed
+	Completed,
+	// Not yet accepted: available from its trigger NPC.
+	Avaliable = UnAccepted,
+	UnCompleted = UnAccepted
 }

@@ -7,6 +7,15 @@ using System;
 /// </summary>
 public class UIHelper
 {
+    // Item main type of hero soul pieces, which use the soul icon set.
+    public const int SOUL_MAINTYPE = (int)EProductType.Hero;
+
+    // Icon kinds for GetQualityIcon(type, tempID); the small rank frame is an equipment's.
+    public static class eIconType
+    {
+        public const int eIcon_RankInSmall = (int)ICON_TYPE.Equip;
+    }
+
     /// <summary>
     /// Counts nested PauseFilter calls. Only the matching final ResumeFilter restores the guide
     /// control.
@@ -322,9 +331,9 @@ public class UIHelper
 
     public static void ShowTipByTipType(object obj, TipType tipType)
     {
-        // For EquiptTips, obj must be an Equip instance. Every other tip type unboxes obj as an
+        // For EquiptDetail, obj must be an Equip instance. Every other tip type unboxes obj as an
         // int template id.
-        if (tipType == TipType.EquiptTips)
+        if (tipType == TipType.EquiptDetail)
         {
             EquipTipsView.Eq = obj as Equip;
             EquipTipsView.Type = EquipTipsView.InputDataType.Data;
@@ -497,10 +506,10 @@ public class UIHelper
     /// </summary>
     /// <param name="sprite"></param>
     /// <param name="spriteName"></param>
-    /// <param name="isActive"></param>
-    public static void SetPlayerNameSprite(UISprite sprite, string spriteName, bool isActive)
+    /// <param name="bHigh"></param>
+    public static void SetPlayerNameSprite(UISprite sprite, string spriteName, bool bHigh)
     {
-        if (isActive)
+        if (bHigh)
         {
             sprite.GetComponent<UISprite>().color = Color.white;
         }
@@ -3575,7 +3584,7 @@ public class UIHelper
     #endregion
 
 #region 副本相关
-    public static void ShowFubenPopView(FuBenPopType type, int fbType)
+    public static void ShowFubenPopView(FuBenPopType type, int fbType = 0)
     {
         LogicEventDispatcher.Instance.SendLogicEventForce<FuBenPopView>(LogicEventType.FB_PopView, type, fbType);
     }

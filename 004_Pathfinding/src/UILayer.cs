@@ -14,5 +14,7 @@ public enum UILayer
 	Tip2 = 55,
 	Top = 60,
 	Mode = 70,
-	Mode2 = 80
+	Mode2 = 80,
+	// The loading screen's layer; views below it play the open sound.
+	Loading = Mode
 }

@@ -1,7 +1,5 @@
 using System;
-using Logic;
 using System.Collections.Generic;
-using DataTable;
 using UnityEngine;
 
 /// <summary>

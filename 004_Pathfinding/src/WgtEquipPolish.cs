@@ -1,5 +1,4 @@
 using UnityEngine;
-using MiliKSGFramework;
 using System.Collections.Generic;
 
 /// <summary>

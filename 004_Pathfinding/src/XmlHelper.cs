@@ -405,7 +405,7 @@ public static class XmlHelper
 		return new KeyValuePair<string, int>(array[0], XmlHelper.Str2Int(array[1]));
 	}
 
-	public static int GetIntValue(string str, int index)
+	public static int GetIntValue(this string str, int index = 0)
 	{
 		// Throws on a null str, unlike the Str2 helpers; an index out of range returns 0.
 		string[] array = str.Split(new char[]

@@ -1,0 +1,27 @@
+public enum ActivenessType
+{
+	None,
+	MoneyTree,
+	BeautyLove,
+	EquipIntensify,
+	EquipStrength,
+	EquipInlay,
+	HeroLevelUp,
+	FightLevel,
+	FightArena,
+	BuyHero,
+	FightWifi,
+	FightTrial,
+	FightFB1,
+	FightFB2,
+	FightFB3,
+	BraveTrial,
+	WorldBoss,
+	EliteLevel,
+	ChiBi,
+	FriendPk,
+	EquipCompound,
+	TrainHero,
+	UseBingFaItem,
+	AssignPveLevel
+}

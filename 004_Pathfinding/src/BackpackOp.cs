@@ -1,0 +1,5 @@
+public enum BackpackOp
+{
+	Add,
+	Del
+}

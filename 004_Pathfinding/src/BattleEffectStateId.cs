@@ -1,0 +1,8 @@
+public enum BattleEffectStateId
+{
+	SKILL_CAST,
+	NORMAL,
+	LAST_KILL,
+	SKILL_DESCRIPTION,
+	SKILL_END
+}

@@ -1,0 +1,6 @@
+public enum CHEAT_DECT_TYPE
+{
+	SpeedHack,
+	DllInjection,
+	MemoryCheat
+}

@@ -1,0 +1,6 @@
+public enum CSPathingType
+{
+	None,
+	Npc,
+	WorshiperPlayer
+}

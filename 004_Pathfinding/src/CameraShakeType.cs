@@ -1,0 +1,6 @@
+public enum CameraShakeType
+{
+	Free,
+	Horizontal,
+	Vertical
+}

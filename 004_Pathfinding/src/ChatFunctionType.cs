@@ -1,0 +1,8 @@
+public enum ChatFunctionType
+{
+	None,
+	FBTeam,
+	Hero,
+	Equip,
+	UnionFB
+}

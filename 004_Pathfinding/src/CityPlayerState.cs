@@ -1,0 +1,5 @@
+public enum CityPlayerState
+{
+	CITY_ROLE_IDLE,
+	CITY_ROLE_RUN
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Returns the player's own rank group, as an ERankGroup value.
+/// </summary>
+public delegate int DelSelfGroup();

@@ -1,0 +1,5 @@
+public enum DropSearchType
+{
+	Equip,
+	Item
+}

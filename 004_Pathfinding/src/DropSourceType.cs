@@ -1,0 +1,23 @@
+public enum DropSourceType
+{
+	NoSource,
+	NormalLevels,
+	Raffle,
+	Arena,
+	TaoFaDongZhuo,
+	YingXiongLianMeng,
+	Trial,
+	EliteLevel,
+	BraveTrial,
+	FriendPK,
+	WifiPK,
+	WorldBoss,
+	ChapterAward,
+	DailyTask,
+	Fusion,
+	Activeness,
+	Activity,
+	Shop,
+	Explore,
+	Heidian
+}

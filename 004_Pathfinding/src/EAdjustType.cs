@@ -1,0 +1,6 @@
+public enum EAdjustType
+{
+	Pvp,
+	KuaFu,
+	ShowOther
+}

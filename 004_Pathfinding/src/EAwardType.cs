@@ -1,0 +1,5 @@
+public enum EAwardType
+{
+	Exp,
+	Gold
+}

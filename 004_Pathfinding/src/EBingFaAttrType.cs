@@ -1,0 +1,7 @@
+public enum EBingFaAttrType
+{
+	Attr1,
+	Attr2,
+	Attr3,
+	Attr4
+}

@@ -1,0 +1,6 @@
+public enum EDiscoverAreaState
+{
+	Lock,
+	Free,
+	Discovering
+}

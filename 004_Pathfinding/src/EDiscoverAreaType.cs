@@ -1,0 +1,5 @@
+public enum EDiscoverAreaType
+{
+	Normal,
+	Activity
+}

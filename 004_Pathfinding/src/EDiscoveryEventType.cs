@@ -1,0 +1,6 @@
+public enum EDiscoveryEventType
+{
+	GiftBox,
+	Task,
+	Fight
+}

@@ -1,0 +1,7 @@
+public enum EDiscoverySpecialEventType
+{
+	SkillUp,
+	SkillActive,
+	NewHero,
+	DoubleAward
+}

@@ -1,0 +1,6 @@
+public enum EFestivalAwardStateType
+{
+	CanGet,
+	UnFinish,
+	Over
+}

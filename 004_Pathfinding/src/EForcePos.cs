@@ -1,0 +1,5 @@
+public enum EForcePos
+{
+	EFP_ForceGeneral = 1,
+	EFP_ForceManager
+}

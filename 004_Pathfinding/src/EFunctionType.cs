@@ -1,0 +1,8 @@
+public enum EFunctionType
+{
+	HeroExpPill,
+	PlayerExpPill,
+	PlayerLevelUpPill,
+	Tili,
+	MaxTili
+}

@@ -1,0 +1,4 @@
+public enum EHeroTrail
+{
+	Heroes_Fuben
+}

@@ -1,0 +1,5 @@
+public enum EKuaFuRankType
+{
+	Week,
+	Last
+}

@@ -1,0 +1,8 @@
+public enum ENatureSkillType
+{
+	Innate1 = 1,
+	Innate2,
+	Innate3,
+	Innate4,
+	Innate5
+}

@@ -1,0 +1,10 @@
+public enum EPlayMode
+{
+	PM_MOBA,
+	PM_PVE,
+	PM_SPECIAL,
+	PM_DUICHONG,
+	PM_NORMAL,
+	PM_PVP,
+	PM_RPG
+}

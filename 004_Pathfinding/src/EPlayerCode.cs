@@ -1,0 +1,4 @@
+public enum EPlayerCode
+{
+	null_code
+}

@@ -1,0 +1,12 @@
+public enum ERoyalWorldLogType
+{
+	SpecialTrain,
+	SpecialTrainExp,
+	DiscoveryingFinish,
+	SpecialDiscoveryNewEvent,
+	RoyalSetPosReocrd,
+	SpecialRoyalCanOperate,
+	SpecialSnatchCompound,
+	SnatchCompoundedRecord,
+	BingFaFatigueRecovery
+}

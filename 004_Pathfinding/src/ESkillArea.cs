@@ -1,0 +1,6 @@
+public enum ESkillArea
+{
+	SM_Circle,
+	SM_Sector,
+	SM_Rector
+}

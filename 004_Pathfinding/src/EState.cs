@@ -1,0 +1,20 @@
+public enum EState
+{
+	S_MakeDamage,
+	S_Yuanshe,
+	S_BeAttack,
+	S_NormalAttack,
+	S_BuffEvent,
+	S_AfterSkillKill,
+	S_AfterSkillNoKill,
+	S_MoitonAffect,
+	S_BeiciAttack,
+	S_HitNumEqualTwo,
+	S_MakeDamageSpecial,
+	S_ChangeTargetAndInRange,
+	S_Miss,
+	S_MakeCritical,
+	S_SkillHitNumEQ1,
+	S_KillAtOnce,
+	S_PassiveInitialize
+}

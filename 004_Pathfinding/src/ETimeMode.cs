@@ -1,0 +1,5 @@
+public enum ETimeMode
+{
+	TM_CountDown,
+	TM_CountUp
+}

@@ -1,0 +1,7 @@
+public enum ETrainState
+{
+	Locking,
+	Trainning,
+	GettingExp,
+	Waiting
+}

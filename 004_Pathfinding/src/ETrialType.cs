@@ -1,0 +1,5 @@
+public enum ETrialType
+{
+	Hard,
+	Normal
+}

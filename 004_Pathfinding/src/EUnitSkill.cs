@@ -1,0 +1,4 @@
+public enum EUnitSkill
+{
+	MT_Normal
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Field index in an "id,type,count" item string.
+/// </summary>
+public enum EXmlMainStr
+{
+	ItemTempID,
+	ItemType,
+	ItemCount
+}

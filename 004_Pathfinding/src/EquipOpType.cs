@@ -1,0 +1,12 @@
+public enum EquipOpType
+{
+	Upgrade,
+	Refine,
+	Inlay,
+	GemRemove,
+	GemUpgrade,
+	Idetify,
+	Polish,
+	PolishConfirm,
+	PolichAbandon
+}

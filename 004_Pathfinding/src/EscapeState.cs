@@ -1,0 +1,6 @@
+public enum EscapeState
+{
+	Wait,
+	Hide,
+	Ignore
+}

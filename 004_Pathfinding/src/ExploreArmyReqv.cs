@@ -1,0 +1,5 @@
+public enum ExploreArmyReqv
+{
+	NeedHero,
+	NeedArmy
+}

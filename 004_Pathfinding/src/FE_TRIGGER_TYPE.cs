@@ -1,0 +1,10 @@
+public enum FE_TRIGGER_TYPE
+{
+	CountDown,
+	HeroInArray,
+	ArmyDead_TempId,
+	ArmyRemain,
+	EnemyDead_TempId,
+	EnemyRemain,
+	AllyDead_TempId
+}

@@ -1,0 +1,7 @@
+public enum FE_TYPE
+{
+	ShowTalk,
+	HatchWave,
+	CameraPath,
+	EndCameaPath
+}

@@ -1,0 +1,8 @@
+public enum FashionType
+{
+	None,
+	Cloth,
+	Wing,
+	Weapon,
+	Horse
+}

@@ -1,0 +1,8 @@
+public enum FightFloatingMessage
+{
+	FM_TowerDestory,
+	FM_KillEnemy,
+	FM_FirstBlood,
+	FM_KillWhenNeverDie,
+	FM_KillContinue
+}

@@ -1,0 +1,8 @@
+public enum FightWorldType
+{
+	Trial,
+	BraveTrial,
+	HanShi,
+	TaoFaDongZhuo,
+	SheZhanQunRu
+}

@@ -1,0 +1,10 @@
+public enum ForceFubenLogKey
+{
+	Time,
+	KeyStr,
+	LeaderName,
+	CaptainChapter,
+	Star,
+	MemberStr,
+	ItemList
+}

@@ -1,0 +1,6 @@
+public enum ForceFubenTeamIdentity
+{
+	None,
+	Leader,
+	Member
+}

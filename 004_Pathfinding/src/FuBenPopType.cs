@@ -1,0 +1,7 @@
+public enum FuBenPopType
+{
+	FuBenIsFighting = 0,
+	IsFighting = FuBenIsFighting,
+	FuBenInvited = 1,
+	FuBenKicked = 2
+}

@@ -1,0 +1,7 @@
+public enum HeroType
+{
+	HERO_TIANWANG = 1,
+	HERO_SHENXIAO,
+	HERO_ZHANLONG,
+	HERO_YINGHAO
+}

@@ -1,0 +1,8 @@
+public enum InnateSkillOp
+{
+	Activate,
+	LevelUp,
+	Reset,
+	Pack,
+	Off
+}

@@ -1,0 +1,6 @@
+public enum ItemListOP
+{
+	AddItem,
+	DelItem,
+	UpdateItem
+}

@@ -1,0 +1,8 @@
+public enum ItemUseType
+{
+	ExpPotionUse,
+	InnateSkillUse,
+	SoulDecompose,
+	SnatchRevenge,
+	ExchangeEquip
+}

@@ -1,0 +1,10 @@
+public enum LOGIN_TYPE
+{
+	None,
+	Guest,
+	ANDROID_GUEST,
+	Google,
+	Facebook,
+	Kakao,
+	Afreeca
+}

@@ -1,0 +1,10 @@
+public enum MotionEventType
+{
+	PlayAnimation,
+	CreateEffect,
+	DestroyEffect,
+	PlayAudio,
+	CameraShake,
+	FunctionPoint,
+	CloseMotion
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Called when a motion closes.
+/// </summary>
+public delegate void MotionFinishDelegage();

@@ -1,0 +1,9 @@
+public enum NPC_FUNCTION
+{
+	NONE,
+	CallCompoundView,
+	CallMysteryView,
+	CallHeiDianView,
+	CallZhuanPanView,
+	CallForceBattle
+}

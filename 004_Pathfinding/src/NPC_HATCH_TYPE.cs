@@ -1,0 +1,4 @@
+public enum NPC_HATCH_TYPE
+{
+	ServerNpc
+}

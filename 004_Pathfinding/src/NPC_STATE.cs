@@ -1,0 +1,6 @@
+public enum NPC_STATE
+{
+	NotFight,
+	Fighting,
+	Dead
+}

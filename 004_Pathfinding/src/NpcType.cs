@@ -1,0 +1,7 @@
+public enum NpcType
+{
+	None,
+	CommonNpc,
+	BossNpc,
+	ForceFB_Monster
+}

@@ -1,0 +1,6 @@
+public enum OP_CULTIVATE_EQUIP
+{
+	Synthesis = 1,
+	Color,
+	Wash
+}

@@ -1,0 +1,6 @@
+public enum OP_CULTIVATE_GEM
+{
+	Synthesis = 1,
+	Level,
+	Type
+}

@@ -1,0 +1,8 @@
+public enum OP_CULTIVATE_HERO
+{
+	Level = 1,
+	Star,
+	Color,
+	SkillAct,
+	SkillLevel
+}

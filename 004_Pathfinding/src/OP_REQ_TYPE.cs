@@ -1,0 +1,6 @@
+public enum OP_REQ_TYPE
+{
+	None,
+	Coin,
+	Gold
+}

@@ -1,0 +1,5 @@
+public enum OP_TEMPLATE
+{
+	LoginPop,
+	RechargePackage
+}

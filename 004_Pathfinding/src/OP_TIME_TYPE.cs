@@ -1,0 +1,7 @@
+public enum OP_TIME_TYPE
+{
+	Unique,
+	Day,
+	Week,
+	Month
+}

@@ -1,0 +1,10 @@
+public enum PLATFORM_TYPE
+{
+	None,
+	Normal,
+	Google,
+	GameCenter,
+	Facebook,
+	Kakao,
+	Instagram
+}

@@ -1,0 +1,8 @@
+public enum POPVIEW_TYPE
+{
+	SureAndCancel,
+	Mask,
+	FloatLabel,
+	Message,
+	Dialog
+}

@@ -1,0 +1,6 @@
+public enum PackageType
+{
+	FASHION,
+	SILVER,
+	DIAMOND
+}

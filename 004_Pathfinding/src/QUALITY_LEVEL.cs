@@ -1,0 +1,7 @@
+public enum QUALITY_LEVEL
+{
+	None,
+	Medium,
+	High,
+	Perfect
+}

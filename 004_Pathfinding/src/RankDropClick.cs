@@ -1,0 +1,4 @@
+/// <summary>
+/// Called with the rank group picked in a rank dropdown.
+/// </summary>
+public delegate void RankDropClick(ERankGroup group);

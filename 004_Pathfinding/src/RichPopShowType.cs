@@ -1,0 +1,23 @@
+public enum RichPopShowType
+{
+	None,
+	HeroList_Add,
+	HeroActiveView_Req,
+	Hero_RankUp_Show,
+	ChiBi_Result,
+	Player_LevelUp_Show,
+	Hero_LevelUp_Show,
+	Hero_Awaken_Show,
+	Hero_AttrChange_Show,
+	Hero_Inherit_Show,
+	Equip_AttrChange_Show,
+	Title_Get_Show,
+	Equip_Compound_Show,
+	Equip_Save_Show,
+	Award_Get,
+	Award_Show,
+	Vip_Gift,
+	Function_Open,
+	FuBenKicked,
+	FuBenInvited
+}

@@ -1,0 +1,4 @@
+public enum SCENE_SYNC_TYPE
+{
+	UnitData
+}

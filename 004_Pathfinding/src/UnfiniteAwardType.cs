@@ -1,0 +1,5 @@
+public enum UnfiniteAwardType
+{
+	Coin = 1,
+	Gold
+}

@@ -1,0 +1,4 @@
+public enum eRewardType
+{
+	ITEM
+}

@@ -1,0 +1,191 @@
+// Stand-in of NGUI: UICamera, the event system; nothing is ray-cast, the player and tests tap or type on an object by its path.
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The tapped object gets the events a touch would send (OnPress, OnSelect, OnClick, ...), which UIButton, UIToggle,
+/// UIEventListener and the game's own handlers receive.
+/// </summary>
+public class UICamera : MonoBehaviour
+{
+	public class MouseOrTouch
+	{
+		public Vector2 pos;
+		public Vector2 lastPos;
+		public Vector2 delta;
+		public Vector2 totalDelta;
+		public Camera pressedCam;
+		public GameObject last;
+		public GameObject current;
+		public GameObject pressed;
+		public GameObject dragged;
+		public float pressTime;
+		public float clickTime;
+		public bool touchBegan = true;
+		public bool pressStarted = false;
+		public bool dragStarted = false;
+	}
+
+	public static List<UICamera> list = new List<UICamera>();
+
+	public static UICamera current;
+	public static Camera currentCamera;
+	public static MouseOrTouch currentTouch;
+	public static int currentTouchID = -100;
+	public static Vector2 lastTouchPosition = Vector2.zero;
+	public static Vector3 lastWorldPosition = Vector3.zero;
+	public static GameObject hoveredObject;
+
+	static GameObject mSelected;
+
+	[System.NonSerialized] Camera mCam;
+
+	public Camera cachedCamera { get { if (mCam == null) mCam = GetComponent<Camera>(); return mCam; } }
+
+	/// <summary>The first UI camera's camera (or the main camera when there is no UI camera).</summary>
+	public static Camera mainCamera
+	{
+		get
+		{
+			foreach (UICamera c in list)
+				if (c != null && c.enabled && c.gameObject.activeInHierarchy && c.cachedCamera != null) return c.cachedCamera;
+			return Camera.main;
+		}
+	}
+
+	public static UICamera eventHandler
+	{
+		get
+		{
+			foreach (UICamera c in list)
+				if (c != null && c.enabled && c.gameObject.activeInHierarchy) return c;
+			return null;
+		}
+	}
+
+	/// <summary>The selected object; changing it sends OnSelect(false) to the old one and OnSelect(true) to the new one.</summary>
+	public static GameObject selectedObject
+	{
+		get { return mSelected; }
+		set
+		{
+			if (mSelected == value) return;
+			GameObject old = mSelected;
+			mSelected = value;
+			if (old != null) Notify(old, "OnSelect", false);
+			if (value != null) Notify(value, "OnSelect", true);
+		}
+	}
+
+	void Awake() { if (!list.Contains(this)) list.Add(this); }
+	void OnDestroy() { list.Remove(this); }
+
+	/// <summary>Sends an event to an object's components, as a touch would.</summary>
+	public static void Notify(GameObject go, string funcName, object obj)
+	{
+		if (go == null || !go.activeInHierarchy) return;
+		go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>The active object at a hierarchy path that starts at any object's name, e.g. "UIRoot/LoginView/btnLogin".</summary>
+	public static GameObject Find(string path)
+	{
+		if (string.IsNullOrEmpty(path)) return null;
+		GameObject go = GameObject.Find(path.Trim().TrimEnd('/'));
+		return go != null && go.activeInHierarchy ? go : null;
+	}
+
+	static void BeginTouch(GameObject go)
+	{
+		UICamera handler = eventHandler;
+		current = handler;
+		currentCamera = handler != null ? handler.cachedCamera : mainCamera;
+		lastWorldPosition = go.transform.position;
+		if (currentCamera != null)
+		{
+			Vector3 sp = currentCamera.WorldToScreenPoint(lastWorldPosition);
+			lastTouchPosition = new Vector2(sp.x, sp.y);
+		}
+		currentTouchID = -1;
+		currentTouch = new MouseOrTouch { pos = lastTouchPosition, lastPos = lastTouchPosition, pressedCam = currentCamera, current = go, last = go, pressed = go, pressTime = RealTime.time };
+		hoveredObject = go;
+	}
+
+	static void EndTouch()
+	{
+		current = null;
+		currentTouch = null;
+		currentTouchID = -100;
+	}
+
+	/// <summary>
+	/// Taps the active object at path: OnPress(true), selection, OnPress(false), then OnClick, as a touch that
+	/// presses and releases on it. Returns false when no active object is there.
+	/// </summary>
+	public static bool Tap(string path)
+	{
+		GameObject go = Find(path);
+		if (go == null) return false;
+		Tap(go);
+		return true;
+	}
+
+	public static void Tap(GameObject go)
+	{
+		BeginTouch(go);
+		try
+		{
+			Notify(go, "OnPress", true);
+			selectedObject = go;
+			Notify(go, "OnPress", false);
+			Notify(go, "OnClick", null);
+		}
+		finally { EndTouch(); }
+	}
+
+	/// <summary>Drags the active object at path by a delta (OnPress, OnDragStart, OnDrag, OnDragEnd, release).</summary>
+	public static bool Drag(string path, Vector2 delta)
+	{
+		GameObject go = Find(path);
+		if (go == null) return false;
+		BeginTouch(go);
+		try
+		{
+			Notify(go, "OnPress", true);
+			currentTouch.dragStarted = true;
+			currentTouch.dragged = go;
+			Notify(go, "OnDragStart", null);
+			currentTouch.delta = delta;
+			currentTouch.totalDelta = delta;
+			currentTouch.pos += delta;
+			Notify(go, "OnDrag", delta);
+			Notify(go, "OnDragEnd", null);
+			Notify(go, "OnPress", false);
+		}
+		finally { EndTouch(); }
+		return true;
+	}
+
+	/// <summary>
+	/// Types text into the object at path: an input (on it or under it) takes the value (onChange) and submits it
+	/// (onSubmit); a plain label takes the text. Returns false when nothing there takes text.
+	/// </summary>
+	public static bool Type(string path, string text)
+	{
+		GameObject go = Find(path);
+		if (go == null) return false;
+		UIInput input = go.GetComponent<UIInput>() ?? go.GetComponentInChildren<UIInput>();
+		if (input != null)
+		{
+			selectedObject = input.gameObject;
+			input.value = text;
+			input.Submit();
+			Notify(input.gameObject, "OnSubmit", null);
+			return true;
+		}
+		UILabel label = go.GetComponent<UILabel>() ?? go.GetComponentInChildren<UILabel>();
+		if (label == null) return false;
+		label.text = text;
+		return true;
+	}
+}
