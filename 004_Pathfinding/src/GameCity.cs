@@ -67,6 +67,7 @@ public class GameCity : GameState
         GamePlayer.Instance.GetSceneManager().OnLoadCityScene();
 
         GUIManager.Instance.ShowView<MarqueesView>();
+        GUIManager.Instance.ShowView<UnitHeadView>();
         if (CommonDefine.SDKEnvironment == SDK_ENVIRONMENT.AsyncLoginCer && QTGameSdk.IsNeedLogin())
         {
             QTGameSdk.FirstLogin();

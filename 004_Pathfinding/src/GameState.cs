@@ -59,8 +59,12 @@ public abstract class GameState
         GUIManager.Instance.HideView<LoadingView>();
     }
 
+    /// <summary>
+    /// Tears down the views; the back stack is kept, so the next state can rebuild its top view.
+    /// </summary>
     public virtual void Exit()
     {
         m_IsLoadFinished = false;
+        GUIManager.Instance.DestroyAllView();
     }
 }

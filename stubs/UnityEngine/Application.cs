@@ -29,7 +29,8 @@ namespace UnityEngine
 
         public static void Quit() { PlayerLoop.Broadcast("OnApplicationQuit"); }
 
-        /// <summary>No scenes are written: loading a level only removes the objects that were not kept with DontDestroyOnLoad.</summary>
+        /// <summary>No scenes are written: loading a level removes the objects that were not kept with DontDestroyOnLoad
+        /// and puts a blank placeholder of the scene in their place: a root named after it and its main camera.</summary>
         public static AsyncOperation LoadLevelAsync(string name)
         {
             var op = new AsyncOperation(Time.frameCount + 1) { m_OnDone = () => FinishLoad(name) };
@@ -41,6 +42,9 @@ namespace UnityEngine
         {
             foreach (GameObject go in GameObject.SceneObjects().ToArray())
                 if (go.transform.parent == null && !go.m_DontDestroy) go.DestroyNow();
+            new GameObject(name) { m_Placeholder = true };
+            var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+            camera.AddComponent<Camera>();
             PlayerLoop.Broadcast("OnLevelWasLoaded", 0);
         }
     }

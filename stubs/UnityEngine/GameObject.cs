@@ -74,8 +74,34 @@ namespace UnityEngine
             if (componentType == typeof(Transform)) return m_Transform;
             var c = (Component)Activator.CreateInstance(componentType, true);
             AttachComponent(c);
+            if (m_Placeholder) WirePlaceholderFields(c);
             if (c is MonoBehaviour mb && m_InScene && activeInHierarchy) mb.DoAwakeAndEnable();
             return c;
+        }
+
+        static int s_WireDepth;
+
+        /// <summary>
+        /// A game script on a placeholder gets what its prefab would have wired: each unset GameObject or component
+        /// field that the engine serializes points at a placeholder child named after the field; unset lists and arrays
+        /// are empty, as the engine loads them.
+        /// </summary>
+        void WirePlaceholderFields(Component c)
+        {
+            if (c.GetType().Assembly == typeof(GameObject).Assembly || s_WireDepth > 2) return;
+            s_WireDepth++;
+            try
+            {
+                foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+                {
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.GetValue(c) != null) continue;
+                    if (f.FieldType == typeof(GameObject)) f.SetValue(c, m_Transform.Find(f.Name).gameObject);
+                    else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, m_Transform.Find(f.Name).gameObject.GetComponent(f.FieldType));
+                    else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+                }
+            }
+            finally { s_WireDepth--; }
         }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }

@@ -157,7 +157,10 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A perspective camera; Camera.main is the first enabled one tagged MainCamera.</summary>
+    /// <summary>
+    /// A perspective camera. Camera.main is the first active one tagged MainCamera, an enabled one before a disabled
+    /// one: nothing renders here, and a scene's own scripts, which are not written, would switch its camera back on.
+    /// </summary>
     public sealed class Camera : Behaviour
     {
         static readonly List<Camera> s_Cameras = new List<Camera>();
@@ -166,7 +169,14 @@ namespace UnityEngine
 
         internal static void ResetCameras() { s_Cameras.Clear(); }
 
-        public static Camera main { get { return s_Cameras.FirstOrDefault(c => c && c.enabled && c.gameObject.m_InScene && c.gameObject.activeInHierarchy && c.tag == "MainCamera"); } }
+        public static Camera main
+        {
+            get
+            {
+                var tagged = s_Cameras.Where(c => c && c.gameObject.m_InScene && c.gameObject.activeInHierarchy && c.tag == "MainCamera");
+                return tagged.FirstOrDefault(c => c.enabled) ?? tagged.FirstOrDefault();
+            }
+        }
 
         public float fieldOfView { get; set; } = 60f;
         public int cullingMask { get; set; } = -1;
