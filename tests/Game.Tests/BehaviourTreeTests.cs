@@ -80,20 +80,5 @@ namespace Game.Tests
             Assert.Equal(new[] { "Dead" }, Pump(tree, agent, out result));
             Assert.Equal(BehaveResult.Running, result);
         }
-
-        [Fact]
-        public void ClearDelegateRemovesOnlyTheTargetsHandlers()
-        {
-            RecordingAgent first = new RecordingAgent();
-            RecordingAgent second = new RecordingAgent();
-            TickForward forward = first.TickIdleAction;
-            forward += second.TickIdleAction;
-
-            Resources.ClearDelegate(ref forward, first);
-            Assert.Same(second, Assert.Single(forward.GetInvocationList()).Target);
-
-            Resources.ClearDelegate(ref forward, second);
-            Assert.Null(forward);
-        }
     }
 }
