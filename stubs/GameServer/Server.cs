@@ -136,9 +136,10 @@ namespace GameServer
                     RequestRule rule;
                     m_Scenario.Requests.TryGetValue(request.functionName, out rule);
                     Log("request " + request.functionName + Describe(rule, request.bytes));
-                    if (rule != null && rule.Replies != null)
+                    List<Reply> replies = rule == null ? null : rule.Next();
+                    if (replies != null)
                     {
-                        SendAll(stream, rule.Replies);
+                        SendAll(stream, replies);
                     }
                 }
             }

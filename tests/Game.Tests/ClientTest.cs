@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The shared start of every job's test: the stand-in game server in-process with a scenario, then the client
+    /// booted as the player boots it (the UI camera and GameMain under the stand-in engine), and the login.
+    /// </summary>
+    [Collection("Engine")]
+    public abstract class ClientTest : IDisposable
+    {
+        protected readonly GameServer.Server m_Server = new GameServer.Server();
+        readonly string m_Persistent = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
+
+        protected static string Scenario(string name)
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs", "GameServer", "scenarios"))) dir = Path.GetDirectoryName(dir);
+            return Path.Combine(dir, "stubs", "GameServer", "scenarios", name);
+        }
+
+        /// <summary>Starts the server, then the client as the player does, and runs frames until the login view has its server.</summary>
+        protected void Boot(string scenario)
+        {
+            m_Server.Start(Scenario(scenario), 0);
+            PlayerLoop.Reset();
+            Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
+            Application.persistentDataPath = m_Persistent;
+            GameObject uiRoot = new GameObject("UIRoot");
+            UnityEngine.Object.DontDestroyOnLoad(uiRoot);
+            GameObject uiCamera = new GameObject("Camera");
+            uiCamera.transform.parent = uiRoot.transform;
+            uiCamera.AddComponent<Camera>();
+            uiCamera.AddComponent<UICamera>();
+            new GameObject("GameMain").AddComponent<GameMain>();
+            RunUntil(() => m_Server.RequestLog.Any(l => l.Contains("/serverlist.xml")) && GUIManager.Instance.IsViewEnabled<LoginView>());
+            PlayerLoop.RunFrames(30);
+        }
+
+        /// <summary>Types the account and password into the login view and taps Login.</summary>
+        protected void LogIn(string account, string password)
+        {
+            Assert.True(UICamera.Type("LoginView/AccountPanel/AccountGroup/InputAccount", account));
+            Assert.True(UICamera.Type("LoginView/AccountPanel/AccountGroup/InputPwd", password));
+            Assert.True(UICamera.Tap("LoginView/AccountPanel/BtnLogin"));
+        }
+
+        /// <summary>Boots with the scenario, logs in as alice and runs frames until the city and MainUI show.</summary>
+        protected void EnterCity(string scenario)
+        {
+            Boot(scenario);
+            LogIn("alice", "secret1");
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>() && GUIManager.Instance.IsViewEnabled<MainUI>());
+            PlayerLoop.RunFrames(30);
+        }
+
+        /// <summary>Taps the active object at a path, as the player's tap does, then runs a few frames.</summary>
+        protected static void Tap(string path, int frames = 10)
+        {
+            Assert.True(UICamera.Tap(path), "no active object at " + path);
+            PlayerLoop.RunFrames(frames);
+        }
+
+        protected static void RunUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 5000 && !done(); i++)
+            {
+                PlayerLoop.Step();
+                Thread.Sleep(1);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>The text of the visible labels under a view, as the player's screen prints them.</summary>
+        protected static List<string> Labels(string view)
+        {
+            GameObject root = GameObject.Find(view);
+            if (root == null || !root.activeInHierarchy) return new List<string>();
+            return root.GetComponentsInChildren<UILabel>().Where(l => l.enabled && !string.IsNullOrEmpty(l.text)).Select(l => l.text).ToList();
+        }
+
+        /// <summary>The server's log lines of the requests with that function name.</summary>
+        protected List<string> Requests(string function)
+        {
+            return m_Server.RequestLog.Where(l => l.StartsWith("request " + function + " ") || l == "request " + function).ToList();
+        }
+
+        /// <summary>Runs frames until the server has logged the request, and gives its last line.</summary>
+        protected string WaitRequest(string function)
+        {
+            RunUntil(() => Requests(function).Count > 0);
+            return Requests(function).Last();
+        }
+
+        public void Dispose()
+        {
+            m_Server.Stop();
+            PlayerLoop.Reset();
+            if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
+        }
+    }
+}
