@@ -1,5 +1,6 @@
 /// <summary>
-/// The server's battle type; the numbers match the battle result codes BattleStateResult compares (0 is no battle).
+/// The server's battle type; the numbers match the battle result codes BattleStateResult compares (0 is no battle);
+/// the code names the snatch and the guild boss fights twice, and both names of each share one value.
 /// </summary>
 public enum EBattleType
 {
@@ -22,6 +23,6 @@ public enum EBattleType
 	BT_FORCEBOSS = 17,
 	BT_FORCE_FB_BOSS = 18,
 	BT_FORCE_FB_NORMAL = 19,
-	BT_RAIDERS = 20,
-	BT_UNION_BOSS = 21
+	BT_RAIDERS = BT_SNATCH,
+	BT_UNION_BOSS = BT_FORCEBOSS
 }

@@ -72,9 +72,16 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             if (componentType == typeof(Transform)) return m_Transform;
+            return AddComponent(componentType, false);
+        }
+
+        /// <summary>A component the code adds keeps its defaults, as in the engine; one that a placeholder's prefab
+        /// would hold (its first GetComponent) also gets its serialized fields wired, before Awake.</summary>
+        Component AddComponent(Type componentType, bool wire)
+        {
             var c = (Component)Activator.CreateInstance(componentType, true);
             AttachComponent(c);
-            if (m_Placeholder) WirePlaceholderFields(c);
+            if (wire) WirePlaceholderFields(c);
             if (c is MonoBehaviour mb && m_InScene && activeInHierarchy) mb.DoAwakeAndEnable();
             return c;
         }
@@ -113,7 +120,7 @@ namespace UnityEngine
             if (m_Placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
             {
                 if (m_AutoAdded == null) m_AutoAdded = new HashSet<Type>();
-                if (m_AutoAdded.Add(type)) return AddComponent(type);
+                if (m_AutoAdded.Add(type)) return AddComponent(type, true);
             }
             return null;
         }

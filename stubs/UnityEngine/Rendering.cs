@@ -37,7 +37,10 @@ namespace UnityEngine
 
     public sealed class MeshFilter : Component
     {
-        public Mesh mesh { get; set; }
+        Mesh m_Mesh;
+
+        /// <summary>As the engine's: reading the mesh of a filter that has none gives it a new empty mesh.</summary>
+        public Mesh mesh { get { return m_Mesh ?? (m_Mesh = new Mesh()); } set { m_Mesh = value; } }
     }
 
     public sealed class Mesh : Object
