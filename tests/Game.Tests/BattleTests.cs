@@ -19,8 +19,19 @@ namespace Game.Tests
             try
             {
                 EnterCity("battle.json");
-                NetLogicManager.Instance.GetNetLogic<FightNetLogic>().ReqStartPVE(1);
+                Tap("MainUI/topObject/BtnTaskGuide");
+                RunUntil(() => GUIManager.Instance.IsViewEnabled<LevelInfoView>());
+                PlayerLoop.RunFrames(30);
+                m_Out.WriteLine("LIV " + string.Join("|", Labels("LevelInfoView")));
+                m_Out.WriteLine("CV " + string.Join("|", Labels("ChapterView")));
+                Tap("LevelInfoView/bottom/btns/btnStart");
                 RunUntil(() => Requests("overPve").Count > 0);
+                RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+                PlayerLoop.RunFrames(60);
+                m_Out.WriteLine("RV " + string.Join("|", Labels("ResultView")));
+                Tap("ResultView/btnClose");
+                PlayerLoop.RunFrames(200);
+                Assert.Fail("show");
                 PlayerLoop.RunFrames(60);
             }
             finally
