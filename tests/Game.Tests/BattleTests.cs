@@ -1,53 +1,118 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
-    /// <summary>Issue 10: the fight loop, the tutorial battle, a campaign level, star rewards, sweep and the PVE formation.</summary>
+    /// <summary>
+    /// Issue 10: the fight loop every fight runs (FightNetLogic.OnStartBattle, GameFight, FightMain, the units' behaviour
+    /// trees, FightData.SendFightResult, ResultView), a campaign level, the chapter's star chests, the sweep and the PVE
+    /// formation, from the city of scenario battle.json.
+    /// </summary>
     public class BattleTests : ClientTest
     {
-        readonly ITestOutputHelper m_Out;
-        public BattleTests(ITestOutputHelper output) { m_Out = output; }
+        /// <summary>The task guide walks to the chapter door; the chapter opens the task level's LevelInfoView.</summary>
+        void OpenTaskLevel()
+        {
+            EnterCity("battle.json");
+            Tap("MainUI/topObject/BtnTaskGuide");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<LevelInfoView>());
+            PlayerLoop.RunFrames(30);
+        }
 
         [Fact]
-        public void DevFight()
+        public void CampaignLevelIsFoughtAndWonWithItsStars()
         {
-            try
-            {
-                EnterCity("battle.json");
-                Tap("MainUI/topObject/BtnTaskGuide");
-                RunUntil(() => GUIManager.Instance.IsViewEnabled<LevelInfoView>());
-                PlayerLoop.RunFrames(30);
-                m_Out.WriteLine("LIV " + string.Join("|", Labels("LevelInfoView")));
-                m_Out.WriteLine("CV " + string.Join("|", Labels("ChapterView")));
-                Tap("LevelInfoView/bottom/btns/btnStart");
-                RunUntil(() => Requests("overPve").Count > 0);
-                RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
-                PlayerLoop.RunFrames(60);
-                m_Out.WriteLine("RV " + string.Join("|", Labels("ResultView")));
-                Tap("ResultView/btnClose");
-                PlayerLoop.RunFrames(200);
-                Assert.Fail("show");
-                PlayerLoop.RunFrames(60);
-            }
-            finally
-            {
-                foreach (var g in PlayerLoop.Exceptions.GroupBy(e => e.ToString())) m_Out.WriteLine(g.Count() + " x " + g.Key);
-                foreach (var l in m_Server.RequestLog) m_Out.WriteLine(l);
-                var st = typeof(GameMain).GetField("m_CurState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameMain.Instance);
-                m_Out.WriteLine("state " + st);
-                var views = (System.Collections.Generic.List<IView>)typeof(GUIManager).GetField("m_ViewList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GUIManager.Instance);
-                foreach (var v in views) m_Out.WriteLine("view " + v.GetType().Name + " " + v.Enabled);
-                m_Out.WriteLine("pop " + string.Join("|", Labels("PopView")));
-                if (FightData.Instance().kFightMain != null) {
-                m_Out.WriteLine("frame " + Time.frameCount + " result " + FightData.Instance().eBattleResult + " stars " + FightData.Instance().nResultStars);
-                foreach (Army a in UnityEngine.Object.FindObjectsOfType(typeof(Army))) m_Out.WriteLine("army " + a.gameObject.name + " parent " + (a.transform.parent == null ? "-" : a.transform.parent.name) + " inited " + (a.GetMiliData() != null) + " tid " + a.GetTempId());
-                foreach (var m in FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self).Concat(FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy))) m_Out.WriteLine(m.GetTempId() + " hp " + m.GetMiliData().fHP + " dead " + m.IsDead() + " pos " + m.transform.position); }
-            }
+            OpenTaskLevel();
+            Assert.Contains("sceneId=30001", WaitRequest("enterScene"));
+            var info = Labels("LevelInfoView");
+            Assert.Contains("Village Road", info);
+            Assert.Contains("Win within 120 seconds.", info);
+            Assert.Contains("Bandit Chief", info);
+            Assert.Contains("60/6", info);
+
+            Tap("LevelInfoView/bottom/btns/btnStart");
+            Assert.Equal("request startPve IntData {data=1}", WaitRequest("startPve"));
+            RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).Count == 2);
+            Assert.Equal(2, FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self).Count);
+            // The heroes walk to the bandits, hit them through their motion events and kill both; the three star
+            // conditions of the reply hold, so overPve carries 3.
+            Assert.Equal("request overPve IntData {data=3}", WaitRequest("overPve"));
+            Assert.Equal(EBattleResult.BR_Win, FightData.Instance().eBattleResult);
+            Assert.All(FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy), a => Assert.True(a.IsDead()));
+            Assert.All(FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self), a => Assert.True(a.GetMiliData().fHP > 0));
+
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            var result = Labels("ResultView");
+            Assert.Contains("Win the battle.[00ff00](1/1)[-]", result);
+            Assert.Contains("Lose no hero.[00ff00](2/2)[-]", result);
+            Assert.Contains("50", result);
+            Assert.Contains("100", result);
+            Tap("ResultView/btnClose", 60);
+            RunUntil(() => Requests("enterScene").Count == 2 && GUIManager.Instance.IsViewEnabled<ChapterView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void ChapterStarChestIsClaimed()
+        {
+            OpenTaskLevel();
+            Tap("LevelInfoView/BackGround");
+            Assert.Contains("6/30", Labels("ChapterView"));
+
+            // The second chest (13 stars) is not reached: its prize is only shown.
+            Tap("ChapterView/UpPanel/starPrizeObj/progress/starBar/target2");
+            Assert.Equal(new[] { "Exp Potion S", "10" }, Labels("PrizePopView"));
+            Assert.Empty(Requests("awardPveStar"));
+            GUIManager.Instance.HideView<PrizePopView>();
+
+            Tap("ChapterView/UpPanel/starPrizeObj/progress/starBar/target1", 30);
+            Assert.Equal("request awardPveStar DoubleIntData {key=1, value=1}", WaitRequest("awardPveStar"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<PrizePopView>());
+            Assert.Equal(new[] { "Exp Potion S", "5" }, Labels("PrizePopView"));
+            Assert.Equal("icon_baoxiang1", GameObject.Find("ChapterView/UpPanel/starPrizeObj/progress/starBar/target1").GetComponent<UISprite>().spriteName);
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void ClearedLevelIsSwept()
+        {
+            OpenTaskLevel();
+            Tap("LevelInfoView/bottom/btns/btnSaoDang");
+            Assert.Contains("Sweep 1 time(s) for 6 stamina?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Equal("request sweepPve IntData {data=1}", WaitRequest("sweepPve"));
+            RunUntil(() => Labels("SaoDangView").Contains("Sweep 1"));
+            var sweep = Labels("SaoDangView");
+            Assert.Contains("Aria", sweep);
+            Assert.Contains("Lv.12", sweep);
+            Assert.Contains("Exp+50", sweep);
+            Assert.Contains("Spearman", sweep);
+            Assert.Contains("Lv.10", sweep);
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void HeroIsPutIntoTheFreeFormationSlot()
+        {
+            EnterCity("battle.json");
+            Tap("MainUI/bottomObject/showGrid/4btnZhenXing", 30);
+            var team = Labels("HeroTeamView");
+            Assert.Contains("Tap to add a hero", team);
+
+            Tap("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/2/null", 30);
+            var list = Labels("HeroDicView");
+            Assert.Contains("Rider+1", list);
+            Assert.Contains("Lv:8", list);
+            Tap("HeroDicView/HeroPanel/HerosAll/c00001", 30);
+            System.Console.WriteLine("after c1: " + string.Join("|", Labels("HeroDicView")));
+            Tap("HeroDicView/Wgt_HeroInfo/Btn_SelectHero", 60);
+            System.Console.WriteLine("after sel: " + string.Join("|", Labels("HeroDicView")));
+            System.Console.WriteLine("team: " + string.Join("|", Labels("HeroTeamView")));
+            foreach (var r in m_Server.RequestLog) System.Console.WriteLine(r);
+            foreach (var g in PlayerLoop.Exceptions.GroupBy(e => e.ToString())) System.Console.WriteLine(g.Count() + " x " + g.Key);
+            Assert.Fail("x");
         }
     }
 }
