@@ -530,7 +530,7 @@ public class GUIManager : MonoBehaviour
 	}
 
     #region popview
-    public void ShowPopView(string showText, CommonObjectDelegate OkHandler, object[] okArgs, params object[] replace)
+    public void ShowPopView(string showText, CommonObjectDelegate OkHandler, object[] okArgs = null, params object[] replace)
     {
         ShowPopView_Internal(POP_TYPE.NONE, showText, POPVIEW_TYPE.SureAndCancel, OkHandler, okArgs, null, replace);
     }
