@@ -2,6 +2,9 @@
 // GameMain), runs frames in real time and reads commands from standard input, one a line:
 //   tap <path>           taps the active object at a hierarchy path (e.g. LoginView/BtnLogin)
 //   type <path> <text>   types text into the input at (or under) a path
+//   touch <path> [@x,y,z] [x2]  touches a scene object at a hierarchy path as a finger on the screen would (a
+//                        FingerGestures tap whose ray hits it at its position, or at the world point given; x2 taps
+//                        twice), e.g. touch OtherPlayer2002
 //   wait <frames>        runs that many frames before the next command
 //   screen               prints each active view with its visible labels
 //   quit                 ends the program (so does the end of the input)
@@ -118,6 +121,9 @@ public static class Program
                 string tapPath = line.Substring(4).Trim();
                 Console.WriteLine(UICamera.Tap(tapPath) ? "> tapped " + tapPath : "> no active object at " + tapPath);
                 return 0;
+            case "touch":
+                if (parts.Length < 2) break;
+                return Touch(line.Substring(5).Trim());
             case "type":
                 if (parts.Length < 3) break;
                 Console.WriteLine(UICamera.Type(parts[1], parts[2]) ? "> typed into " + parts[1] : "> nothing takes text at " + parts[1]);
@@ -132,7 +138,31 @@ public static class Program
             case "quit":
                 return -1;
         }
-        Console.WriteLine("> unknown command: " + line + " (tap <path> | type <path> <text> | wait <frames> | screen | quit)");
+        Console.WriteLine("> unknown command: " + line + " (tap <path> | type <path> <text> | touch <path> [@x,y,z] [x2] | wait <frames> | screen | quit)");
+        return 0;
+    }
+
+    /// <summary>touch: the path, then optionally a world point "@x,y,z" and a tap count "x2".</summary>
+    static int Touch(string args)
+    {
+        int taps = 1;
+        Vector3? point = null;
+        string[] words = args.Split(' ');
+        int end = words.Length;
+        while (end > 1)
+        {
+            string w = words[end - 1];
+            if (w.Length == 2 && w[0] == 'x' && char.IsDigit(w[1])) taps = w[1] - '0';
+            else if (w.StartsWith("@") && w.Substring(1).Split(',').Length == 3)
+            {
+                float[] v = w.Substring(1).Split(',').Select(f => float.Parse(f, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                point = new Vector3(v[0], v[1], v[2]);
+            }
+            else break;
+            end--;
+        }
+        string path = string.Join(" ", words, 0, end);
+        Console.WriteLine(FingerGestures.Touch(path, taps, point) ? "> touched " + path : "> no active object at " + path);
         return 0;
     }
 

@@ -1,4 +1,5 @@
-// Stands in for FingerGestures: recognizers and finger detectors that hold their settings and raise their events only when the player or a test calls Raise.
+// Stands in for FingerGestures: recognizers and finger detectors that hold their settings and raise their events only when the player or a test calls Raise or touches a scene object (FingerGestures.Touch).
+using System.Linq;
 using UnityEngine;
 
 public enum DistanceUnit { Pixels }
@@ -157,4 +158,62 @@ public class TwistRecognizer : GestureRecognizerTS<TwistGesture>
 {
     // TwistMethod ships in the game tree (004_Pathfinding/src/TwistMethod.cs); the Stubs build links it, as it does AnimationOrTween.
     public TwistMethod Method;
+}
+
+/// <summary>
+/// The finger on the screen: a touch on a scene object by its path, for the player and tests. Each active tap
+/// recognizer casts through its raycaster's camera (or the main camera) at the object's screen position; the ray hits
+/// the object, at its position or at a given point on it, unless the raycaster ignores the object's layer. A touch
+/// goes down, taps and lifts as a finger would: finger down, the single-tap recognizers, finger up; after the last of
+/// several quick taps, the recognizers that need that many taps.
+/// </summary>
+public static class FingerGestures
+{
+    /// <summary>Touches the active scene object at path (at its position, or at point); false when none is there.</summary>
+    public static bool Touch(string path, int taps = 1, Vector3? point = null)
+    {
+        GameObject go = string.IsNullOrEmpty(path) ? null : GameObject.Find(path.Trim().TrimEnd('/'));
+        if (go == null || !go.activeInHierarchy) return false;
+        Touch(go, point ?? go.transform.position, taps);
+        return true;
+    }
+
+    public static void Touch(GameObject go, Vector3 point, int taps = 1)
+    {
+        for (int i = 1; i <= taps; i++)
+        {
+            foreach (FingerDownDetector d in Active<FingerDownDetector>())
+                d.Raise(new FingerDownEvent { Selection = Hit(d.Raycaster, go) });
+            foreach (TapRecognizer r in Active<TapRecognizer>())
+                if (r.RequiredTaps <= 1) r.Raise(TapOn(r.Raycaster, go, point));
+            foreach (FingerUpDetector d in Active<FingerUpDetector>())
+                d.Raise(new FingerUpEvent { Selection = Hit(d.Raycaster, go) });
+        }
+        if (taps > 1)
+            foreach (TapRecognizer r in Active<TapRecognizer>())
+                if (r.RequiredTaps == taps) r.Raise(TapOn(r.Raycaster, go, point));
+    }
+
+    static T[] Active<T>() where T : Behaviour
+    {
+        return Object.FindObjectsOfType(typeof(T)).Cast<T>().Where(b => b.isActiveAndEnabled).ToArray();
+    }
+
+    /// <summary>The object the raycaster's ray meets: the touched one, unless its layer is ignored.</summary>
+    static GameObject Hit(ScreenRaycaster raycaster, GameObject go)
+    {
+        return raycaster == null || (raycaster.IgnoreLayerMask & (1 << go.layer)) == 0 ? go : null;
+    }
+
+    static TapGesture TapOn(ScreenRaycaster raycaster, GameObject go, Vector3 point)
+    {
+        Camera camera = raycaster != null && raycaster.Cameras != null && raycaster.Cameras.Length > 0 && raycaster.Cameras[0] != null ? raycaster.Cameras[0] : Camera.main;
+        Vector3 screen = camera != null ? camera.WorldToScreenPoint(point) : Vector3.zero;
+        GameObject hit = Hit(raycaster, go);
+        var gesture = new TapGesture { State = GestureRecognitionState.Ended, Position = new Vector2(screen.x, screen.y), Selection = hit };
+        gesture.StartPosition = gesture.Position;
+        gesture.StartSelection = hit;
+        if (hit != null) gesture.Raycast = new ScreenRaycastData { Hit3D = new RaycastHit { point = point } };
+        return gesture;
+    }
 }

@@ -24,5 +24,19 @@ namespace Game.Tests
             Assert.False(GUIManager.Instance.IsViewEnabled<WaitingView>());
             Assert.Empty(PlayerLoop.Exceptions);
         }
+    
+        [Fact]
+        public void TouchOnAnNpcWalksThePlayerThereAndOpensItsTalk()
+        {
+            EnterCity("login.json");
+            Vector3 start = GameObject.Find("MainPlayer").transform.position;
+            Assert.True(FingerGestures.Touch("1"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<TalkView>());
+
+            Assert.True(Vector3.Distance(GameObject.Find("MainPlayer").transform.position, GameObject.Find("1").transform.position) < 3f);
+            Assert.NotEqual(start, GameObject.Find("MainPlayer").transform.position);
+            Assert.Contains("Smith", Labels("TalkView"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
     }
 }
