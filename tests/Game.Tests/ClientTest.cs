@@ -100,9 +100,10 @@ namespace Game.Tests
 
         public void Dispose()
         {
-            // The game's singletons outlive a test in this process: the game's own way back to the login drops the
-            // connection, the views, the player and the handlers, so the next test starts as from a new boot.
+            // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
+            // no handlers) and the input handler is made anew.
             if (GameMain.Instance != null) GameMain.Instance.ResetGame();
+            InputManager.Instance.Dispose();
             m_Server.Stop();
             PlayerLoop.Reset();
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
