@@ -105,9 +105,6 @@ namespace Game.Tests
             if (GameMain.Instance != null) GameMain.Instance.ResetGame();
             InputManager.Instance.Dispose();
             m_Server.Stop();
-            // The game's own way back to the login drops the views (with their listeners), the player and the net
-            // handlers, which its singletons would otherwise keep for the next test.
-            if (GameMain.Instance != null) GameMain.Instance.ResetGame();
             PlayerLoop.Reset();
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
         }
