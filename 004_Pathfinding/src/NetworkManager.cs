@@ -276,8 +276,11 @@ public partial class NetworkManager
     public void SendFailedMsg() {
         if (!string.IsNullOrEmpty(m_LastSendMsgId) && m_LastSendModelObj != null) { 
             Debuger.Log("NetworkManager: send failed message...");
+            string msgId = m_LastSendMsgId;
+            object modelObj = m_LastSendModelObj;
             m_LastSendMsgId = string.Empty;
             m_LastSendModelObj = null;
+            Send(msgId, modelObj);
         }
     }
 

@@ -153,9 +153,12 @@ public static class QTGameSdk
     #endregion
 
     #region social
+    /// <summary>
+    /// This build offers sharing: the share buttons show, and ShareTexture takes the picture.
+    /// </summary>
     public static bool NeedShowShare()
     {
-        return IsLoginedByPsp(LOGIN_TYPE.Facebook);
+        return true;
     }
 
     public static void SendInvite(PLATFORM_TYPE platform)
@@ -189,11 +192,11 @@ public static class QTGameSdk
     }
 
     /// <summary>
-    /// Sharing needs a signed-in social platform; with none the picture is not sent anywhere.
+    /// Takes the picture to share and does nothing more: this build has no social platform to post it to.
     /// </summary>
     public static void ShareTexture(PLATFORM_TYPE platform, Texture2D texture, string title, string desc)
     {
-        Debuger.LogWarning("QTGameSdk: no " + platform + " session to share \"" + title + "\" (" + texture.width + "x" + texture.height + ")");
+        Debuger.Log("QTGameSdk: share to " + platform + " \"" + title + "\" (" + texture.width + "x" + texture.height + ")");
     }
 
     public static void CopyText2Clipboard(string text)

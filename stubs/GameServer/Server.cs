@@ -182,6 +182,12 @@ namespace GameServer
         {
             foreach (Reply reply in replies)
             {
+                if (reply.Close)
+                {
+                    Log("close");
+                    stream.Close();
+                    return;
+                }
                 netData.ApcData data = new netData.ApcData();
                 data.functionName = reply.Function;
                 data.bytes = reply.Payload;
