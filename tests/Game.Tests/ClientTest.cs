@@ -39,7 +39,7 @@ namespace Game.Tests
             uiCamera.AddComponent<Camera>();
             uiCamera.AddComponent<UICamera>();
             new GameObject("GameMain").AddComponent<GameMain>();
-            RunUntil(() => m_Server.RequestLog.Any(l => l.Contains("/serverlist.xml")) && GUIManager.Instance.IsViewEnabled<LoginView>());
+            RunUntil(() => m_Server.RequestLog.Any(l => l.Contains("/serverlist.xml")) && GUIManager.Instance.IsViewEnabled<LoginView>() && !string.IsNullOrEmpty(CommonDefine.Server_IP));
             PlayerLoop.RunFrames(30);
         }
 
@@ -101,7 +101,12 @@ namespace Game.Tests
         public void Dispose()
         {
             m_Server.Stop();
+            // A new run of the program starts with no player and a fresh input handler, as the next test must.
+            GamePlayer.DestroyInstance();
+            InputManager.Instance.Dispose();
             PlayerLoop.Reset();
+            // The views of this run are gone; the next run starts with no logic-event listeners, as a new program does.
+            typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
         }
     }
