@@ -1,7 +1,7 @@
 public enum PLATFORM_TYPE
 {
 	None,
-	Normal,
+	Normal = None,
 	Google,
 	GameCenter,
 	Facebook,

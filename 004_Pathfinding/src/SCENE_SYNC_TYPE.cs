@@ -1,4 +1,5 @@
 public enum SCENE_SYNC_TYPE
 {
+	None,
 	UnitData
 }
