@@ -267,6 +267,8 @@ public class GameMain : MonoBehaviour
 
     private void OnInitConfigFinished()
     {
+        // Google billing lists the Recharge table's products, so it starts once the tables are loaded.
+        QTGoogleBillingSdk.InitSDK();
         NetworkManager.Instance.Init();
         LoadNetLogic();
         GUIManager.Instance.HideView<PreUpdateView>();

@@ -185,7 +185,7 @@ public class WgtEquipInlay
             if (GamePlayer.Instance.Coin >= GetGemRemoveCost(tempId))
             {
                 NetLogicManager.Instance.GetNetLogic<PlayerNetLogic>().SendRemoveEquipGem(m_View.m_curEquip.Uid, 
-                                                                        m_View.m_curEquip.Uid, 
+                                                                        m_View.m_curEquip.OwnerUid, 
                                                                         m_curInlayIndex,
                     tempId);
             }
