@@ -345,6 +345,10 @@ public class MainUI : SingleView
         {
             UpdateMainTaskShow();
         }
+        else if (package.EventType == LogicEventType.Day_Task_Update)
+        {
+            CheckBtnTipState();
+        }
         else if (package.EventType == LogicEventType.GamePlayer_GoldChange)
         {
             SetUIData();

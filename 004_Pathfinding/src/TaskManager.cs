@@ -56,6 +56,23 @@ public class TaskManager
         }
     }
 
+    /// <summary>
+    /// The daily tasks (type 2) in id order, as the daily task tab of DailyView lists them.
+    /// </summary>
+    public List<Task> GetDailyTasks()
+    {
+        List<Task> taskList = new List<Task>();
+        foreach (Task task in m_TaskDic.Values)
+        {
+            if (task.Type == TASK_TYPE.Daily)
+            {
+                taskList.Add(task);
+            }
+        }
+        taskList.Sort((a, b) => a.TempId.CompareTo(b.TempId));
+        return taskList;
+    }
+
     public void AddTaskList(List<TaskData> addList)
     {
         for (int i = 0; i < addList.Count; i++)
