@@ -131,7 +131,7 @@ public class PlayerNetLogic : BaseNetLogic
 		NetMessageDispatcher.Instance.RegisterMsgHandler<UnionItemData> ("cbAllotUnionItem",OnReceiveForceFubenAssignSpoil);
 		NetMessageDispatcher.Instance.RegisterMsgHandler<unionPveOverData> ("cbOverUnionPve",OnReceiveForceFubenOver);
 		NetMessageDispatcher.Instance.RegisterMsgHandler<IntData> ("cbUnionPveExit",OnReceiveForceFubenExit);
-		NetMessageDispatcher.Instance.RegisterMsgHandler<UnionPveData> ("cbKuafuPvp", OnReceiveKuafuPermission);	
+		NetMessageDispatcher.Instance.RegisterMsgHandler<IntData> ("cbKuafuPvp", OnReceiveKuafuPermission);	
 		NetMessageDispatcher.Instance.RegisterMsgHandler<CharInfoData> ("cbKfPvpCharInfo", OnReceiveKuafuPlayerInfo);
 		NetMessageDispatcher.Instance.RegisterMsgHandler<LongData> ("cbWearFashion",OnReceiveFashionWear);
 		NetMessageDispatcher.Instance.RegisterMsgHandler<IntData> ("cbUnloadFashion",OnReceiveFashionUnload);
