@@ -1,5 +1,5 @@
 public enum UnfiniteAwardType
 {
-	Coin = 1,
+	Coin = 3,
 	Gold
 }
