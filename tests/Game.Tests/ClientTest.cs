@@ -100,6 +100,9 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            // The game's singletons outlive a test in this process: the game's own way back to the login drops the
+            // connection, the views, the player and the handlers, so the next test starts as from a new boot.
+            if (GameMain.Instance != null) GameMain.Instance.ResetGame();
             m_Server.Stop();
             PlayerLoop.Reset();
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
