@@ -105,9 +105,6 @@ namespace Game.Tests
             if (GameMain.Instance != null) GameMain.Instance.ResetGame();
             InputManager.Instance.Dispose();
             m_Server.Stop();
-            // A new run of the program starts with no player and a fresh input handler, as the next test must.
-            GamePlayer.DestroyInstance();
-            InputManager.Instance.Dispose();
             PlayerLoop.Reset();
             // The views of this run are gone; the next run starts with no logic-event listeners, as a new program does.
             typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
