@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The rules every area rests on: the login leaves no request waiting, blank placeholders answer as their prefab
+    /// would (shipped layouts, clips, serialized references), and scene taps reach the object under the finger.
+    /// </summary>
+    public class PlaceholderTests : ClientTest
+    {
+        [Fact]
+        public void LoginLeavesNoRequestWaiting()
+        {
+            EnterCity("login.json");
+            PlayerLoop.RunFrames(600);
+
+            Assert.Single(Requests("trial"));
+            Assert.Single(Requests("enterFriend"));
+            Assert.DoesNotContain("The server did not answer in time.", Labels("PopView"));
+            Assert.False(GUIManager.Instance.IsViewEnabled<WaitingView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+    
+        [Fact]
+        public void TouchOnAnNpcWalksThePlayerThereAndOpensItsTalk()
+        {
+            EnterCity("login.json");
+            Vector3 start = GameObject.Find("MainPlayer").transform.position;
+            Assert.True(FingerGestures.Touch("1"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<TalkView>());
+
+            Assert.True(Vector3.Distance(GameObject.Find("MainPlayer").transform.position, GameObject.Find("1").transform.position) < 3f);
+            Assert.NotEqual(start, GameObject.Find("MainPlayer").transform.position);
+            Assert.Contains("Smith", Labels("TalkView"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+    }
+}
