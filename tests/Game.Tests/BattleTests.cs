@@ -99,20 +99,47 @@ namespace Game.Tests
             EnterCity("battle.json");
             Tap("MainUI/bottomObject/showGrid/4btnZhenXing", 30);
             var team = Labels("HeroTeamView");
+            Assert.Contains("Spearman+1", team);
             Assert.Contains("Tap to add a hero", team);
 
+            // Replacing a hero opens only from level 5 on: the lock names level 4 and nothing is sent.
+            Tap("HeroTeamView/Pnl_HeroTeam/Scroll View/Btn_ChangeHero_1");
+            Assert.Contains("Unlocked after Hill Fort", Labels("PopView"));
+            Assert.Empty(Requests("setTeam"));
+            GUIManager.Instance.HideView<PopView>();
+
             Tap("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/2/null", 30);
-            var list = Labels("HeroDicView");
-            Assert.Contains("Rider+1", list);
-            Assert.Contains("Lv:8", list);
+            var heroes = Labels("HeroDicView");
+            Assert.Contains("Rider+1", heroes);
+            Assert.Contains("Lv:8", heroes);
             Tap("HeroDicView/HeroPanel/HerosAll/c00001", 30);
-            System.Console.WriteLine("after c1: " + string.Join("|", Labels("HeroDicView")));
+            Assert.Contains("Join the team", Labels("HeroDicView"));
             Tap("HeroDicView/Wgt_HeroInfo/Btn_SelectHero", 60);
-            System.Console.WriteLine("after sel: " + string.Join("|", Labels("HeroDicView")));
-            System.Console.WriteLine("team: " + string.Join("|", Labels("HeroTeamView")));
-            foreach (var r in m_Server.RequestLog) System.Console.WriteLine(r);
-            foreach (var g in PlayerLoop.Exceptions.GroupBy(e => e.ToString())) System.Console.WriteLine(g.Count() + " x " + g.Key);
-            Assert.Fail("x");
+            Assert.Equal("request setTeam TeamData {pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}", WaitRequest("setTeam"));
+            // cbSetTeam closes the hero list and the team view shows the new hero in slot 2.
+            RunUntil(() => !GUIManager.Instance.IsViewEnabled<HeroDicView>() && GUIManager.Instance.IsViewEnabled<HeroTeamView>());
+            Assert.NotNull(GameObject.Find("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/2/102"));
+            Assert.Contains("Rider+1", Labels("HeroTeamView"));
+        }
+
+        [Fact]
+        public void CampaignLevelIsLostByTheLevelsLoseCondition()
+        {
+            EnterCity("battle_lose.json");
+            Tap("MainUI/topObject/BtnTaskGuide");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<LevelInfoView>());
+            PlayerLoop.RunFrames(30);
+            Tap("LevelInfoView/bottom/btns/btnStart");
+            // The bandits kill both heroes: Level 1's loseReq "4" (all own heroes dead) ends the fight as a loss.
+            Assert.Equal("request overPve IntData {data=-1}", WaitRequest("overPve"));
+            Assert.Equal(EBattleResult.BR_Lose, FightData.Instance().eBattleResult);
+            Assert.All(FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self), a => Assert.True(a.IsDead()));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            System.Console.WriteLine("LOSE " + string.Join("|", Labels("ResultView")));
+            Tap("ResultView/btnClose", 60);
+            RunUntil(() => Requests("enterScene").Count == 2 && GUIManager.Instance.IsViewEnabled<ChapterView>());
+            Assert.Empty(PlayerLoop.Exceptions);
         }
     }
 }
