@@ -40,7 +40,8 @@ namespace Game.Tests
             Assert.Equal("request overPve IntData {data=3}", WaitRequest("overPve"));
             Assert.Equal(EBattleResult.BR_Win, FightData.Instance().eBattleResult);
             Assert.All(FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy), a => Assert.True(a.IsDead()));
-            Assert.All(FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self), a => Assert.True(a.GetMiliData().fHP > 0));
+            // Spawned 16 apart (z -8 and 8), both sides walked into reach; the heroes took the bandits' hits.
+            Assert.All(FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self), a => Assert.True(a.transform.position.z > -4 && a.GetMiliData().fHP > 0 && a.GetMiliData().fHP < 1000));
 
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
             PlayerLoop.RunFrames(60);
