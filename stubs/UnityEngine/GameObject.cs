@@ -76,13 +76,14 @@ namespace UnityEngine
         }
 
         /// <summary>A component the code adds keeps its defaults, as in the engine; one that a placeholder's prefab
-        /// would hold (its first GetComponent) also gets its serialized fields wired, before Awake.</summary>
+        /// would hold (its first GetComponent) also gets its serialized fields wired, before Awake, and is awake even on
+        /// an object made inactive since, as the prefab's component woke when the prefab was instantiated.</summary>
         Component AddComponent(Type componentType, bool wire)
         {
             var c = (Component)Activator.CreateInstance(componentType, true);
             AttachComponent(c);
             if (wire) WirePlaceholderFields(c);
-            if (c is MonoBehaviour mb && m_InScene && activeInHierarchy) mb.DoAwakeAndEnable();
+            if (c is MonoBehaviour mb && m_InScene && (activeInHierarchy || wire)) mb.DoAwakeAndEnable();
             return c;
         }
 
