@@ -53,8 +53,7 @@ namespace Game.Tests
             Tap("ForceView/Salary/Btn_GetSalary");
             WaitRequest("salaryUnion");
             // Wage 300 with the leader's welfare 2 is 900 coins, and the level's 10 gold times 3 is 30.
-            RunUntil(() => Labels("PrizePopView").Contains("Coins"));
-            Assert.Contains("900", Labels("PrizePopView"));
+            RunUntil(() => Labels("PrizePopView").Contains("900"));
             Assert.Contains("30", Labels("PrizePopView"));
 
             Tap("ForceView/Upgrade/Btn_Upgrade");
