@@ -390,6 +390,8 @@ public class UIPlayTween : MonoBehaviour
 		if (mTweens.Length == 0)
 		{
 			if (disableWhenFinished != DisableCondition.DoNotDisable) go.SetActive(false);
+			// A placeholder's tweens are not written: what its prefab would play has finished at once.
+			if (go.m_Placeholder) { mActive = 1; OnFinished(); }
 			return;
 		}
 		var played = new List<UITweener>();

@@ -1,4 +1,5 @@
-// Stand-in of the Unity engine: legacy Animation, clips, curves and particle systems; they animate nothing but keep their state and clock.
+// Stand-in of the Unity engine: legacy Animation, clips, curves and particle systems; they animate nothing but keep their state and clock,
+// and a playing clip raises its animation events (a message to the object's scripts) when its time passes them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,6 +21,8 @@ namespace UnityEngine
     public sealed class AnimationEvent
     {
         public float time { get; set; }
+        public string functionName { get; set; }
+        public string stringParameter { get; set; }
         public int intParameter { get; set; }
     }
 
@@ -50,7 +53,20 @@ namespace UnityEngine
         public bool playAutomatically { get; set; } = true;
         public bool isPlaying { get { Tick(); return m_States.Any(s => s.enabled); } }
 
-        public AnimationState this[string name] { get { return m_States.FirstOrDefault(s => s.name == name); } }
+        /// <summary>The state of a clip; on a placeholder a clip asked for by name is there, of zero length (a layout gives more).</summary>
+        public AnimationState this[string name]
+        {
+            get
+            {
+                AnimationState st = m_States.FirstOrDefault(s => s.name == name);
+                if (st == null && name != null && gameObject != null && gameObject.m_Placeholder)
+                {
+                    AddClip(new AnimationClip { name = name, length = 0f }, name);
+                    st = m_States.Last();
+                }
+                return st;
+            }
+        }
 
         public IEnumerator GetEnumerator() { return m_States.ToList().GetEnumerator(); }
 
@@ -70,12 +86,37 @@ namespace UnityEngine
             float dt = now - m_LastTick;
             m_LastTick = now;
             if (dt <= 0f) return;
-            foreach (AnimationState s in m_States)
+            foreach (AnimationState s in m_States.ToList())
             {
                 if (!s.enabled) continue;
+                float before = s.time;
                 s.time += dt * s.speed;
                 WrapMode w = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-                if ((w == WrapMode.Default || w == WrapMode.Once) && s.time >= s.length) { s.enabled = false; s.time = 0f; }
+                bool ends = (w == WrapMode.Default || w == WrapMode.Once) && s.time >= s.length;
+                RaiseEvents(s, before, ends ? Math.Max(s.time, s.length) : s.time);
+                if (ends) { s.enabled = false; s.time = 0f; }
+            }
+        }
+
+        /// <summary>Sends the clip's events whose time lies in (from, to] (from 0 on, when the clip has just started).</summary>
+        void RaiseEvents(AnimationState s, float from, float to)
+        {
+            if (s.clip == null || s.clip.events.Length == 0 || gameObject == null) return;
+            foreach (AnimationEvent e in s.clip.events)
+                if ((e.time > from || (from == 0f && e.time == 0f)) && e.time <= to && !string.IsNullOrEmpty(e.functionName))
+                    gameObject.SendMessage(e.functionName, string.IsNullOrEmpty(e.stringParameter) ? null : e.stringParameter, SendMessageOptions.DontRequireReceiver);
+        }
+
+        static readonly List<Animation> s_WithEvents = new List<Animation>();
+
+        /// <summary>Each frame, the clock moves for the animations playing a clip with events, so the events come on time.</summary>
+        internal static void TickEvents()
+        {
+            foreach (Animation a in s_WithEvents.ToList())
+            {
+                if (a.m_Destroyed || a.gameObject == null) { s_WithEvents.Remove(a); continue; }
+                a.Tick();
+                if (!a.m_States.Any(s => s.enabled && s.clip != null && s.clip.events.Length > 0)) s_WithEvents.Remove(a);
             }
         }
 
@@ -91,6 +132,7 @@ namespace UnityEngine
                 if (s != st && (mode == PlayMode.StopAll || s.layer == st.layer)) { s.enabled = false; s.time = 0f; }
             st.enabled = true; st.weight = 1f;
             if (st.time >= st.length) st.time = 0f;
+            if (st.clip != null && st.clip.events.Length > 0 && !s_WithEvents.Contains(this)) s_WithEvents.Add(this);
             return true;
         }
 

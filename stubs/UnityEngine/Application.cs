@@ -30,7 +30,8 @@ namespace UnityEngine
         public static void Quit() { PlayerLoop.Broadcast("OnApplicationQuit"); }
 
         /// <summary>No scenes are written: loading a level removes the objects that were not kept with DontDestroyOnLoad
-        /// and puts a blank placeholder of the scene in their place: a root named after it and its main camera.</summary>
+        /// and puts a blank placeholder of the scene in their place: a root named after it (with what the scene's layout
+        /// names, e.g. the ground) and its main camera, itself a placeholder (the scene's camera scripts and children).</summary>
         public static AsyncOperation LoadLevelAsync(string name)
         {
             var op = new AsyncOperation(Time.frameCount + 1) { m_OnDone = () => FinishLoad(name) };
@@ -42,8 +43,8 @@ namespace UnityEngine
         {
             foreach (GameObject go in GameObject.SceneObjects().ToArray())
                 if (go.transform.parent == null && !go.m_DontDestroy) go.DestroyNow();
-            new GameObject(name) { m_Placeholder = true };
-            var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+            Layout.Apply(new GameObject(name) { m_Placeholder = true }, name);
+            var camera = new GameObject("Main Camera") { tag = "MainCamera", m_Placeholder = true };
             camera.AddComponent<Camera>();
             PlayerLoop.Broadcast("OnLevelWasLoaded", 0);
         }

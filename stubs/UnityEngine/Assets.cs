@@ -64,6 +64,7 @@ namespace UnityEngine
             if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 var go = new GameObject(name, false) { m_Placeholder = true };
+                Layout.Apply(go, name);
                 if (type == typeof(Object) || type == typeof(GameObject)) return go;
                 return go.GetComponent(type);
             }

@@ -84,17 +84,20 @@ namespace UnityEngine
         /// <summary>
         /// A game script on a placeholder gets what its prefab would have wired: each unset GameObject or component
         /// field that the engine serializes points at a placeholder child named after the field; unset lists and arrays
-        /// are empty, as the engine loads them.
+        /// are empty, as the engine loads them. An NGUI component gets its widgets and bars wired the same way (a scroll
+        /// view's scroll bars, a progress bar's foreground); what NGUI finds or defaults itself stays unset.
         /// </summary>
         void WirePlaceholderFields(Component c)
         {
-            if (c.GetType().Assembly == typeof(GameObject).Assembly || s_WireDepth > 2) return;
+            bool ngui = c.GetType().Assembly == typeof(GameObject).Assembly;
+            if ((ngui && c.GetType().Namespace != null) || s_WireDepth > 2) return;
             s_WireDepth++;
             try
             {
                 foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.GetValue(c) != null) continue;
+                    if (ngui && !(typeof(UIWidget).IsAssignableFrom(f.FieldType) || typeof(UIProgressBar).IsAssignableFrom(f.FieldType))) continue;
                     if (f.FieldType == typeof(GameObject)) f.SetValue(c, m_Transform.Find(f.Name).gameObject);
                     else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, m_Transform.Find(f.Name).gameObject.GetComponent(f.FieldType));
                     else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));

@@ -41,6 +41,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Snapshot()) if (Runnable(mb) && mb.m_Started) CallLifecycle(mb, "Update");
 
             NavMeshAgent.MoveAll(Time.deltaTime);
+            Animation.TickEvents();
             ResumeCoroutines(Coroutine.Kind.Frame);
 
             foreach (MonoBehaviour mb in Snapshot()) if (Runnable(mb) && mb.m_Started) CallLifecycle(mb, "LateUpdate");

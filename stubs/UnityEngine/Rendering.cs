@@ -88,7 +88,8 @@ namespace UnityEngine
         public virtual int height { get; set; }
     }
 
-    /// <summary>Holds its size and pixels; encoded images are not decoded (a PNG header's size is read).</summary>
+    /// <summary>Holds its size and pixels; encoded images are not decoded (a PNG header's size is read); a plain PPM
+    /// ("P3": width, height, the largest value, then r g b per pixel from the top row down) is read with its pixels.</summary>
     public sealed class Texture2D : Texture
     {
         static Texture2D s_White;
@@ -123,6 +124,17 @@ namespace UnityEngine
                 width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
                 height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
                 m_Pixels = new Color[width * height];
+            }
+            else if (data.Length >= 2 && data[0] == 'P' && data[1] == '3')
+            {
+                string[] words = System.Text.Encoding.ASCII.GetString(data).Split('\n')
+                    .Select(l => l.Split('#')[0]).SelectMany(l => l.Split(new[] { ' ', '\t', '\r' }, StringSplitOptions.RemoveEmptyEntries)).Skip(1).ToArray();
+                int[] v = words.Select(int.Parse).ToArray();
+                width = v[0]; height = v[1];
+                float max = v[2];
+                m_Pixels = new Color[width * height];
+                for (int i = 0; i < width * height; i++)
+                    m_Pixels[(height - 1 - i / width) * width + i % width] = new Color(v[3 + 3 * i] / max, v[4 + 3 * i] / max, v[5 + 3 * i] / max, 1f);
             }
             return true;
         }
