@@ -48,7 +48,7 @@ namespace UnityEngine
         List<AnimationState> m_States = new List<AnimationState>();
         AnimationClip m_Clip;
 
-        public AnimationClip clip { get { return m_Clip; } set { m_Clip = value; if (value != null && this[value.name] == null) AddClip(value, value.name); } }
+        public AnimationClip clip { get { return m_Clip; } set { m_Clip = value; if (value != null && !m_States.Any(s => s.name == value.name)) AddClip(value, value.name); } }
         public WrapMode wrapMode { get; set; }
         public bool playAutomatically { get; set; } = true;
         public bool isPlaying { get { Tick(); return m_States.Any(s => s.enabled); } }

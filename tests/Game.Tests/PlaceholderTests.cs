@@ -38,5 +38,32 @@ namespace Game.Tests
             Assert.Contains("Smith", Labels("TalkView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
+    
+        [Fact]
+        public void ChatViewFindsItsShippedTabsAndCloses()
+        {
+            EnterCity("login.json");
+            Tap("MainUI/leftObject/btnChat");
+            Assert.True(GUIManager.Instance.IsViewEnabled<ChatView>());
+            Assert.Equal(4, GameObject.Find("ChatView/TabGrid").GetComponentsInChildren<UIToggle>(true).Length);
+
+            Tap("ChatView/BtnClose");
+            Assert.False(GUIManager.Instance.IsViewEnabled<ChatView>());
+            Assert.True(GUIManager.Instance.IsViewEnabled<MainUI>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void PrizePopClosesOnItsBackTapOnceItsIntroEnds()
+        {
+            EnterCity("placeholders.json");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<PrizePopView>());
+            Assert.Contains("500", Labels("PrizePopView"));
+            PlayerLoop.RunFrames(30);
+
+            Tap("PrizePopView/Back");
+            Assert.False(GUIManager.Instance.IsViewEnabled<PrizePopView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
     }
 }
