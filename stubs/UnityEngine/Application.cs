@@ -31,7 +31,8 @@ namespace UnityEngine
 
         /// <summary>No scenes are written: loading a level removes the objects that were not kept with DontDestroyOnLoad
         /// and puts a blank placeholder of the scene in their place: a root named after it (with what the scene's layout
-        /// names, e.g. the ground) and its main camera, itself a placeholder (the scene's camera scripts and children).</summary>
+        /// names, e.g. the ground) and its main camera (a placeholder too, so the camera scripts a scene holds, e.g. the
+        /// fight's BattleCamera, come as the placeholder's components).</summary>
         public static AsyncOperation LoadLevelAsync(string name)
         {
             var op = new AsyncOperation(Time.frameCount + 1) { m_OnDone = () => FinishLoad(name) };
