@@ -50,8 +50,6 @@ public class GameMain : MonoBehaviour
         gameObject.AddComponent<DownloadManager>();
         gameObject.AddComponent<HttpServer>();
         m_ResUpdater = gameObject.AddComponent<ResourcesUpdater>();
-        // The bundles of this build (Data/StreamingAssets, written by Data.targets) are plain zips, not LZMA-packed.
-        m_ResUpdater.IsNeedDecompressLZMA = false;
         m_ResUpdater.MoveResFinishedEvent += OnMoveResFinished;
         m_ResUpdater.CheckUpdateEvent += OnCheckUpdateResult;
         m_ResUpdater.UpdateErrorEvent += OnResUpdateError;

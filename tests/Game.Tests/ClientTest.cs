@@ -28,6 +28,14 @@ namespace Game.Tests
         /// <summary>Starts the server, then the client as the player does, and runs frames until the login view has its server.</summary>
         protected void Boot(string scenario)
         {
+            Start(scenario);
+            RunUntil(() => m_Server.RequestLog.Any(l => l.Contains("/serverlist.xml")) && GUIManager.Instance.IsViewEnabled<LoginView>() && !string.IsNullOrEmpty(CommonDefine.Server_IP));
+            PlayerLoop.RunFrames(30);
+        }
+
+        /// <summary>Starts the server with the scenario, then the client as the player does, and runs no frame.</summary>
+        protected void Start(string scenario)
+        {
             m_Server.Start(Scenario(scenario), 0);
             PlayerLoop.Reset();
             Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
@@ -39,8 +47,6 @@ namespace Game.Tests
             uiCamera.AddComponent<Camera>();
             uiCamera.AddComponent<UICamera>();
             new GameObject("GameMain").AddComponent<GameMain>();
-            RunUntil(() => m_Server.RequestLog.Any(l => l.Contains("/serverlist.xml")) && GUIManager.Instance.IsViewEnabled<LoginView>() && !string.IsNullOrEmpty(CommonDefine.Server_IP));
-            PlayerLoop.RunFrames(30);
         }
 
         /// <summary>Types the account and password into the login view and taps Login.</summary>
