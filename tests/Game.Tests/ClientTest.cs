@@ -106,10 +106,11 @@ namespace Game.Tests
 
         public void Dispose()
         {
-            m_Server.Stop();
-            // A new run of the program starts with no player and a fresh input handler, as the next test must.
-            GamePlayer.DestroyInstance();
+            // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
+            // no handlers) and the input handler is made anew.
+            if (GameMain.Instance != null) GameMain.Instance.ResetGame();
             InputManager.Instance.Dispose();
+            m_Server.Stop();
             PlayerLoop.Reset();
             // The views of this run are gone; the next run starts with no logic-event listeners, as a new program does.
             typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
