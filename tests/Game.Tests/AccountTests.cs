@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -212,6 +213,52 @@ namespace Game.Tests
             Assert.False(GUIManager.Instance.IsViewEnabled<MainUI>());
             Assert.Contains("Version 1.0.0", Labels("LoginView"));
             Assert.Empty(PlayerLoop.Exceptions);
+        }
+        /// <summary>Job C.5: a newer served list brings the changed table, decoded from LZMA and written; a bundle whose MD5 does not match is refused first.</summary>
+        [Fact]
+        public void HotUpdateWritesTheChangedTable()
+        {
+            // The served folder as the build writes it, with the bundle's bytes spoilt until the retry.
+            string served = Path.Combine(Path.GetTempPath(), "update-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(served, "account_update");
+            foreach (string file in Directory.GetFiles(Scenario("account_update"), "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(folder, Path.GetRelativePath(Scenario("account_update"), file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            File.Copy(Scenario("account_update.json"), Path.Combine(served, "account_update.json"));
+            string id = "BD2BA9AB981B59F2E3797A27D7F7EC60"; // MD5 of "LanguageConfig"
+            string bundle = Path.Combine(folder, "res", "Config", id + ".w");
+            byte[] good = File.ReadAllBytes(bundle);
+            File.WriteAllBytes(bundle, good.Take(good.Length - 1).ToArray());
+            try
+            {
+                Start(Path.Combine(served, "account_update.json"));
+                ResourcesUpdater updater = GameObject.Find("GameMain").GetComponent<ResourcesUpdater>();
+                RunUntil(() => updater.UpdateTotalNumber == 1 && m_Server.RequestLog.Any(l => l == "http GET /res/ResVersion.xml"));
+                string local = Path.Combine(Application.persistentDataPath, "QuaberexRes", "Config", id + ".w");
+                byte[] shipped = File.ReadAllBytes(local);
+
+                Tap("PreUpdateView/UpdateGroup/BtnSure");
+                RunUntil(() => UICamera.Find("PreUpdateView/PopGroup") != null && m_Server.RequestLog.Contains("http GET /res/Config/" + id + ".w"));
+                Assert.Equal(shipped, File.ReadAllBytes(local));
+
+                File.WriteAllBytes(bundle, good);
+                Tap("PreUpdateView/PopGroup/BtnSure");
+                RunUntil(() => updater.UpdateTotalNumber == 1 && UICamera.Find("PreUpdateView/PopGroup") == null);
+                Tap("PreUpdateView/UpdateGroup/BtnSure");
+                RunUntil(() => GUIManager.Instance.IsViewEnabled<LoginView>());
+                Assert.Equal(2, m_Server.RequestLog.Count(l => l == "http GET /res/Config/" + id + ".w"));
+                Assert.Equal("Build 1.0.0", UICamera.Find("LoginView/LabelVersion").GetComponent<UILabel>().text);
+                Assert.Equal("PK", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(local), 0, 2));
+                Assert.Contains("Version=\"1.0.1\"", File.ReadAllText(Path.Combine(Application.persistentDataPath, "QuaberexRes", "ResVersion.xml")));
+                Assert.Empty(PlayerLoop.Exceptions);
+            }
+            finally
+            {
+                Directory.Delete(served, true);
+            }
         }
     }
 }

@@ -112,8 +112,6 @@ namespace Game.Tests
             InputManager.Instance.Dispose();
             m_Server.Stop();
             PlayerLoop.Reset();
-            // The views of this run are gone; the next run starts with no logic-event listeners, as a new program does.
-            typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
         }
     }
