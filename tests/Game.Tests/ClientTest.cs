@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -31,7 +30,6 @@ namespace Game.Tests
         {
             m_Server.Start(Scenario(scenario), 0);
             PlayerLoop.Reset();
-            ResetSingletons();
             Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
             Application.persistentDataPath = m_Persistent;
             GameObject uiRoot = new GameObject("UIRoot");
@@ -43,23 +41,6 @@ namespace Game.Tests
             new GameObject("GameMain").AddComponent<GameMain>();
             RunUntil(() => m_Server.RequestLog.Any(l => l.Contains("/serverlist.xml")) && GUIManager.Instance.IsViewEnabled<LoginView>() && !string.IsNullOrEmpty(CommonDefine.Server_IP));
             PlayerLoop.RunFrames(30);
-        }
-
-        /// <summary>
-        /// One process runs many tests: the game's own singletons (plain classes keeping themselves in a static field of
-        /// their type, and the player) start again as in a new process, made on first use; FightData's is made with its class.
-        /// </summary>
-        static void ResetSingletons()
-        {
-            foreach (Type type in typeof(GameMain).Assembly.GetTypes())
-            {
-                if (typeof(UnityEngine.Object).IsAssignableFrom(type)) continue;
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (field.FieldType == type && !field.IsLiteral && !field.IsInitOnly) field.SetValue(null, type == typeof(FightData) ? new FightData() : null);
-                }
-            }
-            GamePlayer.DestroyInstance();
         }
 
         /// <summary>Types the account and password into the login view and taps Login.</summary>
