@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,105 @@ namespace Game.Tests
         {
             GameObject go = GameObject.Find(path);
             return go != null && go.activeInHierarchy;
+        }
+
+        /// <summary>A server time as the client shows it, in the machine's zone.</summary>
+        static string Clock(long time)
+        {
+            return DateTimeOffset.FromUnixTimeSeconds(time).LocalDateTime.ToString("HH:mm:ss");
+        }
+
+        [Fact]
+        public void WalkingSeesPlayersComeAndGoAndTheDoorChangesTown()
+        {
+            EnterCity("town.json");
+            Assert.Equal(new[] { "Aria", "Bob", "Cara", "Smith", "Merchant", "Dealer" }, Labels("UnitHeadView"));
+
+            Assert.True(FingerGestures.Touch("Ground", 1, new Vector3(4, 0, -3)));
+            Assert.Contains("x=4, y=0, z=-3", WaitRequest("moveScene"));
+            RunUntil(() => Labels("UnitHeadView").Contains("Gus"));
+            PlayerLoop.RunFrames(30);
+            Assert.True(FingerGestures.Touch("Ground", 1, new Vector3(2, 0, 2)));
+            RunUntil(() => !Labels("UnitHeadView").Contains("Cara"));
+            Assert.Contains("x=2, y=0, z=2", Requests("moveScene").Last());
+
+            Assert.True(FingerGestures.Touch("Effect_Market_Door(Clone)"));
+            Assert.Contains("sceneId=10002, pos={x=0, y=0, z=-8}", WaitRequest("enterScene"));
+            RunUntil(() => Labels("UnitHeadView").Contains("Baker"));
+            Assert.Equal(new[] { "Aria", "Dora", "Hal", "Baker", "Tailor" }, Labels("UnitHeadView"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void TaskButtonWithoutTaskShowsNoTaskAndWalksNowhere()
+        {
+            EnterCity("login.json");
+            Tap("MainUI/topObject/BtnTaskGuide");
+            Assert.Contains("No task", Labels("PopView"));
+            PlayerLoop.RunFrames(30);
+            Assert.Empty(Requests("moveScene"));
+            Assert.Empty(Requests("enterScene"));
+        }
+
+        [Fact]
+        public void FriendsAreListedAcceptedAndSearched()
+        {
+            EnterCity("town.json");
+            Tap("MainUI/rightObject/showGrid/2btnFriend");
+            Assert.Contains("data=2002", WaitRequest("friendInfo"));
+            RunUntil(() => Labels("FriendView/PlayerPanel").Contains("Spearman"));
+            Assert.Equal(new[] { "Bob", "3456", "Dan", "800" }, Labels("FriendView/FriendObj"));
+            Assert.Equal(new[] { "Bob", "3456", "Spearman", "1200", "Rider", "900" }, Labels("FriendView/PlayerPanel"));
+            Assert.True(Active("FriendView/FriendObj/UIPanel/UIGrid/friendTemplate(Clone)/headIco"));
+
+            Tap("FriendView/TabGrid/btnStranger");
+            Assert.Contains("data=2005", WaitRequest("friendInfo"));
+            RunUntil(() => Labels("FriendView/PlayerPanel").Contains("Archer"));
+            Assert.Equal(new[] { "Eve", "500", "Finn", "700" }, Labels("FriendView/FriendObj"));
+            Tap("FriendView/PlayerPanel/Friend/btnAccept");
+            Assert.Contains("data=2005", WaitRequest("agreeRequest"));
+            RunUntil(() => !Labels("FriendView/FriendObj").Contains("Eve"));
+            Tap("FriendView/TabGrid/btnFriend");
+            Tap("FriendView/TabGrid/btnFriend");
+            Assert.Contains("Eve", Labels("FriendView/FriendObj"));
+
+            Tap("FriendView/btnAddFriend");
+            Tap("FriendView/AddPanel/btnSearch");
+            Assert.Contains("Please enter a name to search for.", Labels("PopView"));
+            Assert.Empty(Requests("strangerInfo"));
+            Assert.True(UICamera.Type("FriendView/AddPanel/input", " Bob "));
+            Tap("FriendView/AddPanel/btnSearch");
+            Assert.Contains("data=Bob}", WaitRequest("strangerInfo"));
+            RunUntil(() => Labels("FriendView/AddPanel").Contains("Bobby"));
+            Assert.Contains("Bo", Labels("FriendView/AddPanel"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void ChatSendsFilteredTextAndShowsRepliesAndMarquee()
+        {
+            EnterCity("town.json");
+            Tap("MainUI/leftObject/btnChat");
+            Assert.Contains("Bob " + Clock(1699999000) + ": Hello town", Labels("ChatView"));
+            Tap("ChatView/BtnSend");
+            Assert.Contains("Please enter a message.", Labels("PopView"));
+            Assert.Empty(Requests("chat"));
+
+            Assert.True(UICamera.Type("ChatView/InputChat", "hello badword"));
+            string request = WaitRequest("chat");
+            Assert.Contains("channel=2", request);
+            Assert.Contains("msgType=1", request);
+            Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("hello *******")), request);
+            RunUntil(() => Labels("ChatView").Contains("Bob " + Clock(1700000100) + ": Hi"));
+            Assert.Contains("Aria " + Clock(1700000000) + ": hello", Labels("ChatView"));
+            Assert.Contains("[World]", Labels("ChatView"));
+            Assert.Contains("Bob", Labels("ChatView/ChaterPanel"));
+            Assert.Contains("Bob has arrived in town!", Labels("MarqueesView"));
+
+            Tap("ChatView/BtnClose");
+            Assert.False(GUIManager.Instance.IsViewEnabled<ChatView>());
+            Assert.True(GUIManager.Instance.IsViewEnabled<MainUI>());
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
@@ -71,6 +171,28 @@ namespace Game.Tests
             Assert.Contains("datas=[7002]", WaitRequest("deleteMail"));
             RunUntil(() => !Labels("MailView").Contains("Hello"));
             Assert.Contains("Welcome", Labels("MailView"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void TouchedPlayerIsInspected()
+        {
+            EnterCity("town.json");
+            Tap("MainUI/leftObject/btnChat");
+            Tap("ChatView/ChaterInfo/BtnLookArray");
+            Assert.Empty(Requests("charInfo"));
+            Tap("ChatView/BtnClose");
+            Assert.False(GUIManager.Instance.IsViewEnabled<ChatView>());
+
+            Assert.True(FingerGestures.Touch("OtherPlayer2002"));
+            Assert.Contains("data=2002", WaitRequest("sceneCharInfo"));
+            RunUntil(() => Labels("MainUI/PlayerInfoPanel").Contains("Bob"));
+            Assert.Contains("Lv.15", Labels("MainUI/PlayerInfoPanel"));
+
+            Tap("MainUI/PlayerInfoPanel/head/Grid/btnShowDetail");
+            Assert.Contains("data=2002", WaitRequest("charInfo"));
+            RunUntil(() => Labels("PlayerInfoView").Contains("Bob"));
+            Assert.Equal(new[] { "3456", "Bob", "Newcomer", "Iron Guard", "Spearman", "10 Lv", "1200", "Rider+1", "8 Lv", "900" }, Labels("PlayerInfoView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
