@@ -177,7 +177,7 @@ namespace Game.Tests
             EnterCity("heroes.json");
             Tap("MainUI/topObject/HeadObj/iconHead", 30);
             Assert.Equal(new[] { "Lv.12", "1200/1200" }, Labels("RoleInfoView/Wgt_PlayerInfo/Middle/Level"));
-            Assert.Contains("No force yet", Labels("RoleInfoView/Wgt_PlayerInfo/Middle"));
+            Assert.Contains("No guild", Labels("RoleInfoView/Wgt_PlayerInfo/Middle"));
 
             Tap("RoleInfoView/Wgt_PlayerInfo/Middle/Btn_LvUp", 30);
             Tap("RoleInfoView/Wgt_PlayerInfo/LvUpPanel/Btn_LvUp", 90);
