@@ -88,7 +88,7 @@ namespace UnityEngine
         /// </summary>
         void WirePlaceholderFields(Component c)
         {
-            if ((c.GetType().Assembly == typeof(GameObject).Assembly && !(c is UIToggle)) || s_WireDepth > 2) return; // I14TEMP
+            if (c.GetType().Assembly == typeof(GameObject).Assembly || s_WireDepth > 2) return;
             s_WireDepth++;
             try
             {
