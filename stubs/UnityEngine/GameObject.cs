@@ -95,7 +95,8 @@ namespace UnityEngine
         /// </summary>
         void WirePlaceholderFields(Component c)
         {
-            if (c.GetType().Assembly == typeof(GameObject).Assembly || s_WireDepth > 2) return;
+            // Of the toolkit's own components, a toggle's checkmark (activeSprite) is the one reference its prefab wires that the game reads.
+            if ((c.GetType().Assembly == typeof(GameObject).Assembly && !(c is UIToggle)) || s_WireDepth > 2) return;
             s_WireDepth++;
             try
             {
