@@ -126,7 +126,7 @@ namespace Game.Tests
             Assert.Contains("Exp Potion S", Labels("StoreView/Content/1Content/UIScrollview/UIGrid/02_1002"));
             Tap(entry);
             Tap("StoreView/Content/Details/DetailContents/BtnBuy");
-            Assert.Contains("Spend 15 gold on this purchase?", Labels("PopView"));
+            Assert.Contains("Spend 15 gold?", Labels("PopView"));
             Tap("PopView/ConfirmPop/btnOK", 30);
             Assert.Contains("key=1001, value=1", WaitRequest("shopBuy"));
             RunUntil(() => Labels(entry).Contains("(2/5)"));
@@ -135,7 +135,7 @@ namespace Game.Tests
             // The one-a-day pack was bought today: the code's message and nothing sent.
             Tap("StoreView/Content/1Content/UIScrollview/UIGrid/03_1003");
             Tap("StoreView/Content/Details/DetailContents/BtnBuy");
-            Assert.Contains("Sold out: no purchases left.", Labels("PopView"));
+            Assert.Contains("Nothing left to buy today.", Labels("PopView"));
             Assert.Single(Requests("shopBuy"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
@@ -151,7 +151,7 @@ namespace Game.Tests
             Assert.Contains("Ruby * 2", Labels("MysteryStoreView/Content/Ads"));
             Assert.Contains("5", Labels("MysteryStoreView/Content/Refresh"));
             Tap("MysteryStoreView/Content/Grid/Item(Clone)/BtnBuy");
-            Assert.Contains("Spend 20 gold on this purchase?", Labels("PopView"));
+            Assert.Contains("Spend 20 gold?", Labels("PopView"));
             Tap("PopView/ConfirmPop/btnOK", 30);
             Assert.Contains("key=9, value=1", WaitRequest("buyMysteryShop"));
             RunUntil(() => Labels("MysteryStoreView/Content/RespGrid").Any(l => l.Contains("Stamina Potion")));
