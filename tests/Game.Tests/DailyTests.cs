@@ -1,0 +1,160 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The dailies, the returning reward, events and gift codes, the festival drill (scenario dailies.json), and the
+    /// camp: officials, training, strategy books, exploration and snatch (scenario camp.json).
+    /// </summary>
+    public class DailyTests : ClientTest
+    {
+        [Fact]
+        public void DailiesSignInClaimTaskChapterAwardAndAchievement()
+        {
+            EnterCity("dailies.json");
+            Tap("MainUI/topObject/showGrid/2btnDaily", 30);
+            Assert.Contains("0/7", Labels("DailyView"));
+
+            Tap("DailyView/SignIn/Grid/01/itemIcon");
+            Assert.Equal("request signInAward IntData {data=1}", WaitRequest("signInAward"));
+            RunUntil(() => Labels("DailyView").Contains("1/7"));
+            Assert.Contains("100", Labels("PrizePopView"));
+
+            Tap("DailyView/Tabs/Tab1", 30);
+            Assert.Contains("Daily Battles", Labels("DailyView/DailyTask/Grid/1001"));
+            Assert.Contains("Claim", Labels("DailyView/DailyTask/Grid/1001"));
+            Assert.DoesNotContain("Claim", Labels("DailyView/DailyTask/Grid/1002"));
+            Tap("DailyView/DailyTask/Grid/1001/btnGet");
+            Assert.Equal("request finishTask IntData {data=1001}", WaitRequest("finishTask"));
+            RunUntil(() => Labels("DailyView/DailyTask/Grid/1001").Contains("Claimed"));
+
+            Tap("DailyView/Tabs/Tab3", 30);
+            Assert.Contains("Chapter 1", Labels("DailyView/ChapterAward/Grid/1"));
+            Assert.DoesNotContain("Claim", Labels("DailyView/ChapterAward/Grid/2"));
+            Tap("DailyView/ChapterAward/Grid/1/btnGet");
+            Assert.Equal("request chapterAward IntData {data=1}", WaitRequest("chapterAward"));
+            RunUntil(() => Labels("DailyView/ChapterAward/Grid/1").Contains("Claimed"));
+
+            Tap("DailyView/Tabs/Tab2", 30);
+            Assert.Contains("10/20", Labels("DailyView/Achieve/AchieveTitle"));
+            Assert.Contains("50%", Labels("DailyView/Achieve/AchieveTitle"));
+            Assert.Contains("[ffc800]First Steps[-] [00ff00](5/5)[-]", Labels("DailyView/Achieve/Achieve/UIGrid/a0001"));
+            Tap("DailyView/Achieve/Achieve/UIGrid/a0001/BtnGet");
+            Assert.Equal("request awardAchievement IntData {data=1}", WaitRequest("awardAchievement"));
+            RunUntil(() => Labels("DailyView/Achieve/AchieveTitle").Contains("20/20"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void EventAwardIsClaimedAndGiftCodeIsPosted()
+        {
+            EnterCity("dailies.json");
+            Tap("MainUI/topObject/secondGrid/1btnOpActivity");
+            WaitRequest("operateGet");
+            RunUntil(() => Labels("OpActivityView/1").Contains("Log in for gifts"));
+            Assert.Contains("Daily Gift", Labels("OpActivityView/TabPanel/TabGrid/00011"));
+            Assert.Contains("Big Spender", Labels("OpActivityView/TabPanel/TabGrid/00112"));
+            Assert.StartsWith("Ends in ", Labels("OpActivityView/1/LabelTime").Single());
+            Assert.Contains("Claim", Labels("OpActivityView/1/AwardView/AwardsGrid/0/BtnGet"));
+
+            Tap("OpActivityView/1/AwardView/AwardsGrid/0/BtnGet");
+            Assert.Equal("request operateAward DoubleIntData {key=11, value=1}", WaitRequest("operateAward"));
+            RunUntil(() => Labels("OpActivityView/1/AwardView").Contains("Claimed"));
+            Assert.Contains("500", Labels("PrizePopView"));
+
+            Tap("OpActivityView/TabPanel/TabGrid/0020");
+            Tap("OpActivityView/OpGift/BtnSend");
+            Assert.Contains("Please enter a gift code.", Labels("PopView"));
+            Assert.DoesNotContain(m_Server.RequestLog, l => l.StartsWith("http POST /gift"));
+
+            Assert.True(UICamera.Type("OpActivityView/OpGift/InputCode", "ABC123"));
+            Tap("OpActivityView/OpGift/BtnSend");
+            RunUntil(() => Labels("PopView").Contains("This gift code does not exist."));
+            Assert.Contains(m_Server.RequestLog, l => l.StartsWith("http POST /gift key=ABC123&userId=alice"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void FestivalDrillShowsItsLevelAndStartsTheFight()
+        {
+            EnterCity("dailies.json");
+            Tap("MainUI/topObject/secondGrid/7btnFd");
+            Assert.Equal("request festivalDrill IntData {data=1}", WaitRequest("festivalDrill"));
+            RunUntil(() => Labels("YingChunJiaoChangView").Contains("3"));
+            Assert.Contains("Village Road", Labels("YingChunJiaoChangView"));
+            Assert.Contains("Drill with the festival troops for prizes.", Labels("YingChunJiaoChangView"));
+
+            Tap("YingChunJiaoChangView/btnFight");
+            Assert.Equal("request fdFight IntData {data=1}", WaitRequest("fdFight"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void OfficialIsSeatedAndTooFewHeroesShowTheMessage()
+        {
+            EnterCity("camp.json");
+            Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
+            Assert.Contains("An office is empty and you have heroes to seat in it.", Labels("RoyalWorldView/RecordPanel"));
+            Tap("RoyalWorldView/btnContainer/UIGrid/1btnRoyal", 30);
+
+            Tap("RoyalView/PeoplePanel/container/2/headIcon", 30);
+            Assert.Contains("This office opens with 3 heroes; you have 2.", Labels("PopView"));
+
+            Tap("RoyalView/PeoplePanel/container/1/headIcon", 30);
+            Assert.Contains("Captain", Labels("RoyalView/rightPanel/Panel"));
+            Assert.Contains("Needs a green hero", Labels("RoyalView/rightPanel/Panel"));
+            Tap("RoyalView/rightPanel/Panel/spChange", 30);
+            Tap("RoyalView/ChooseHeroPanel/UIScrollView/heroGrid/template(Clone)");
+            Assert.Equal("request setOfficial OfficialData {key=1, heroId=101}", WaitRequest("setOfficial"));
+            Assert.DoesNotContain(m_Server.RequestLog, l => l.StartsWith("request setOfficial OfficialData {key=2"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void HeroIsTrained()
+        {
+            EnterCity("camp.json");
+            Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
+            Tap("RoyalWorldView/btnContainer/UIGrid/2btnJiaoLianChang", 30);
+            Tap("TrainView/teachPanel/firstTeach/souce", 30);
+            Tap("TrainView/ChooseHeroPanel/UIScrollView/heroGrid/template(Clone)", 30);
+            Tap("TrainView/teachPanel/firstTeach/target", 30);
+            Tap("TrainView/ChooseHeroPanel/UIScrollView/heroGrid/template(Clone)", 30);
+            Assert.Contains("Spearman+1", Labels("TrainView/teachPanel/firstTeach/souce"));
+            Assert.Contains("Lv.20", Labels("TrainView/teachPanel/firstTeach/souce"));
+            Assert.Contains("Rider+1", Labels("TrainView/teachPanel/firstTeach/target"));
+
+            Tap("TrainView/teachPanel/firstTeach/expGrid/low");
+            Assert.Equal("request trainingHero TrainingData {fHero=101, tHero=102, time=0, pos=1, timeType=1, exp=0}", WaitRequest("trainingHero"));
+            RunUntil(() => Labels("TrainView/teachPanel/firstTeach").Contains("Exp to gain: 600"));
+            Assert.StartsWith("Time left: 0:59:", Labels("TrainView/teachPanel/firstTeach/lblTimeLeft").Single());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void StrategyBookIsReadAndAMissingBookShowsTheMessage()
+        {
+            EnterCity("camp.json");
+            Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
+            Tap("RoyalWorldView/btnContainer/UIGrid/5btnBingFa", 30);
+            Assert.Contains("Rank 1", Labels("BingFaView/showContent/left"));
+            Assert.Contains("Health", Labels("BingFaView/showContent/right/attrGrid/attrShengMing"));
+            Assert.Contains("20/100", Labels("BingFaView/showContent/right/attrGrid/attrShengMing"));
+            Assert.Contains("Resistance", Labels("BingFaView/showContent/right/attrGrid/attrFaFang"));
+            Assert.Contains("Fatigue 0/100", Labels("BingFaView/showContent/right/tiredSlider"));
+            Assert.Contains("Exp+20", Labels("BingFaView/showContent/right/books/book2"));
+
+            Tap("BingFaView/showContent/right/books/book1");
+            Assert.Contains("You have no copy of this book.", Labels("PopView"));
+            Assert.Empty(Requests("strategicUp"));
+
+            Tap("BingFaView/showContent/right/books/book2");
+            Assert.Equal("request strategicUp StrategicUpData {id=1, itemId=80302, num=1}", WaitRequest("strategicUp"));
+            RunUntil(() => Labels("BingFaView/showContent/right/attrGrid/attrShengMing").Contains("40/100"));
+            Assert.Contains("Fatigue 5/100", Labels("BingFaView/showContent/right/tiredSlider"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+    }
+}
