@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Issue 16: the arena, the cross-server arena, the leaderboards, Wifi PK, the trial, the brave trial, the dungeons,
+    /// the world boss and Red Cliffs, each from the city with scenario modes.json (Aria, cid 1001, three heroes).
+    /// </summary>
+    public class ModeTests : ClientTest
+    {
+        const string FightWorld = "MainUI/topObject/showGrid/4btnFightWorld";
+
+        void Open(string path, Func<bool> shown)
+        {
+            Tap(path);
+            RunUntil(shown);
+            PlayerLoop.RunFrames(10);
+        }
+
+        [Fact]
+        public void ArenaListsRivalsAndChallengesOne()
+        {
+            EnterCity("modes.json");
+            Open("MainUI/topObject/showGrid/3btnJingJi", () => Labels("PvpView").Contains("Bob"));
+            Assert.Equal("request enterPvp IntData {data=1}", Requests("enterPvp").Single());
+            List<string> labels = Labels("PvpView");
+            Assert.Contains("3", labels);            // own rank
+            Assert.Contains("4", labels);            // tries: Vip 0 vieCnt 5 + bought 0 - used 1
+            Assert.Contains("300", labels);          // reputation (merit)
+            Assert.Contains("Cleo", labels);
+            Assert.Empty(PlayerLoop.Exceptions);
+
+            Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
+            Assert.Contains("DoubleIntData {key=2001, value=1}", WaitRequest("startPvp"));
+        }
+
+        [Fact]
+        public void CrossServerArenaShowsChampionsRankAndChallenges()
+        {
+            EnterCity("modes.json");
+            Open("MainUI/topObject/secondGrid/8btnKuaFu", () => Labels("PvpKuaFuView").Contains("S2 Dan"));
+            Assert.Equal("request kuafuLastWeek IntData {data=1}", Requests("kuafuLastWeek").Single());
+            List<string> labels = Labels("PvpKuaFuView");
+            Assert.Contains("Score 1500", labels);
+            Assert.Contains("Champion", labels);
+            Assert.Contains("Server S2 won last week's reward.", labels);
+
+            Open("PvpKuaFuView/btnFight", () => Labels("PvpKuaFuFightView").Contains("S3 Eve"));
+            labels = Labels("PvpKuaFuFightView");
+            Assert.Contains("Score: 1200", labels);
+            Assert.Contains("Tries left: 3", labels);
+            Assert.Contains("This week's rank: 5", labels);
+            Assert.Empty(PlayerLoop.Exceptions);
+
+            Tap("PvpKuaFuFightView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
+            Assert.Contains("DoubleIntData {key=3001, value=4}", WaitRequest("startKuafuPvp"));
+        }
+
+        [Fact]
+        public void WifiPkListsTheRoomAndChallengesARival()
+        {
+            EnterCity("modes.json");
+            Tap(FightWorld, 60);
+            Open("FightWorldView/bottom/3Wifi", () => Labels("WifiPKView").Contains("Bob"));
+            Assert.Equal("request enterWifi IntData {data=1}", Requests("enterWifi").Single());
+            List<string> labels = Labels("WifiPKView");
+            Assert.Contains("3000", labels);
+            Assert.Contains("23", labels);           // Bob's third hero's level
+            Assert.Contains("Cleo", labels);
+            Assert.Contains("Aria", labels);
+            Assert.Empty(PlayerLoop.Exceptions);
+
+            Tap("WifiPKView/ScrollView/UIGrid/FriendTemplate(Clone)/BtnFight");
+            Assert.Contains("IntData {data=2001}", WaitRequest("wifiFight"));
+        }
+
+        [Fact]
+        public void TrialShowsStagesSetsTheTeamAndStarts()
+        {
+            EnterCity("modes.json");
+            Tap(FightWorld, 60);
+            Assert.Contains("2/3", Labels("FightWorldView"));
+            Open("FightWorldView/top/1Trial", () => Labels("TrialView").Contains("3/50"));
+            List<string> labels = Labels("TrialView");
+            Assert.Contains("Not open", labels);     // stage 2
+            Assert.Contains("Bob", labels);
+            Assert.Contains("Energy 60/6", labels);
+
+            Tap("TrialView/phaseObj/phase1/Sprite", 30);
+            Tap("TrialView/SecondPanel/HerosListPanel/UIPanel/UIGrid/heroObjTemplate(Clone)/headIcon");
+            Assert.Contains("Set team", Labels("TrialView"));
+            Tap("TrialView/SecondPanel/selfLineUp/btnFight");
+            Assert.Contains("heroId=102", WaitRequest("setHeroTrial"));
+            RunUntil(() => Labels("TrialView").Contains("Start"));
+            Assert.Empty(PlayerLoop.Exceptions);
+
+            Tap("TrialView/SecondPanel/selfLineUp/btnFight");
+            Assert.Equal("request startTrial IntData {data=1}", WaitRequest("startTrial"));
+        }
+
+        [Fact]
+        public void BraveTrialListsHeroesAndStartsTheNextLevel()
+        {
+            EnterCity("modes.json");
+            Tap(FightWorld, 60);
+            Open("FightWorldView/top/2HeroTrial", () => Labels("BraveTrialView").Contains("Spearman's trial"));
+            Assert.Equal("request heroFubenInfo IntData {data=0}", Requests("heroFubenInfo").Single());
+            List<string> labels = Labels("BraveTrialView");
+            Assert.Contains("Rider's trial", labels);
+            Assert.Contains("2", labels);            // tries: Vip 0 maxBraveTrial 3 - 1
+            Assert.Contains("Energy 60/8", labels);  // the Spearman's next level (2) costs 8
+            Assert.Empty(PlayerLoop.Exceptions);
+
+            Tap("BraveTrialView/rightObj/btnFight");
+            Assert.Equal("request heroFuben IntData {data=2}", WaitRequest("heroFuben"));
+        }
+
+        [Fact]
+        public void CoinDungeonShowsRecordsAndStarts()
+        {
+            EnterCity("modes.json");
+            Tap(FightWorld, 60);
+            Open("FightWorldView/bottom/2HanShi", () => Labels("FuBenHanShiView").Contains("Bob"));
+            Assert.Equal("request fuben IntData {data=1}", Requests("fuben").Single());
+            List<string> labels = Labels("FuBenHanShiView");
+            Assert.Contains("Best: 2500 coins", labels);
+            Assert.Contains("Rank: No. 2", labels);
+            Assert.Contains("Best streak: 12 kills", labels);
+            Assert.Contains("Tries: 2/3", labels);
+            Assert.Contains("4000 coins", labels);
+            Assert.Empty(PlayerLoop.Exceptions);
+
+            Tap("FuBenHanShiView/Btn_Fight");
+            Assert.Equal("request startFB IntData {data=1}", WaitRequest("startFB"));
+        }
+
+        [Fact]
+        public void WorldBossListsBranchesAndEntersTheBossField()
+        {
+            EnterCity("modes.json");
+            Open("MainUI/topObject/secondGrid/2btnWorldBoss", () => Labels("WorldBossPopView").Contains("Bandit Chief 1 "));
+            Assert.Equal("request getBossList IntData {data=990001}", Requests("getBossList").Single());
+            List<string> labels = Labels("WorldBossPopView");
+            Assert.Contains("75.0%", labels);
+            Assert.Contains("Defeated", labels);
+
+            Tap("WorldBossPopView/btnGoToWorldBoss");
+            Assert.Equal("request enterBoss DoubleIntData {key=990001, value=1}", WaitRequest("enterBoss"));
+            RunUntil(() => Labels("WorldBossView").Contains("750,000/1,000,000"));
+            labels = Labels("WorldBossView");
+            Assert.Contains("Bandit Chief", labels);
+            Assert.Contains("50000", labels);        // Bob's damage, first of the group
+            Assert.Contains("12000", labels);        // own damage
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void RedCliffsJoinsWithTheTeamAndShowsBothSides()
+        {
+            EnterCity("modes.json");
+            Open("MainUI/topObject/secondGrid/5btnChiBi", () => GUIManager.Instance.IsViewEnabled<ChiBiZhiZhanPopPanel>());
+            Assert.Contains("1320", Labels("ChiBiZhiZhanPopPanel"));
+            Tap("ChiBiZhiZhanPopPanel/Btns/Btn_Join");
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("pvpTeam=[{heroId=101, pos=1}, {heroId=102, pos=5}]", WaitRequest("joinChibi"));
+            RunUntil(() => Labels("ChiBiZhiZhanPanel").Contains("Cleo"));
+            List<string> labels = Labels("ChiBiZhiZhanPanel");
+            Assert.Contains("Score 400", labels);    // Bob, on the right side
+            Assert.Contains("260", labels);          // own score
+            Assert.Contains("First group (Lv.1-Lv.100)", labels);
+            Assert.Empty(PlayerLoop.Exceptions);
+
+            Tap("ChiBiZhiZhanPanel/Btns/Btn_Join");
+            Assert.Equal("request searchChibi IntData {data=1}", WaitRequest("searchChibi"));
+        }
+    }
+}
