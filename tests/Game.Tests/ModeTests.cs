@@ -120,7 +120,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CoinDungeonShowsRecordsAndStarts()
+        public void CoinDungeonShowsRecordsThenTheTwoPlayerRoomInvitesAndStarts()
         {
             EnterCity("modes.json");
             Tap(FightWorld, 60);
@@ -132,10 +132,22 @@ namespace Game.Tests
             Assert.Contains("Best streak: 12 kills", labels);
             Assert.Contains("Tries: 2/3", labels);
             Assert.Contains("4000 coins", labels);
+
+            Tap("FuBenHanShiView/Btn_Exit", 30);
+            Open("FightWorldView/top/3DongZhuo", () => Labels("FuBenDongZhuoView").Contains("Cleo"));
+            Assert.Equal("request fuben IntData {data=2}", Requests("fuben").Last());
+            labels = Labels("FuBenDongZhuoView");
+            Assert.Contains("Aria", labels);
+            Assert.Contains("Power：540", labels);  // a lane of two Bandits and a Bandit Chief
+            Open("FuBenDongZhuoView/Player/3/0/btnAddFriend", () => Labels("PopFriendView").Contains("Bob"));
+            Tap("PopFriendView/FriendObj/UIPanel/UIGrid/friendTemplate(Clone)");
+            Assert.Contains("DoubleIntData {key=2, value=2001}", WaitRequest("addFriendFB"));
+            RunUntil(() => Labels("PopView").Contains("The invitation was sent."));
             Assert.Empty(PlayerLoop.Exceptions);
 
-            Tap("FuBenHanShiView/Btn_Fight");
-            Assert.Equal("request startFB IntData {data=1}", WaitRequest("startFB"));
+            Tap("FuBenDongZhuoView/Btn_Fight");
+            Assert.Contains("list=[1001, 2002, 0]", WaitRequest("setFBTeam2"));
+            Assert.Equal("request startFB IntData {data=2}", WaitRequest("startFB"));
         }
 
         [Fact]
@@ -176,6 +188,54 @@ namespace Game.Tests
 
             Tap("ChiBiZhiZhanPanel/Btns/Btn_Join");
             Assert.Equal("request searchChibi IntData {data=1}", WaitRequest("searchChibi"));
+        }
+
+        // The harmless mistakes the modes check, with modes_spent.json: the message shows and nothing is sent.
+
+        [Fact]
+        public void TrialTeamWithoutEnergyIsRefused()
+        {
+            EnterCity("modes_spent.json");
+            Tap(FightWorld, 60);
+            Open("FightWorldView/top/1Trial", () => Labels("TrialView").Contains("3/50"));
+            Tap("TrialView/phaseObj/phase1/Sprite", 30);
+            Tap("TrialView/SecondPanel/HerosListPanel/UIPanel/UIGrid/heroObjTemplate(Clone)/headIcon");
+            Tap("TrialView/SecondPanel/selfLineUp/btnFight", 30);
+            Assert.Contains("Not enough energy.", Labels("PopView"));
+            Assert.Empty(Requests("setHeroTrial"));
+        }
+
+        [Fact]
+        public void CrossServerChallengeWithoutTriesIsRefused()
+        {
+            EnterCity("modes_spent.json");
+            Tap("MainUI/topObject/secondGrid/8btnKuaFu", 60);
+            Open("PvpKuaFuView/btnFight", () => Labels("PvpKuaFuFightView").Contains("S3 Eve"));
+            Tap("PvpKuaFuFightView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight", 30);
+            Assert.Contains("No tries left today.", Labels("PopView"));
+            Assert.Empty(Requests("startKuafuPvp"));
+        }
+
+        [Fact]
+        public void BraveTrialOfAHeroOutOfTheLineupIsRefused()
+        {
+            EnterCity("modes_spent.json");
+            Tap(FightWorld, 60);
+            Open("FightWorldView/top/2HeroTrial", () => Labels("BraveTrialView").Contains("Spearman's trial"));
+            Tap("BraveTrialView/rightObj/btnFight", 30);
+            Assert.Contains("This hero is not in your lineup.", Labels("PopView"));
+            Assert.Empty(Requests("heroFuben"));
+        }
+
+        [Fact]
+        public void CoinDungeonWithoutTriesIsRefused()
+        {
+            EnterCity("modes_spent.json");
+            Tap(FightWorld, 60);
+            Open("FightWorldView/bottom/2HanShi", () => Labels("FuBenHanShiView").Contains("Tries: 0/3"));
+            Tap("FuBenHanShiView/Btn_Fight", 30);
+            Assert.Contains("No tries left for this dungeon today.", Labels("PopView"));
+            Assert.Empty(Requests("startFB"));
         }
     }
 }
