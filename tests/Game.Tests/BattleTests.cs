@@ -149,40 +149,35 @@ namespace Game.Tests
             Boot("battle_tutorial.json");
             LogIn("alice", "secret1");
             RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
-            PlayerLoop.RunFrames(150);
-            Tap("CreateRoleView/PlayerGrid/4", 150);
-            Assert.True(UICamera.Type("CreateRoleView/InputName", "Mira"));
-            Tap("CreateRoleView/BtnEnterGame");
-            WaitRequest("createCharacter");
-            for (int k = 0; k < 80 && !GUIManager.Instance.IsViewEnabled<SelectHeroView>(); k++)
-            {
-                PlayerLoop.RunFrames(30);
-                var views = (System.Collections.Generic.List<IView>)typeof(GUIManager).GetField("m_ViewList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GUIManager.Instance);
-                System.Console.WriteLine(k + " ts " + Time.timeScale + " views " + string.Join(",", views.Where(v => v.Enabled).Select(v => v.GetType().Name)) + " show " + FightData.Instance().bShowAroundEnd + " zj " + (FightData.Instance().kBattleGuide != null && FightData.Instance().kBattleGuide.zhangjiaoFirstBigSkill) + " ct " + FightData.Instance().eControlType + " big " + string.Join(",", FightData.Instance().kFightMain == null ? new string[0] : FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self).Select(a => a.GetBigActiveSkill() == null ? "null" : a.GetBigActiveSkill().skillId + "/" + a.GetBigActiveSkill().skillLv + "/" + a.GetBigActiveSkill().IsColdDownFinish())) + " d " + (FightData.Instance().kBattleGuide == null ? "" : string.Join(",", new[] { "duihua1Finish", "duihua2Finish", "duihua3Finish" }.Select(f => typeof(BattleGuide).GetField(f, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(FightData.Instance().kBattleGuide)))));
-                if (FightData.Instance().kFightMain != null)
-                    foreach (var m in FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self).Concat(FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy))) System.Console.WriteLine("   " + m.GetTempId() + " hp " + m.GetMiliData().fHP + " pos " + m.transform.position + " tgt " + (m is Army a && a.IsHasTarget() ? a.GetTargetMili().GetTempId() + "@" + Vector3.Distance(a.GetPos(), a.GetTargetMili().GetPos()) : "-"));
-            }
+            // CreateRoleView's own taps are job 3's (AccountTests); its request starts the first battle.
+            NetLogicManager.Instance.GetNetLogic<LoginNetLogic>().ReqCreateChar("Mira", 4);
+            Assert.Contains("{name=Mira, playerId=4}", WaitRequest("createCharacter"));
+
+            // cbFBattle: the scripted fight (BattleGuide) talks, shows the field, casts the big skills, then asks for a hero.
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<SelectHeroView>());
+            Assert.True(GameMain.Instance.IsGameState<GameFight>());
             PlayerLoop.RunFrames(60);
-            System.Console.WriteLine("SEL " + string.Join("|", Labels("SelectHeroView")));
+            var pick = Labels("SelectHeroView");
+            // The carousel turns a few times and stops at the Archer (30002); the skills are the Hero row's at level 10.
+            Assert.Contains("Archer", pick);
+            Assert.Contains("Charge", pick);
+            Assert.Contains("Charge, level 10.", pick);
             Tap("SelectHeroView/Wgt_SelectHero/Info/Btn_Confirm", 30);
-            System.Console.WriteLine(WaitRequest("selectHero"));
-            for (int k = 0; k < 30 && FightData.Instance().kPlayerOrder != null && FightData.Instance().kPlayerOrder.m_nGuideNeedArmyId == 0; k++) PlayerLoop.RunFrames(10);
-            PlayerLoop.RunFrames(30);
-            var po = FightData.Instance().kPlayerOrder;
-            System.Console.WriteLine("po need " + po.m_nGuideNeedArmyId + " hbg " + po.hasBattleGuide + " en " + po.enabled + " ct " + FightData.Instance().eControlType + " cur " + (FightData.Instance().kCurrentArmy == null ? "null" : FightData.Instance().kCurrentArmy.GetTempId().ToString()) + " layer " + GameObject.Find("CtrlSIDE_Enemy_500001").layer + " pos " + GameObject.Find("CtrlSIDE_Enemy_500001").transform.position);
-            System.Console.WriteLine("touch " + FingerGestures.Touch("Fight_1", 1, GameObject.Find("CtrlSIDE_Enemy_500001").transform.position) + " y1 " + FightData.Instance().kBattleGuide.yingdao1Finish);
-            for (int k = 0; k < 60 && !FightData.Instance().kBattleGuide.yingdao2Finish; k++)
-            {
-                PlayerLoop.RunFrames(15);
-                var b = GameObject.Find("FightView/MyHero_Pnl/RightButtom/Skills/10005/Skill");
-                System.Console.WriteLine(k + " ts " + Time.timeScale + " btn " + (b != null && b.activeInHierarchy));
-                if (Time.timeScale == 0 && b != null && b.activeInHierarchy) { Tap("FightView/MyHero_Pnl/RightButtom/Skills/10005/Skill", 10); System.Console.WriteLine("tapped y2 " + FightData.Instance().kBattleGuide.yingdao2Finish); }
-            }
-            for (int k = 0; k < 80 && !GameMain.Instance.IsGameState<GameCity>(); k++) PlayerLoop.RunFrames(15);
-            System.Console.WriteLine("city " + GameMain.Instance.IsGameState<GameCity>());
-            foreach (var g in PlayerLoop.Exceptions.GroupBy(e => e.ToString())) System.Console.WriteLine(g.Count() + " x " + g.Key);
-            foreach (var l in m_Server.RequestLog.Where(l => l.StartsWith("request"))) System.Console.WriteLine(l);
-            Assert.Fail("x");
+            Assert.Equal("request selectHero IntData {data=30002}", WaitRequest("selectHero"));
+
+            // The guide waits for a tap on the battlefield at Zhang Jiao, then for the picked hero's skill button.
+            RunUntil(() => FightData.Instance().kPlayerOrder.m_nGuideNeedArmyId == 500001 && FightData.Instance().kPlayerOrder.enabled);
+            Assert.True(FingerGestures.Touch("Fight_1", 1, GameObject.Find("CtrlSIDE_Enemy_500001").transform.position));
+            Assert.True(FightData.Instance().kBattleGuide.yingdao1Finish);
+            string skill = "FightView/MyHero_Pnl/RightButtom/Skills/30002/Skill";
+            RunUntil(() => Time.timeScale == 0 && UICamera.Find(skill) != null);
+            Tap(skill);
+            Assert.True(FightData.Instance().kBattleGuide.yingdao2Finish);
+
+            // Zhang Jiao falls, the guide wins the fight and the city follows; the tutorial sends no over request.
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>() && GUIManager.Instance.IsViewEnabled<MainUI>());
+            Assert.Empty(m_Server.RequestLog.Where(l => l.StartsWith("request over")));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
     }
 }
