@@ -121,6 +121,7 @@ namespace Game.Tests
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<HeroDicView>() && GUIManager.Instance.IsViewEnabled<HeroTeamView>());
             Assert.NotNull(GameObject.Find("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/2/102"));
             Assert.Contains("Rider+1", Labels("HeroTeamView"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
