@@ -168,7 +168,10 @@ namespace Game.Tests
 
             // The guide waits for a tap on the battlefield at Zhang Jiao, then for the picked hero's skill button.
             RunUntil(() => FightData.Instance().kPlayerOrder.m_nGuideNeedArmyId == 500001 && FightData.Instance().kPlayerOrder.enabled);
-            Assert.True(FingerGestures.Touch("Fight_1", 1, GameObject.Find("CtrlSIDE_Enemy_500001").transform.position));
+            // The ground is touched just behind Zhang Jiao, seen from the picked hero, so he is the unit nearest the touch.
+            Vector3 zhangJiao = FightData.Instance().kBattleGuide.zhangjiaoArmy.GetPos();
+            Vector3 behind = zhangJiao + (zhangJiao - FightData.Instance().kBattleGuide.selectArmy.GetPos()).normalized * 0.5f;
+            Assert.True(FingerGestures.Touch("Fight_1", 1, behind));
             Assert.True(FightData.Instance().kBattleGuide.yingdao1Finish);
             string skill = "FightView/MyHero_Pnl/RightButtom/Skills/30002/Skill";
             RunUntil(() => Time.timeScale == 0 && UICamera.Find(skill) != null);
