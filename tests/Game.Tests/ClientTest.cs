@@ -107,12 +107,19 @@ namespace Game.Tests
         public void Dispose()
         {
             // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
-            // no handlers) and the input handler is made anew.
-            if (GameMain.Instance != null) GameMain.Instance.ResetGame();
-            InputManager.Instance.Dispose();
-            m_Server.Stop();
-            PlayerLoop.Reset();
-            if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
+            // no handlers) and the input handler is made anew; the server stops even if a failed test left the game
+            // unable to reset.
+            try
+            {
+                if (GameMain.Instance != null) GameMain.Instance.ResetGame();
+                InputManager.Instance.Dispose();
+            }
+            finally
+            {
+                m_Server.Stop();
+                PlayerLoop.Reset();
+                if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
+            }
         }
     }
 }
