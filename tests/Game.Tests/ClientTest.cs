@@ -118,6 +118,8 @@ namespace Game.Tests
             {
                 m_Server.Stop();
                 PlayerLoop.Reset();
+                // A new program starts with no logic-event listeners: the views and managers of this run are gone.
+                typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
                 if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
             }
         }
