@@ -105,8 +105,10 @@ namespace UnityEngine
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.GetValue(c) != null) continue;
                     if (ngui && !(typeof(UIWidget).IsAssignableFrom(f.FieldType) || typeof(UIProgressBar).IsAssignableFrom(f.FieldType))) continue;
-                    if (f.FieldType == typeof(GameObject)) f.SetValue(c, m_Transform.Find(f.Name).gameObject);
-                    else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, m_Transform.Find(f.Name).gameObject.GetComponent(f.FieldType));
+                    // NGUI's own references are made beside the hierarchy, so the children the game enumerates stay as the prefab's.
+                    GameObject target = ngui ? new GameObject(f.Name, m_InScene) { m_Placeholder = true, layer = layer } : m_Transform.Find(f.Name).gameObject;
+                    if (f.FieldType == typeof(GameObject)) f.SetValue(c, target);
+                    else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, target.GetComponent(f.FieldType));
                     else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
                     else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
                 }
