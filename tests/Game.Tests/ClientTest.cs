@@ -120,6 +120,9 @@ namespace Game.Tests
                 PlayerLoop.Reset();
                 // A new program starts with no logic-event listeners: the views and managers of this run are gone.
                 typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                // Scripts unregistering their input while the scene goes make an input handler that the scene's end
+                // drops with it; the next run makes its own.
+                typeof(InputManager).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
                 if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
             }
         }
