@@ -107,11 +107,14 @@ namespace Game.Tests
         public void Dispose()
         {
             // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
-            // no handlers) and the input handler is made anew.
-            if (GameMain.Instance != null) GameMain.Instance.ResetGame();
-            InputManager.Instance.Dispose();
-            m_Server.Stop();
+            // no handlers) and the input handler is made anew (after the objects are gone, whose OnDisable asks for it).
+            try
+            {
+                if (GameMain.Instance != null) GameMain.Instance.ResetGame();
+            }
+            finally { m_Server.Stop(); }
             PlayerLoop.Reset();
+            InputManager.Instance.Dispose();
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
         }
     }
