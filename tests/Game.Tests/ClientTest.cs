@@ -107,15 +107,19 @@ namespace Game.Tests
         public void Dispose()
         {
             // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
-            // no handlers) and the input handler is made anew (after the objects are gone, whose OnDisable asks for it).
+            // no handlers) and the input handler is made anew, after the objects are gone (their OnDisable asks for
+            // it); the server stops even if a failed test left the game unable to reset.
             try
             {
                 if (GameMain.Instance != null) GameMain.Instance.ResetGame();
             }
-            finally { m_Server.Stop(); }
-            PlayerLoop.Reset();
-            InputManager.Instance.Dispose();
-            if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
+            finally
+            {
+                m_Server.Stop();
+                PlayerLoop.Reset();
+                InputManager.Instance.Dispose();
+                if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
+            }
         }
     }
 }
