@@ -118,6 +118,8 @@ namespace Game.Tests
                 m_Server.Stop();
                 PlayerLoop.Reset();
                 InputManager.Instance.Dispose();
+                // A new run has no logic-event listeners (a reset game's managers, e.g. a running guide, still listen).
+                typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
                 if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
             }
         }
