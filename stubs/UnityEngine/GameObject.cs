@@ -91,8 +91,8 @@ namespace UnityEngine
         /// <summary>
         /// A game script on a placeholder gets what its prefab would have wired: each unset GameObject or component
         /// field that the engine serializes points at a placeholder child named after the field; unset lists and arrays
-        /// are empty, as the engine loads them. An NGUI component gets its widgets and bars wired the same way (a scroll
-        /// view's scroll bars, a progress bar's foreground); what NGUI finds or defaults itself stays unset.
+        /// are empty, as the engine loads them. An NGUI component gets its widgets and bars wired to placeholders of their
+        /// own (a scroll view's scroll bars, a progress bar's foreground); what NGUI finds or defaults itself stays unset.
         /// </summary>
         void WirePlaceholderFields(Component c)
         {
@@ -105,6 +105,9 @@ namespace UnityEngine
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.GetValue(c) != null) continue;
                     if (ngui && !(typeof(UIWidget).IsAssignableFrom(f.FieldType) || typeof(UIProgressBar).IsAssignableFrom(f.FieldType))) continue;
+                    // NGUI's widgets and bars usually sit beside, not under, their owner, whose children grids and wrap
+                    // contents enumerate: they come as placeholders of their own.
+                    if (ngui) { f.SetValue(c, new GameObject(f.Name, m_InScene) { m_Placeholder = true, layer = layer }.GetComponent(f.FieldType)); continue; }
                     if (f.FieldType == typeof(GameObject)) f.SetValue(c, m_Transform.Find(f.Name).gameObject);
                     else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, m_Transform.Find(f.Name).gameObject.GetComponent(f.FieldType));
                     else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
