@@ -1,6 +1,7 @@
 // The player: does the engine's part for the client. It lays out the boot scene (the UI camera and the object with
 // GameMain), runs frames in real time and reads commands from standard input, one a line:
-//   tap <path>           taps the active object at a hierarchy path (e.g. LoginView/BtnLogin)
+//   tap <path> [@x,y]    taps the active object at a hierarchy path (e.g. LoginView/BtnLogin), with the finger at
+//                        its centre or at the screen point x,y (pixels of the 1280 x 720 screen, from the lower left)
 //   type <path> <text>   types text into the input at (or under) a path
 //   touch <path> [@x,y,z] [x2]  touches a scene object at a hierarchy path as a finger on the screen would (a
 //                        FingerGestures tap whose ray hits it at its position, or at the world point given; x2 taps
@@ -119,6 +120,14 @@ public static class Program
             case "tap":
                 if (parts.Length < 2) break;
                 string tapPath = line.Substring(4).Trim();
+                int at = tapPath.LastIndexOf(" @");
+                if (at > 0 && tapPath.Substring(at + 2).Split(',').Length == 2)
+                {
+                    float[] xy = tapPath.Substring(at + 2).Split(',').Select(f => float.Parse(f, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                    tapPath = tapPath.Substring(0, at).Trim();
+                    Console.WriteLine(UICamera.Tap(tapPath, new Vector2(xy[0], xy[1])) ? "> tapped " + tapPath : "> no active object at " + tapPath);
+                    return 0;
+                }
                 Console.WriteLine(UICamera.Tap(tapPath) ? "> tapped " + tapPath : "> no active object at " + tapPath);
                 return 0;
             case "touch":

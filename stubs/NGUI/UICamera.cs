@@ -95,13 +95,14 @@ public class UICamera : MonoBehaviour
 		return go != null && go.activeInHierarchy ? go : null;
 	}
 
-	static void BeginTouch(GameObject go)
+	static void BeginTouch(GameObject go, Vector2? screenPos = null)
 	{
 		UICamera handler = eventHandler;
 		current = handler;
 		currentCamera = handler != null ? handler.cachedCamera : mainCamera;
 		lastWorldPosition = go.transform.position;
-		if (currentCamera != null)
+		if (screenPos.HasValue) lastTouchPosition = screenPos.Value;
+		else if (currentCamera != null)
 		{
 			Vector3 sp = currentCamera.WorldToScreenPoint(lastWorldPosition);
 			lastTouchPosition = new Vector2(sp.x, sp.y);
@@ -130,9 +131,19 @@ public class UICamera : MonoBehaviour
 		return true;
 	}
 
-	public static void Tap(GameObject go)
+	/// <summary>Taps the active object at path with the finger at a screen point (pixels from the lower left), as a
+	/// touch on a part of a large widget, e.g. a colour map that routes by the pixel under the finger.</summary>
+	public static bool Tap(string path, Vector2 screenPos)
 	{
-		BeginTouch(go);
+		GameObject go = Find(path);
+		if (go == null) return false;
+		Tap(go, screenPos);
+		return true;
+	}
+
+	public static void Tap(GameObject go, Vector2? screenPos = null)
+	{
+		BeginTouch(go, screenPos);
 		try
 		{
 			Notify(go, "OnPress", true);

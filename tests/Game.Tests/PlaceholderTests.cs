@@ -65,5 +65,20 @@ namespace Game.Tests
             Assert.False(GUIManager.Instance.IsViewEnabled<PrizePopView>());
             Assert.Empty(PlayerLoop.Exceptions);
         }
+    
+        [Fact]
+        public void GuildColourMapRoutesTheTapByThePixelUnderTheFinger()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            // The shipped map: lower row, middle column is the shop's colour (30,255,0); its top row is no building.
+            Assert.True(UICamera.Tap("ForceView/BgColor", new Vector2(640, 690)));
+            PlayerLoop.RunFrames(10);
+            Assert.False(GUIManager.Instance.IsViewEnabled<ForceExchangeView>());
+            Assert.True(UICamera.Tap("ForceView/BgColor", new Vector2(640, 200)));
+            PlayerLoop.RunFrames(10);
+            Assert.True(GUIManager.Instance.IsViewEnabled<ForceExchangeView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
     }
 }
