@@ -104,6 +104,24 @@ namespace Game.Tests
             return Requests(function).Last();
         }
 
+        /// <summary>
+        /// The views and managers of this run are gone (PlayerLoop.Reset runs their OnDestroy, which may make singletons
+        /// again): the game's own singletons (plain classes keeping themselves in a static field of their type) start again
+        /// as in a new program, made on first use (FightData's with its class), so no listener, input handler or pop queue
+        /// of this run reaches the next.
+        /// </summary>
+        static void ResetSingletons()
+        {
+            foreach (Type type in typeof(GameMain).Assembly.GetTypes())
+            {
+                if (typeof(UnityEngine.Object).IsAssignableFrom(type)) continue;
+                foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    if (field.FieldType == type && !field.IsLiteral && !field.IsInitOnly) field.SetValue(null, type == typeof(FightData) ? new FightData() : null);
+                }
+            }
+        }
+
         public void Dispose()
         {
             // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
@@ -112,6 +130,7 @@ namespace Game.Tests
             InputManager.Instance.Dispose();
             m_Server.Stop();
             PlayerLoop.Reset();
+            ResetSingletons();
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
         }
     }
