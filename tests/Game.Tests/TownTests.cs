@@ -94,6 +94,10 @@ namespace Game.Tests
             RunUntil(() => Labels("FriendView/AddPanel").Contains("Bobby"));
             Assert.Contains("Bo", Labels("FriendView/AddPanel"));
             Assert.Empty(PlayerLoop.Exceptions);
+
+            Tap("FriendView/PlayerPanel/Friend/btnFightFriend");
+            Assert.Contains("data=2002", WaitRequest("friendPk"));
+            RunUntil(() => GameMain.Instance.IsGameState<GameFight>());
         }
 
         [Fact]
