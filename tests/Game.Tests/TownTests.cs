@@ -18,12 +18,6 @@ namespace Game.Tests
             return go != null && go.activeInHierarchy;
         }
 
-        /// <summary>The texts the pop view's float labels were given (the placeholder's float has no tween, so it fades at once).</summary>
-        static string[] Floats()
-        {
-            return GameObject.Find("UIRoot").GetComponentsInChildren<UILabel>(true).Where(l => l.name.StartsWith("LabelFloat")).Select(l => l.text).ToArray();
-        }
-
         /// <summary>A server time as the client shows it, in the machine's zone.</summary>
         static string Clock(long time)
         {
@@ -107,7 +101,7 @@ namespace Game.Tests
             Tap("MainUI/leftObject/btnChat");
             Assert.Contains("Bob " + Clock(1699999000) + ": Hello town", Labels("ChatView"));
             Tap("ChatView/BtnSend");
-            Assert.Contains("Please enter a message.", Floats());
+            Assert.Contains("Please enter a message.", Labels("PopView"));
             Assert.Empty(Requests("chat"));
 
             Assert.True(UICamera.Type("ChatView/InputChat", "hello badword"));
