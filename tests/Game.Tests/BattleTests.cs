@@ -150,8 +150,11 @@ namespace Game.Tests
             Boot("battle_tutorial.json");
             LogIn("alice", "secret1");
             RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
-            // CreateRoleView's own taps are job 3's (AccountTests); its request starts the first battle.
-            NetLogicManager.Instance.GetNetLogic<LoginNetLogic>().ReqCreateChar("Mira", 4);
+            PlayerLoop.RunFrames(150);
+            Tap("CreateRoleView/PlayerGrid/4", 150);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
+            Assert.True(UICamera.Type("CreateRoleView/InputName", "Mira"));
+            Tap("CreateRoleView/BtnEnterGame");
             Assert.Contains("{name=Mira, playerId=4}", WaitRequest("createCharacter"));
 
             // cbFBattle: the scripted fight (BattleGuide) talks, shows the field, casts the big skills, then asks for a hero.
