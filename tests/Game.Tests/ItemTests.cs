@@ -141,7 +141,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BuyFromTheMysteryShop()
+        public void BuyFromTheMysteryShopAndTheBlackMarket()
         {
             EnterCity("items.json");
             Tap("MainUI/NewSystem/MysteryShop/MysteryShop", 30);
@@ -159,6 +159,17 @@ namespace Game.Tests
             Tap("PopView/ConfirmPop/btnOK", 30);
             Assert.Contains("data=9", WaitRequest("reSetMShop"));
             RunUntil(() => Labels("MysteryStoreView/Content").Contains("175"));
+
+            // The black market opens on reaching its NPC (3, the Dealer) and takes the gear chosen.
+            Tap("MysteryStoreView/Bk/btnCloseEx");
+            Assert.True(FingerGestures.Touch("3"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<HeidianView>());
+            Assert.Equal(new[] { "Iron Spear", "Leather Armor" }, Labels("HeidianView/ItemPanel/Blue"));
+            Tap("HeidianView/ItemPanel/Blue/Item(Clone)");
+            Tap("HeidianView/BtnConfirm", 30);
+            Assert.Contains("equipList=[2002]", WaitRequest("blackShop"));
+            RunUntil(() => Labels("PrizePopView").Contains("Purple Polish Stone"));
+            Assert.Equal(new[] { "Leather Armor" }, Labels("HeidianView/ItemPanel/Blue"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
