@@ -108,6 +108,8 @@ namespace Game.Tests
             PlayerLoop.Reset();
             // The views of this run are gone; the next run starts with no logic-event listeners, as a new program does.
             typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            // Views and the player unregister their input as they are destroyed, which makes an input handler anew; that one is gone too.
+            typeof(InputManager).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
         }
     }

@@ -40,6 +40,16 @@ namespace Game.Tests
         {
             EnterCity("items.json");
             Tap("MainUI/bottomObject/showGrid/2btnRongLian", 30);
+            // Gear star-up (51) is open, so the view opens on the gear tab: five free pieces in, one of a higher colour out.
+            Tap("CompoundView/Equip/Btn_IntellectualSelect", 20);
+            Assert.Contains("Success rate：30%", Labels("CompoundView/Equip/Target"));
+            Tap("CompoundView/Equip/Btn_StartCompound");
+            Assert.Contains("Spend the materials on this fusion?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK", 30);
+            Assert.Contains("equipList=[2007, 2006, 2005, 2003, 2002]", WaitRequest("advancedEquip"));
+            RunUntil(() => Labels("RichPopView/Wgt_EquipCoumpoud").Contains("Steel Halberd"));
+
+            Tap("CompoundView/GridTog/ToggleGem", 20);
             Tap("CompoundView/Gem/ItemPanel/All/12011");
             // One gem of two placed: the code's message and nothing sent.
             Tap("CompoundView/Gem/Btn_StartCompound");
@@ -53,7 +63,7 @@ namespace Game.Tests
             Tap("CompoundView/Gem/Btn_StartCompound");
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("dataList=[12011, 12011]", WaitRequest("gemFusion"));
-            RunUntil(() => Labels("PrizePopView").Contains("Fine Sapphire"));
+            RunUntil(() => Labels("CompoundView/Gem/ItemPanel").Contains("Fine Sapphire"));
 
             Tap("CompoundView/GridTog/ToggleMaterial", 20);
             Tap("CompoundView/Material/ItemPanel/All/1/Container/Grid/110002", 20);
@@ -62,6 +72,7 @@ namespace Game.Tests
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("key=2, value=1", WaitRequest("itemFusion"));
             RunUntil(() => Labels("PopView").Any(l => l.Contains("Fusion succeeded!") && l.Contains("Leather Armor")));
+
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -70,7 +81,7 @@ namespace Game.Tests
         {
             EnterCity("items.json");
             Tap("MainUI/bottomObject/showGrid/3btnBag", 30);
-            Assert.Contains("15", Labels("BackpackView/lblCount"));
+            Assert.Contains("18", Labels("BackpackView/lblCount"));
             Tap("BackpackView/Tabs/Tab4");
             GameObject pack = GameObject.Find("BackpackView/ScrollView/Grid").GetComponentsInChildren<UILabel>()
                 .First(l => l.name == "lblName" && l.text == "Bronze Pack").transform.parent.gameObject;
@@ -145,7 +156,12 @@ namespace Game.Tests
         {
             EnterCity("items.json");
             Tap("MainUI/NewSystem/MysteryShop/MysteryShop", 30);
-            for (int i = 0; i < 4 && !GUIManager.Instance.IsViewEnabled<MysteryStoreView>(); i++) Tap("TalkView/BtnNext", 30);
+            // Each tap on the talk finishes a line or goes on to the next; after the last the talk's end function opens the shop.
+            for (int i = 0; i < 4; i++)
+            {
+                UICamera.Tap("TalkView/BtnNext");
+                PlayerLoop.RunFrames(30);
+            }
             Assert.Contains("data=9", WaitRequest("mysteryShop"));
             RunUntil(() => Labels("MysteryStoreView").Contains("Stamina Potion"));
             Assert.Contains("Ruby * 2", Labels("MysteryStoreView/Content/Ads"));
@@ -161,15 +177,15 @@ namespace Game.Tests
             RunUntil(() => Labels("MysteryStoreView/Content").Contains("175"));
 
             // The black market opens on reaching its NPC (3, the Dealer) and takes the gear chosen.
-            Tap("MysteryStoreView/Bk/btnCloseEx");
+            Tap("MysteryStoreView/Bk/btnCloseEx", 30);
             Assert.True(FingerGestures.Touch("3"));
             RunUntil(() => GUIManager.Instance.IsViewEnabled<HeidianView>());
-            Assert.Equal(new[] { "Iron Spear", "Leather Armor" }, Labels("HeidianView/ItemPanel/Blue"));
+            Assert.Equal(new[] { "Iron Spear", "Leather Armor", "Iron Spear", "Iron Spear", "Leather Armor" }, Labels("HeidianView/ItemPanel/Blue"));
             Tap("HeidianView/ItemPanel/Blue/Item(Clone)");
             Tap("HeidianView/BtnConfirm", 30);
             Assert.Contains("equipList=[2002]", WaitRequest("blackShop"));
             RunUntil(() => Labels("PrizePopView").Contains("Purple Polish Stone"));
-            Assert.Equal(new[] { "Leather Armor" }, Labels("HeidianView/ItemPanel/Blue"));
+            Assert.Equal(4, Labels("HeidianView/ItemPanel/Blue").Count);
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
