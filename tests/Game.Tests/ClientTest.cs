@@ -28,6 +28,14 @@ namespace Game.Tests
         /// <summary>Starts the server, then the client as the player does, and runs frames until the login view has its server.</summary>
         protected void Boot(string scenario)
         {
+            Start(scenario);
+            RunUntil(() => m_Server.RequestLog.Any(l => l.Contains("/serverlist.xml")) && GUIManager.Instance.IsViewEnabled<LoginView>() && !string.IsNullOrEmpty(CommonDefine.Server_IP));
+            PlayerLoop.RunFrames(30);
+        }
+
+        /// <summary>Starts the server with the scenario, then the client as the player does, and runs no frame.</summary>
+        protected void Start(string scenario)
+        {
             m_Server.Start(Scenario(scenario), 0);
             PlayerLoop.Reset();
             Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
@@ -39,8 +47,6 @@ namespace Game.Tests
             uiCamera.AddComponent<Camera>();
             uiCamera.AddComponent<UICamera>();
             new GameObject("GameMain").AddComponent<GameMain>();
-            RunUntil(() => m_Server.RequestLog.Any(l => l.Contains("/serverlist.xml")) && GUIManager.Instance.IsViewEnabled<LoginView>() && !string.IsNullOrEmpty(CommonDefine.Server_IP));
-            PlayerLoop.RunFrames(30);
         }
 
         /// <summary>Types the account and password into the login view and taps Login.</summary>
@@ -101,16 +107,22 @@ namespace Game.Tests
         public void Dispose()
         {
             // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
-            // no handlers) and the input handler is made anew.
-            if (GameMain.Instance != null) GameMain.Instance.ResetGame();
-            InputManager.Instance.Dispose();
-            m_Server.Stop();
-            PlayerLoop.Reset();
-            // The views of this run are gone; the next run starts with no logic-event listeners, as a new program does.
-            typeof(LogicEventDispatcher).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-            // Views and the player unregister their input as they are destroyed, which makes an input handler anew; that one is gone too.
-            typeof(InputManager).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-            if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
+            // no handlers) and the input handler is made anew; the server stops even if a failed test left the game
+            // unable to reset.
+            try
+            {
+                if (GameMain.Instance != null) GameMain.Instance.ResetGame();
+                InputManager.Instance.Dispose();
+            }
+            finally
+            {
+                m_Server.Stop();
+                PlayerLoop.Reset();
+                // Views and the player unregister their input as they are destroyed, which makes an input handler anew;
+                // that one is gone with the run too.
+                typeof(InputManager).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
+            }
         }
     }
 }
