@@ -41,6 +41,22 @@ namespace Game.Tests
             Assert.Contains("equipId=2001, heroId=501, otherHeroId=0, intenNum=0", WaitRequest("intensifyEquip"));
             RunUntil(() => Labels("EquipIntensify").Contains("+1"));
             Assert.Contains("275", Labels("EquipIntensify/Wgt_EquipIntensify/Grid/Wgt_EquipIntensify"));
+
+            // Inlay a ruby in the first slot, then take it out: both name the wearer, not the piece, as the hero.
+            const string Inlay = "EquipIntensify/Wgt_EquipIntensify/Grid/Wgt_EquipInlay";
+            const string Slot = "EquipIntensify/Wgt_EquipIntensify/Wgt_EquipmentAttribute/Scroll View/Grid/InlayJewel_1";
+            Tap("EquipIntensify/Wgt_EquipIntensify/TogList/ToggleInlay", 20);
+            Tap(Inlay + "/Wgt_JewelInlay_1/Bg_JewelInlay", 20);
+            Tap(Inlay + "/Attr/Enable/Btn_Inlay", 20);
+            Tap("EquipIntensify/Wgt_EquipIntensify/Wgt_InlaySelect/Select/Scroll View/Grid/3005", 0);
+            Tap(Inlay + "/Attr/Enable/Btn_Confirm", 30);
+            Assert.Contains("equipId=2001, heroId=501, otherHeroId=0, intenNum=0, itemId=3005, itemTempId=0, itemPos=1", WaitRequest("inlayEquip"));
+            RunUntil(() => Labels(Slot).Contains("Attack + 20"));
+            Tap(Inlay + "/Wgt_JewelInlay_1/Bg_JewelInlay", 20);
+            Tap(Inlay + "/Attr/Enable/Grid/Btn_Remove", 30);
+            Assert.Contains("equipId=2001, heroId=501, otherHeroId=0, intenNum=0, itemId=0, itemTempId=12001, itemPos=1", WaitRequest("removeEquipGem"));
+            RunUntil(() => Labels(Slot).Contains("Slot open"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
