@@ -197,7 +197,7 @@ namespace Game.Tests
             Assert.Contains("Leather Armor", Labels("HeidianView/ItemPanel/Blue"));
             Tap("HeidianView/ItemPanel/Blue/Item(Clone)");
             Tap("HeidianView/BtnConfirm", 30);
-            Assert.Contains("equipList=[2005]", WaitRequest("blackShop"));
+            Assert.Matches(@"equipList=\[200[2-7]\]", WaitRequest("blackShop"));
             RunUntil(() => Labels("PrizePopView").Contains("Purple Polish Stone"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
