@@ -12,6 +12,14 @@ namespace Game.Tests
     {
         const string Hero = "HeroInfo/Pnl_SpecHeroInfo/Wgt_SpecHeroInfo";
 
+        /// <summary>The texts of PopView's float labels, shown or already faded out.</summary>
+        static string[] Floats()
+        {
+            GameObject pop = GameObject.Find("PopView");
+            if (pop == null) return new string[0];
+            return pop.GetComponentsInChildren<UILabel>(true).Where(l => l.name.StartsWith("LabelFloat")).Select(l => l.text).ToArray();
+        }
+
         [Fact]
         public void WearAndStrengthenGear()
         {
@@ -33,6 +41,22 @@ namespace Game.Tests
             Assert.Contains("equipId=2001, heroId=501, otherHeroId=0, intenNum=0", WaitRequest("intensifyEquip"));
             RunUntil(() => Labels("EquipIntensify").Contains("+1"));
             Assert.Contains("275", Labels("EquipIntensify/Wgt_EquipIntensify/Grid/Wgt_EquipIntensify"));
+
+            // Inlay a ruby in the first slot, then take it out: both name the wearer, not the piece, as the hero.
+            const string Inlay = "EquipIntensify/Wgt_EquipIntensify/Grid/Wgt_EquipInlay";
+            const string Slot = "EquipIntensify/Wgt_EquipIntensify/Wgt_EquipmentAttribute/Scroll View/Grid/InlayJewel_1";
+            Tap("EquipIntensify/Wgt_EquipIntensify/TogList/ToggleInlay", 20);
+            Tap(Inlay + "/Wgt_JewelInlay_1/Bg_JewelInlay", 20);
+            Tap(Inlay + "/Attr/Enable/Btn_Inlay", 20);
+            Tap("EquipIntensify/Wgt_EquipIntensify/Wgt_InlaySelect/Select/Scroll View/Grid/3005", 0);
+            Tap(Inlay + "/Attr/Enable/Btn_Confirm", 30);
+            Assert.Contains("equipId=2001, heroId=501, otherHeroId=0, intenNum=0, itemId=3005, itemTempId=0, itemPos=1", WaitRequest("inlayEquip"));
+            RunUntil(() => Labels(Slot).Contains("Attack + 20"));
+            Tap(Inlay + "/Wgt_JewelInlay_1/Bg_JewelInlay", 20);
+            Tap(Inlay + "/Attr/Enable/Grid/Btn_Remove", 30);
+            Assert.Contains("equipId=2001, heroId=501, otherHeroId=0, intenNum=0, itemId=0, itemTempId=12001, itemPos=1", WaitRequest("removeEquipGem"));
+            RunUntil(() => Labels(Slot).Contains("Slot open"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
@@ -53,7 +77,7 @@ namespace Game.Tests
             Tap("CompoundView/Gem/Btn_StartCompound");
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("dataList=[12011, 12011]", WaitRequest("gemFusion"));
-            RunUntil(() => Labels("PrizePopView").Contains("Fine Sapphire"));
+            RunUntil(() => Labels("CompoundView/Gem/ItemPanel").Contains("Fine Sapphire"));
 
             Tap("CompoundView/GridTog/ToggleMaterial", 20);
             Tap("CompoundView/Material/ItemPanel/All/1/Container/Grid/110002", 20);
@@ -61,7 +85,8 @@ namespace Game.Tests
             Tap("CompoundView/Material/Target/Btn_StartCompound");
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("key=2, value=1", WaitRequest("itemFusion"));
-            RunUntil(() => Labels("PopView").Any(l => l.Contains("Fusion succeeded!") && l.Contains("Leather Armor")));
+            RunUntil(() => Floats().Any(l => l.Contains("Fusion succeeded!") && l.Contains("Leather Armor")));
+
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -70,7 +95,7 @@ namespace Game.Tests
         {
             EnterCity("items.json");
             Tap("MainUI/bottomObject/showGrid/3btnBag", 30);
-            Assert.Contains("15", Labels("BackpackView/lblCount"));
+            Assert.Contains("18", Labels("BackpackView/lblCount"));
             Tap("BackpackView/Tabs/Tab4");
             GameObject pack = GameObject.Find("BackpackView/ScrollView/Grid").GetComponentsInChildren<UILabel>()
                 .First(l => l.name == "lblName" && l.text == "Bronze Pack").transform.parent.gameObject;
@@ -111,7 +136,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "25", "/25" }, Labels("SoulDecomposeView/CountNums"));
             Tap("SoulDecomposeView/Btn_Confirm", 30);
             Assert.Contains("key=3003, value=25", WaitRequest("decomposeSoul"));
-            RunUntil(() => Labels("PopView").Any(l => l.StartsWith("Decomposed: 25")));
+            RunUntil(() => Floats().Any(l => l.StartsWith("Decomposed: 25")));
             Assert.Contains("55", Labels("ExchangeView/Grid/4"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
@@ -141,11 +166,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BuyFromTheMysteryShop()
+        public void BuyFromTheMysteryShopAndTheBlackMarket()
         {
             EnterCity("items.json");
             Tap("MainUI/NewSystem/MysteryShop/MysteryShop", 30);
-            for (int i = 0; i < 4 && !GUIManager.Instance.IsViewEnabled<MysteryStoreView>(); i++) Tap("TalkView/BtnNext", 30);
+            // Each tap on the talk finishes a line or goes on to the next; after the last the talk's end function opens the shop.
+            for (int i = 0; i < 4; i++)
+            {
+                UICamera.Tap("TalkView/BtnNext");
+                PlayerLoop.RunFrames(30);
+            }
             Assert.Contains("data=9", WaitRequest("mysteryShop"));
             RunUntil(() => Labels("MysteryStoreView").Contains("Stamina Potion"));
             Assert.Contains("Ruby * 2", Labels("MysteryStoreView/Content/Ads"));
@@ -159,6 +189,16 @@ namespace Game.Tests
             Tap("PopView/ConfirmPop/btnOK", 30);
             Assert.Contains("data=9", WaitRequest("reSetMShop"));
             RunUntil(() => Labels("MysteryStoreView/Content").Contains("175"));
+
+            // The black market opens on reaching its NPC (3, the Dealer) and takes the gear chosen.
+            Tap("MysteryStoreView/Bk/btnCloseEx", 30);
+            Assert.True(FingerGestures.Touch("3"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<HeidianView>());
+            Assert.Contains("Leather Armor", Labels("HeidianView/ItemPanel/Blue"));
+            Tap("HeidianView/ItemPanel/Blue/Item(Clone)");
+            Tap("HeidianView/BtnConfirm", 30);
+            Assert.Matches(@"equipList=\[200[2-7]\]", WaitRequest("blackShop"));
+            RunUntil(() => Labels("PrizePopView").Contains("Purple Polish Stone"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -180,7 +220,9 @@ namespace Game.Tests
             Tap("BuyNumsPopView/btnBuy");
             Tap("PopView/ConfirmPop/btnOK", 30);
             Assert.Contains("data=2", WaitRequest("buyMoneyCnt"));
-            RunUntil(() => Labels("PopView").Contains("Purchase complete."));
+            // Free tries = 1 + bought 2 - used 1.
+            RunUntil(() => Labels("MoneyTreeView/Wgt_MoneyTree/Lbl_Remain").Contains("2"));
+            Assert.Contains("180Gold", Labels("BuyNumsPopView/Have"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
