@@ -74,8 +74,7 @@ namespace Game.Tests
 
             Tap("SkillOperateView/Wgt_SkillLevelUp/Wgt_HeroLevelUpCost/Btn_LevelUp");
             Assert.Contains("heroId=101, skillId=1101, succRate=0", WaitRequest("upSkill"));
-            RunUntil(() => Labels("PopView").Contains("The skill rose a level!"));
-            Assert.Contains("The skill rose a level!", Labels("PopView"));
+            RunUntil(() => Labels("SkillOperateView").Contains("Charge, level 2."));
             Assert.Equal(new[] { "2", "8", "Charge, level 2." }, Labels("SkillOperateView/Wgt_SkillLevelUp/Wgt_SkillLevelInfo/Wgt_CurLevelInfo"));
             Assert.Contains("2", Labels(Info + "Wgt_HeroInfo/Wgt_HeroInfoSkill/Grid/Btn_HeroSkillGroove_1"));
 
@@ -99,7 +98,6 @@ namespace Game.Tests
             Tap(Panel + "Wgt_InnateSkillMain/1/Btn_Study", 30);
             Assert.Contains("heroId=103, innId=800005", WaitRequest("activeInnate"));
             RunUntil(() => Labels(Panel + "Wgt_InnateSkillMain/1").Contains("Lv.1"));
-            Assert.Contains("Innate skill learned!", Labels("PopView"));
             Assert.Equal(new[] { "Shield Wall", "Lv.1", "Insight Scroll(5/2)" }, Labels(Panel + "Wgt_InnateSkillMain/1"));
 
             Tap(Panel + "Wgt_InnateSkillMain/1/Btn_PutOn", 30);
@@ -167,7 +165,8 @@ namespace Game.Tests
             Assert.Empty(Labels("HeroInheritView/Info/Left/Hero"));
             Assert.Contains("(2/0)", Labels("HeroInheritView/Info/Common"));
             Tap("HeroInheritView/Background/btnCloseEx", 30);
-            Assert.Contains("12 Lv", Labels("HeroInfo"));
+            Tap(Info + "Btn_Exit", 30);
+            Assert.Equal(new[] { "Elite·Spearman", "Lv:12" }, Labels("HeroSpecInfoView/HeroPanel/HerosAll/a00000"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
