@@ -21,6 +21,13 @@ namespace Game.Tests
             Tap("HeroSpecInfoView/Wgt_HeroInfo/Btn_SelectHero", 30);
         }
 
+        /// <summary>Runs frames until an animation or a reply shows the object, then taps it.</summary>
+        static void TapWhenShown(string path)
+        {
+            RunUntil(() => GameObject.Find(path) != null);
+            Tap(path, 30);
+        }
+
         [Fact]
         public void ExpPotionLevelsUpTheHero()
         {
@@ -199,6 +206,65 @@ namespace Game.Tests
             Assert.Contains("data=1", WaitRequest("takeoffTitle"));
             RunUntil(() => Labels("RoleInfoView/Wgt_Title/Scroll View/Grid/c00001").Count > 0);
             Assert.Contains("Newcomer", Labels("RoleInfoView/Wgt_Title/Scroll View/Grid/c00001"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+        [Fact]
+        public void GachaFreePullShowsTheHeroAndAPaidTenWithoutGoldIsRefused()
+        {
+            EnterCity("heroes.json");
+            Tap("MainUI/bottomObject/showGrid/1btnZhaoMu", 30);
+            Assert.Contains("900", Labels("RaffleView/Pnl_Raffle"));
+            Assert.Contains("An orange hero within 9 more draws", Labels("RaffleView/Pnl_Raffle"));
+
+            Tap("RaffleView/Pnl_Raffle/Btn_RaffleTenTimes");
+            Assert.Contains("Not enough gold. Recharge now?", Labels("PopView"));
+            Assert.Empty(Requests("buyHeros"));
+            Tap("PopView/DialogPop/btnCancel");
+
+            Tap("RaffleView/Pnl_Raffle/Btn_RaffleFree");
+            Assert.Contains("data=1", WaitRequest("freeHero"));
+            RunUntil(() => Labels("RaffleView/Pnl_RaffleResult/Wgt_RaffleResult/Grid").Contains("Archer"));
+            Assert.Contains("Bonus for 1 draw(s): [00ff00]Practice Fan[-] x1", Labels("RaffleView/Pnl_RaffleResult"));
+            TapWhenShown("RichPopView/Wgt_HeroActive/Btn_Hide");
+            TapWhenShown("RaffleView/Pnl_RaffleResult/Btn_HideResult");
+            Assert.Contains("data=1", WaitRequest("sendMarquees"));
+            TapWhenShown("RaffleView/Pnl_RaffleResult/Btn_Hide");
+            RunUntil(() => Labels("RaffleView/Pnl_Raffle").Contains("100"));
+            Assert.Contains("100", Labels("RaffleView/Pnl_Raffle"));
+            Assert.Contains(Labels("RaffleView/Pnl_Raffle"), l => l.StartsWith("Free in 23:59:"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void BeautyIsInspiredPractisedActivatedAndBroken()
+        {
+            EnterCity("heroes.json");
+            Tap("MainUI/topObject/btnBeauty", 60);
+            Assert.Equal(new[] { "Lady of the Lake", "3", "40" }, Labels("BeautyView/AttrGroup").Take(3));
+            Assert.Contains("Grace", Labels("BeautyView/AttrGroup/LabelHaloTitle"));
+            Assert.Equal(new[] { "50/300", "3" }, Labels("BeautyView/DoublePractice/ProgressExp"));
+
+            Tap("BeautyView/AttrGroup/BtnInSpire", 30);
+            Assert.Contains("data=1", WaitRequest("inspireBeauty"));
+            Tap("BeautyView/DoublePractice/Love/BtnOnePractice", 30);
+            Assert.Contains("id=1, cnt=1", WaitRequest("loveBeauty"));
+            TapWhenShown("BeautyView/PassDisplay/TogPassDisplay");
+            RunUntil(() => Labels("BeautyView/DoublePractice/ProgressExp").Contains("20/400"));
+            Assert.Equal(new[] { "Lady of the Lake", "4", "50" }, Labels("BeautyView/AttrGroup").Take(3));
+            Assert.Contains("2", Labels("BeautyView/DoublePractice/Love/LabelPItemNum"));
+
+            Tap("BeautyView/LeftArea/HeadPanel/UIGrid/22", 30);
+            Assert.Contains("Moon Dancer", Labels("BeautyView/AttrGroup"));
+            Tap("BeautyView/AttrGroup/BtnActive", 30);
+            Assert.Contains("data=20006", WaitRequest("activeBeauty"));
+            RunUntil(() => Labels("BeautyView/DoublePractice/ProgressExp").Contains("0/100"));
+
+            Tap("BeautyView/LeftArea/HeadPanel/UIGrid/13", 30);
+            Assert.Equal(new[] { "Silk Weaver", "10" }, Labels("BeautyView/AttrGroup").Take(2));
+            Assert.Contains("2/1", Labels("BeautyView/DoublePractice/Break"));
+            Tap("BeautyView/DoublePractice/Break/BtnBreak", 30);
+            Assert.Contains("data=3", WaitRequest("breakBeauty"));
+            RunUntil(() => GameObject.Find("BeautyView/DoublePractice/Love") != null);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
