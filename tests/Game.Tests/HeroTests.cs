@@ -130,6 +130,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TalentPointIsSpentAndReset()
+        {
+            OpenHeroInfo();
+            Tap(Info + "Wgt_HeroPortrait/Btn_Talent", 30);
+            Assert.Equal(new[] { "11", "12", "13", "100", "Free: 1" }, Labels("TalentView/Main"));
+            Tap("TalentView/Main/Talent/2", 60);
+            Assert.Equal(new[] { "Attack + 30", "100" }, Labels("TalentView/Second/Attr/NoActive"));
+
+            Tap("TalentView/Second/Attr/NoActive/Btn_Activate");
+            Assert.Contains("heroId=101, talentId=12, opType=2, targetId=12", WaitRequest("opTalent"));
+            RunUntil(() => Labels("TalentView/Second/Attr/Active").Contains("Lv.1"));
+            Assert.Contains("Attack + 5", Labels("TalentView/Second/Attr/Active"));
+            Assert.Contains("3/1", Labels("TalentView/Second/Attr/Active/Next/Item"));
+            Tap("TalentView/Second/Btn_Hide", 30);
+            Assert.Contains("99", Labels("TalentView/Main"));
+
+            Tap("TalentView/Main/Btn_Reset");
+            Assert.Contains("Reset this hero's talents for free?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("data=101", WaitRequest("resetTalent"));
+            RunUntil(() => Labels("TalentView/Main").Contains("100"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
         public void AwakeningRaisesTheQuality()
         {
             OpenHeroInfo("c00002");
