@@ -108,12 +108,11 @@ namespace Game.Tests
             Assert.Equal(new[] { "Shield Wall", "Lv.1", "Insight Scroll(5/2)" }, Labels(Panel + "Wgt_InnateSkillMain/1"));
 
             Tap(Panel + "Wgt_InnateSkillMain/1/Btn_PutOn", 30);
-            Assert.Contains("heroId=103, innId=800005, obInnId=800001", WaitRequest("packInnate"));
-            RunUntil(() => Labels(Panel + "Wgt_InnateSkillInfo/Grid/1").Count > 0);
-            Assert.Equal(new[] { "1" }, Labels(Panel + "Wgt_InnateSkillInfo/Grid/1"));
+            Assert.Contains("heroId=103, innId=800005, obInnId=800004", WaitRequest("packInnate"));
+            RunUntil(() => Labels(Panel + "Wgt_InnateSkillInfo/Grid").Count == 2);
             Tap(Panel + "Wgt_InnateSkillMain/1/Btn_Unload", 30);
             Assert.Contains("heroId=103, innId=800005", WaitRequest("offInnate"));
-            RunUntil(() => Labels(Panel + "Wgt_InnateSkillInfo/Grid/1").Count == 0);
+            RunUntil(() => Labels(Panel + "Wgt_InnateSkillInfo/Grid").Count == 1);
 
             Tap(Panel + "Wgt_InnateSkillMain/1/InnateSkill", 30);
             Assert.Contains("Lv.1", Labels(Panel + "Wgt_InnateSkillDetail"));
@@ -209,6 +208,9 @@ namespace Game.Tests
             Tap("MainUI/topObject/HeadObj/iconHead", 30);
             Assert.Equal(new[] { "Lv.12", "1200/1200" }, Labels("RoleInfoView/Wgt_PlayerInfo/Middle/Level"));
             Assert.Contains("No guild", Labels("RoleInfoView/Wgt_PlayerInfo/Middle"));
+            Assert.Null(GameObject.Find("RoleInfoView/Wgt_PlayerInfo/Bottom/Btn_Cloak"));
+            Tap("RoleInfoView/Wgt_PlayerInfo/Bottom/Btn_Horse");
+            Assert.Contains("No outfit for this slot yet.", Labels("PopView"));
 
             Tap("RoleInfoView/Wgt_PlayerInfo/Middle/Btn_LvUp", 30);
             Tap("RoleInfoView/Wgt_PlayerInfo/LvUpPanel/Btn_LvUp", 90);
