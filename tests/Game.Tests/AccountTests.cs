@@ -236,17 +236,22 @@ namespace Game.Tests
             {
                 Start(Path.Combine(served, "account_update.json"));
                 ResourcesUpdater updater = GameObject.Find("GameMain").GetComponent<ResourcesUpdater>();
-                RunUntil(() => updater.UpdateTotalNumber == 1 && m_Server.RequestLog.Any(l => l == "http GET /res/ResVersion.xml"));
+                int prompts = 0;
+                ResourcesUpdater.ErrorState? refused = null;
+                updater.CheckUpdateEvent += state => { if (state == ResourcesUpdater.ResState.NeedUpdate) prompts++; };
+                updater.UpdateErrorEvent += error => refused = error;
+                RunUntil(() => prompts == 1 && updater.UpdateTotalNumber == 1);
                 string local = Path.Combine(Application.persistentDataPath, "QuaberexRes", "Config", id + ".w");
                 byte[] shipped = File.ReadAllBytes(local);
 
                 Tap("PreUpdateView/UpdateGroup/BtnSure");
-                RunUntil(() => UICamera.Find("PreUpdateView/PopGroup") != null && m_Server.RequestLog.Contains("http GET /res/Config/" + id + ".w"));
+                RunUntil(() => refused == ResourcesUpdater.ErrorState.FileMD5InValid && UICamera.Find("PreUpdateView/PopGroup") != null);
+                Assert.Single(m_Server.RequestLog, l => l == "http GET /res/Config/" + id + ".w");
                 Assert.Equal(shipped, File.ReadAllBytes(local));
 
                 File.WriteAllBytes(bundle, good);
                 Tap("PreUpdateView/PopGroup/BtnSure");
-                RunUntil(() => updater.UpdateTotalNumber == 1 && UICamera.Find("PreUpdateView/PopGroup") == null);
+                RunUntil(() => prompts == 2 && UICamera.Find("PreUpdateView/PopGroup") == null);
                 Tap("PreUpdateView/UpdateGroup/BtnSure");
                 RunUntil(() => GUIManager.Instance.IsViewEnabled<LoginView>());
                 Assert.Equal(2, m_Server.RequestLog.Count(l => l == "http GET /res/Config/" + id + ".w"));

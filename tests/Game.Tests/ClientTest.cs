@@ -107,9 +107,10 @@ namespace Game.Tests
         public void Dispose()
         {
             // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
-            // no handlers) and the input handler is made anew.
+            // no handlers), the input handler is made anew and no loaded asset (e.g. a table) is kept.
             if (GameMain.Instance != null) GameMain.Instance.ResetGame();
             InputManager.Instance.Dispose();
+            ResourcesManager.Instance.UnloadAllAssets();
             m_Server.Stop();
             PlayerLoop.Reset();
             if (Directory.Exists(m_Persistent)) Directory.Delete(m_Persistent, true);
