@@ -106,12 +106,14 @@ namespace Game.Tests
             Tap("MainUI/bottomLeftObject/showGrid/btnShop");
             Assert.Single(Requests("shopGet"));
             Tap("PopView/DialogPop/btnSure");
-            RunUntil(() => Requests("shopGet").Count == 2);
+            RunUntil(() => Requests("shopGet").Count == 2 && GUIManager.Instance.IsViewEnabled<StoreView>());
             Assert.Contains("reLogin=1", Requests("pspLogin").Last());
             Assert.Contains("data=1", Requests("shopGet").Last());
             Assert.True(GameMain.Instance.IsGameState<GameCity>());
-            Assert.True(GUIManager.Instance.IsViewEnabled<MainUI>());
+            Assert.Contains("200", Labels("StoreView"));
+            Assert.Contains("Aria", Labels("UnitHeadView"));
             Assert.DoesNotContain("The connection to the server was lost.", Labels("PopView"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         /// <summary>Job 2: register, forgot password and CD key post what was typed and show the reply's message; a short account is refused.</summary>
