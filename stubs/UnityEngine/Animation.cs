@@ -92,7 +92,8 @@ namespace UnityEngine
                 float before = s.time;
                 s.time += dt * s.speed;
                 WrapMode w = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-                bool ends = (w == WrapMode.Default || w == WrapMode.Once) && s.time >= s.length;
+                // A clip of no length (one the placeholder made up) holds no last frame to clamp to, so it ends under ClampForever too.
+                bool ends = (w == WrapMode.Default || w == WrapMode.Once || (w == WrapMode.ClampForever && s.length <= 0f)) && s.time >= s.length;
                 RaiseEvents(s, before, ends ? Math.Max(s.time, s.length) : s.time);
                 if (ends) { s.enabled = false; s.time = 0f; }
             }

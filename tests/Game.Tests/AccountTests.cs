@@ -171,10 +171,10 @@ namespace Game.Tests
         {
             Boot("account_create.json");
             LogIn("alice", "secret1");
-            RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
-            PlayerLoop.RunFrames(150);
-            Tap("CreateRoleView/PlayerGrid/4", 150);
-            RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
+            // The view hides while a portrait's entrance plays, once on arrival and again after the pick.
+            WaitCreateRoleView();
+            Tap("CreateRoleView/PlayerGrid/4");
+            WaitCreateRoleView();
             Assert.True(UICamera.Type("CreateRoleView/InputName", "Mira Rose Lee"));
             Tap("CreateRoleView/BtnEnterGame", 30);
             Assert.Contains("This name is too long.", Labels("PopView"));
@@ -188,6 +188,13 @@ namespace Game.Tests
             Assert.Contains("Mira", Labels("UnitHeadView"));
             Assert.Contains("12", Labels("MainUI"));
             Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        /// <summary>Runs frames until CreateRoleView shows and stays for a second (no entrance is playing).</summary>
+        static void WaitCreateRoleView()
+        {
+            int shown = 0;
+            RunUntil(() => (shown = GUIManager.Instance.IsViewEnabled<CreateRoleView>() ? shown + 1 : 0) > 30);
         }
 
         /// <summary>Job 57: settings keep a toggle, the share card shows the player and shareFaceBook goes out, Back to login returns to the login view.</summary>
