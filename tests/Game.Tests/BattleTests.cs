@@ -121,6 +121,7 @@ namespace Game.Tests
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<HeroDicView>() && GUIManager.Instance.IsViewEnabled<HeroTeamView>());
             Assert.NotNull(GameObject.Find("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/2/102"));
             Assert.Contains("Rider+1", Labels("HeroTeamView"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
@@ -140,6 +141,49 @@ namespace Game.Tests
             System.Console.WriteLine("LOSE " + string.Join("|", Labels("ResultView")));
             Tap("ResultView/btnClose", 60);
             RunUntil(() => Requests("enterScene").Count == 2 && GUIManager.Instance.IsViewEnabled<ChapterView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void TutorialBattlePicksAHeroAndWins()
+        {
+            Boot("battle_tutorial.json");
+            LogIn("alice", "secret1");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
+            PlayerLoop.RunFrames(150);
+            Tap("CreateRoleView/PlayerGrid/4", 150);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
+            Assert.True(UICamera.Type("CreateRoleView/InputName", "Mira"));
+            Tap("CreateRoleView/BtnEnterGame");
+            Assert.Contains("{name=Mira, playerId=4}", WaitRequest("createCharacter"));
+
+            // cbFBattle: the scripted fight (BattleGuide) talks, shows the field, casts the big skills, then asks for a hero.
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<SelectHeroView>());
+            Assert.True(GameMain.Instance.IsGameState<GameFight>());
+            PlayerLoop.RunFrames(60);
+            var pick = Labels("SelectHeroView");
+            // The carousel turns a few times and stops at the Archer (30002); the skills are the Hero row's at level 10.
+            Assert.Contains("Archer", pick);
+            Assert.Contains("Charge", pick);
+            Assert.Contains("Charge, level 10.", pick);
+            Tap("SelectHeroView/Wgt_SelectHero/Info/Btn_Confirm", 30);
+            Assert.Equal("request selectHero IntData {data=30002}", WaitRequest("selectHero"));
+
+            // The guide waits for a tap on the battlefield at Zhang Jiao, then for the picked hero's skill button.
+            RunUntil(() => FightData.Instance().kPlayerOrder.m_nGuideNeedArmyId == 500001 && FightData.Instance().kPlayerOrder.enabled);
+            // The ground is touched just behind Zhang Jiao, seen from the picked hero, so he is the unit nearest the touch.
+            Vector3 zhangJiao = FightData.Instance().kBattleGuide.zhangjiaoArmy.GetPos();
+            Vector3 behind = zhangJiao + (zhangJiao - FightData.Instance().kBattleGuide.selectArmy.GetPos()).normalized * 0.5f;
+            Assert.True(FingerGestures.Touch("Fight_1", 1, behind));
+            Assert.True(FightData.Instance().kBattleGuide.yingdao1Finish);
+            string skill = "FightView/MyHero_Pnl/RightButtom/Skills/30002/Skill";
+            RunUntil(() => Time.timeScale == 0 && UICamera.Find(skill) != null);
+            Tap(skill);
+            Assert.True(FightData.Instance().kBattleGuide.yingdao2Finish);
+
+            // Zhang Jiao falls, the guide wins the fight and the city follows; the tutorial sends no over request.
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>() && GUIManager.Instance.IsViewEnabled<MainUI>());
+            Assert.Empty(m_Server.RequestLog.Where(l => l.StartsWith("request over")));
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
