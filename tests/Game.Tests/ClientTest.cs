@@ -125,12 +125,13 @@ namespace Game.Tests
         public void Dispose()
         {
             // The next test starts as a new run of the program: the game goes back to the login (no player, no views,
-            // no handlers) and the input handler is made anew; the server stops even if a failed test left the game
-            // unable to reset.
+            // no handlers), the input handler is made anew and no loaded asset (e.g. a table) is kept; the server stops
+            // even if a failed test left the game unable to reset.
             try
             {
                 if (GameMain.Instance != null) GameMain.Instance.ResetGame();
                 InputManager.Instance.Dispose();
+                ResourcesManager.Instance.UnloadAllAssets();
             }
             finally
             {
