@@ -222,6 +222,7 @@ namespace Game.Tests
             EnterCity("modes_spent.json");
             Tap(FightWorld, 60);
             Open("FightWorldView/top/2HeroTrial", () => Labels("BraveTrialView").Contains("Spearman's trial"));
+            Tap("BraveTrialView/topObj/UIPanel/heroGrid/001");   // the Spearman, listed after the lineup's Rider
             Tap("BraveTrialView/rightObj/btnFight", 30);
             Assert.Contains("This hero is not in your lineup.", Labels("PopView"));
             Assert.Empty(Requests("heroFuben"));
