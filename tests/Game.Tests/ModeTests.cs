@@ -22,7 +22,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ArenaListsRivalsAndChallengesOne()
+        public void ArenaListsRivalsBuysInItsShopAndChallengesOne()
         {
             EnterCity("modes.json");
             Open("MainUI/topObject/showGrid/3btnJingJi", () => Labels("PvpView").Contains("Bob"));
@@ -31,7 +31,18 @@ namespace Game.Tests
             Assert.Contains("3", labels);            // own rank
             Assert.Contains("4", labels);            // tries: Vip 0 vieCnt 5 + bought 0 - used 1
             Assert.Contains("300", labels);          // reputation (merit)
+            Assert.Contains("Reputation per day: 20", labels);   // rank 3 falls in VieReputation's last band
             Assert.Contains("Cleo", labels);
+
+            Tap("PvpView/ShowPanel/self/btnOpenEx");
+            labels = Labels("PvpView/ShowPanel/ExchangePanel");
+            Assert.Contains("1/5", labels);          // item 1: bought 1 of 5
+            Assert.Contains("Not enough reputation.", labels);   // item 2 costs 500
+            Tap("PvpView/ShowPanel/ExchangePanel/UIScrollview/UIGrid/1/btnExchange");
+            Assert.Contains("10Reputation", Labels("BuyNumsPopView"));
+            Tap("BuyNumsPopView/btnBuy");
+            Assert.Contains("DoubleIntData {key=1, value=1}", WaitRequest("buyVieShop"));
+            RunUntil(() => Labels("PvpView/ShowPanel/ExchangePanel").Contains("2/5"));
             Assert.Empty(PlayerLoop.Exceptions);
 
             Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
@@ -237,6 +248,16 @@ namespace Game.Tests
             Tap("FuBenHanShiView/Btn_Fight", 30);
             Assert.Contains("No tries left for this dungeon today.", Labels("PopView"));
             Assert.Empty(Requests("startFB"));
+        }
+
+        [Fact]
+        public void ArenaChallengeWithoutTriesIsRefused()
+        {
+            EnterCity("modes_spent.json");
+            Open("MainUI/topObject/showGrid/3btnJingJi", () => Labels("PvpView").Contains("Bob"));
+            Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight", 30);
+            Assert.Contains("No tries left today.", Labels("PopView"));
+            Assert.Empty(Requests("startPvp"));
         }
     }
 }
