@@ -159,6 +159,13 @@ namespace UnityEngine
 
         public Component GetComponentInParent(Type type)
         {
+            // A component already on the object or up the chain wins, as the prefab would hold it there; only when
+            // there is none does a placeholder make one on first lookup.
+            for (Transform t = m_Transform; t != null; t = t.m_Parent)
+            {
+                Component c = t.gameObject.GetComponents(type).FirstOrDefault();
+                if (c != null) return c;
+            }
             for (Transform t = m_Transform; t != null; t = t.m_Parent)
             {
                 Component c = t.gameObject.GetComponent(type);

@@ -72,6 +72,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LeaderboardTabsEachAskTheirBoardAndListItsRows()
+        {
+            EnterCity("modes.json");
+            Open("MainUI/rightObject/showGrid/3btnRank", () => Labels("RankView/container/rankPanel/PvpPanel").Contains("Bob"));
+            Assert.Equal("request rankPvp IntData {data=1}", Requests("rankPvp").Single());
+            string[][] tabs =
+            {
+                new[] { "RankFightValue", "rankFight", "FightValuePanel", "3000" },
+                new[] { "RankMoney", "rankMoney", "MoneyPanel", "90000" },
+                new[] { "RankLevelStar", "rankPve", "LevelPanel", "40" },
+                new[] { "RankEquipt", "rankEquip", "EquiptPanel", "Iron Spear" },   // Bob's equipment 110001
+                new[] { "RankHero", "rankHero", "HeroPanel", "Spearman" },          // Bob's hero 10005
+                new[] { "RankLv", "rankLv", "LvPanel", "Lv.20" },
+            };
+            foreach (string[] tab in tabs)
+            {
+                Tap("RankView/TabGrid/" + tab[0]);
+                Assert.Equal("request " + tab[1] + " IntData {data=1}", WaitRequest(tab[1]));
+                RunUntil(() => Labels("RankView/container/rankPanel/" + tab[2]).Contains(tab[3]));
+                Assert.True(Labels("RankView/container/rankPanel/" + tab[2]).Count >= 4, tab[0]);   // two rows or more
+            }
+            Assert.Contains("Wolves", Labels("RankView/container/detailPanel"));   // Bob's union, the first row's detail
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
         public void WifiPkListsTheRoomAndChallengesARival()
         {
             EnterCity("modes.json");
@@ -258,6 +284,16 @@ namespace Game.Tests
             Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight", 30);
             Assert.Contains("No tries left today.", Labels("PopView"));
             Assert.Empty(Requests("startPvp"));
+        }
+
+        [Fact]
+        public void AddingYourselfFromTheLeaderboardIsRefused()
+        {
+            EnterCity("modes_spent.json");
+            Open("MainUI/rightObject/showGrid/3btnRank", () => Labels("RankView/container/detailPanel").Contains("Aria"));
+            Tap("RankView/container/detailPanel/detailPanel/btnAddFriend", 30);
+            Assert.Contains("You cannot add yourself as a friend.", Labels("PopView"));
+            Assert.Empty(Requests("sendRequest"));   // the friend request
         }
     }
 }
