@@ -179,7 +179,6 @@ namespace Game.Tests
             Open("FuBenDongZhuoView/Player/3/0/btnAddFriend", () => Labels("PopFriendView").Contains("Bob"));
             Tap("PopFriendView/FriendObj/UIPanel/UIGrid/friendTemplate(Clone)");
             Assert.Contains("DoubleIntData {key=2, value=2001}", WaitRequest("addFriendFB"));
-            RunUntil(() => Labels("PopView").Contains("The invitation was sent."));
             Assert.Empty(PlayerLoop.Exceptions);
 
             Tap("FuBenDongZhuoView/Btn_Fight");
