@@ -47,6 +47,9 @@ namespace Game.Tests
 
             Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=2001, value=1}", WaitRequest("startPvp"));
+            WaitRequest("overPvp");
+            RunUntil(() => Labels("ResultView/winObj/pvp/SecondPanel/topArea/right").Count == 2);
+            Assert.Equal(new[] { "2", "1" }, Labels("ResultView/winObj/pvp/SecondPanel/topArea/right"));   // new rank 3 - 1, the change
         }
 
         [Fact]
