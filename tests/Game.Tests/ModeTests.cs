@@ -190,9 +190,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void WorldBossListsBranchesAndEntersTheBossField()
+        public void WorshipThenTheWorldBossFieldAndItsFightFromATouchOnTheBoss()
         {
-            EnterCity("modes.json");
+            EnterCity("modes_boss.json");
+            Assert.True(FingerGestures.Touch("WorshiperPlayer"));
+            Assert.Equal("request enterWorship IntData {data=1}", WaitRequest("enterWorship"));
+            RunUntil(() => Labels("MoBaiView").Contains("Popular:1"));
+            Assert.Contains("2", Labels("MoBaiView"));   // worships left: 3 + 0 bought - 1 done
+            Assert.Contains("Zuo Ci", Labels("MoBaiView"));
+            Tap("MoBaiView/Details/BtnMoBai");
+            Assert.Equal("request worship IntData {data=1}", WaitRequest("worship"));
+            Tap("MoBaiView/btnClose");
+
             Open("MainUI/topObject/secondGrid/2btnWorldBoss", () => Labels("WorldBossPopView").Contains("Bandit Chief 1 "));
             Assert.Equal("request getBossList IntData {data=990001}", Requests("getBossList").Single());
             List<string> labels = Labels("WorldBossPopView");
@@ -207,6 +216,12 @@ namespace Game.Tests
             Assert.Contains("50000", labels);        // Bob's damage, first of the group
             Assert.Contains("12000", labels);        // own damage
             Assert.Empty(PlayerLoop.Exceptions);
+
+            PlayerLoop.RunFrames(30);
+            Assert.True(FingerGestures.Touch("20"));   // the boss NPC of the field
+            Assert.Equal("request fightBoss IntData {data=990001}", WaitRequest("fightBoss"));
+            WaitRequest("overBossFight");
+            RunUntil(() => Requests("enterScene").Count == 2 && Labels("WorldBossView").Contains("750,000/1,000,000"));
         }
 
         [Fact]
