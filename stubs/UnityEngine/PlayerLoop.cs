@@ -56,8 +56,10 @@ namespace UnityEngine
         /// <summary>Destroys every object, stops all coroutines, and sets the clock back to zero (for tests).</summary>
         public static void Reset()
         {
-            foreach (GameObject go in GameObject.SceneObjects().ToArray())
-                if (go.transform.parent == null) Guard(() => go.DestroyNow());
+            // An OnDestroy may make an object (a singleton's host) while the scene is torn down: it is destroyed in a next pass.
+            for (int pass = 0; pass < 3 && GameObject.SceneObjects().Any(); pass++)
+                foreach (GameObject go in GameObject.SceneObjects().ToArray())
+                    if (go.transform.parent == null) Guard(() => go.DestroyNow());
             GameObject.ClearScene();
             s_Behaviours.Clear(); s_Coroutines.Clear(); s_DestroyQueue.Clear(); s_EndOfFrame.Clear(); s_Operations.Clear();
             Exceptions.Clear();
