@@ -1,6 +1,7 @@
 // The player: does the engine's part for the client. It lays out the boot scene (the UI camera and the object with
 // GameMain), runs frames in real time and reads commands from standard input, one a line:
-//   tap <path>           taps the active object at a hierarchy path (e.g. LoginView/BtnLogin)
+//   tap <path> [@x,y]    taps the active object at a hierarchy path (e.g. LoginView/BtnLogin), touched at the screen
+//                        point given (for a widget that reads where it is touched, e.g. tap ForceView/BgColor @200,500)
 //   type <path> <text>   types text into the input at (or under) a path
 //   touch <path> [@x,y,z] [x2]  touches a scene object at a hierarchy path as a finger on the screen would (a
 //                        FingerGestures tap whose ray hits it at its position, or at the world point given; x2 taps
@@ -119,7 +120,16 @@ public static class Program
             case "tap":
                 if (parts.Length < 2) break;
                 string tapPath = line.Substring(4).Trim();
-                Console.WriteLine(UICamera.Tap(tapPath) ? "> tapped " + tapPath : "> no active object at " + tapPath);
+                int at = tapPath.LastIndexOf(" @");
+                bool tapped;
+                if (at > 0)
+                {
+                    float[] xy = tapPath.Substring(at + 2).Split(',').Select(f => float.Parse(f, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                    tapPath = tapPath.Substring(0, at);
+                    tapped = UICamera.Tap(tapPath, new Vector2(xy[0], xy[1]));
+                }
+                else tapped = UICamera.Tap(tapPath);
+                Console.WriteLine(tapped ? "> tapped " + tapPath : "> no active object at " + tapPath);
                 return 0;
             case "touch":
                 if (parts.Length < 2) break;
@@ -138,7 +148,7 @@ public static class Program
             case "quit":
                 return -1;
         }
-        Console.WriteLine("> unknown command: " + line + " (tap <path> | type <path> <text> | touch <path> [@x,y,z] [x2] | wait <frames> | screen | quit)");
+        Console.WriteLine("> unknown command: " + line + " (tap <path> [@x,y] | type <path> <text> | touch <path> [@x,y,z] [x2] | wait <frames> | screen | quit)");
         return 0;
     }
 

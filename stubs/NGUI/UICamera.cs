@@ -130,9 +130,20 @@ public class UICamera : MonoBehaviour
 		return true;
 	}
 
-	public static void Tap(GameObject go)
+	/// <summary>Taps the active object at path as a touch at a screen point (a widget that reads where it was touched,
+	/// e.g. a colour map). Returns false when no active object is there.</summary>
+	public static bool Tap(string path, Vector2 screenPoint)
+	{
+		GameObject go = Find(path);
+		if (go == null) return false;
+		Tap(go, screenPoint);
+		return true;
+	}
+
+	public static void Tap(GameObject go, Vector2? screenPoint = null)
 	{
 		BeginTouch(go);
+		if (screenPoint.HasValue) currentTouch.pos = currentTouch.lastPos = lastTouchPosition = screenPoint.Value;
 		try
 		{
 			Notify(go, "OnPress", true);

@@ -61,5 +61,62 @@ namespace Game.Tests
             RunUntil(() => Labels("PopView").Contains("The guild rose a level."));
             Assert.Empty(PlayerLoop.Exceptions);
         }
+
+        /// <summary>Taps ForceView's colour map at a screen point (1280 x 720): the building under it opens.</summary>
+        static void TapBuilding(float x, float y)
+        {
+            Assert.True(UICamera.Tap("ForceView/BgColor", new Vector2(x, y)));
+            PlayerLoop.RunFrames(10);
+        }
+
+        [Fact]
+        public void GuildBuildingsAndShop()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+
+            // The member hall: Aria online, Bob an hour away; Bob's info, his removal, the applications.
+            TapBuilding(200, 500);
+            WaitRequest("unionMember");
+            RunUntil(() => Labels("ForceView").Contains("Bob"));
+            Assert.Contains("1/2", Labels("ForceView"));
+            Tap("ForceView/MemberHall/Scroll View/Grid/template(Clone)");
+            Assert.Contains("data=1001", WaitRequest("memberInfoUnion"));
+            RunUntil(() => Labels("ForceView").Contains("Spearman"));
+            Tap("ForceView/MemberInfo/Info/Btns/Btn_Dismassal");
+            Assert.Contains("Remove Bob from the guild?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("data=1002", WaitRequest("kickUnion"));
+            Tap("ForceView/MemberHall/GridButton/Btn_Examine");
+            WaitRequest("examineList");
+            RunUntil(() => Labels("ForceView").Contains("Cara"));
+            Tap("ForceView/ExamineMember/Scroll View/Grid/template(Clone)/Btn_Pass");
+            Assert.Contains("type=1, list=[1003]", WaitRequest("examineMember"));
+
+            // The events, newest first, and the notice.
+            TapBuilding(640, 500);
+            WaitRequest("unionEventList");
+            RunUntil(() => Labels("ForceView").Any(l => l.Contains("Aria donated 10 gold.")));
+            Assert.True(UICamera.Type("ForceView/EmperorList/Input_Annoucement", "Welcome"));
+            Tap("ForceView/EmperorList/Btn_Exit");
+            Assert.Contains("data=Welcome", WaitRequest("unionNotice"));
+
+            // The altar: three worships a day.
+            TapBuilding(200, 200);
+            Assert.Contains("Tries left: 3/3", Labels("ForceView"));
+            Tap("ForceView/Altar/Btn_Worship");
+            WaitRequest("worshipUnion");
+
+            // The shop: 50 contribution buys the first goods for 10.
+            TapBuilding(640, 200);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceExchangeView>());
+            var shop = Labels("ForceExchangeView");
+            Assert.Contains("50", shop);
+            Assert.Contains("10", shop);
+            Tap("ForceExchangeView/UIScrollview/UIGrid/template(Clone)/Btn_Exchange");
+            Assert.Contains("key=1, value=1", WaitRequest("buyShopUnion"));
+            RunUntil(() => Labels("ForceExchangeView").Contains("40"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
     }
 }
