@@ -80,6 +80,7 @@ namespace Game.Tests
             WaitRequest("unionMember");
             RunUntil(() => Labels("ForceView").Contains("Bob"));
             Assert.Contains("1/2", Labels("ForceView"));
+            Assert.Contains("1 h ago", Labels("ForceView"));
             Tap("ForceView/MemberHall/Scroll View/Grid/template(Clone)");
             Assert.Contains("data=1001", WaitRequest("memberInfoUnion"));
             RunUntil(() => Labels("ForceView").Contains("Spearman"));
@@ -116,6 +117,47 @@ namespace Game.Tests
             Tap("ForceExchangeView/UIScrollview/UIGrid/template(Clone)/Btn_Exchange");
             Assert.Contains("key=1, value=1", WaitRequest("buyShopUnion"));
             RunUntil(() => Labels("ForceExchangeView").Contains("40"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void GuildBossIsSummonedAndFought()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            // The guild has no faith: the summon is refused and nothing is sent.
+            Tap("ForceView/Info/RightOp/Grid/Boss", 30);
+            Assert.Contains("[00ff00]Faith：[-][ff0000]0/1[-]", Labels("ForceView"));
+            Tap("ForceView/Boss/Summon/Btn_Summon");
+            Assert.Contains("Not enough faith to summon the boss.", Labels("PopView"));
+            Assert.Empty(Requests("openUnionBoss"));
+            Tap("ForceView/Boss/Btn_Exit");
+
+            // A worship at the altar brings the faith to 6.
+            TapBuilding(200, 200);
+            Tap("ForceView/Altar/Btn_Worship");
+            WaitRequest("unionFaith");
+            Tap("ForceView/Altar/Btn_Exit");
+            Tap("ForceView/Info/RightOp/Grid/Boss", 30);
+            Assert.Contains("[00ff00]Faith：[-][00ff00]6/1[-]", Labels("ForceView"));
+            Tap("ForceView/Boss/Summon/Btn_Summon");
+            RunUntil(() => Labels("PopView").Contains("Summon the guild boss?"));
+            Tap("PopView/ConfirmPop/btnOK");
+            WaitRequest("openUnionBoss");
+            RunUntil(() => Labels("ForceView").Contains("1.Aria  5000"));
+
+            Tap("ForceView/Boss/HarmRanking/Btn_Fight");
+            WaitRequest("fightUnionBoss");
+            RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).Count == 2);
+            // The boss's hp follows only the server's replies, and its damage is reported only once the result is a win:
+            // the boss outlasts the heroes, and the fight ends as a loss.
+            Assert.Equal("request overUnionBossFight IntData {data=-1}", WaitRequest("overUnionBossFight"));
+            Assert.Equal(400, FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).OfType<NetShiliBoss>().Single().GetMiliData().fHP);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            // ResultPvp: the player's level and no hero of two left.
+            Assert.Equal("12", GameObject.Find("ResultView/winObj/pvp/FirstPanel/roleObj/lvObj/Lv").GetComponent<UILabel>().text);
+            Assert.Contains("0/2", Labels("ResultView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
