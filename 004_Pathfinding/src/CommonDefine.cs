@@ -156,6 +156,7 @@ public class CommonDefine
             FirstRecharge = array[0].m_FirstRechargeArray[0];
             RaffleDefine = array[0].m_RaffleArray[0];
             ForceDefine = array[0].m_ForceArray[0];
+            UnionWarDefine = array[0].m_UnionWarArray[0];
             TalentDefine = array[0].m_TalentArray[0];
             FusionDefine = array[0].m_FusionArray[0];
             KuaFuDefine = array[0].m_KuaFuArray[0];

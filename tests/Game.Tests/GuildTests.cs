@@ -160,5 +160,71 @@ namespace Game.Tests
             Assert.Contains("0/2", Labels("ResultView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
+
+        [Fact]
+        public void GuildWarIsJoinedWithAStrategy()
+        {
+            EnterCity("guild_war.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            Tap("ForceView/Info/RightOp/Grid/Forcebattle", 30);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleView>());
+            // Not joined: the join button leads to the herald of the guild square, who opens the join view.
+            Tap("ForceBattleView/Bg/Fight/Join/Btn_Join", 30);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
+            Assert.Contains("Team 1", Labels("ForceBattleJoinView"));
+            Assert.Contains("Unlocks at guild level 4.", Labels("ForceBattleJoinView"));
+
+            // The member list (Aria, Bob): Aria, its first row, takes the first slot of team 1.
+            Tap("ForceBattleJoinView/Team/Scroll View/Grid/00001/GridPos/1/Player", 30);
+            WaitRequest("unionMember");
+            RunUntil(() => Labels("ForceBattleJoinView").Contains("Bob"));
+            Tap("ForceBattleJoinView/MemberHall/Scroll View/Grid/template(Clone)");
+            Tap("ForceBattleJoinView/MemberHall/Btn_Sure");
+            Assert.Contains("Aria", Labels("ForceBattleJoinView"));
+            Assert.Contains("Lv.12", Labels("ForceBattleJoinView"));
+            Tap("ForceBattleJoinView/Team/Btn_Join");
+            Assert.Contains("(10Gold)", Labels("ForceBattleJoinView"));
+
+            // Focus costs 10 gold; the leader has 5.
+            Tap("ForceBattleJoinView/Strategy/1");
+            Tap("ForceBattleJoinView/Strategy/Btn_Join");
+            Assert.Contains("Spend 10 gold on this strategy?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            RunUntil(() => Labels("PopView").Contains("Not enough gold. Recharge now?"));
+            Assert.Empty(Requests("unionRvRJoin"));
+            Tap("PopView/DialogPop/btnCancel");
+
+            Tap("ForceBattleJoinView/Strategy/0");
+            Tap("ForceBattleJoinView/Strategy/Btn_Join");
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("type=0, team=[{headerCid=1001, charList=[1001]}]", WaitRequest("unionRvRJoin"));
+            RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
+            Assert.Contains("Your guild joined the war.", Labels("PopView"));
+            Tap("ForceBattleView/Bg/Btn_Exit", 30);
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            Tap("ForceView/Info/RightOp/Grid/Forcebattle", 30);
+            // Joined: the fight tab asks for the own team and shows its members.
+            Assert.Contains("data=-1", WaitRequest("unionRvRGetTeam"));
+            Assert.Contains("Bob", Labels("ForceBattleView"));
+            Assert.Contains("Lv.10", Labels("ForceBattleView"));
+
+            Tap("ForceBattleView/Bg/Fight/Team/Btn_Array", 30);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleArrayView>());
+            Tap("ForceBattleArrayView/btnSelect", 30);
+            WaitRequest("unionRvRShowHeros");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleSelectHeroView>());
+            Tap("ForceBattleSelectHeroView/HeroPanel/HerosAll/00000/0", 30);
+            Assert.Contains("data=10005", WaitRequest("unionRvRGetHeros"));
+            RunUntil(() => Labels("ForceBattleSelectHeroView").Contains("Power:550"));
+            Tap("ForceBattleSelectHeroView/HeroPanel/HerosAll/00001/Scroll View/Grid/SpecHero(Clone)");
+            Tap("ForceBattleSelectHeroView/btnSure", 30);
+            // Bob's Spearman (power 550) takes the Spearman's place beside his Rider (500).
+            Assert.Contains("1050", Labels("ForceBattleArrayView"));
+            Assert.Contains("Lv:9", Labels("ForceBattleArrayView"));
+            Tap("ForceBattleArrayView/btnCloseEx", 30);
+            Assert.Contains("cid=1001, heros=[{cid=1002, heroId=201, pos=2}, {cid=1002, heroId=202, pos=1}]", WaitRequest("unionRvRJoinHero"));
+            RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleArrayView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
     }
 }
