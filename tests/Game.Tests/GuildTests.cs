@@ -226,5 +226,38 @@ namespace Game.Tests
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleArrayView>());
             Assert.Empty(PlayerLoop.Exceptions);
         }
+
+        [Fact]
+        public void GuildDungeonTeamRoomAndSpoils()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            TapBuilding(1000, 200);
+            WaitRequest("unionPveEnter");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceFubenView>());
+            // The leader's chapter page centres on chapter 1: its name, boss, hp against the Monster row, the team.
+            Assert.Contains("data=1", WaitRequest("selUnionChap"));
+            RunUntil(() => Labels("ForceFubenView").Contains("Old Fort"));
+            var room = Labels("ForceFubenView");
+            Assert.Contains("Bandit Chief", room);
+            Assert.Contains("5000 / 500", room);
+            Assert.Contains("Tries left: 2", room);
+            Assert.Contains("Bob", room);
+            Assert.Contains(room, l => l.EndsWith("Aria's team cleared Old Fort with 3 stars: Aria+Bob."));
+
+            // The spoils: the leader queues for the Awakening Stones; no share is left to give out.
+            Tap("ForceFubenView/mid/btnStore", 30);
+            WaitRequest("unionItems");
+            RunUntil(() => Labels("ForceAllocView").Contains("Awakening Stone"));
+            Assert.Contains("20:00", Labels("ForceAllocView"));
+            Tap("ForceAllocView/Right/btnGrid/btnRequest", 30);
+            Assert.Contains("key=2, value=70020", WaitRequest("reqUnionItem"));
+            RunUntil(() => Labels("ForceAllocView").Contains("My place: 3"));
+            Tap("ForceAllocView/Right/btnGrid/btnAlloc", 30);
+            Assert.Contains("No shares left to give out.", Labels("PopView"));
+            Assert.Empty(Requests("unionMember"));
+            Assert.Empty(Requests("allotUnionItem"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
     }
 }
