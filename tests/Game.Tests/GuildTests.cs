@@ -88,6 +88,7 @@ namespace Game.Tests
             Assert.Contains("Remove Bob from the guild?", Labels("PopView"));
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("data=1002", WaitRequest("kickUnion"));
+            RunUntil(() => Labels("PopView").Contains("The member was removed."));
             Tap("ForceView/MemberHall/GridButton/Btn_Examine");
             WaitRequest("examineList");
             RunUntil(() => Labels("ForceView").Contains("Cara"));
@@ -101,6 +102,7 @@ namespace Game.Tests
             Assert.True(UICamera.Type("ForceView/EmperorList/Input_Annoucement", "Welcome"));
             Tap("ForceView/EmperorList/Btn_Exit");
             Assert.Contains("data=Welcome", WaitRequest("unionNotice"));
+            RunUntil(() => Labels("PopView").Contains("The notice was changed."));
 
             // The altar: three worships a day.
             TapBuilding(200, 200);
