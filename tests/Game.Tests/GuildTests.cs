@@ -230,7 +230,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GuildDungeonTeamRoomAndSpoils()
+        public void GuildDungeonTeamRoomSpoilsAndScene()
         {
             EnterCity("guild.json");
             Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
@@ -259,6 +259,16 @@ namespace Game.Tests
             Assert.Contains("No shares left to give out.", Labels("PopView"));
             Assert.Empty(Requests("unionMember"));
             Assert.Empty(Requests("allotUnionItem"));
+            Tap("ForceAllocView/btnClose");
+
+            // The leader opens the chapter: the dungeon scene with its boss at half its hp and the team's time.
+            Tap("ForceFubenView/bottom/btnFight", 30);
+            Assert.Contains("data=1", WaitRequest("openUnionPve"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceFBPrepareView>());
+            var scene = Labels("ForceFBPrepareView");
+            Assert.Contains("Bandit Chief", scene);
+            Assert.Contains("50%", scene);
+            Assert.Contains(scene, l => l.StartsWith("09:"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
