@@ -1,7 +1,7 @@
 // The player: does the engine's part for the client. It lays out the boot scene (the UI camera and the object with
 // GameMain), runs frames in real time and reads commands from standard input, one a line:
-//   tap <path> [@x,y]    taps the active object at a hierarchy path (e.g. LoginView/BtnLogin), touched at the screen
-//                        point given (for a widget that reads where it is touched, e.g. tap ForceView/BgColor @200,500)
+//   tap <path> [@x,y]    taps the active object at a hierarchy path (e.g. LoginView/BtnLogin), with the finger at
+//                        its centre or at the screen point x,y (pixels of the 1280 x 720 screen, from the lower left)
 //   type <path> <text>   types text into the input at (or under) a path
 //   touch <path> [@x,y,z] [x2]  touches a scene object at a hierarchy path as a finger on the screen would (a
 //                        FingerGestures tap whose ray hits it at its position, or at the world point given; x2 taps
@@ -121,15 +121,14 @@ public static class Program
                 if (parts.Length < 2) break;
                 string tapPath = line.Substring(4).Trim();
                 int at = tapPath.LastIndexOf(" @");
-                bool tapped;
-                if (at > 0)
+                if (at > 0 && tapPath.Substring(at + 2).Split(',').Length == 2)
                 {
                     float[] xy = tapPath.Substring(at + 2).Split(',').Select(f => float.Parse(f, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-                    tapPath = tapPath.Substring(0, at);
-                    tapped = UICamera.Tap(tapPath, new Vector2(xy[0], xy[1]));
+                    tapPath = tapPath.Substring(0, at).Trim();
+                    Console.WriteLine(UICamera.Tap(tapPath, new Vector2(xy[0], xy[1])) ? "> tapped " + tapPath : "> no active object at " + tapPath);
+                    return 0;
                 }
-                else tapped = UICamera.Tap(tapPath);
-                Console.WriteLine(tapped ? "> tapped " + tapPath : "> no active object at " + tapPath);
+                Console.WriteLine(UICamera.Tap(tapPath) ? "> tapped " + tapPath : "> no active object at " + tapPath);
                 return 0;
             case "touch":
                 if (parts.Length < 2) break;
@@ -148,7 +147,7 @@ public static class Program
             case "quit":
                 return -1;
         }
-        Console.WriteLine("> unknown command: " + line + " (tap <path> [@x,y] | type <path> <text> | touch <path> [@x,y,z] [x2] | wait <frames> | screen | quit)");
+        Console.WriteLine("> unknown command: " + line + " (tap <path> | type <path> <text> | touch <path> [@x,y,z] [x2] | wait <frames> | screen | quit)");
         return 0;
     }
 
