@@ -106,12 +106,14 @@ namespace Game.Tests
             Tap("MainUI/bottomLeftObject/showGrid/btnShop");
             Assert.Single(Requests("shopGet"));
             Tap("PopView/DialogPop/btnSure");
-            RunUntil(() => Requests("shopGet").Count == 2);
+            RunUntil(() => Requests("shopGet").Count == 2 && GUIManager.Instance.IsViewEnabled<StoreView>());
             Assert.Contains("reLogin=1", Requests("pspLogin").Last());
             Assert.Contains("data=1", Requests("shopGet").Last());
             Assert.True(GameMain.Instance.IsGameState<GameCity>());
-            Assert.True(GUIManager.Instance.IsViewEnabled<MainUI>());
+            Assert.Contains("200", Labels("StoreView"));
+            Assert.Contains("Aria", Labels("UnitHeadView"));
             Assert.DoesNotContain("The connection to the server was lost.", Labels("PopView"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         /// <summary>Job 2: register, forgot password and CD key post what was typed and show the reply's message; a short account is refused.</summary>
@@ -169,10 +171,10 @@ namespace Game.Tests
         {
             Boot("account_create.json");
             LogIn("alice", "secret1");
-            RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
-            PlayerLoop.RunFrames(150);
-            Tap("CreateRoleView/PlayerGrid/4", 150);
-            RunUntil(() => GUIManager.Instance.IsViewEnabled<CreateRoleView>());
+            // The view hides while a portrait's entrance plays, once on arrival and again after the pick.
+            WaitCreateRoleView();
+            Tap("CreateRoleView/PlayerGrid/4");
+            WaitCreateRoleView();
             Assert.True(UICamera.Type("CreateRoleView/InputName", "Mira Rose Lee"));
             Tap("CreateRoleView/BtnEnterGame", 30);
             Assert.Contains("This name is too long.", Labels("PopView"));
@@ -186,6 +188,13 @@ namespace Game.Tests
             Assert.Contains("Mira", Labels("UnitHeadView"));
             Assert.Contains("12", Labels("MainUI"));
             Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        /// <summary>Runs frames until CreateRoleView shows and stays for a second (no entrance is playing).</summary>
+        static void WaitCreateRoleView()
+        {
+            int shown = 0;
+            RunUntil(() => (shown = GUIManager.Instance.IsViewEnabled<CreateRoleView>() ? shown + 1 : 0) > 30);
         }
 
         /// <summary>Job 57: settings keep a toggle, the share card shows the player and shareFaceBook goes out, Back to login returns to the login view.</summary>
@@ -236,17 +245,22 @@ namespace Game.Tests
             {
                 Start(Path.Combine(served, "account_update.json"));
                 ResourcesUpdater updater = GameObject.Find("GameMain").GetComponent<ResourcesUpdater>();
-                RunUntil(() => updater.UpdateTotalNumber == 1 && m_Server.RequestLog.Any(l => l == "http GET /res/ResVersion.xml"));
+                int prompts = 0;
+                ResourcesUpdater.ErrorState? refused = null;
+                updater.CheckUpdateEvent += state => { if (state == ResourcesUpdater.ResState.NeedUpdate) prompts++; };
+                updater.UpdateErrorEvent += error => refused = error;
+                RunUntil(() => prompts == 1 && updater.UpdateTotalNumber == 1);
                 string local = Path.Combine(Application.persistentDataPath, "QuaberexRes", "Config", id + ".w");
                 byte[] shipped = File.ReadAllBytes(local);
 
                 Tap("PreUpdateView/UpdateGroup/BtnSure");
-                RunUntil(() => UICamera.Find("PreUpdateView/PopGroup") != null && m_Server.RequestLog.Contains("http GET /res/Config/" + id + ".w"));
+                RunUntil(() => refused == ResourcesUpdater.ErrorState.FileMD5InValid && UICamera.Find("PreUpdateView/PopGroup") != null);
+                Assert.Single(m_Server.RequestLog, l => l == "http GET /res/Config/" + id + ".w");
                 Assert.Equal(shipped, File.ReadAllBytes(local));
 
                 File.WriteAllBytes(bundle, good);
                 Tap("PreUpdateView/PopGroup/BtnSure");
-                RunUntil(() => updater.UpdateTotalNumber == 1 && UICamera.Find("PreUpdateView/PopGroup") == null);
+                RunUntil(() => prompts == 2 && UICamera.Find("PreUpdateView/PopGroup") == null);
                 Tap("PreUpdateView/UpdateGroup/BtnSure");
                 RunUntil(() => GUIManager.Instance.IsViewEnabled<LoginView>());
                 Assert.Equal(2, m_Server.RequestLog.Count(l => l == "http GET /res/Config/" + id + ".w"));

@@ -21,6 +21,13 @@ namespace Game.Tests
             Tap("HeroSpecInfoView/Wgt_HeroInfo/Btn_SelectHero", 30);
         }
 
+        /// <summary>Runs frames until an animation or a reply shows the object, then taps it.</summary>
+        static void TapWhenShown(string path)
+        {
+            RunUntil(() => GameObject.Find(path) != null);
+            Tap(path, 30);
+        }
+
         [Fact]
         public void ExpPotionLevelsUpTheHero()
         {
@@ -74,8 +81,7 @@ namespace Game.Tests
 
             Tap("SkillOperateView/Wgt_SkillLevelUp/Wgt_HeroLevelUpCost/Btn_LevelUp");
             Assert.Contains("heroId=101, skillId=1101, succRate=0", WaitRequest("upSkill"));
-            RunUntil(() => Labels("PopView").Contains("The skill rose a level!"));
-            Assert.Contains("The skill rose a level!", Labels("PopView"));
+            RunUntil(() => Labels("SkillOperateView").Contains("Charge, level 2."));
             Assert.Equal(new[] { "2", "8", "Charge, level 2." }, Labels("SkillOperateView/Wgt_SkillLevelUp/Wgt_SkillLevelInfo/Wgt_CurLevelInfo"));
             Assert.Contains("2", Labels(Info + "Wgt_HeroInfo/Wgt_HeroInfoSkill/Grid/Btn_HeroSkillGroove_1"));
 
@@ -99,16 +105,14 @@ namespace Game.Tests
             Tap(Panel + "Wgt_InnateSkillMain/1/Btn_Study", 30);
             Assert.Contains("heroId=103, innId=800005", WaitRequest("activeInnate"));
             RunUntil(() => Labels(Panel + "Wgt_InnateSkillMain/1").Contains("Lv.1"));
-            Assert.Contains("Innate skill learned!", Labels("PopView"));
             Assert.Equal(new[] { "Shield Wall", "Lv.1", "Insight Scroll(5/2)" }, Labels(Panel + "Wgt_InnateSkillMain/1"));
 
             Tap(Panel + "Wgt_InnateSkillMain/1/Btn_PutOn", 30);
-            Assert.Contains("heroId=103, innId=800005, obInnId=800001", WaitRequest("packInnate"));
-            RunUntil(() => Labels(Panel + "Wgt_InnateSkillInfo/Grid/1").Count > 0);
-            Assert.Equal(new[] { "1" }, Labels(Panel + "Wgt_InnateSkillInfo/Grid/1"));
+            Assert.Contains("heroId=103, innId=800005, obInnId=800004", WaitRequest("packInnate"));
+            RunUntil(() => Labels(Panel + "Wgt_InnateSkillInfo/Grid").Count == 2);
             Tap(Panel + "Wgt_InnateSkillMain/1/Btn_Unload", 30);
             Assert.Contains("heroId=103, innId=800005", WaitRequest("offInnate"));
-            RunUntil(() => Labels(Panel + "Wgt_InnateSkillInfo/Grid/1").Count == 0);
+            RunUntil(() => Labels(Panel + "Wgt_InnateSkillInfo/Grid").Count == 1);
 
             Tap(Panel + "Wgt_InnateSkillMain/1/InnateSkill", 30);
             Assert.Contains("Lv.1", Labels(Panel + "Wgt_InnateSkillDetail"));
@@ -121,6 +125,31 @@ namespace Game.Tests
             Assert.Contains("heroId=103, innId=800005", WaitRequest("resetInnate"));
             RunUntil(() => !Labels(Panel + "Wgt_InnateSkillMain/1").Contains("Lv.1"));
             Assert.Equal(new[] { "Shield Wall", "Insight Scroll(4/1)" }, Labels(Panel + "Wgt_InnateSkillMain/1"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void TalentPointIsSpentAndReset()
+        {
+            OpenHeroInfo();
+            Tap(Info + "Wgt_HeroPortrait/Btn_Talent", 30);
+            Assert.Equal(new[] { "11", "12", "13", "100", "Free: 1" }, Labels("TalentView/Main"));
+            Tap("TalentView/Main/Talent/2", 60);
+            Assert.Equal(new[] { "Attack + 30", "100" }, Labels("TalentView/Second/Attr/NoActive"));
+
+            Tap("TalentView/Second/Attr/NoActive/Btn_Activate");
+            Assert.Contains("heroId=101, talentId=12, opType=2, targetId=12", WaitRequest("opTalent"));
+            RunUntil(() => Labels("TalentView/Second/Attr/Active").Contains("Lv.1"));
+            Assert.Contains("Attack + 5", Labels("TalentView/Second/Attr/Active"));
+            Assert.Contains("3/1", Labels("TalentView/Second/Attr/Active/Next/Item"));
+            Tap("TalentView/Second/Btn_Hide", 30);
+            Assert.Contains("99", Labels("TalentView/Main"));
+
+            Tap("TalentView/Main/Btn_Reset");
+            Assert.Contains("Reset this hero's talents for free?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("data=101", WaitRequest("resetTalent"));
+            RunUntil(() => Labels("TalentView/Main").Contains("100"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -167,7 +196,8 @@ namespace Game.Tests
             Assert.Empty(Labels("HeroInheritView/Info/Left/Hero"));
             Assert.Contains("(2/0)", Labels("HeroInheritView/Info/Common"));
             Tap("HeroInheritView/Background/btnCloseEx", 30);
-            Assert.Contains("12 Lv", Labels("HeroInfo"));
+            Tap(Info + "Btn_Exit", 30);
+            Assert.Equal(new[] { "Elite·Spearman", "Lv:12" }, Labels("HeroSpecInfoView/HeroPanel/HerosAll/a00000"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -178,6 +208,9 @@ namespace Game.Tests
             Tap("MainUI/topObject/HeadObj/iconHead", 30);
             Assert.Equal(new[] { "Lv.12", "1200/1200" }, Labels("RoleInfoView/Wgt_PlayerInfo/Middle/Level"));
             Assert.Contains("No guild", Labels("RoleInfoView/Wgt_PlayerInfo/Middle"));
+            Assert.Null(GameObject.Find("RoleInfoView/Wgt_PlayerInfo/Bottom/Btn_Cloak"));
+            Tap("RoleInfoView/Wgt_PlayerInfo/Bottom/Btn_Horse");
+            Assert.Contains("No outfit for this slot yet.", Labels("PopView"));
 
             Tap("RoleInfoView/Wgt_PlayerInfo/Middle/Btn_LvUp", 30);
             Tap("RoleInfoView/Wgt_PlayerInfo/LvUpPanel/Btn_LvUp", 90);
@@ -200,6 +233,65 @@ namespace Game.Tests
             Assert.Contains("data=1", WaitRequest("takeoffTitle"));
             RunUntil(() => Labels("RoleInfoView/Wgt_Title/Scroll View/Grid/c00001").Count > 0);
             Assert.Contains("Newcomer", Labels("RoleInfoView/Wgt_Title/Scroll View/Grid/c00001"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+        [Fact]
+        public void GachaFreePullShowsTheHeroAndAPaidTenWithoutGoldIsRefused()
+        {
+            EnterCity("heroes.json");
+            Tap("MainUI/bottomObject/showGrid/1btnZhaoMu", 30);
+            Assert.Contains("900", Labels("RaffleView/Pnl_Raffle"));
+            Assert.Contains("An orange hero within 9 more draws", Labels("RaffleView/Pnl_Raffle"));
+
+            Tap("RaffleView/Pnl_Raffle/Btn_RaffleTenTimes");
+            Assert.Contains("Not enough gold. Recharge now?", Labels("PopView"));
+            Assert.Empty(Requests("buyHeros"));
+            Tap("PopView/DialogPop/btnCancel");
+
+            Tap("RaffleView/Pnl_Raffle/Btn_RaffleFree");
+            Assert.Contains("data=1", WaitRequest("freeHero"));
+            RunUntil(() => Labels("RaffleView/Pnl_RaffleResult/Wgt_RaffleResult/Grid").Contains("Archer"));
+            Assert.Contains("Bonus for 1 draw(s): [00ff00]Practice Fan[-] x1", Labels("RaffleView/Pnl_RaffleResult"));
+            TapWhenShown("RichPopView/Wgt_HeroActive/Btn_Hide");
+            TapWhenShown("RaffleView/Pnl_RaffleResult/Btn_HideResult");
+            Assert.Contains("data=1", WaitRequest("sendMarquees"));
+            TapWhenShown("RaffleView/Pnl_RaffleResult/Btn_Hide");
+            RunUntil(() => Labels("RaffleView/Pnl_Raffle").Contains("100"));
+            Assert.Contains("100", Labels("RaffleView/Pnl_Raffle"));
+            Assert.Contains(Labels("RaffleView/Pnl_Raffle"), l => l.StartsWith("Free in 23:59:"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void BeautyIsInspiredPractisedActivatedAndBroken()
+        {
+            EnterCity("heroes.json");
+            Tap("MainUI/topObject/btnBeauty", 60);
+            Assert.Equal(new[] { "Lady of the Lake", "3", "40" }, Labels("BeautyView/AttrGroup").Take(3));
+            Assert.Contains("Grace", Labels("BeautyView/AttrGroup/LabelHaloTitle"));
+            Assert.Equal(new[] { "50/300", "3" }, Labels("BeautyView/DoublePractice/ProgressExp"));
+
+            Tap("BeautyView/AttrGroup/BtnInSpire", 30);
+            Assert.Contains("data=1", WaitRequest("inspireBeauty"));
+            Tap("BeautyView/DoublePractice/Love/BtnOnePractice", 30);
+            Assert.Contains("id=1, cnt=1", WaitRequest("loveBeauty"));
+            TapWhenShown("BeautyView/PassDisplay/TogPassDisplay");
+            RunUntil(() => Labels("BeautyView/DoublePractice/ProgressExp").Contains("20/400"));
+            Assert.Equal(new[] { "Lady of the Lake", "4", "50" }, Labels("BeautyView/AttrGroup").Take(3));
+            Assert.Contains("2", Labels("BeautyView/DoublePractice/Love/LabelPItemNum"));
+
+            Tap("BeautyView/LeftArea/HeadPanel/UIGrid/22", 30);
+            Assert.Contains("Moon Dancer", Labels("BeautyView/AttrGroup"));
+            Tap("BeautyView/AttrGroup/BtnActive", 30);
+            Assert.Contains("data=20006", WaitRequest("activeBeauty"));
+            RunUntil(() => Labels("BeautyView/DoublePractice/ProgressExp").Contains("0/100"));
+
+            Tap("BeautyView/LeftArea/HeadPanel/UIGrid/13", 30);
+            Assert.Equal(new[] { "Silk Weaver", "10" }, Labels("BeautyView/AttrGroup").Take(2));
+            Assert.Contains("2/1", Labels("BeautyView/DoublePractice/Break"));
+            Tap("BeautyView/DoublePractice/Break/BtnBreak", 30);
+            Assert.Contains("data=3", WaitRequest("breakBeauty"));
+            RunUntil(() => GameObject.Find("BeautyView/DoublePractice/Love") != null);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }

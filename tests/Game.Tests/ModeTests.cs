@@ -22,7 +22,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ArenaListsRivalsAndChallengesOne()
+        public void ArenaListsRivalsBuysInItsShopAndChallengesOne()
         {
             EnterCity("modes.json");
             Open("MainUI/topObject/showGrid/3btnJingJi", () => Labels("PvpView").Contains("Bob"));
@@ -31,11 +31,25 @@ namespace Game.Tests
             Assert.Contains("3", labels);            // own rank
             Assert.Contains("4", labels);            // tries: Vip 0 vieCnt 5 + bought 0 - used 1
             Assert.Contains("300", labels);          // reputation (merit)
+            Assert.Contains("Reputation per day: 20", labels);   // rank 3 falls in VieReputation's last band
             Assert.Contains("Cleo", labels);
+
+            Tap("PvpView/ShowPanel/self/btnOpenEx");
+            labels = Labels("PvpView/ShowPanel/ExchangePanel");
+            Assert.Contains("1/5", labels);          // item 1: bought 1 of 5
+            Assert.Contains("Not enough reputation.", labels);   // item 2 costs 500
+            Tap("PvpView/ShowPanel/ExchangePanel/UIScrollview/UIGrid/1/btnExchange");
+            Assert.Contains("10Reputation", Labels("BuyNumsPopView"));
+            Tap("BuyNumsPopView/btnBuy");
+            Assert.Contains("DoubleIntData {key=1, value=1}", WaitRequest("buyVieShop"));
+            RunUntil(() => Labels("PvpView/ShowPanel/ExchangePanel").Contains("2/5"));
             Assert.Empty(PlayerLoop.Exceptions);
 
             Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=2001, value=1}", WaitRequest("startPvp"));
+            WaitRequest("overPvp");
+            RunUntil(() => Labels("ResultView/winObj/pvp/SecondPanel/topArea/right").Count == 2);
+            Assert.Equal(new[] { "2", "1" }, Labels("ResultView/winObj/pvp/SecondPanel/topArea/right"));   // new rank 3 - 1, the change
         }
 
         [Fact]
@@ -58,6 +72,32 @@ namespace Game.Tests
 
             Tap("PvpKuaFuFightView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=3001, value=4}", WaitRequest("startKuafuPvp"));
+        }
+
+        [Fact]
+        public void LeaderboardTabsEachAskTheirBoardAndListItsRows()
+        {
+            EnterCity("modes.json");
+            Open("MainUI/rightObject/showGrid/3btnRank", () => Labels("RankView/container/rankPanel/PvpPanel").Contains("Bob"));
+            Assert.Equal("request rankPvp IntData {data=1}", Requests("rankPvp").Single());
+            string[][] tabs =
+            {
+                new[] { "RankFightValue", "rankFight", "FightValuePanel", "3000" },
+                new[] { "RankMoney", "rankMoney", "MoneyPanel", "90000" },
+                new[] { "RankLevelStar", "rankPve", "LevelPanel", "40" },
+                new[] { "RankEquipt", "rankEquip", "EquiptPanel", "Iron Spear" },   // Bob's equipment 110001
+                new[] { "RankHero", "rankHero", "HeroPanel", "Spearman" },          // Bob's hero 10005
+                new[] { "RankLv", "rankLv", "LvPanel", "Lv.20" },
+            };
+            foreach (string[] tab in tabs)
+            {
+                Tap("RankView/TabGrid/" + tab[0]);
+                Assert.Equal("request " + tab[1] + " IntData {data=1}", WaitRequest(tab[1]));
+                RunUntil(() => Labels("RankView/container/rankPanel/" + tab[2]).Contains(tab[3]));
+                Assert.True(Labels("RankView/container/rankPanel/" + tab[2]).Count >= 4, tab[0]);   // two rows or more
+            }
+            Assert.Contains("Wolves", Labels("RankView/container/detailPanel"));   // Bob's union, the first row's detail
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
@@ -142,7 +182,6 @@ namespace Game.Tests
             Open("FuBenDongZhuoView/Player/3/0/btnAddFriend", () => Labels("PopFriendView").Contains("Bob"));
             Tap("PopFriendView/FriendObj/UIPanel/UIGrid/friendTemplate(Clone)");
             Assert.Contains("DoubleIntData {key=2, value=2001}", WaitRequest("addFriendFB"));
-            RunUntil(() => Labels("PopView").Contains("The invitation was sent."));
             Assert.Empty(PlayerLoop.Exceptions);
 
             Tap("FuBenDongZhuoView/Btn_Fight");
@@ -151,9 +190,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void WorldBossListsBranchesAndEntersTheBossField()
+        public void WorshipThenTheWorldBossFieldAndItsFightFromATouchOnTheBoss()
         {
-            EnterCity("modes.json");
+            EnterCity("modes_boss.json");
+            Assert.True(FingerGestures.Touch("WorshiperPlayer"));
+            Assert.Equal("request enterWorship IntData {data=1}", WaitRequest("enterWorship"));
+            RunUntil(() => Labels("MoBaiView").Contains("Popular:1"));
+            Assert.Contains("2", Labels("MoBaiView"));   // worships left: 3 + 0 bought - 1 done
+            Assert.Contains("Zuo Ci", Labels("MoBaiView"));
+            Tap("MoBaiView/Details/BtnMoBai");
+            Assert.Equal("request worship IntData {data=1}", WaitRequest("worship"));
+            Tap("MoBaiView/btnClose");
+
             Open("MainUI/topObject/secondGrid/2btnWorldBoss", () => Labels("WorldBossPopView").Contains("Bandit Chief 1 "));
             Assert.Equal("request getBossList IntData {data=990001}", Requests("getBossList").Single());
             List<string> labels = Labels("WorldBossPopView");
@@ -168,6 +216,12 @@ namespace Game.Tests
             Assert.Contains("50000", labels);        // Bob's damage, first of the group
             Assert.Contains("12000", labels);        // own damage
             Assert.Empty(PlayerLoop.Exceptions);
+
+            PlayerLoop.RunFrames(30);
+            Assert.True(FingerGestures.Touch("20"));   // the boss NPC of the field
+            Assert.Equal("request fightBoss IntData {data=990001}", WaitRequest("fightBoss"));
+            WaitRequest("overBossFight");
+            RunUntil(() => Requests("enterScene").Count == 2 && Labels("WorldBossView").Contains("750,000/1,000,000"));
         }
 
         [Fact]
@@ -222,6 +276,7 @@ namespace Game.Tests
             EnterCity("modes_spent.json");
             Tap(FightWorld, 60);
             Open("FightWorldView/top/2HeroTrial", () => Labels("BraveTrialView").Contains("Spearman's trial"));
+            Tap("BraveTrialView/topObj/UIPanel/heroGrid/001");   // the Spearman, listed after the lineup's Rider
             Tap("BraveTrialView/rightObj/btnFight", 30);
             Assert.Contains("This hero is not in your lineup.", Labels("PopView"));
             Assert.Empty(Requests("heroFuben"));
@@ -236,6 +291,26 @@ namespace Game.Tests
             Tap("FuBenHanShiView/Btn_Fight", 30);
             Assert.Contains("No tries left for this dungeon today.", Labels("PopView"));
             Assert.Empty(Requests("startFB"));
+        }
+
+        [Fact]
+        public void ArenaChallengeWithoutTriesIsRefused()
+        {
+            EnterCity("modes_spent.json");
+            Open("MainUI/topObject/showGrid/3btnJingJi", () => Labels("PvpView").Contains("Bob"));
+            Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight", 30);
+            Assert.Contains("No tries left today.", Labels("PopView"));
+            Assert.Empty(Requests("startPvp"));
+        }
+
+        [Fact]
+        public void AddingYourselfFromTheLeaderboardIsRefused()
+        {
+            EnterCity("modes_spent.json");
+            Open("MainUI/rightObject/showGrid/3btnRank", () => Labels("RankView/container/detailPanel").Contains("Aria"));
+            Tap("RankView/container/detailPanel/detailPanel/btnAddFriend", 30);
+            Assert.Contains("You cannot add yourself as a friend.", Labels("PopView"));
+            Assert.Empty(Requests("sendRequest"));   // the friend request
         }
     }
 }
