@@ -61,5 +61,215 @@ namespace Game.Tests
             RunUntil(() => Labels("PopView").Contains("The guild rose a level."));
             Assert.Empty(PlayerLoop.Exceptions);
         }
+
+        /// <summary>Taps ForceView's colour map at a screen point (1280 x 720): the building under it opens.</summary>
+        static void TapBuilding(float x, float y)
+        {
+            Assert.True(UICamera.Tap("ForceView/BgColor", new Vector2(x, y)));
+            PlayerLoop.RunFrames(10);
+        }
+
+        [Fact]
+        public void GuildBuildingsAndShop()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+
+            // The member hall: Aria online, Bob an hour away; Bob's info, his removal, the applications.
+            TapBuilding(200, 500);
+            WaitRequest("unionMember");
+            RunUntil(() => Labels("ForceView").Contains("Bob"));
+            Assert.Contains("1/2", Labels("ForceView"));
+            Assert.Contains("1 h ago", Labels("ForceView"));
+            Tap("ForceView/MemberHall/Scroll View/Grid/template(Clone)");
+            Assert.Contains("data=1001", WaitRequest("memberInfoUnion"));
+            RunUntil(() => Labels("ForceView").Contains("Spearman"));
+            Tap("ForceView/MemberInfo/Info/Btns/Btn_Dismassal");
+            Assert.Contains("Remove Bob from the guild?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("data=1002", WaitRequest("kickUnion"));
+            RunUntil(() => Labels("PopView").Contains("The member was removed."));
+            Tap("ForceView/MemberHall/GridButton/Btn_Examine");
+            WaitRequest("examineList");
+            RunUntil(() => Labels("ForceView").Contains("Cara"));
+            Tap("ForceView/ExamineMember/Scroll View/Grid/template(Clone)/Btn_Pass");
+            Assert.Contains("type=1, list=[1003]", WaitRequest("examineMember"));
+
+            // The events, newest first, and the notice.
+            TapBuilding(640, 500);
+            WaitRequest("unionEventList");
+            RunUntil(() => Labels("ForceView").Any(l => l.Contains("Aria donated 10 gold.")));
+            Assert.True(UICamera.Type("ForceView/EmperorList/Input_Annoucement", "Welcome"));
+            Tap("ForceView/EmperorList/Btn_Exit");
+            Assert.Contains("data=Welcome", WaitRequest("unionNotice"));
+            RunUntil(() => Labels("PopView").Contains("The notice was changed."));
+
+            // The altar: three worships a day.
+            TapBuilding(200, 200);
+            Assert.Contains("Tries left: 3/3", Labels("ForceView"));
+            Tap("ForceView/Altar/Btn_Worship");
+            WaitRequest("worshipUnion");
+
+            // The shop: 50 contribution buys the first goods for 10.
+            TapBuilding(640, 200);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceExchangeView>());
+            var shop = Labels("ForceExchangeView");
+            Assert.Contains("50", shop);
+            Assert.Contains("10", shop);
+            Tap("ForceExchangeView/UIScrollview/UIGrid/template(Clone)/Btn_Exchange");
+            Assert.Contains("key=1, value=1", WaitRequest("buyShopUnion"));
+            RunUntil(() => Labels("ForceExchangeView").Contains("40"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void GuildBossIsSummonedAndFought()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            // The guild has no faith: the summon is refused and nothing is sent.
+            Tap("ForceView/Info/RightOp/Grid/Boss", 30);
+            Assert.Contains("[00ff00]Faith：[-][ff0000]0/1[-]", Labels("ForceView"));
+            Tap("ForceView/Boss/Summon/Btn_Summon");
+            Assert.Contains("Not enough faith to summon the boss.", Labels("PopView"));
+            Assert.Empty(Requests("openUnionBoss"));
+            Tap("ForceView/Boss/Btn_Exit");
+
+            // A worship at the altar brings the faith to 6.
+            TapBuilding(200, 200);
+            Tap("ForceView/Altar/Btn_Worship");
+            WaitRequest("unionFaith");
+            Tap("ForceView/Altar/Btn_Exit");
+            Tap("ForceView/Info/RightOp/Grid/Boss", 30);
+            Assert.Contains("[00ff00]Faith：[-][00ff00]6/1[-]", Labels("ForceView"));
+            Tap("ForceView/Boss/Summon/Btn_Summon");
+            RunUntil(() => Labels("PopView").Contains("Summon the guild boss?"));
+            Tap("PopView/ConfirmPop/btnOK");
+            WaitRequest("openUnionBoss");
+            RunUntil(() => Labels("ForceView").Contains("1.Aria  5000"));
+
+            Tap("ForceView/Boss/HarmRanking/Btn_Fight");
+            WaitRequest("fightUnionBoss");
+            RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).Count == 2);
+            // The boss's hp follows only the server's replies, and its damage is reported only once the result is a win:
+            // the boss outlasts the heroes, and the fight ends as a loss.
+            Assert.Equal("request overUnionBossFight IntData {data=-1}", WaitRequest("overUnionBossFight"));
+            Assert.Equal(400, FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).OfType<NetShiliBoss>().Single().GetMiliData().fHP);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            // ResultPvp: the player's level and no hero of two left.
+            Assert.Equal("12", GameObject.Find("ResultView/winObj/pvp/FirstPanel/roleObj/lvObj/Lv").GetComponent<UILabel>().text);
+            Assert.Contains("0/2", Labels("ResultView"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void GuildWarIsJoinedWithAStrategy()
+        {
+            EnterCity("guild_war.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            Tap("ForceView/Info/RightOp/Grid/Forcebattle", 30);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleView>());
+            // Not joined: the join button leads to the herald of the guild square, who opens the join view.
+            Tap("ForceBattleView/Bg/Fight/Join/Btn_Join", 30);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
+            Assert.Contains("Team 1", Labels("ForceBattleJoinView"));
+            Assert.Contains("Unlocks at guild level 4.", Labels("ForceBattleJoinView"));
+
+            // The member list (Aria, Bob): Aria, its first row, takes the first slot of team 1.
+            Tap("ForceBattleJoinView/Team/Scroll View/Grid/00001/GridPos/1/Player", 30);
+            WaitRequest("unionMember");
+            RunUntil(() => Labels("ForceBattleJoinView").Contains("Bob"));
+            Tap("ForceBattleJoinView/MemberHall/Scroll View/Grid/template(Clone)");
+            Tap("ForceBattleJoinView/MemberHall/Btn_Sure");
+            Assert.Contains("Aria", Labels("ForceBattleJoinView"));
+            Assert.Contains("Lv.12", Labels("ForceBattleJoinView"));
+            Tap("ForceBattleJoinView/Team/Btn_Join");
+            Assert.Contains("(10Gold)", Labels("ForceBattleJoinView"));
+
+            // Focus costs 10 gold; the leader has 5.
+            Tap("ForceBattleJoinView/Strategy/1");
+            Tap("ForceBattleJoinView/Strategy/Btn_Join");
+            Assert.Contains("Spend 10 gold on this strategy?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            RunUntil(() => Labels("PopView").Contains("Not enough gold. Recharge now?"));
+            Assert.Empty(Requests("unionRvRJoin"));
+            Tap("PopView/DialogPop/btnCancel");
+
+            Tap("ForceBattleJoinView/Strategy/0");
+            Tap("ForceBattleJoinView/Strategy/Btn_Join");
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("type=0, team=[{headerCid=1001, charList=[1001]}]", WaitRequest("unionRvRJoin"));
+            RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
+            Assert.Contains("Your guild joined the war.", Labels("PopView"));
+            Tap("ForceBattleView/Bg/Btn_Exit", 30);
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            Tap("ForceView/Info/RightOp/Grid/Forcebattle", 30);
+            // Joined: the fight tab asks for the own team and shows its members.
+            Assert.Contains("data=-1", WaitRequest("unionRvRGetTeam"));
+            Assert.Contains("Bob", Labels("ForceBattleView"));
+            Assert.Contains("Lv.10", Labels("ForceBattleView"));
+
+            Tap("ForceBattleView/Bg/Fight/Team/Btn_Array", 30);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleArrayView>());
+            Tap("ForceBattleArrayView/btnSelect", 30);
+            WaitRequest("unionRvRShowHeros");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleSelectHeroView>());
+            Tap("ForceBattleSelectHeroView/HeroPanel/HerosAll/00000/0", 30);
+            Assert.Contains("data=10005", WaitRequest("unionRvRGetHeros"));
+            RunUntil(() => Labels("ForceBattleSelectHeroView").Contains("Power:550"));
+            Tap("ForceBattleSelectHeroView/HeroPanel/HerosAll/00001/Scroll View/Grid/SpecHero(Clone)");
+            Tap("ForceBattleSelectHeroView/btnSure", 30);
+            // Bob's Spearman (power 550) takes the Spearman's place beside his Rider (500).
+            Assert.Contains("1050", Labels("ForceBattleArrayView"));
+            Assert.Contains("Lv:9", Labels("ForceBattleArrayView"));
+            Tap("ForceBattleArrayView/btnCloseEx", 30);
+            Assert.Contains("cid=1001, heros=[{cid=1002, heroId=201, pos=2}, {cid=1002, heroId=202, pos=1}]", WaitRequest("unionRvRJoinHero"));
+            RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleArrayView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void GuildDungeonTeamRoomSpoilsAndScene()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            TapBuilding(1000, 200);
+            WaitRequest("unionPveEnter");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceFubenView>());
+            // The leader's chapter page centres on chapter 1: its name, boss, hp against the Monster row, the team.
+            Assert.Contains("data=1", WaitRequest("selUnionChap"));
+            RunUntil(() => Labels("ForceFubenView").Contains("Old Fort"));
+            var room = Labels("ForceFubenView");
+            Assert.Contains("Bandit Chief", room);
+            Assert.Contains("5000 / 500", room);
+            Assert.Contains("Tries left: 2", room);
+            Assert.Contains("Bob", room);
+            Assert.Contains(room, l => l.EndsWith("Aria's team cleared Old Fort with 3 stars: Aria+Bob."));
+
+            // The spoils: the leader queues for the Awakening Stones; no share is left to give out.
+            Tap("ForceFubenView/mid/btnStore", 30);
+            WaitRequest("unionItems");
+            RunUntil(() => Labels("ForceAllocView").Contains("Awakening Stone"));
+            Assert.Contains("20:00", Labels("ForceAllocView"));
+            Tap("ForceAllocView/Right/btnGrid/btnRequest", 30);
+            Assert.Contains("key=2, value=70020", WaitRequest("reqUnionItem"));
+            RunUntil(() => Labels("ForceAllocView").Contains("My place: 3"));
+            Tap("ForceAllocView/Right/btnGrid/btnAlloc", 30);
+            Assert.Contains("No shares left to give out.", Labels("PopView"));
+            Assert.Empty(Requests("unionMember"));
+            Assert.Empty(Requests("allotUnionItem"));
+            Tap("ForceAllocView/btnClose");
+
+            // The leader opens the chapter: the dungeon scene with its boss at half its hp and the team's time.
+            Tap("ForceFubenView/bottom/btnFight", 30);
+            Assert.Contains("data=1", WaitRequest("openUnionPve"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceFBPrepareView>());
+            var scene = Labels("ForceFBPrepareView");
+            Assert.Contains("Bandit Chief", scene);
+            Assert.Contains("50%", scene);
+            Assert.Contains(scene, l => l.StartsWith("09:"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
     }
 }
