@@ -156,5 +156,40 @@ namespace Game.Tests
             Assert.Contains("Fatigue 5/100", Labels("BingFaView/showContent/right/tiredSlider"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
+        [Fact]
+        public void ExplorationShowsTheAreasFromTheTable()
+        {
+            EnterCity("camp.json");
+            Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
+            Tap("RoyalWorldView/btnContainer/UIGrid/3btnTanSuo", 30);
+            Assert.Contains("(Lv.10)", Labels("DiscoveryView/container/area2"));
+            Assert.Contains("(Lv.65)", Labels("DiscoveryView/container/area13"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void SnatchListsFragmentsAndRivalsAndStartsTheRaid()
+        {
+            EnterCity("camp.json");
+            Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
+            Tap("RoyalWorldView/btnContainer/UIGrid/4btnDuoBao", 30);
+            RunUntil(() => Labels("SnatchMainView/GridTog/1").Contains("Gear"));
+            Assert.Contains("Iron Spear Shard", Labels("SnatchMainView/Result/Material/0"));
+
+            Tap("SnatchMainView/Btn_RefuseFight", 30);
+            Tap("SnatchMainView/PopRefuseFight/Bg/SmallRefusePill", 30);
+            Assert.Contains("Not enough materials.", Labels("PopView"));
+            Assert.Empty(Requests("useItem"));
+
+            Tap("SnatchMainView/Result/Material/0/ItemIcon");
+            Assert.Equal("request readyRaiders DoubleIntData {key=1, value=13001}", WaitRequest("readyRaiders"));
+            RunUntil(() => Labels("SnatchView/ShowPanel/EnemyPanel").Contains("Rival A"));
+            Assert.Contains("900", Labels("SnatchView/ShowPanel/EnemyPanel"));
+            Assert.Contains("8", Labels("SnatchView/ShowPanel/Self/Lbl_TimeLeft"));
+
+            Tap("SnatchView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
+            Assert.Equal("request startRaiders IntData {data=2001}", WaitRequest("startRaiders"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
     }
 }
