@@ -108,6 +108,9 @@ namespace Game.Tests
             Tap("RoyalView/rightPanel/Panel/spChange", 30);
             Tap("RoyalView/ChooseHeroPanel/UIScrollView/heroGrid/template(Clone)");
             Assert.Equal("request setOfficial OfficialData {key=1, heroId=101}", WaitRequest("setOfficial"));
+            RunUntil(() => Labels("PopView").Contains("Health +10"));
+            Tap("RoyalView/btnClose", 30);
+            Assert.Contains(Labels("RoyalWorldView/RecordPanel"), l => l.EndsWith("] [00FFFF]Spearman+1[-] now serves as [00FF00]Captain[-]."));
             Assert.DoesNotContain(m_Server.RequestLog, l => l.StartsWith("request setOfficial OfficialData {key=2"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
@@ -129,7 +132,11 @@ namespace Game.Tests
             Tap("TrainView/teachPanel/firstTeach/expGrid/low");
             Assert.Equal("request trainingHero TrainingData {fHero=101, tHero=102, time=0, pos=1, timeType=1, exp=0}", WaitRequest("trainingHero"));
             RunUntil(() => Labels("TrainView/teachPanel/firstTeach").Contains("Exp to gain: 600"));
-            Assert.StartsWith("Time left: 0:59:", Labels("TrainView/teachPanel/firstTeach/lblTimeLeft").Single());
+            Assert.StartsWith("Time left: 0:00:", Labels("TrainView/teachPanel/firstTeach/lblTimeLeft").Single());
+
+            RunUntil(() => UICamera.Tap("TrainView/teachPanel/firstTeach/btnGetExp"));
+            Assert.Equal("request overTrain IntData {data=1}", WaitRequest("overTrain"));
+            RunUntil(() => Labels("TrainView").Any(l => l.Contains("Rider+1[-] gained 600 exp.\nNow at level 10.")));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
