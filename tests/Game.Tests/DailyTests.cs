@@ -164,13 +164,29 @@ namespace Game.Tests
             Assert.Empty(PlayerLoop.Exceptions);
         }
         [Fact]
-        public void ExplorationShowsTheAreasFromTheTable()
+        public void AreaIsExploredAndItsAwardClaimed()
         {
             EnterCity("camp.json");
             Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
             Tap("RoyalWorldView/btnContainer/UIGrid/3btnTanSuo", 30);
             Assert.Contains("(Lv.10)", Labels("DiscoveryView/container/area2"));
             Assert.Contains("(Lv.65)", Labels("DiscoveryView/container/area13"));
+
+            Tap("DiscoveryView/back");
+            Assert.Equal("request exploreRef IntData {data=2}", WaitRequest("exploreRef"));
+            RunUntil(() => Labels("DiscoveryView/FreePanel/top").Contains("Red Cliffs(Lv.10)"));
+            Assert.Contains("Cliffs Trail", Labels("DiscoveryView/FreePanel/mid/level1"));
+            Assert.Contains("01:00:00", Labels("DiscoveryView/FreePanel/mid/level1"));
+            Assert.Contains("1 Spearman", Labels("DiscoveryView/FreePanel/mid/level1/needGrid"));
+            Assert.Contains("No Cavalry", Labels("DiscoveryView/FreePanel/mid/level3/needGrid"));
+
+            Tap("DiscoveryView/FreePanel/btnFight");
+            Assert.Equal("request exploreStart ExploreMapData {distId=201, team={pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}}", WaitRequest("exploreStart"));
+            PlayerLoop.RunFrames(1200);
+            Tap("DiscoveryView/back", 30);
+            Assert.Contains("Exploration finished", Labels("DiscoveryBusyView/BusyPanel/top"));
+            Tap("DiscoveryBusyView/BusyPanel/bottom/btnGetAward");
+            Assert.Equal("request exploreAward IntData {data=201}", WaitRequest("exploreAward"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
