@@ -37,6 +37,12 @@ namespace Game.Tests
             Assert.Equal("request chapterAward IntData {data=1}", WaitRequest("chapterAward"));
             RunUntil(() => Labels("DailyView/ChapterAward/Grid/1").Contains("Claimed"));
 
+            Tap("DailyView/Tabs/Tab4", 30);
+            Assert.Contains("30", Labels("DailyView/Activeness/LabTotalActive"));
+            Assert.Contains("10/30", Labels("DailyView/Activeness/Award/ProgressActive"));
+            Tap("DailyView/Activeness/Award/ChestGroup(Clone)/Chest");
+            Assert.Equal("request awardActive IntData {data=1}", WaitRequest("awardActive"));
+
             Tap("DailyView/Tabs/Tab2", 30);
             Assert.Contains("10/20", Labels("DailyView/Achieve/AchieveTitle"));
             Assert.Contains("50%", Labels("DailyView/Achieve/AchieveTitle"));
@@ -44,6 +50,26 @@ namespace Game.Tests
             Tap("DailyView/Achieve/Achieve/UIGrid/a0001/BtnGet");
             Assert.Equal("request awardAchievement IntData {data=1}", WaitRequest("awardAchievement"));
             RunUntil(() => Labels("DailyView/Achieve/AchieveTitle").Contains("20/20"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void ReturningRewardOfTheFirstUnclaimedDayIsClaimed()
+        {
+            EnterCity("dailies.json");
+            Tap("MainUI/topObject/secondGrid/3btnRelogin", 30);
+            Assert.Contains("Logged in 3 days in a row", Labels("ReloginView/content"));
+            Assert.Contains("400", Labels("ReloginView/content/award"));
+
+            Tap("ReloginView/content/dayList/5");
+            Tap("ReloginView/btnGet");
+            Assert.Empty(Requests("reLoginAward"));
+
+            Tap("ReloginView/content/dayList/2");
+            Tap("ReloginView/btnGet");
+            Assert.Equal("request reLoginAward IntData {data=2}", WaitRequest("reLoginAward"));
+            RunUntil(() => Labels("ReloginView/content/award").Contains("600"));
+            Assert.Contains("400", Labels("PrizePopView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
