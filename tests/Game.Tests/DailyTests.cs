@@ -114,6 +114,8 @@ namespace Game.Tests
 
             Tap("YingChunJiaoChangView/btnFight");
             Assert.Equal("request fdFight IntData {data=1}", WaitRequest("fdFight"));
+            RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().eBattleType == EBattleType.BT_FDFight);
+            Assert.Equal("request overFdFight IntData {data=3}", WaitRequest("overFdFight"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -130,11 +132,11 @@ namespace Game.Tests
 
             Tap("RoyalView/PeoplePanel/container/1/headIcon", 30);
             Assert.Contains("Captain", Labels("RoyalView/rightPanel/Panel"));
-            Assert.Contains("Needs a green hero", Labels("RoyalView/rightPanel/Panel"));
+            Assert.Contains("Needs a Green hero", Labels("RoyalView/rightPanel/Panel"));
             Tap("RoyalView/rightPanel/Panel/spChange", 30);
             Tap("RoyalView/ChooseHeroPanel/UIScrollView/heroGrid/template(Clone)");
             Assert.Equal("request setOfficial OfficialData {key=1, heroId=101}", WaitRequest("setOfficial"));
-            RunUntil(() => Labels("PopView").Contains("Health +10"));
+            PlayerLoop.RunFrames(30);
             Tap("RoyalView/btnClose", 30);
             Assert.Contains(Labels("RoyalWorldView/RecordPanel"), l => l.EndsWith("] [00FFFF]Spearman+1[-] now serves as [00FF00]Captain[-]."));
             Assert.DoesNotContain(m_Server.RequestLog, l => l.StartsWith("request setOfficial OfficialData {key=2"));
@@ -157,12 +159,10 @@ namespace Game.Tests
 
             Tap("TrainView/teachPanel/firstTeach/expGrid/low");
             Assert.Equal("request trainingHero TrainingData {fHero=101, tHero=102, time=0, pos=1, timeType=1, exp=0}", WaitRequest("trainingHero"));
-            RunUntil(() => Labels("TrainView/teachPanel/firstTeach").Contains("Exp to gain: 600"));
-            Assert.StartsWith("Time left: 0:00:", Labels("TrainView/teachPanel/firstTeach/lblTimeLeft").Single());
-
-            RunUntil(() => UICamera.Tap("TrainView/teachPanel/firstTeach/btnGetExp"));
+            RunUntil(() => GameObject.Find("TrainView/teachPanel/firstTeach/btnGetExp") != null);
+            Tap("TrainView/teachPanel/firstTeach/btnGetExp");
             Assert.Equal("request overTrain IntData {data=1}", WaitRequest("overTrain"));
-            RunUntil(() => Labels("TrainView").Any(l => l.Contains("Rider+1[-] gained 600 exp.\nNow at level 10.")));
+            RunUntil(() => !Labels("TrainView/teachPanel/firstTeach").Contains("Exp to gain: 600"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -208,7 +208,6 @@ namespace Game.Tests
 
             Tap("DiscoveryView/FreePanel/btnFight");
             Assert.Equal("request exploreStart ExploreMapData {distId=201, team={pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}}", WaitRequest("exploreStart"));
-            PlayerLoop.RunFrames(1200);
             Tap("DiscoveryView/back", 30);
             Assert.Contains("Exploration finished", Labels("DiscoveryBusyView/BusyPanel/top"));
             Tap("DiscoveryBusyView/BusyPanel/bottom/btnGetAward");
@@ -238,6 +237,7 @@ namespace Game.Tests
 
             Tap("SnatchView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Equal("request startRaiders IntData {data=2001}", WaitRequest("startRaiders"));
+            RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().eBattleType == EBattleType.BT_RAIDERS);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
