@@ -22,6 +22,11 @@ namespace Game.Tests
             RunUntil(() => Labels("DailyView").Contains("1/7"));
             Assert.Contains("100", Labels("PrizePopView"));
 
+            // A make-up of a missed day costs more gold than the 5 held: the recharge prompt shows and nothing is sent.
+            Tap("DailyView/SignIn/Grid/02/btnReSign");
+            Assert.Contains("Not enough gold. Recharge now?", Labels("PopView"));
+            Assert.Empty(Requests("fillSignIn"));
+
             Tap("DailyView/Tabs/Tab1", 30);
             Assert.Contains("Daily Battles", Labels("DailyView/DailyTask/Grid/1001"));
             Assert.Contains("Claim", Labels("DailyView/DailyTask/Grid/1001"));
