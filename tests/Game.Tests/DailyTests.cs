@@ -203,7 +203,8 @@ namespace Game.Tests
             Assert.Contains("(Lv.10)", Labels("DiscoveryView/container/area2"));
             Assert.Contains("(Lv.65)", Labels("DiscoveryView/container/area13"));
 
-            Tap("DiscoveryView/back");
+            // Area 2 is the second column of the colour map's upper row.
+            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(274, 500)));
             Assert.Equal("request exploreRef IntData {data=2}", WaitRequest("exploreRef"));
             RunUntil(() => Labels("DiscoveryView/FreePanel/top").Contains("Red Cliffs(Lv.10)"));
             Assert.Contains("Cliffs Trail", Labels("DiscoveryView/FreePanel/mid/level1"));
@@ -213,7 +214,8 @@ namespace Game.Tests
 
             Tap("DiscoveryView/FreePanel/btnFight");
             Assert.Equal("request exploreStart ExploreMapData {distId=201, team={pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}}", WaitRequest("exploreStart"));
-            Tap("DiscoveryView/back", 30);
+            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(274, 500)));
+            PlayerLoop.RunFrames(30);
             Assert.Contains("Exploration finished", Labels("DiscoveryBusyView/BusyPanel/top"));
             Tap("DiscoveryBusyView/BusyPanel/bottom/btnGetAward");
             Assert.Equal("request exploreAward IntData {data=201}", WaitRequest("exploreAward"));
