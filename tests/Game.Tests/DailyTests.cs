@@ -165,6 +165,10 @@ namespace Game.Tests
             Tap("TrainView/teachPanel/firstTeach/expGrid/low");
             Assert.Equal("request trainingHero TrainingData {fHero=101, tHero=102, time=0, pos=1, timeType=1, exp=0}", WaitRequest("trainingHero"));
             RunUntil(() => GameObject.Find("TrainView/teachPanel/firstTeach/btnGetExp") != null);
+            // Both heroes are busy now: the second slot has no teacher to choose, and nothing is sent.
+            Tap("TrainView/teachPanel/secondTeach/souce", 30);
+            Assert.Contains("No hero can teach: a teacher needs a level above 1 and must be free.", Labels("PopView"));
+            Assert.Single(Requests("trainingHero"));
             Tap("TrainView/teachPanel/firstTeach/btnGetExp");
             Assert.Equal("request overTrain IntData {data=1}", WaitRequest("overTrain"));
             RunUntil(() => !Labels("TrainView/teachPanel/firstTeach").Contains("Exp to gain: 600"));
