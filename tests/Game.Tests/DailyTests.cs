@@ -218,9 +218,9 @@ namespace Game.Tests
 
             Tap("DiscoveryView/FreePanel/btnFight");
             Assert.Equal("request exploreStart ExploreMapData {distId=201, team={pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}}", WaitRequest("exploreStart"));
-            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(274, 500)));
             PlayerLoop.RunFrames(30);
-            Assert.Contains("Exploration finished", Labels("DiscoveryBusyView/BusyPanel/top"));
+            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(274, 500)));
+            RunUntil(() => Labels("DiscoveryBusyView/BusyPanel/top").Contains("Exploration finished"));
             Tap("DiscoveryBusyView/BusyPanel/bottom/btnGetAward");
             Assert.Equal("request exploreAward IntData {data=201}", WaitRequest("exploreAward"));
             Assert.Empty(PlayerLoop.Exceptions);
