@@ -121,6 +121,12 @@ namespace Game.Tests
             Assert.Equal("request fdFight IntData {data=1}", WaitRequest("fdFight"));
             RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().eBattleType == EBattleType.BT_FDFight);
             Assert.Equal("request overFdFight IntData {data=3}", WaitRequest("overFdFight"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            Assert.Contains("Exp Potion S", Labels("ResultView"));
+            Tap("ResultView/btnClose", 60);
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>());
+            PlayerLoop.RunFrames(60);
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -249,6 +255,12 @@ namespace Game.Tests
             Tap("SnatchView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Equal("request startRaiders IntData {data=2001}", WaitRequest("startRaiders"));
             RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().eBattleType == EBattleType.BT_RAIDERS);
+            Assert.Equal("request overRaiders IntData {data=3}", WaitRequest("overRaiders"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            Tap("ResultView/btnClose", 60);
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>());
+            PlayerLoop.RunFrames(60);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
