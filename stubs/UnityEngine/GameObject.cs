@@ -76,13 +76,14 @@ namespace UnityEngine
         }
 
         /// <summary>A component the code adds keeps its defaults, as in the engine; one that a placeholder's prefab
-        /// would hold (its first GetComponent) also gets its serialized fields wired, before Awake.</summary>
+        /// would hold (its first GetComponent) also gets its serialized fields wired, before Awake, and is awake even on
+        /// an object made inactive since, as the prefab's component woke when the prefab was instantiated.</summary>
         Component AddComponent(Type componentType, bool wire)
         {
             var c = (Component)Activator.CreateInstance(componentType, true);
             AttachComponent(c);
             if (wire) WirePlaceholderFields(c);
-            if (c is MonoBehaviour mb && m_InScene && activeInHierarchy) mb.DoAwakeAndEnable();
+            if (c is MonoBehaviour mb && m_InScene && (activeInHierarchy || wire)) mb.DoAwakeAndEnable();
             return c;
         }
 
@@ -104,9 +105,11 @@ namespace UnityEngine
                 foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.GetValue(c) != null) continue;
-                    if (ngui && !(typeof(UIWidget).IsAssignableFrom(f.FieldType) || typeof(UIProgressBar).IsAssignableFrom(f.FieldType))) continue;
+                    // A field NGUI declares (also one a game subclass inherits, e.g. UIPlayTween.tweenTarget) follows NGUI's rule.
+                    bool nguiField = f.DeclaringType.Assembly == typeof(GameObject).Assembly;
+                    if (nguiField && !(typeof(UIWidget).IsAssignableFrom(f.FieldType) || typeof(UIProgressBar).IsAssignableFrom(f.FieldType))) continue;
                     // NGUI's own references are made beside the hierarchy, so the children the game enumerates stay as the prefab's.
-                    GameObject target = ngui ? new GameObject(f.Name, m_InScene) { m_Placeholder = true, layer = layer } : m_Transform.Find(f.Name).gameObject;
+                    GameObject target = nguiField ? new GameObject(f.Name, m_InScene) { m_Placeholder = true, layer = layer } : m_Transform.Find(f.Name).gameObject;
                     if (f.FieldType == typeof(GameObject)) f.SetValue(c, target);
                     else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, target.GetComponent(f.FieldType));
                     else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
@@ -161,6 +164,13 @@ namespace UnityEngine
 
         public Component GetComponentInParent(Type type)
         {
+            // A component already on the object or up the chain wins, as the prefab would hold it there; only when
+            // there is none does a placeholder make one on first lookup.
+            for (Transform t = m_Transform; t != null; t = t.m_Parent)
+            {
+                Component c = t.gameObject.GetComponents(type).FirstOrDefault();
+                if (c != null) return c;
+            }
             for (Transform t = m_Transform; t != null; t = t.m_Parent)
             {
                 Component c = t.gameObject.GetComponent(type);
