@@ -22,6 +22,11 @@ namespace Game.Tests
             RunUntil(() => Labels("DailyView").Contains("1/7"));
             Assert.Contains("100", Labels("PrizePopView"));
 
+            // A make-up of a missed day costs more gold than the 5 held: the recharge prompt shows and nothing is sent.
+            Tap("DailyView/SignIn/Grid/02/btnReSign");
+            Assert.Contains("Not enough gold. Recharge now?", Labels("PopView"));
+            Assert.Empty(Requests("fillSignIn"));
+
             Tap("DailyView/Tabs/Tab1", 30);
             Assert.Contains("Daily Battles", Labels("DailyView/DailyTask/Grid/1001"));
             Assert.Contains("Claim", Labels("DailyView/DailyTask/Grid/1001"));
@@ -37,6 +42,12 @@ namespace Game.Tests
             Assert.Equal("request chapterAward IntData {data=1}", WaitRequest("chapterAward"));
             RunUntil(() => Labels("DailyView/ChapterAward/Grid/1").Contains("Claimed"));
 
+            Tap("DailyView/Tabs/Tab4", 30);
+            Assert.Contains("30", Labels("DailyView/Activeness/LabTotalActive"));
+            Assert.Contains("10/30", Labels("DailyView/Activeness/Award/ProgressActive"));
+            Tap("DailyView/Activeness/Award/ChestGroup(Clone)/Chest");
+            Assert.Equal("request awardActive IntData {data=1}", WaitRequest("awardActive"));
+
             Tap("DailyView/Tabs/Tab2", 30);
             Assert.Contains("10/20", Labels("DailyView/Achieve/AchieveTitle"));
             Assert.Contains("50%", Labels("DailyView/Achieve/AchieveTitle"));
@@ -44,6 +55,26 @@ namespace Game.Tests
             Tap("DailyView/Achieve/Achieve/UIGrid/a0001/BtnGet");
             Assert.Equal("request awardAchievement IntData {data=1}", WaitRequest("awardAchievement"));
             RunUntil(() => Labels("DailyView/Achieve/AchieveTitle").Contains("20/20"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void ReturningRewardOfTheFirstUnclaimedDayIsClaimed()
+        {
+            EnterCity("dailies.json");
+            Tap("MainUI/topObject/secondGrid/3btnRelogin", 30);
+            Assert.Contains("Logged in 3 days in a row", Labels("ReloginView/content"));
+            Assert.Contains("400", Labels("ReloginView/content/award"));
+
+            Tap("ReloginView/content/dayList/5");
+            Tap("ReloginView/btnGet");
+            Assert.Empty(Requests("reLoginAward"));
+
+            Tap("ReloginView/content/dayList/2");
+            Tap("ReloginView/btnGet");
+            Assert.Equal("request reLoginAward IntData {data=2}", WaitRequest("reLoginAward"));
+            RunUntil(() => Labels("ReloginView/content/award").Contains("600"));
+            Assert.Contains("400", Labels("PrizePopView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -88,6 +119,14 @@ namespace Game.Tests
 
             Tap("YingChunJiaoChangView/btnFight");
             Assert.Equal("request fdFight IntData {data=1}", WaitRequest("fdFight"));
+            RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().eBattleType == EBattleType.BT_FDFight);
+            Assert.Equal("request overFdFight IntData {data=3}", WaitRequest("overFdFight"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            Assert.Contains("Exp Potion S", Labels("ResultView"));
+            Tap("ResultView/btnClose", 60);
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>());
+            PlayerLoop.RunFrames(60);
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -104,10 +143,13 @@ namespace Game.Tests
 
             Tap("RoyalView/PeoplePanel/container/1/headIcon", 30);
             Assert.Contains("Captain", Labels("RoyalView/rightPanel/Panel"));
-            Assert.Contains("Needs a green hero", Labels("RoyalView/rightPanel/Panel"));
+            Assert.Contains("Needs a Green hero", Labels("RoyalView/rightPanel/Panel"));
             Tap("RoyalView/rightPanel/Panel/spChange", 30);
             Tap("RoyalView/ChooseHeroPanel/UIScrollView/heroGrid/template(Clone)");
             Assert.Equal("request setOfficial OfficialData {key=1, heroId=101}", WaitRequest("setOfficial"));
+            PlayerLoop.RunFrames(30);
+            Tap("RoyalView/btnClose", 30);
+            Assert.Contains(Labels("RoyalWorldView/RecordPanel"), l => l.EndsWith("] [00FFFF]Spearman+1[-] now serves as [00FF00]Captain[-]."));
             Assert.DoesNotContain(m_Server.RequestLog, l => l.StartsWith("request setOfficial OfficialData {key=2"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
@@ -128,8 +170,14 @@ namespace Game.Tests
 
             Tap("TrainView/teachPanel/firstTeach/expGrid/low");
             Assert.Equal("request trainingHero TrainingData {fHero=101, tHero=102, time=0, pos=1, timeType=1, exp=0}", WaitRequest("trainingHero"));
-            RunUntil(() => Labels("TrainView/teachPanel/firstTeach").Contains("Exp to gain: 600"));
-            Assert.StartsWith("Time left: 0:59:", Labels("TrainView/teachPanel/firstTeach/lblTimeLeft").Single());
+            RunUntil(() => GameObject.Find("TrainView/teachPanel/firstTeach/btnGetExp") != null);
+            // Both heroes are busy now: the second slot has no teacher to choose, and nothing is sent.
+            Tap("TrainView/teachPanel/secondTeach/souce", 30);
+            Assert.Contains("No hero can teach: a teacher needs a level above 1 and must be free.", Labels("PopView"));
+            Assert.Single(Requests("trainingHero"));
+            Tap("TrainView/teachPanel/firstTeach/btnGetExp");
+            Assert.Equal("request overTrain IntData {data=1}", WaitRequest("overTrain"));
+            RunUntil(() => !Labels("TrainView/teachPanel/firstTeach").Contains("Exp to gain: 600"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -154,6 +202,65 @@ namespace Game.Tests
             Assert.Equal("request strategicUp StrategicUpData {id=1, itemId=80302, num=1}", WaitRequest("strategicUp"));
             RunUntil(() => Labels("BingFaView/showContent/right/attrGrid/attrShengMing").Contains("40/100"));
             Assert.Contains("Fatigue 5/100", Labels("BingFaView/showContent/right/tiredSlider"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+        [Fact]
+        public void AreaIsExploredAndItsAwardClaimed()
+        {
+            EnterCity("camp.json");
+            Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
+            Tap("RoyalWorldView/btnContainer/UIGrid/3btnTanSuo", 30);
+            Assert.Contains("(Lv.10)", Labels("DiscoveryView/container/area2"));
+            Assert.Contains("(Lv.65)", Labels("DiscoveryView/container/area13"));
+
+            // Area 2 is the second column of the colour map's upper row.
+            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(274, 500)));
+            Assert.Equal("request exploreRef IntData {data=2}", WaitRequest("exploreRef"));
+            RunUntil(() => Labels("DiscoveryView/FreePanel/top").Contains("Red Cliffs(Lv.10)"));
+            Assert.Contains("Cliffs Trail", Labels("DiscoveryView/FreePanel/mid/level1"));
+            Assert.Contains("01:00:00", Labels("DiscoveryView/FreePanel/mid/level1"));
+            Assert.Contains("1 Spearman", Labels("DiscoveryView/FreePanel/mid/level1/needGrid"));
+            Assert.Contains("No Cavalry", Labels("DiscoveryView/FreePanel/mid/level3/needGrid"));
+
+            Tap("DiscoveryView/FreePanel/btnFight");
+            Assert.Equal("request exploreStart ExploreMapData {distId=201, team={pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}}", WaitRequest("exploreStart"));
+            PlayerLoop.RunFrames(30);
+            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(274, 500)));
+            RunUntil(() => Labels("DiscoveryBusyView/BusyPanel/top").Contains("Exploration finished"));
+            Tap("DiscoveryBusyView/BusyPanel/bottom/btnGetAward");
+            Assert.Equal("request exploreAward IntData {data=201}", WaitRequest("exploreAward"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void SnatchListsFragmentsAndRivalsAndStartsTheRaid()
+        {
+            EnterCity("camp.json");
+            Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
+            Tap("RoyalWorldView/btnContainer/UIGrid/4btnDuoBao", 30);
+            RunUntil(() => Labels("SnatchMainView/GridTog/1").Contains("Gear"));
+            Assert.Contains("Iron Spear Shard", Labels("SnatchMainView/Result/Material/0"));
+
+            Tap("SnatchMainView/Btn_RefuseFight", 30);
+            Tap("SnatchMainView/PopRefuseFight/Bg/SmallRefusePill", 30);
+            Assert.Contains("Not enough materials.", Labels("PopView"));
+            Assert.Empty(Requests("useItem"));
+
+            Tap("SnatchMainView/Result/Material/0/ItemIcon");
+            Assert.Equal("request readyRaiders DoubleIntData {key=1, value=13001}", WaitRequest("readyRaiders"));
+            RunUntil(() => Labels("SnatchView/ShowPanel/EnemyPanel").Contains("Rival A"));
+            Assert.Contains("900", Labels("SnatchView/ShowPanel/EnemyPanel"));
+            Assert.Contains("8", Labels("SnatchView/ShowPanel/Self/Lbl_TimeLeft"));
+
+            Tap("SnatchView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
+            Assert.Equal("request startRaiders IntData {data=2001}", WaitRequest("startRaiders"));
+            RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().eBattleType == EBattleType.BT_RAIDERS);
+            Assert.Equal("request overRaiders IntData {data=3}", WaitRequest("overRaiders"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            Tap("ResultView/btnClose", 60);
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>());
+            PlayerLoop.RunFrames(60);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
