@@ -18,9 +18,9 @@ public class CommonDefine
 
     // Unity layers the city scene ray casts against (22 is named at the call).
     public const int Layer_Target = 20;
-    public const int Layer_Npc = 21;
+    public const int Layer_Npc = 24;
     public const int Layer_OtherRole = 23;
-    public const int Layer_Portal = 24;
+    public const int Layer_Portal = 21;
 
     //client
     public static SDK_ENVIRONMENT SDKEnvironment = SDK_ENVIRONMENT.None;

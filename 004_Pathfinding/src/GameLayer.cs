@@ -3,6 +3,6 @@
 /// </summary>
 public enum GameLayer
 {
-	NPC = 21,
+	NPC = 24,
 	Player = 23
 }
