@@ -269,6 +269,16 @@ namespace Game.Tests
             Assert.Contains("Bandit Chief", scene);
             Assert.Contains("50%", scene);
             Assert.Contains(scene, l => l.StartsWith("09:"));
+
+            // A touch on the boss (an NPC of the dungeon scene) walks to it and asks to fight it.
+            Assert.True(FingerGestures.Touch("8"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<PopView>() && UICamera.Find("PopView/ConfirmPop/btnOK") != null);
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("key=1, value=5002", WaitRequest("battleUnionPve"));
+            RunUntil(() => GameMain.Instance.IsGameState<GameFight>());
+            // The boss fight runs on the shared loop to its over request and the result.
+            WaitRequest("unionPveBossOver");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
