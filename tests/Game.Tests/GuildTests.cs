@@ -230,6 +230,59 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GuildOfficesDemiseAndDisband()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            TapBuilding(200, 500);
+            WaitRequest("unionMember");
+            Tap("ForceView/MemberHall/Scroll View/Grid/template(Clone)");
+            RunUntil(() => Labels("ForceView").Contains("Spearman"));
+            // Bob, a plain member, is made a minister, then handed the guild.
+            Tap("ForceView/MemberInfo/Info/Btns/Btn_Promotion");
+            Assert.Contains("Promote Bob?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("key=1002, value=1", WaitRequest("ministerUnion"));
+            RunUntil(() => Labels("PopView").Contains("The member was promoted."));
+            Tap("ForceView/MemberInfo/Info/Btns/Btn_Demise");
+            Assert.Contains("Hand the guild to Bob?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("data=1002", WaitRequest("demiseUnion"));
+            RunUntil(() => Labels("PopView").Contains("You handed the guild on."));
+
+            // Disbanding asks for the key DISBAND typed exactly.
+            TapBuilding(200, 500);
+            Tap("ForceView/MemberHall/GridButton/Btn_Dissolve");
+            Assert.Contains("Type DISBAND to disband the guild.", Labels("ForceView"));
+            Assert.True(UICamera.Type("ForceView/MemberHall/ConfirmPop/InputAccount", "disband"));
+            Tap("ForceView/MemberHall/ConfirmPop/btnOK");
+            Assert.Contains("The text does not match.", Labels("PopView"));
+            Assert.Empty(Requests("disbandUnion"));
+            Assert.True(UICamera.Type("ForceView/MemberHall/ConfirmPop/InputAccount", "DISBAND"));
+            Tap("ForceView/MemberHall/ConfirmPop/btnOK");
+            WaitRequest("disbandUnion");
+            RunUntil(() => Labels("PopView").Contains("The guild was disbanded."));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
+        public void MemberQuitsTheGuild()
+        {
+            EnterCity("guild_member.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            Assert.Contains("Member", Labels("ForceView"));
+            TapBuilding(200, 500);
+            WaitRequest("unionMember");
+            Tap("ForceView/MemberHall/GridButton/Btn_Quit");
+            Assert.Contains("Leave the guild?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            WaitRequest("quitUnion");
+            RunUntil(() => Labels("PopView").Contains("You left the guild."));
+            RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
         public void GuildDungeonTeamRoomSpoilsAndScene()
         {
             EnterCity("guild.json");
