@@ -283,6 +283,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GuildDungeonTeamRoomInviteKickLeave()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            TapBuilding(1000, 200);
+            WaitRequest("selUnionChap");
+            RunUntil(() => Labels("ForceFubenView").Contains("Bob"));
+            Tap("ForceFubenView/bottom/Grid/btnInvite");
+            WaitRequest("unionPveReq");
+            Assert.Contains("The invitation was sent.", Labels("PopView"));
+            // The leader removes Bob, the second of the team: the reply's team holds only the leader.
+            Tap("ForceFubenView/bottom/Grid/2/btnKick");
+            Assert.Contains("Remove this member from the team?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("data=1002", WaitRequest("unionPveKick"));
+            RunUntil(() => !Labels("ForceFubenView").Contains("Bob"));
+            Assert.Contains("Aria", Labels("ForceFubenView"));
+            Tap("ForceFubenView/btnClose");
+            Assert.Contains("Leave the dungeon team?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            WaitRequest("unionPveLeave");
+            RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceFubenView>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
         public void GuildDungeonTeamRoomSpoilsAndScene()
         {
             EnterCity("guild.json");
