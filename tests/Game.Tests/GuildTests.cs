@@ -358,6 +358,27 @@ namespace Game.Tests
             // The boss fight runs on the shared loop to its over request and the result.
             WaitRequest("unionPveBossOver");
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+
+            // Back in the dungeon, a touch on the bandit starts the monster fight; the heroes win it, and the
+            // chapter's end comes with the over reply: the boss at 25% and each member's damage.
+            Tap("ResultView/btnClose", 60);
+            Assert.Contains("sceneId=40001", WaitRequest("enterScene"));
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>() && GUIManager.Instance.IsViewEnabled<ForceFBPrepareView>());
+            PlayerLoop.RunFrames(30);
+            Assert.True(FingerGestures.Touch("7"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<PopView>() && UICamera.Find("PopView/ConfirmPop/btnOK") != null);
+            Tap("PopView/ConfirmPop/btnOK");
+            RunUntil(() => Requests("battleUnionPve").Count == 2);
+            Assert.Contains("key=1, value=5001", Requests("battleUnionPve")[1]);
+            RunUntil(() => GameMain.Instance.IsGameState<GameFight>());
+            Assert.Contains("data=3", WaitRequest("unionPveMonOver"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceFBOverView>());
+            var over = Labels("ForceFBOverView");
+            Assert.Contains("Old Fort", over);
+            Assert.Contains("Bandit Chief", over);
+            Assert.Contains("25%", over);
+            Assert.Contains("Aria", over);
+            Assert.Contains("Bob", over);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
