@@ -379,6 +379,7 @@ namespace Game.Tests
             Assert.Contains("25%", over);
             Assert.Contains("Aria", over);
             Assert.Contains("Bob", over);
+            Assert.Contains("3000 (30%)", over);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
