@@ -309,6 +309,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GuildDungeonSpoilIsGivenOut()
+        {
+            EnterCity("guild.json");
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            Tap("ForceView/Info/Btn_Exit", 30);
+            // The guild is entered again: now one share of the spoils is left to give out.
+            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            RunUntil(() => Requests("enterUnion").Count == 3);
+            TapBuilding(1000, 200);
+            WaitRequest("selUnionChap");
+            Tap("ForceFubenView/mid/btnStore", 30);
+            WaitRequest("unionItems");
+            RunUntil(() => Labels("ForceAllocView").Contains("Awakening Stone"));
+            Tap("ForceAllocView/Right/btnGrid/btnAlloc", 30);
+            WaitRequest("unionMember");
+            RunUntil(() => Labels("ForceAllocView").Contains("Bob"));
+            Assert.Contains("Shares left: [00ff00]1/1[-]", Labels("ForceAllocView"));
+            Tap("ForceAllocView/MemberHall/Scroll View/Grid/template(Clone)");
+            Tap("ForceAllocView/MemberHall/btnSure");
+            Assert.Contains("Give the item to this member?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("itemId=70020, type=2, cid=1001", WaitRequest("allotUnionItem"));
+            RunUntil(() => Labels("PopView").Contains("The item was given out."));
+            Assert.Equal(0, GamePlayer.Instance.GetForceManager().m_ForceFubenAssignNum);
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
         public void GuildDungeonTeamRoomSpoilsAndScene()
         {
             EnterCity("guild.json");
