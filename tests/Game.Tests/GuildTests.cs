@@ -226,6 +226,19 @@ namespace Game.Tests
             Tap("ForceBattleArrayView/btnCloseEx", 30);
             Assert.Contains("cid=1001, heros=[{cid=1002, heroId=201, pos=2}, {cid=1002, heroId=202, pos=1}]", WaitRequest("unionRvRJoinHero"));
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleArrayView>());
+
+            // Joined, the herald's join view lists the guild's teams and adjusts them with a strategy.
+            Tap("ForceBattleView/Bg/Btn_Exit", 30);
+            Assert.True(FingerGestures.Touch("6"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
+            WaitRequest("unionRvRGetTeams");
+            RunUntil(() => UICamera.Find("ForceBattleJoinView/Team/Btn_Adjust") != null);
+            Tap("ForceBattleJoinView/Team/Btn_Adjust");
+            Tap("ForceBattleJoinView/Strategy/0");
+            Tap("ForceBattleJoinView/Strategy/Btn_Join");
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("type=0, team=[{headerCid=1001, charList=[1001]}, {headerCid=1002, charList=[1002]}]", WaitRequest("unionRvREnrollTeam"));
+            RunUntil(() => Labels("PopView").Contains("The war teams were changed."));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
