@@ -279,6 +279,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MemberJoinsADungeonTeamFromTheGuildChat()
+        {
+            EnterCity("guild_member.json");
+            Tap("MainUI/leftObject/btnChat");
+            Tap("ChatView/TabGrid/4");
+            RunUntil(() => Labels("ChatView").Any(l => l.EndsWith(": Bob asks for help in the guild dungeon: [url=4][u]Join[/u][/url]")));
+            Assert.Contains("[Guild]", Labels("ChatView"));
+            // The guild tab shows one row, but the first pooled row (empty) comes first by name: the link is tapped on its own label.
+            UICamera.Tap(GameObject.Find("ChatView").GetComponentsInChildren<UILabel>().First(l => l.text.EndsWith("[u]Join[/u][/url]")).gameObject);
+            Assert.Contains("data=1002", WaitRequest("unionPveJoin"));
+            // Bob leads the team the member joined; a member sees the room at once, with no kick buttons.
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceFubenView>());
+            RunUntil(() => Labels("ForceFubenView").Contains("Bob"));
+            Assert.Contains("Aria", Labels("ForceFubenView"));
+            Assert.Null(UICamera.Find("ForceFubenView/bottom/Grid/2/btnKick"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
         public void MemberQuitsTheGuild()
         {
             EnterCity("guild_member.json");
