@@ -182,7 +182,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void StrategyBookIsReadAndAMissingBookShowsTheMessage()
+        public void StrategyBookIsReadAnArmyBreaksThroughAndAMissingBookShowsTheMessage()
         {
             EnterCity("camp.json");
             Tap("MainUI/bottomObject/showGrid/6btnRoyalWorld", 30);
@@ -202,6 +202,17 @@ namespace Game.Tests
             Assert.Equal("request strategicUp StrategicUpData {id=1, itemId=80302, num=1}", WaitRequest("strategicUp"));
             RunUntil(() => Labels("BingFaView/showContent/right/attrGrid/attrShengMing").Contains("40/100"));
             Assert.Contains("Fatigue 5/100", Labels("BingFaView/showContent/right/tiredSlider"));
+
+            // The cavalry's four strategies stand at level 2, the condition of its rank 2: it breaks through.
+            Tap("BingFaView/showContent/ArmyGrid/qi");
+            Tap("BingFaView/showContent/right/btnTuPo");
+            Assert.Contains("Rank 2", Labels("BingFaView/TuPoPanel/tuPoUIContent/rightContent"));
+            Assert.Contains("(3/2)", Labels("BingFaView/TuPoPanel/tuPoUIContent/item"));
+            Tap("BingFaView/TuPoPanel/tuPoUIContent/btnTuPo");
+            Assert.Equal("request armyUp IntData {data=2}", WaitRequest("armyUp"));
+            RunUntil(() => Labels("BingFaView/showContent/left").Contains("Rank 2"));
+            Assert.Contains("Next rank at strategy level 3", Labels("BingFaView/showContent/left"));
+            Assert.Contains("Your Cavalry broke through to a new rank.", Labels("BingFaView/TuPoPanel/TuPoBack"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
         [Fact]
