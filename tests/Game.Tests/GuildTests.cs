@@ -88,7 +88,7 @@ namespace Game.Tests
             Assert.Contains("Remove Bob from the guild?", Labels("PopView"));
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("data=1002", WaitRequest("kickUnion"));
-            RunUntil(() => Labels("PopView").Contains("The member was removed."));
+            RunUntil(() => Labels("PopView").Contains("The member was removed.") && UICamera.Find("ForceView/MemberHall/GridButton/Btn_Examine") != null);
             Tap("ForceView/MemberHall/GridButton/Btn_Examine");
             WaitRequest("examineList");
             RunUntil(() => Labels("ForceView").Contains("Cara"));
