@@ -190,6 +190,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TwoAndThreePlayerRoomsFightToTheirResults()
+        {
+            EnterCity("modes_rooms.json");
+            Tap(FightWorld, 60);
+            Open("FightWorldView/top/3DongZhuo", () => Labels("FuBenDongZhuoView").Contains("Cleo"));
+            Tap("FuBenDongZhuoView/Btn_Fight");
+            Assert.Equal("request startFB IntData {data=2}", WaitRequest("startFB"));
+            Assert.StartsWith("request overFB2 IntData", WaitRequest("overFB2"));
+            RunUntil(() => Labels("ResultView/winObj/fbDZ").Contains("340"));
+            Assert.Contains("120", Labels("ResultView/winObj/fbDZ/FirstPanel/evaluate/resultPrize"));
+            Tap("ResultView/btnClose");
+            RunUntil(() => Labels("FuBenDongZhuoView").Contains("Cleo"));   // back in the room
+            Tap("FuBenDongZhuoView/Btn_Exit");
+            Assert.Equal("request leaveFBTeam2 IntData {data=1001}", WaitRequest("leaveFBTeam2"));
+
+            RunUntil(() => Labels("FightWorldView").Count > 0);
+            Open("FightWorldView/bottom/1SheZhan", () => Labels("FuBenSheZhanView").Contains("Cleo"));
+            Assert.Equal("request fuben IntData {data=3}", Requests("fuben").Last());
+            Tap("FuBenSheZhanView/FuBen/Btn_Fight");
+            RunUntil(() => Requests("startFB").Count == 2);
+            Assert.Equal("request startFB IntData {data=3}", Requests("startFB").Last());
+            Assert.StartsWith("request overFB3 IntData", WaitRequest("overFB3"));
+            RunUntil(() => Labels("ResultView/winObj/fbQN").Contains("340"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
         public void WorshipThenTheWorldBossFieldAndItsFightFromATouchOnTheBoss()
         {
             EnterCity("modes_boss.json");
