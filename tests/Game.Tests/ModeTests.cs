@@ -45,6 +45,17 @@ namespace Game.Tests
             RunUntil(() => Labels("PvpView/ShowPanel/ExchangePanel").Contains("2/5"));
             Assert.Empty(PlayerLoop.Exceptions);
 
+            Open("PvpView/ShowPanel/self/btnFormation", () => Labels("JJCHeroTeamView").Contains("Rider"));
+            Tap("JJCHeroTeamView/JJCHeroTeam/btnCloseEx");
+            Assert.Contains("pvpTeam=[{heroId=101, pos=1}, {heroId=102, pos=5}]", WaitRequest("setPvpTeam"));
+            RunUntil(() => Labels("JJCHeroTeamView").Count == 0);   // hidden on the server's team update
+            Open("PvpView/ShowPanel/self/btnAdd", () => Labels("BuyNumsPopView").Contains("10"));
+            Tap("BuyNumsPopView/btnBuy");
+            Assert.Contains("Spend 10 gold?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Equal("request buyVieCount IntData {data=1}", WaitRequest("buyVieCount"));
+            RunUntil(() => Labels("PvpView/ShowPanel/self/lblTimeLeft").Contains("5"));   // 5 + bought 1 - used 1
+
             Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=2001, value=1}", WaitRequest("startPvp"));
             WaitRequest("overPvp");
