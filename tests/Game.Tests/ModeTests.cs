@@ -73,6 +73,9 @@ namespace Game.Tests
             Assert.Contains("Score 1500", labels);
             Assert.Contains("Champion", labels);
             Assert.Contains("Server S2 won last week's reward.", labels);
+            Tap("PvpKuaFuView/prizeItem");
+            Assert.Equal("request lastKuafuAward IntData {data=1}", WaitRequest("lastKuafuAward"));
+            RunUntil(() => Labels("PvpKuaFuView/lblTip").Contains("Claimed"));
 
             Open("PvpKuaFuView/btnFight", () => Labels("PvpKuaFuFightView").Contains("S3 Eve"));
             labels = Labels("PvpKuaFuFightView");
@@ -80,6 +83,10 @@ namespace Game.Tests
             Assert.Contains("Tries left: 3", labels);
             Assert.Contains("This week's rank: 5", labels);
             Assert.Empty(PlayerLoop.Exceptions);
+            Open("PvpKuaFuFightView/ShowPanel/self/btnFormation", () => Labels("JJCHeroTeamView").Contains("Archer"));
+            Tap("JJCHeroTeamView/JJCHeroTeam/btnCloseEx");
+            Assert.Contains("pvpTeam=[{heroId=101, pos=1}, {heroId=103, pos=2}]", WaitRequest("setKuafuTeam"));
+            RunUntil(() => Labels("JJCHeroTeamView").Count == 0);
 
             Tap("PvpKuaFuFightView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=3001, value=4}", WaitRequest("startKuafuPvp"));
