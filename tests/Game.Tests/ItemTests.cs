@@ -64,6 +64,15 @@ namespace Game.Tests
         {
             EnterCity("items.json");
             Tap("MainUI/bottomObject/showGrid/2btnRongLian", 30);
+            // EquipStarUp open: the view opens on the gear tab; five free pieces are picked.
+            Tap("CompoundView/Equip/Btn_IntellectualSelect", 20);
+            Assert.Contains("Success rate：30%", Labels("CompoundView/Equip/Target"));
+            Tap("CompoundView/Equip/Btn_StartCompound");
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("equipList=[2007, 2006, 2005, 2003, 2002]", WaitRequest("advancedEquip"));
+            RunUntil(() => Labels("RichPopView/Wgt_EquipCoumpoud").Contains("Steel Halberd"));
+
+            Tap("CompoundView/GridTog/ToggleGem", 20);
             Tap("CompoundView/Gem/ItemPanel/All/12011");
             // One gem of two placed: the code's message and nothing sent.
             Tap("CompoundView/Gem/Btn_StartCompound");
