@@ -70,7 +70,14 @@ namespace Game.Tests
             Tap("CompoundView/Equip/Btn_StartCompound");
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("equipList=[2007, 2006, 2005, 2003, 2002]", WaitRequest("advancedEquip"));
-            RunUntil(() => Labels("RichPopView/Wgt_EquipCoumpoud").Contains("Steel Halberd"));
+            // cbEquipAdvSave starts the rescue: rapid taps on the fan fill the bar before the 5 s run out.
+            RunUntil(() => GameObject.Find("CompoundView/Equip/EquipSave/Btn_Save") != null);
+            for (int i = 0; i < 20 && GameObject.Find("CompoundView/Equip/EquipSave/Btn_Save") != null; i++)
+            {
+                Tap("CompoundView/Equip/EquipSave/Btn_Save", 1);
+            }
+            Assert.Contains("data=1", WaitRequest("advSaveEquip"));
+            RunUntil(() => Labels("RichPopView/Wgt_EquipSave").Contains("Steel Halberd"));
 
             Tap("CompoundView/GridTog/ToggleGem", 20);
             Tap("CompoundView/Gem/ItemPanel/All/12011");
