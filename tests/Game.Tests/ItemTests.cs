@@ -103,6 +103,16 @@ namespace Game.Tests
             Assert.Contains("key=2, value=1", WaitRequest("itemFusion"));
             RunUntil(() => Floats().Any(l => l.Contains("Fusion succeeded!") && l.Contains("Leather Armor")));
 
+            Tap("CompoundView/GridTog/ToggleForge", 20);
+            Tap("CompoundView/Forge/ItemPanel/All/6/Container/Grid/110003", 20);
+            Assert.Contains("Green Polish Stone", Labels("CompoundView/Forge/Target"));
+            Assert.Contains("5/2", Labels("CompoundView/Forge/Target"));
+            Tap("CompoundView/Forge/Target/Btn_StartCompound");
+            Tap("PopView/ConfirmPop/btnOK");
+            RunUntil(() => Requests("itemFusion").Count == 2);
+            Assert.Contains("key=3, value=1", Requests("itemFusion").Last());
+            RunUntil(() => Floats().Any(l => l.Contains("Fusion succeeded!") && l.Contains("Steel Halberd")));
+
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
