@@ -64,6 +64,22 @@ namespace Game.Tests
         {
             EnterCity("items.json");
             Tap("MainUI/bottomObject/showGrid/2btnRongLian", 30);
+            // EquipStarUp open: the view opens on the gear tab; five free pieces are picked.
+            Tap("CompoundView/Equip/Btn_IntellectualSelect", 20);
+            Assert.Contains("Success rate：30%", Labels("CompoundView/Equip/Target"));
+            Tap("CompoundView/Equip/Btn_StartCompound");
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Contains("equipList=[2007, 2006, 2005, 2003, 2002]", WaitRequest("advancedEquip"));
+            // cbEquipAdvSave starts the rescue: rapid taps on the fan fill the bar before the 5 s run out.
+            RunUntil(() => GameObject.Find("CompoundView/Equip/EquipSave/Btn_Save") != null);
+            for (int i = 0; i < 20 && GameObject.Find("CompoundView/Equip/EquipSave/Btn_Save") != null; i++)
+            {
+                Tap("CompoundView/Equip/EquipSave/Btn_Save", 1);
+            }
+            Assert.Contains("data=1", WaitRequest("advSaveEquip"));
+            RunUntil(() => Labels("RichPopView/Wgt_EquipSave").Contains("Steel Halberd"));
+
+            Tap("CompoundView/GridTog/ToggleGem", 20);
             Tap("CompoundView/Gem/ItemPanel/All/12011");
             // One gem of two placed: the code's message and nothing sent.
             Tap("CompoundView/Gem/Btn_StartCompound");
@@ -86,6 +102,16 @@ namespace Game.Tests
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("key=2, value=1", WaitRequest("itemFusion"));
             RunUntil(() => Floats().Any(l => l.Contains("Fusion succeeded!") && l.Contains("Leather Armor")));
+
+            Tap("CompoundView/GridTog/ToggleForge", 20);
+            Tap("CompoundView/Forge/ItemPanel/All/6/Container/Grid/110003", 20);
+            Assert.Contains("Green Polish Stone", Labels("CompoundView/Forge/Target"));
+            Assert.Contains("5/2", Labels("CompoundView/Forge/Target"));
+            Tap("CompoundView/Forge/Target/Btn_StartCompound");
+            Tap("PopView/ConfirmPop/btnOK");
+            RunUntil(() => Requests("itemFusion").Count == 2);
+            Assert.Contains("key=3, value=1", Requests("itemFusion").Last());
+            RunUntil(() => Floats().Any(l => l.Contains("Fusion succeeded!") && l.Contains("Steel Halberd")));
 
             Assert.Empty(PlayerLoop.Exceptions);
         }
