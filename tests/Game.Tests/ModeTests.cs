@@ -45,6 +45,17 @@ namespace Game.Tests
             RunUntil(() => Labels("PvpView/ShowPanel/ExchangePanel").Contains("2/5"));
             Assert.Empty(PlayerLoop.Exceptions);
 
+            Open("PvpView/ShowPanel/self/btnFormation", () => Labels("JJCHeroTeamView").Contains("Rider"));
+            Tap("JJCHeroTeamView/JJCHeroTeam/btnCloseEx");
+            Assert.Contains("pvpTeam=[{heroId=101, pos=1}, {heroId=102, pos=5}]", WaitRequest("setPvpTeam"));
+            RunUntil(() => Labels("JJCHeroTeamView").Count == 0);   // hidden on the server's team update
+            Open("PvpView/ShowPanel/self/btnAdd", () => Labels("BuyNumsPopView").Contains("10"));
+            Tap("BuyNumsPopView/btnBuy");
+            Assert.Contains("Spend 10 gold?", Labels("PopView"));
+            Tap("PopView/ConfirmPop/btnOK");
+            Assert.Equal("request buyVieCount IntData {data=1}", WaitRequest("buyVieCount"));
+            RunUntil(() => Labels("PvpView/ShowPanel/self/lblTimeLeft").Contains("5"));   // 5 + bought 1 - used 1
+
             Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=2001, value=1}", WaitRequest("startPvp"));
             WaitRequest("overPvp");
@@ -62,6 +73,9 @@ namespace Game.Tests
             Assert.Contains("Score 1500", labels);
             Assert.Contains("Champion", labels);
             Assert.Contains("Server S2 won last week's reward.", labels);
+            Tap("PvpKuaFuView/prizeItem");
+            Assert.Equal("request lastKuafuAward IntData {data=1}", WaitRequest("lastKuafuAward"));
+            RunUntil(() => Labels("PvpKuaFuView/lblTip").Contains("Claimed"));
 
             Open("PvpKuaFuView/btnFight", () => Labels("PvpKuaFuFightView").Contains("S3 Eve"));
             labels = Labels("PvpKuaFuFightView");
@@ -69,6 +83,10 @@ namespace Game.Tests
             Assert.Contains("Tries left: 3", labels);
             Assert.Contains("This week's rank: 5", labels);
             Assert.Empty(PlayerLoop.Exceptions);
+            Open("PvpKuaFuFightView/ShowPanel/self/btnFormation", () => Labels("JJCHeroTeamView").Contains("Archer"));
+            Tap("JJCHeroTeamView/JJCHeroTeam/btnCloseEx");
+            Assert.Contains("pvpTeam=[{heroId=101, pos=1}, {heroId=103, pos=2}]", WaitRequest("setKuafuTeam"));
+            RunUntil(() => Labels("JJCHeroTeamView").Count == 0);
 
             Tap("PvpKuaFuFightView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=3001, value=4}", WaitRequest("startKuafuPvp"));
@@ -187,6 +205,33 @@ namespace Game.Tests
             Tap("FuBenDongZhuoView/Btn_Fight");
             Assert.Contains("list=[1001, 2002, 0]", WaitRequest("setFBTeam2"));
             Assert.Equal("request startFB IntData {data=2}", WaitRequest("startFB"));
+        }
+
+        [Fact]
+        public void TwoAndThreePlayerRoomsFightToTheirResults()
+        {
+            EnterCity("modes_rooms.json");
+            Tap(FightWorld, 60);
+            Open("FightWorldView/top/3DongZhuo", () => Labels("FuBenDongZhuoView").Contains("Cleo"));
+            Tap("FuBenDongZhuoView/Btn_Fight");
+            Assert.Equal("request startFB IntData {data=2}", WaitRequest("startFB"));
+            Assert.StartsWith("request overFB2 IntData", WaitRequest("overFB2"));
+            RunUntil(() => Labels("ResultView/winObj/fbDZ").Contains("340"));
+            Assert.Contains("120", Labels("ResultView/winObj/fbDZ/FirstPanel/evaluate/resultPrize"));
+            Tap("ResultView/btnClose");
+            RunUntil(() => Labels("FuBenDongZhuoView").Contains("Cleo"));   // back in the room
+            Tap("FuBenDongZhuoView/Btn_Exit");
+            Assert.Equal("request leaveFBTeam2 IntData {data=1001}", WaitRequest("leaveFBTeam2"));
+
+            RunUntil(() => Labels("FightWorldView").Count > 0);
+            Open("FightWorldView/bottom/1SheZhan", () => Labels("FuBenSheZhanView").Contains("Cleo"));
+            Assert.Equal("request fuben IntData {data=3}", Requests("fuben").Last());
+            Tap("FuBenSheZhanView/FuBen/Btn_Fight");
+            RunUntil(() => Requests("startFB").Count == 2);
+            Assert.Equal("request startFB IntData {data=3}", Requests("startFB").Last());
+            Assert.StartsWith("request overFB3 IntData", WaitRequest("overFB3"));
+            RunUntil(() => Labels("ResultView/winObj/fbQN").Contains("340"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
