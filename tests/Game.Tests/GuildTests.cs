@@ -198,6 +198,7 @@ namespace Game.Tests
 
             Tap("ForceBattleJoinView/Strategy/0");
             Tap("ForceBattleJoinView/Strategy/Btn_Join");
+            RunUntil(() => UICamera.Find("PopView/ConfirmPop/btnOK") != null);
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("type=0, team=[{headerCid=1001, charList=[1001]}]", WaitRequest("unionRvRJoin"));
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
@@ -229,6 +230,7 @@ namespace Game.Tests
 
             // Joined, the herald's join view lists the guild's teams and adjusts them with a strategy.
             Tap("ForceBattleView/Bg/Btn_Exit", 30);
+            RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleView>() && GUIManager.Instance.IsViewEnabled<MainUI>());
             Assert.True(FingerGestures.Touch("6"));
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
             WaitRequest("unionRvRGetTeams");
@@ -249,6 +251,7 @@ namespace Game.Tests
             Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
             TapBuilding(200, 500);
             WaitRequest("unionMember");
+            RunUntil(() => Labels("ForceView").Contains("Bob"));
             Tap("ForceView/MemberHall/Scroll View/Grid/template(Clone)");
             RunUntil(() => Labels("ForceView").Contains("Spearman"));
             // Bob, a plain member, is made a minister, then handed the guild.
@@ -265,6 +268,7 @@ namespace Game.Tests
 
             // Disbanding asks for the key DISBAND typed exactly.
             TapBuilding(200, 500);
+            RunUntil(() => UICamera.Find("ForceView/MemberHall/GridButton/Btn_Dissolve") != null);
             Tap("ForceView/MemberHall/GridButton/Btn_Dissolve");
             Assert.Contains("Type DISBAND to disband the guild.", Labels("ForceView"));
             Assert.True(UICamera.Type("ForceView/MemberHall/ConfirmPop/InputAccount", "disband"));
@@ -305,6 +309,7 @@ namespace Game.Tests
             Assert.Contains("Member", Labels("ForceView"));
             TapBuilding(200, 500);
             WaitRequest("unionMember");
+            RunUntil(() => UICamera.Find("ForceView/MemberHall/GridButton/Btn_Quit") != null);
             Tap("ForceView/MemberHall/GridButton/Btn_Quit");
             Assert.Contains("Leave the guild?", Labels("PopView"));
             Tap("PopView/ConfirmPop/btnOK");
