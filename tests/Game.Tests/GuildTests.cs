@@ -11,7 +11,7 @@ namespace Game.Tests
         public void CreateOrJoinAGuild()
         {
             EnterCity("guild_create.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             Tap("ForceCreateView/Init/Btn_Join", 30);
             Assert.Contains("Red Banner", Labels("ForceCreateView"));
             Assert.Contains("5/25", Labels("ForceCreateView"));
@@ -38,7 +38,7 @@ namespace Game.Tests
         public void GuildViewDonateSalaryAndUpgrade()
         {
             EnterCity("guild.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             var info = Labels("ForceView");
             Assert.Contains("Lv.3", info);
             Assert.Contains("2/35", info);
@@ -62,9 +62,18 @@ namespace Game.Tests
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
+        /// <summary>Taps the city's guild button and runs frames until the guild (or, with none, its creation) shows.</summary>
+        static void OpenGuild()
+        {
+            Tap("MainUI/bottomObject/showGrid/7btnForce");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceView>() || GUIManager.Instance.IsViewEnabled<ForceCreateView>());
+            PlayerLoop.RunFrames(20);
+        }
+
         /// <summary>Taps ForceView's colour map at a screen point (1280 x 720): the building under it opens.</summary>
         static void TapBuilding(float x, float y)
         {
+            RunUntil(() => UICamera.Find("ForceView/BgColor") != null);
             Assert.True(UICamera.Tap("ForceView/BgColor", new Vector2(x, y)));
             PlayerLoop.RunFrames(10);
         }
@@ -73,7 +82,7 @@ namespace Game.Tests
         public void GuildBuildingsAndShop()
         {
             EnterCity("guild.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
 
             // The member hall: Aria online, Bob an hour away; Bob's info, his removal, the applications.
             TapBuilding(200, 500);
@@ -126,7 +135,7 @@ namespace Game.Tests
         public void GuildBossIsSummonedAndFought()
         {
             EnterCity("guild.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             // The guild has no faith: the summon is refused and nothing is sent.
             Tap("ForceView/Info/RightOp/Grid/Boss", 30);
             Assert.Contains("[00ff00]Faith：[-][ff0000]0/1[-]", Labels("ForceView"));
@@ -167,7 +176,7 @@ namespace Game.Tests
         public void GuildWarIsJoinedWithAStrategy()
         {
             EnterCity("guild_war.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             Tap("ForceView/Info/RightOp/Grid/Forcebattle", 30);
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleView>());
             // Not joined: the join button leads to the herald of the guild square, who opens the join view.
@@ -204,7 +213,7 @@ namespace Game.Tests
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
             Assert.Contains("Your guild joined the war.", Labels("PopView"));
             Tap("ForceBattleView/Bg/Btn_Exit", 30);
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             Tap("ForceView/Info/RightOp/Grid/Forcebattle", 30);
             // Joined: the fight tab asks for the own team and shows its members.
             Assert.Contains("data=-1", WaitRequest("unionRvRGetTeam"));
@@ -248,7 +257,7 @@ namespace Game.Tests
         public void GuildOfficesDemiseAndDisband()
         {
             EnterCity("guild.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             TapBuilding(200, 500);
             WaitRequest("unionMember");
             RunUntil(() => Labels("ForceView").Contains("Bob"));
@@ -305,7 +314,7 @@ namespace Game.Tests
         public void MemberQuitsTheGuild()
         {
             EnterCity("guild_member.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             Assert.Contains("Member", Labels("ForceView"));
             TapBuilding(200, 500);
             WaitRequest("unionMember");
@@ -323,7 +332,7 @@ namespace Game.Tests
         public void GuildDungeonTeamRoomInviteKickLeave()
         {
             EnterCity("guild.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             TapBuilding(1000, 200);
             WaitRequest("selUnionChap");
             RunUntil(() => Labels("ForceFubenView").Contains("Bob"));
@@ -349,10 +358,10 @@ namespace Game.Tests
         public void GuildDungeonSpoilIsGivenOut()
         {
             EnterCity("guild.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             Tap("ForceView/Info/Btn_Exit", 30);
             // The guild is entered again: now one share of the spoils is left to give out.
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             RunUntil(() => Requests("enterUnion").Count == 3);
             TapBuilding(1000, 200);
             WaitRequest("selUnionChap");
@@ -377,7 +386,7 @@ namespace Game.Tests
         public void GuildDungeonTeamRoomSpoilsAndScene()
         {
             EnterCity("guild.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            OpenGuild();
             TapBuilding(1000, 200);
             WaitRequest("unionPveEnter");
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceFubenView>());
