@@ -39,7 +39,7 @@ namespace Game.Tests
             Assert.Contains("1/5", labels);          // item 1: bought 1 of 5
             Assert.Contains("Not enough reputation.", labels);   // item 2 costs 500
             Tap("PvpView/ShowPanel/ExchangePanel/UIScrollview/UIGrid/1/btnExchange");
-            Assert.Contains("10Reputation", Labels("BuyNumsPopView"));
+            Assert.Contains("10 Reputation", Labels("BuyNumsPopView"));
             Tap("BuyNumsPopView/btnBuy");
             Assert.Contains("DoubleIntData {key=1, value=1}", WaitRequest("buyVieShop"));
             RunUntil(() => Labels("PvpView/ShowPanel/ExchangePanel").Contains("2/5"));
