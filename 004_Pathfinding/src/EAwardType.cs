@@ -1,5 +1,5 @@
 public enum EAwardType
 {
-	Exp,
-	Gold
+	Exp = 5,
+	Gold = 3
 }

@@ -1,4 +1,4 @@
 public enum enAwardType
 {
-	Item
+	Item = 2
 }

@@ -91,6 +91,8 @@ namespace Game.Tests
             Assert.Contains("Exp+50", sweep);
             Assert.Contains("Spearman", sweep);
             Assert.Contains("Lv.10", sweep);
+            Assert.Contains("Money", sweep);
+            Assert.Contains("100", sweep);
             Assert.Empty(PlayerLoop.Exceptions);
         }
 

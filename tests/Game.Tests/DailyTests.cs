@@ -251,6 +251,7 @@ namespace Game.Tests
             Tap("RoyalWorldView/btnContainer/UIGrid/4btnDuoBao", 30);
             RunUntil(() => Labels("SnatchMainView/GridTog/1").Contains("Gear"));
             Assert.Contains("Iron Spear Shard", Labels("SnatchMainView/Result/Material/0"));
+            Assert.Contains("1/3", Labels("SnatchMainView/Result/Material/0"));
 
             Tap("SnatchMainView/Btn_RefuseFight", 30);
             Tap("SnatchMainView/PopRefuseFight/Bg/SmallRefusePill", 30);
