@@ -203,6 +203,13 @@ namespace Game.Tests
             RunUntil(() => Labels("BingFaView/showContent/right/attrGrid/attrShengMing").Contains("40/100"));
             Assert.Contains("Fatigue 5/100", Labels("BingFaView/showContent/right/tiredSlider"));
 
+            // The archer tab shows the archers' books, and its book is read for the archers.
+            Tap("BingFaView/showContent/ArmyGrid/gong");
+            Assert.Contains("Archer Manual", Labels("BingFaView/showContent/right/books/book2"));
+            Tap("BingFaView/showContent/right/books/book2");
+            RunUntil(() => Requests("strategicUp").Count == 2);
+            Assert.Equal("request strategicUp StrategicUpData {id=3, itemId=80310, num=1}", Requests("strategicUp")[1]);
+
             // The cavalry's four strategies stand at level 2, the condition of its rank 2: it breaks through.
             Tap("BingFaView/showContent/ArmyGrid/qi");
             Tap("BingFaView/showContent/right/btnTuPo");

@@ -395,7 +395,7 @@ namespace Game.Tests
             RunUntil(() => Labels("ForceFubenView").Contains("Old Fort"));
             var room = Labels("ForceFubenView");
             Assert.Contains("Bandit Chief", room);
-            Assert.Contains("5000 / 500", room);
+            Assert.Contains("5000 / 10000", room);
             Assert.Contains("Tries left: 2", room);
             Assert.Contains("Bob", room);
             Assert.Contains(room, l => l.EndsWith("Aria's team cleared Old Fort with 3 stars: Aria+Bob."));

@@ -133,7 +133,12 @@ namespace Game.Tests
         {
             OpenHeroInfo();
             Tap(Info + "Wgt_HeroPortrait/Btn_Talent", 30);
-            Assert.Equal(new[] { "11", "12", "13", "100", "Free: 1" }, Labels("TalentView/Main"));
+            Assert.Equal(new[] { "11", "12", "13", "104", "105", "106", "107", "108", "109", "110", "111", "112", "113", "114", "115", "116", "117", "100", "Free: 1" }, Labels("TalentView/Main"));
+            Tap("TalentView/Main/Talent/4", 60);
+            Assert.Equal(new[] { "HP + 60" }, Labels("TalentView/Second/Attr/NoActive"));
+            Tap("TalentView/Second/Skill", 10);
+            Assert.Contains("Vigour", Labels("TalentView/Second/Talent"));
+            Tap("TalentView/Second/Btn_Hide", 30);
             Tap("TalentView/Main/Talent/2", 60);
             Assert.Equal(new[] { "Attack + 30", "100" }, Labels("TalentView/Second/Attr/NoActive"));
 

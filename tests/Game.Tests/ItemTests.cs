@@ -31,6 +31,9 @@ namespace Game.Tests
             Assert.Contains("Power：20", Labels(Hero + "/Wgt_EquipWear"));
             Tap(Hero + "/Wgt_EquipWear/Scroll View/Grid/b0", 30);
             Assert.Contains("equipId=2003, heroId=501, otherHeroId=0", WaitRequest("wearEquip"));
+            // No armour to wear: the wear list opens on the hero's recommended piece.
+            Tap(Hero + "/Wgt_HeroEquipmentList/Grid/Equipment_Armor", 30);
+            Assert.Contains("Chain Mail", Labels(Hero));
 
             Tap(Hero + "/Wgt_HeroEquipmentList/Grid/Equipment_Weapon", 30);
             Assert.Contains("Iron Spear", Labels(Hero + "/Wgt_EquipmentAttribute"));
