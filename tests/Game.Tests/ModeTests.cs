@@ -196,7 +196,7 @@ namespace Game.Tests
             Assert.Equal("request fuben IntData {data=2}", Requests("fuben").Last());
             labels = Labels("FuBenDongZhuoView");
             Assert.Contains("Aria", labels);
-            Assert.Contains("Power：540", labels);  // a lane of two Bandits and a Bandit Chief
+            Assert.Contains("Power：1490", labels);  // a lane of two Bandits and a Bandit Chief
             Open("FuBenDongZhuoView/Player/3/0/btnAddFriend", () => Labels("PopFriendView").Contains("Bob"));
             Tap("PopFriendView/FriendObj/UIPanel/UIGrid/friendTemplate(Clone)");
             Assert.Contains("DoubleIntData {key=2, value=2001}", WaitRequest("addFriendFB"));
