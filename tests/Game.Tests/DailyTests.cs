@@ -203,6 +203,13 @@ namespace Game.Tests
             RunUntil(() => Labels("BingFaView/showContent/right/attrGrid/attrShengMing").Contains("40/100"));
             Assert.Contains("Fatigue 5/100", Labels("BingFaView/showContent/right/tiredSlider"));
 
+            // The archer tab shows the archers' books, and its book is read for the archers.
+            Tap("BingFaView/showContent/ArmyGrid/gong");
+            Assert.Contains("Archer Manual", Labels("BingFaView/showContent/right/books/book2"));
+            Tap("BingFaView/showContent/right/books/book2");
+            RunUntil(() => Requests("strategicUp").Count == 2);
+            Assert.Equal("request strategicUp StrategicUpData {id=3, itemId=80310, num=1}", Requests("strategicUp")[1]);
+
             // The cavalry's four strategies stand at level 2, the condition of its rank 2: it breaks through.
             Tap("BingFaView/showContent/ArmyGrid/qi");
             Tap("BingFaView/showContent/right/btnTuPo");
@@ -251,6 +258,7 @@ namespace Game.Tests
             Tap("RoyalWorldView/btnContainer/UIGrid/4btnDuoBao", 30);
             RunUntil(() => Labels("SnatchMainView/GridTog/1").Contains("Gear"));
             Assert.Contains("Iron Spear Shard", Labels("SnatchMainView/Result/Material/0"));
+            Assert.Contains("1/3", Labels("SnatchMainView/Result/Material/0"));
 
             Tap("SnatchMainView/Btn_RefuseFight", 30);
             Tap("SnatchMainView/PopRefuseFight/Bg/SmallRefusePill", 30);
