@@ -62,7 +62,13 @@ public class UIGrid : MonoBehaviour
 		for (int i = 0; i < list.Count; ++i) list[i] = indexed[i].Value;
 	}
 
-	public static int SortByName(Transform a, Transform b) { return string.CompareOrdinal(a.name, b.name); }
+	// NGUI compares names with string.Compare, whose culture order on the device passes over hyphens: rows named 0, -1,
+	// -2 ... (the leaderboards' wrap contents, RankView.cs:672) sort in that order.
+	public static int SortByName(Transform a, Transform b)
+	{
+		int r = string.CompareOrdinal(a.name.Replace("-", ""), b.name.Replace("-", ""));
+		return r != 0 ? r : string.CompareOrdinal(a.name, b.name);
+	}
 	public static int SortHorizontal(Transform a, Transform b) { return a.localPosition.x.CompareTo(b.localPosition.x); }
 	public static int SortVertical(Transform a, Transform b) { return b.localPosition.y.CompareTo(a.localPosition.y); }
 
