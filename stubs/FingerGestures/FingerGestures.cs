@@ -169,17 +169,18 @@ public class TwistRecognizer : GestureRecognizerTS<TwistGesture>
 /// </summary>
 public static class FingerGestures
 {
-    /// <summary>Touches the active scene object at path (at its position, or at point); false when none is there.</summary>
+    /// <summary>Touches the active scene object at path (UICamera.Find's path, "name#n" included) at its position, or
+    /// at point; false when none is there or its collider is off.</summary>
     public static bool Touch(string path, int taps = 1, Vector3? point = null)
     {
-        GameObject go = string.IsNullOrEmpty(path) ? null : GameObject.Find(path.Trim().TrimEnd('/'));
-        if (go == null || !go.activeInHierarchy) return false;
-        Touch(go, point ?? go.transform.position, taps);
-        return true;
+        GameObject go = UICamera.Find(path);
+        return go != null && Touch(go, point ?? go.transform.position, taps);
     }
 
-    public static void Touch(GameObject go, Vector3 point, int taps = 1)
+    /// <summary>Touches the object; a finger cannot touch it when its collider is off (UICamera.Touchable): nothing happens and it gives false.</summary>
+    public static bool Touch(GameObject go, Vector3 point, int taps = 1)
     {
+        if (!UICamera.Touchable(go)) return false;
         for (int i = 1; i <= taps; i++)
         {
             foreach (FingerDownDetector d in Active<FingerDownDetector>())
@@ -192,6 +193,7 @@ public static class FingerGestures
         if (taps > 1)
             foreach (TapRecognizer r in Active<TapRecognizer>())
                 if (r.RequiredTaps == taps) r.Raise(TapOn(r.Raycaster, go, point));
+        return true;
     }
 
     static T[] Active<T>() where T : Behaviour

@@ -1,5 +1,6 @@
 // Stand-in of NGUI: UICamera, the event system; nothing is ray-cast, the player and tests tap or type on an object by its path.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -87,12 +88,73 @@ public class UICamera : MonoBehaviour
 		go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
 	}
 
-	/// <summary>The active object at a hierarchy path that starts at any object's name, e.g. "UIRoot/LoginView/btnLogin".</summary>
+	/// <summary>
+	/// The active object at a hierarchy path that starts at any object's name, e.g. "UIRoot/LoginView/btnLogin";
+	/// "name#n" is the n-th of the children of that name (from 1; a name alone is the first). Unlike Transform.Find,
+	/// nothing is made: a path that does not exist gives null.
+	/// </summary>
 	public static GameObject Find(string path)
 	{
 		if (string.IsNullOrEmpty(path)) return null;
-		GameObject go = GameObject.Find(path.Trim().TrimEnd('/'));
-		return go != null && go.activeInHierarchy ? go : null;
+		string[] parts = path.Trim().Split(new[] { '/' }, System.StringSplitOptions.RemoveEmptyEntries);
+		if (parts.Length == 0) return null;
+		int n;
+		string first = NameAndIndex(parts[0], out n);
+		foreach (GameObject go in GameObject.SceneObjects())
+		{
+			if (go.name != first || (n > 0 && Index(go.transform) != n)) continue;
+			Transform t = go.transform;
+			for (int i = 1; i < parts.Length && t != null; i++) t = Child(t, parts[i]);
+			if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+		}
+		return null;
+	}
+
+	/// <summary>The child a path step names ("name" or "name#n"), or null; none is made.</summary>
+	static Transform Child(Transform t, string part)
+	{
+		int n;
+		string name = NameAndIndex(part, out n);
+		for (int i = 0, seen = 0; i < t.childCount; i++)
+			if (t.GetChild(i).name == name && ++seen == System.Math.Max(n, 1)) return t.GetChild(i);
+		return null;
+	}
+
+	/// <summary>An object's name as a path step: "name#n" when siblings share its name, n its place among them (from 1).</summary>
+	public static string NameOf(Transform t)
+	{
+		List<Transform> same = SameNamed(t);
+		return same.Count > 1 ? t.name + "#" + (same.IndexOf(t) + 1) : t.name;
+	}
+
+	static int Index(Transform t) { return SameNamed(t).IndexOf(t) + 1; }
+
+	/// <summary>The object and its siblings of the same name (scene roots for a root), in order.</summary>
+	static List<Transform> SameNamed(Transform t)
+	{
+		if (t.parent == null) return GameObject.SceneObjects().Select(g => g.transform).Where(r => r.parent == null && r.name == t.name).ToList();
+		var list = new List<Transform>();
+		for (int i = 0; i < t.parent.childCount; i++) if (t.parent.GetChild(i).name == t.name) list.Add(t.parent.GetChild(i));
+		return list;
+	}
+
+	/// <summary>A path step's name and its "#n" (0 when none is given).</summary>
+	static string NameAndIndex(string part, out int n)
+	{
+		int hash = part.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(part.Substring(hash + 1), out n) && n > 0) return part.Substring(0, hash);
+		n = 0;
+		return part;
+	}
+
+	/// <summary>
+	/// Whether a finger can touch the object: a ray passes through it when its collider is off. A placeholder may hold
+	/// two stand-ins of the prefab's one collider (its `collider` and a BoxCollider asked for by type), so one that is
+	/// off is the collider off.
+	/// </summary>
+	public static bool Touchable(GameObject go)
+	{
+		return go.GetComponents<Collider>().All(c => c.enabled);
 	}
 
 	static void BeginTouch(GameObject go, Vector2? screenPos = null)
@@ -121,14 +183,12 @@ public class UICamera : MonoBehaviour
 
 	/// <summary>
 	/// Taps the active object at path: OnPress(true), selection, OnPress(false), then OnClick, as a touch that
-	/// presses and releases on it. Returns false when no active object is there.
+	/// presses and releases on it. Returns false when no active object is there or its collider is off.
 	/// </summary>
 	public static bool Tap(string path)
 	{
 		GameObject go = Find(path);
-		if (go == null) return false;
-		Tap(go);
-		return true;
+		return go != null && Tap(go);
 	}
 
 	/// <summary>Taps the active object at path with the finger at a screen point (pixels from the lower left), as a
@@ -136,13 +196,13 @@ public class UICamera : MonoBehaviour
 	public static bool Tap(string path, Vector2 screenPos)
 	{
 		GameObject go = Find(path);
-		if (go == null) return false;
-		Tap(go, screenPos);
-		return true;
+		return go != null && Tap(go, screenPos);
 	}
 
-	public static void Tap(GameObject go, Vector2? screenPos = null)
+	/// <summary>Taps the object, unless a finger cannot touch it (its collider is off): then nothing happens and it gives false.</summary>
+	public static bool Tap(GameObject go, Vector2? screenPos = null)
 	{
+		if (!Touchable(go)) return false;
 		BeginTouch(go, screenPos);
 		try
 		{
@@ -152,13 +212,14 @@ public class UICamera : MonoBehaviour
 			Notify(go, "OnClick", null);
 		}
 		finally { EndTouch(); }
+		return true;
 	}
 
 	/// <summary>Drags the active object at path by a delta (OnPress, OnDragStart, OnDrag, OnDragEnd, release).</summary>
 	public static bool Drag(string path, Vector2 delta)
 	{
 		GameObject go = Find(path);
-		if (go == null) return false;
+		if (go == null || !Touchable(go)) return false;
 		BeginTouch(go);
 		try
 		{
