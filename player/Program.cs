@@ -1,13 +1,14 @@
 // The player: does the engine's part for the client. It lays out the boot scene (the UI camera and the object with
 // GameMain), runs frames in real time and reads commands from standard input, one a line:
 //   tap <path> [@x,y]    taps the active object at a hierarchy path (e.g. LoginView/BtnLogin), with the finger at
-//                        its centre or at the screen point x,y (pixels of the 1280 x 720 screen, from the lower left)
+//                        its centre or at the screen point x,y (pixels of the 1280 x 720 screen, from the lower left);
+//                        in a path of tap, type and touch, name#n is the n-th child of that name (screen prints it)
 //   type <path> <text>   types text into the input at (or under) a path
 //   touch <path> [@x,y,z] [x2]  touches a scene object at a hierarchy path as a finger on the screen would (a
 //                        FingerGestures tap whose ray hits it at its position, or at the world point given; x2 taps
 //                        twice), e.g. touch OtherPlayer2002
 //   wait <frames>        runs that many frames before the next command
-//   screen               prints each active view with its visible labels
+//   screen               prints each active view with its visible labels (name#n where siblings share a name)
 //   quit                 ends the program (so does the end of the input)
 // Settings: --data <folder> (the app's data, default: Data beside the program),
 //           --persistent <folder> (the app's writable folder, default: a new temporary folder).
@@ -125,17 +126,17 @@ public static class Program
                 {
                     float[] xy = tapPath.Substring(at + 2).Split(',').Select(f => float.Parse(f, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
                     tapPath = tapPath.Substring(0, at).Trim();
-                    Console.WriteLine(UICamera.Tap(tapPath, new Vector2(xy[0], xy[1])) ? "> tapped " + tapPath : "> no active object at " + tapPath);
+                    Console.WriteLine(UICamera.Tap(tapPath, new Vector2(xy[0], xy[1])) ? "> tapped " + tapPath : NotTouched(tapPath));
                     return 0;
                 }
-                Console.WriteLine(UICamera.Tap(tapPath) ? "> tapped " + tapPath : "> no active object at " + tapPath);
+                Console.WriteLine(UICamera.Tap(tapPath) ? "> tapped " + tapPath : NotTouched(tapPath));
                 return 0;
             case "touch":
                 if (parts.Length < 2) break;
                 return Touch(line.Substring(5).Trim());
             case "type":
                 if (parts.Length < 3) break;
-                Console.WriteLine(UICamera.Type(parts[1], parts[2]) ? "> typed into " + parts[1] : "> nothing takes text at " + parts[1]);
+                Console.WriteLine(UICamera.Type(parts[1], parts[2]) ? "> typed into " + parts[1] : UICamera.Find(parts[1]) == null ? "> no active object at " + parts[1] : "> nothing takes text at " + parts[1]);
                 return 0;
             case "wait":
                 int frames;
@@ -171,8 +172,14 @@ public static class Program
             end--;
         }
         string path = string.Join(" ", words, 0, end);
-        Console.WriteLine(FingerGestures.Touch(path, taps, point) ? "> touched " + path : "> no active object at " + path);
+        Console.WriteLine(FingerGestures.Touch(path, taps, point) ? "> touched " + path : NotTouched(path));
         return 0;
+    }
+
+    /// <summary>Why a tap or touch did nothing: no active object at the path, or one whose collider is off.</summary>
+    static string NotTouched(string path)
+    {
+        return UICamera.Find(path) == null ? "> no active object at " + path : "> collider off, nothing touched at " + path;
     }
 
     /// <summary>Each active view (a child of the UI camera) and the text of its visible labels, by path.</summary>
@@ -200,8 +207,8 @@ public static class Program
 
     static string PathOf(Transform t, Transform root)
     {
-        string path = t.name;
-        for (Transform p = t.parent; p != null && p != root; p = p.parent) path = p.name + "/" + path;
+        string path = UICamera.NameOf(t);
+        for (Transform p = t.parent; p != null && p != root; p = p.parent) path = UICamera.NameOf(p) + "/" + path;
         return path;
     }
 }
