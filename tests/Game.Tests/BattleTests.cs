@@ -72,7 +72,7 @@ namespace Game.Tests
             Assert.Equal("request awardPveStar DoubleIntData {key=1, value=1}", WaitRequest("awardPveStar"));
             RunUntil(() => GUIManager.Instance.IsViewEnabled<PrizePopView>());
             Assert.Equal(new[] { "Exp Potion S", "5" }, Labels("PrizePopView"));
-            Assert.Equal("icon_baoxiang1", GameObject.Find("ChapterView/UpPanel/starPrizeObj/progress/starBar/target1").GetComponent<UISprite>().spriteName);
+            Assert.Equal("icon_baoxiang1", UICamera.Find("ChapterView/UpPanel/starPrizeObj/progress/starBar/target1").GetComponent<UISprite>().spriteName);
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -109,6 +109,13 @@ namespace Game.Tests
             Assert.Empty(Requests("setTeam"));
             GUIManager.Instance.HideView<PopView>();
 
+            // Slot 3 opens after Dry Well: its collider is off, so a tap reaches nothing and nothing is sent.
+            Assert.Contains("Unlocked after Dry Well", team);
+            Assert.False(UICamera.Tap("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/3/null"));
+            PlayerLoop.RunFrames(30);
+            Assert.False(GUIManager.Instance.IsViewEnabled<HeroDicView>());
+            Assert.Empty(Requests("setTeam"));
+
             Tap("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/2/null", 30);
             var heroes = Labels("HeroDicView");
             Assert.Contains("Rider+1", heroes);
@@ -119,7 +126,7 @@ namespace Game.Tests
             Assert.Equal("request setTeam TeamData {pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}", WaitRequest("setTeam"));
             // cbSetTeam closes the hero list and the team view shows the new hero in slot 2.
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<HeroDicView>() && GUIManager.Instance.IsViewEnabled<HeroTeamView>());
-            Assert.NotNull(GameObject.Find("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/2/102"));
+            Assert.NotNull(UICamera.Find("HeroTeamView/Pnl_HeroTeam/Scroll View/UIGrid/2/102"));
             Assert.Contains("Rider+1", Labels("HeroTeamView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }

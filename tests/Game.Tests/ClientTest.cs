@@ -86,7 +86,7 @@ namespace Game.Tests
         /// <summary>The text of the visible labels under a view, as the player's screen prints them.</summary>
         protected static List<string> Labels(string view)
         {
-            GameObject root = GameObject.Find(view);
+            GameObject root = UICamera.Find(view);
             if (root == null || !root.activeInHierarchy) return new List<string>();
             return root.GetComponentsInChildren<UILabel>().Where(l => l.enabled && !string.IsNullOrEmpty(l.text)).Select(l => l.text).ToList();
         }

@@ -66,8 +66,10 @@ namespace Game.Tests
             Assert.Contains("Logged in 3 days in a row", Labels("ReloginView/content"));
             Assert.Contains("400", Labels("ReloginView/content/award"));
 
+            // Day 5 is not reached yet: Get's collider is off, a tap reaches nothing and nothing is sent.
             Tap("ReloginView/content/dayList/5");
-            Tap("ReloginView/btnGet");
+            Assert.False(UICamera.Tap("ReloginView/btnGet"));
+            PlayerLoop.RunFrames(10);
             Assert.Empty(Requests("reLoginAward"));
 
             Tap("ReloginView/content/dayList/2");
@@ -170,7 +172,7 @@ namespace Game.Tests
 
             Tap("TrainView/teachPanel/firstTeach/expGrid/low");
             Assert.Equal("request trainingHero TrainingData {fHero=101, tHero=102, time=0, pos=1, timeType=1, exp=0}", WaitRequest("trainingHero"));
-            RunUntil(() => GameObject.Find("TrainView/teachPanel/firstTeach/btnGetExp") != null);
+            RunUntil(() => UICamera.Find("TrainView/teachPanel/firstTeach/btnGetExp") != null);
             // Both heroes are busy now: the second slot has no teacher to choose, and nothing is sent.
             Tap("TrainView/teachPanel/secondTeach/souce", 30);
             Assert.Contains("No hero can teach: a teacher needs a level above 1 and must be free.", Labels("PopView"));

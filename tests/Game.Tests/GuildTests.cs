@@ -167,7 +167,7 @@ namespace Game.Tests
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
             PlayerLoop.RunFrames(60);
             // ResultPvp: the player's level and no hero of two left.
-            Assert.Equal("12", GameObject.Find("ResultView/winObj/pvp/FirstPanel/roleObj/lvObj/Lv").GetComponent<UILabel>().text);
+            Assert.Equal("12", UICamera.Find("ResultView/winObj/pvp/FirstPanel/roleObj/lvObj/Lv").GetComponent<UILabel>().text);
             Assert.Contains("0/2", Labels("ResultView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
@@ -300,7 +300,7 @@ namespace Game.Tests
             RunUntil(() => Labels("ChatView").Any(l => l.EndsWith(": Bob asks for help in the guild dungeon: [url=4][u]Join[/u][/url]")));
             Assert.Contains("[Guild]", Labels("ChatView"));
             // The guild tab shows one row, but the first pooled row (empty) comes first by name: the link is tapped on its own label.
-            UICamera.Tap(GameObject.Find("ChatView").GetComponentsInChildren<UILabel>().First(l => l.text.EndsWith("[u]Join[/u][/url]")).gameObject);
+            UICamera.Tap(UICamera.Find("ChatView").GetComponentsInChildren<UILabel>().First(l => l.text.EndsWith("[u]Join[/u][/url]")).gameObject);
             Assert.Contains("data=1002", WaitRequest("unionPveJoin"));
             // Bob leads the team the member joined; a member sees the room at once, with no kick buttons.
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceFubenView>());

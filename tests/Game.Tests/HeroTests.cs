@@ -24,7 +24,7 @@ namespace Game.Tests
         /// <summary>Runs frames until an animation or a reply shows the object, then taps it.</summary>
         static void TapWhenShown(string path)
         {
-            RunUntil(() => GameObject.Find(path) != null);
+            RunUntil(() => UICamera.Find(path) != null);
             Tap(path, 30);
         }
 
@@ -208,7 +208,7 @@ namespace Game.Tests
             Tap("MainUI/topObject/HeadObj/iconHead", 30);
             Assert.Equal(new[] { "Lv.12", "1200/1200" }, Labels("RoleInfoView/Wgt_PlayerInfo/Middle/Level"));
             Assert.Contains("No guild", Labels("RoleInfoView/Wgt_PlayerInfo/Middle"));
-            Assert.Null(GameObject.Find("RoleInfoView/Wgt_PlayerInfo/Bottom/Btn_Cloak"));
+            Assert.Null(UICamera.Find("RoleInfoView/Wgt_PlayerInfo/Bottom/Btn_Cloak"));
             Tap("RoleInfoView/Wgt_PlayerInfo/Bottom/Btn_Horse");
             Assert.Contains("No outfit for this slot yet.", Labels("PopView"));
 
@@ -291,7 +291,7 @@ namespace Game.Tests
             Assert.Contains("2/1", Labels("BeautyView/DoublePractice/Break"));
             Tap("BeautyView/DoublePractice/Break/BtnBreak", 30);
             Assert.Contains("data=3", WaitRequest("breakBeauty"));
-            RunUntil(() => GameObject.Find("BeautyView/DoublePractice/Love") != null);
+            RunUntil(() => UICamera.Find("BeautyView/DoublePractice/Love") != null);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }

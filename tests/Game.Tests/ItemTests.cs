@@ -15,7 +15,7 @@ namespace Game.Tests
         /// <summary>The texts of PopView's float labels, shown or already faded out.</summary>
         static string[] Floats()
         {
-            GameObject pop = GameObject.Find("PopView");
+            GameObject pop = UICamera.Find("PopView");
             if (pop == null) return new string[0];
             return pop.GetComponentsInChildren<UILabel>(true).Where(l => l.name.StartsWith("LabelFloat")).Select(l => l.text).ToArray();
         }
@@ -71,8 +71,8 @@ namespace Game.Tests
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("equipList=[2007, 2006, 2005, 2003, 2002]", WaitRequest("advancedEquip"));
             // cbEquipAdvSave starts the rescue: rapid taps on the fan fill the bar before the 5 s run out.
-            RunUntil(() => GameObject.Find("CompoundView/Equip/EquipSave/Btn_Save") != null);
-            for (int i = 0; i < 20 && GameObject.Find("CompoundView/Equip/EquipSave/Btn_Save") != null; i++)
+            RunUntil(() => UICamera.Find("CompoundView/Equip/EquipSave/Btn_Save") != null);
+            for (int i = 0; i < 20 && UICamera.Find("CompoundView/Equip/EquipSave/Btn_Save") != null; i++)
             {
                 Tap("CompoundView/Equip/EquipSave/Btn_Save", 1);
             }
@@ -123,7 +123,7 @@ namespace Game.Tests
             Tap("MainUI/bottomObject/showGrid/3btnBag", 30);
             Assert.Contains("18", Labels("BackpackView/lblCount"));
             Tap("BackpackView/Tabs/Tab4");
-            GameObject pack = GameObject.Find("BackpackView/ScrollView/Grid").GetComponentsInChildren<UILabel>()
+            GameObject pack = UICamera.Find("BackpackView/ScrollView/Grid").GetComponentsInChildren<UILabel>()
                 .First(l => l.name == "lblName" && l.text == "Bronze Pack").transform.parent.gameObject;
             Tap("BackpackView/ScrollView/Grid/" + pack.name);
             Assert.Equal(new[] { "Bronze Pack", "2", "Holds coins and potions." }, Labels("BackpackView/Detail"));
@@ -290,9 +290,10 @@ namespace Game.Tests
             Tap("VipView/Sprite/bottom/right/btnGetPrize", 30);
             Assert.Contains("data=1", WaitRequest("vipAward"));
             RunUntil(() => Labels("VipView/Sprite/bottom/right/btnGetPrize").Contains("Claimed"));
-            // VIP 2's page is above the player's VIP: the claim sends nothing.
+            // VIP 2's page is above the player's VIP: the claim's collider is off, a tap reaches nothing and nothing is sent.
             Tap("VipView/Sprite/bottom/rightPage");
-            Tap("VipView/Sprite/bottom/right/btnGetPrize");
+            Assert.False(UICamera.Tap("VipView/Sprite/bottom/right/btnGetPrize"));
+            PlayerLoop.RunFrames(10);
             Assert.Single(Requests("vipAward"));
 
             Tap("VipView/btnClose");
@@ -301,7 +302,7 @@ namespace Game.Tests
             Assert.Contains("Exp Potion S", Labels("FirstRechargeView/Wgt_Info/Grid"));
             Tap("FirstRechargeView/Wgt_Info/Btns/Btn_Get", 30);
             Assert.Contains("data=1", WaitRequest("firstRech"));
-            RunUntil(() => !GameObject.Find("MainUI/topObject/secondGrid").transform.Find("6btnFirstRecharge").gameObject.activeSelf);
+            RunUntil(() => !UICamera.Find("MainUI/topObject/secondGrid").transform.Find("6btnFirstRecharge").gameObject.activeSelf);
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }

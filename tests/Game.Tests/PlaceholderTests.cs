@@ -29,12 +29,12 @@ namespace Game.Tests
         public void TouchOnAnNpcWalksThePlayerThereAndOpensItsTalk()
         {
             EnterCity("login.json");
-            Vector3 start = GameObject.Find("MainPlayer").transform.position;
+            Vector3 start = UICamera.Find("MainPlayer").transform.position;
             Assert.True(FingerGestures.Touch("1"));
             RunUntil(() => GUIManager.Instance.IsViewEnabled<TalkView>());
 
-            Assert.True(Vector3.Distance(GameObject.Find("MainPlayer").transform.position, GameObject.Find("1").transform.position) < 3f);
-            Assert.NotEqual(start, GameObject.Find("MainPlayer").transform.position);
+            Assert.True(Vector3.Distance(UICamera.Find("MainPlayer").transform.position, UICamera.Find("1").transform.position) < 3f);
+            Assert.NotEqual(start, UICamera.Find("MainPlayer").transform.position);
             Assert.Contains("Smith", Labels("TalkView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
@@ -45,7 +45,7 @@ namespace Game.Tests
             EnterCity("login.json");
             Tap("MainUI/leftObject/btnChat");
             Assert.True(GUIManager.Instance.IsViewEnabled<ChatView>());
-            Assert.Equal(4, GameObject.Find("ChatView/TabGrid").GetComponentsInChildren<UIToggle>(true).Length);
+            Assert.Equal(4, UICamera.Find("ChatView/TabGrid").GetComponentsInChildren<UIToggle>(true).Length);
 
             Tap("ChatView/BtnClose");
             Assert.False(GUIManager.Instance.IsViewEnabled<ChatView>());

@@ -14,7 +14,7 @@ namespace Game.Tests
     {
         static bool Active(string path)
         {
-            GameObject go = GameObject.Find(path);
+            GameObject go = UICamera.Find(path);
             return go != null && go.activeInHierarchy;
         }
 
