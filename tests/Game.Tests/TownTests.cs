@@ -66,15 +66,18 @@ namespace Game.Tests
             Assert.Equal(new[] { "Bob", "3456", "Dan", "800" }, Labels("FriendView/FriendObj"));
             Assert.Equal(new[] { "Bob", "3456", "Spearman", "1200", "Rider", "900" }, Labels("FriendView/PlayerPanel"));
             Assert.True(Active("FriendView/FriendObj/UIPanel/UIGrid/friendTemplate(Clone)/headIco"));
+            // Accept sits with the requests tab's buttons, hidden on the friends tab: nothing is sent for a friend.
+            Assert.False(UICamera.Tap("FriendView/PlayerPanel/Friend/strangerBtns/btnAccept"));
+            PlayerLoop.RunFrames(10);
+            Assert.Empty(Requests("agreeRequest"));
 
             Tap("FriendView/TabGrid/btnStranger");
             Assert.Contains("data=2005", WaitRequest("friendInfo"));
             RunUntil(() => Labels("FriendView/PlayerPanel").Contains("Archer"));
             Assert.Equal(new[] { "Eve", "500", "Finn", "700" }, Labels("FriendView/FriendObj"));
-            Tap("FriendView/PlayerPanel/Friend/btnAccept");
+            Tap("FriendView/PlayerPanel/Friend/strangerBtns/btnAccept");
             Assert.Contains("data=2005", WaitRequest("agreeRequest"));
             RunUntil(() => !Labels("FriendView/FriendObj").Contains("Eve"));
-            Tap("FriendView/TabGrid/btnFriend");
             Tap("FriendView/TabGrid/btnFriend");
             Assert.Contains("Eve", Labels("FriendView/FriendObj"));
 
