@@ -49,11 +49,12 @@ public class UIToggle : MonoBehaviour
 
 	void Set(bool state)
 	{
+		if (!mStarted) { mIsActive = state; startsActive = state; return; }
 		if (mIsActive == state) return;
 		if (state && group != 0)
 		{
 			foreach (UIToggle t in list.ToArray())
-				if (t != this && t != null && t.group == group && t.mIsActive) t.Set(false);
+				if (t != this && t != null && t.group == group) t.Set(false);
 		}
 		mIsActive = state;
 		if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;

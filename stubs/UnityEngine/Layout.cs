@@ -50,7 +50,7 @@ namespace UnityEngine
                 {
                     Type type = FindType(e.Name.LocalName);
                     if (type == null) throw new InvalidDataException(file + ": no component type " + e.Name.LocalName);
-                    Component c = go.GetComponents(type).FirstOrDefault() ?? go.AddComponent(type);
+                    Component c = go.GetComponent(type) ?? go.AddComponent(type);
                     foreach (XAttribute a in e.Attributes()) Set(c, a.Name.LocalName, a.Value);
                     if (c is Animation anim)
                         foreach (XElement clip in e.Elements("Clip")) AddClip(anim, clip);

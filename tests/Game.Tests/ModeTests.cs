@@ -152,7 +152,7 @@ namespace Game.Tests
             Tap("TrialView/SecondPanel/HerosListPanel/UIPanel/UIGrid/heroObjTemplate(Clone)/headIcon");
             Assert.Contains("Set team", Labels("TrialView"));
             Tap("TrialView/SecondPanel/selfLineUp/btnFight");
-            Assert.Contains("heroId=102", WaitRequest("setHeroTrial"));
+            Assert.Contains("heroId=103", WaitRequest("setHeroTrial"));   // the "all" filter lists every hero, the Archer first
             RunUntil(() => Labels("TrialView").Contains("Start"));
             Assert.Empty(PlayerLoop.Exceptions);
 
