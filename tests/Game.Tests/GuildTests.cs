@@ -161,14 +161,16 @@ namespace Game.Tests
             WaitRequest("fightUnionBoss");
             RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).Count == 2);
             // The boss's hp follows only the server's replies, and its damage is reported only once the result is a win:
-            // the boss outlasts the heroes, and the fight ends as a loss.
-            Assert.Equal("request overUnionBossFight IntData {data=-1}", WaitRequest("overUnionBossFight"));
-            Assert.Equal(400, FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).OfType<NetShiliBoss>().Single().GetMiliData().fHP);
+            // the heroes outlast the fight's time (winReq 5#20), the blows after the win are reported, then the win.
+            Assert.Equal("request overUnionBossFight IntData {data=2}", WaitRequest("overUnionBossFight"));
+            Assert.StartsWith("request hurtUnionBoss HurtData {hurt=-", Requests("hurtUnionBoss").First());
+            // The boss's hp is then the one of the reply to the damage (cbHurtUnionBoss).
+            Assert.Equal(5000, FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).OfType<NetShiliBoss>().Single().GetMiliData().fHP);
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
             PlayerLoop.RunFrames(60);
-            // ResultPvp: the player's level and no hero of two left.
+            // ResultPvp: the player's level and both heroes left.
             Assert.Equal("12", GameObject.Find("ResultView/winObj/pvp/FirstPanel/roleObj/lvObj/Lv").GetComponent<UILabel>().text);
-            Assert.Contains("0/2", Labels("ResultView"));
+            Assert.Contains("2/2", Labels("ResultView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
@@ -429,9 +431,12 @@ namespace Game.Tests
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("key=1, value=5002", WaitRequest("battleUnionPve"));
             RunUntil(() => GameMain.Instance.IsGameState<GameFight>());
-            // The boss fight runs on the shared loop to its over request and the result.
-            WaitRequest("unionPveBossOver");
+            // The boss fight runs on the shared loop: the heroes outlast its time (winReq 5#20), the blows after the win
+            // are reported, then the win's over request and the result.
+            Assert.Equal("request unionPveBossOver IntData {data=2}", WaitRequest("unionPveBossOver"));
+            Assert.StartsWith("request hurtUnionPveBoss HurtData {hurt=-", Requests("hurtUnionPveBoss").First());
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            Assert.Contains("2/2", Labels("ResultView"));
 
             // Back in the dungeon, a touch on the bandit starts the monster fight; the heroes win it, and the
             // chapter's end comes with the over reply: the boss at 25% and each member's damage.

@@ -265,7 +265,8 @@ namespace Game.Tests
             PlayerLoop.RunFrames(30);
             Assert.True(FingerGestures.Touch("20"));   // the boss NPC of the field
             Assert.Equal("request fightBoss IntData {data=990001}", WaitRequest("fightBoss"));
-            WaitRequest("overBossFight");
+            // The heroes outlast the fight's time (winReq 5#3): the win, then back to the field.
+            Assert.Equal("request overBossFight IntData {data=2}", WaitRequest("overBossFight"));
             RunUntil(() => Requests("enterScene").Count == 2 && Labels("WorldBossView").Contains("750,000/1,000,000"));
         }
 
