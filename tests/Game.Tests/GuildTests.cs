@@ -168,9 +168,12 @@ namespace Game.Tests
             Assert.Equal(5000, FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).OfType<NetShiliBoss>().Single().GetMiliData().fHP);
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
             PlayerLoop.RunFrames(60);
-            // ResultPvp: the player's level and both heroes left.
+            // ResultPvp: the player's level, both heroes left, and their names (the battle data's, with their star).
             Assert.Equal("12", GameObject.Find("ResultView/winObj/pvp/FirstPanel/roleObj/lvObj/Lv").GetComponent<UILabel>().text);
             Assert.Contains("2/2", Labels("ResultView"));
+            var heroes = Labels("ResultView/winObj/pvp/SecondPanel/SelfScroll/selfGrid");
+            Assert.Contains("Spearman+1", heroes);
+            Assert.Contains("Rider+1", heroes);
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
