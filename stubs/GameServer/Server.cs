@@ -135,8 +135,9 @@ namespace GameServer
                     netData.ApcData request = (netData.ApcData)m_Seralizer.Deserialize(new MemoryStream(body), null, typeof(netData.ApcData));
                     RequestRule rule;
                     m_Scenario.Requests.TryGetValue(request.functionName, out rule);
-                    Log("request " + request.functionName + Describe(rule, request.bytes));
-                    List<Reply> replies = rule == null ? null : rule.Next();
+                    string fields = Describe(rule, request.bytes);
+                    Log("request " + request.functionName + fields);
+                    List<Reply> replies = rule == null ? null : rule.Next(fields);
                     if (replies != null)
                     {
                         SendAll(stream, replies);

@@ -174,6 +174,11 @@ namespace Game.Tests
             var heroes = Labels("ResultView/winObj/pvp/SecondPanel/SelfScroll/selfGrid");
             Assert.Contains("Spearman+1", heroes);
             Assert.Contains("Rider+1", heroes);
+
+            // Closing the result goes back to the city that the client asks for, and the guild view opens again.
+            Tap("ResultView/btnClose", 60);
+            Assert.StartsWith("request enterScene ChangeSceneData {sceneId=10001,", WaitRequest("enterScene"));
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>() && GUIManager.Instance.IsViewEnabled<ForceView>());
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
