@@ -8,5 +8,5 @@ public enum FightDataType
 	DT_AllyDead,
 	DT_TreasureChest,
 	DT_PatrolFinitsh,
-	DT_ArmyKill
+	DT_ArmyKill = DT_Kill
 }
