@@ -195,6 +195,7 @@ namespace Game.Tests
             Assert.Contains("Resistance", Labels("BingFaView/showContent/right/attrGrid/attrFaFang"));
             Assert.Contains("Fatigue 0/100", Labels("BingFaView/showContent/right/tiredSlider"));
             Assert.Contains("Exp+20", Labels("BingFaView/showContent/right/books/book2"));
+            Assert.Contains("Rank 2: HP + 40", Labels("BingFaView/showContent/left/phaseGrid/phase1"));
 
             Tap("BingFaView/showContent/right/books/book1");
             Assert.Contains("You have no copy of this book.", Labels("PopView"));
@@ -233,22 +234,23 @@ namespace Game.Tests
             Assert.Contains("(Lv.10)", Labels("DiscoveryView/container/area2"));
             Assert.Contains("(Lv.65)", Labels("DiscoveryView/container/area13"));
 
-            // Area 2 is the second column of the colour map's upper row.
-            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(274, 500)));
-            Assert.Equal("request exploreRef IntData {data=2}", WaitRequest("exploreRef"));
-            RunUntil(() => Labels("DiscoveryView/FreePanel/top").Contains("Red Cliffs(Lv.10)"));
-            Assert.Contains("Cliffs Trail", Labels("DiscoveryView/FreePanel/mid/level1"));
+            // Area 3 is the third column of the colour map's upper row; the server answers with that area's terrains.
+            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(457, 500)));
+            Assert.Equal("request exploreRef IntData {data=3}", WaitRequest("exploreRef"));
+            RunUntil(() => Labels("DiscoveryView/FreePanel/top").Contains("Misty Lake(Lv.15)"));
+            Assert.Contains("Lake Trail", Labels("DiscoveryView/FreePanel/mid/level1"));
             Assert.Contains("01:00:00", Labels("DiscoveryView/FreePanel/mid/level1"));
             Assert.Contains("1 Spearman", Labels("DiscoveryView/FreePanel/mid/level1/needGrid"));
             Assert.Contains("No Cavalry", Labels("DiscoveryView/FreePanel/mid/level3/needGrid"));
 
             Tap("DiscoveryView/FreePanel/btnFight");
-            Assert.Equal("request exploreStart ExploreMapData {distId=201, team={pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}}", WaitRequest("exploreStart"));
+            Assert.Equal("request exploreStart ExploreMapData {distId=301, team={pveTeam=[{heroId=101, pos=1}, {heroId=102, pos=2}], pvpTeam=[]}}", WaitRequest("exploreStart"));
             PlayerLoop.RunFrames(30);
-            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(274, 500)));
+            Assert.True(UICamera.Tap("DiscoveryView/back", new Vector2(457, 500)));
             RunUntil(() => Labels("DiscoveryBusyView/BusyPanel/top").Contains("Exploration finished"));
+            Assert.Contains(Labels("DiscoveryBusyView/BusyPanel/bottom/LogPanel"), l => l.EndsWith("] Bandits blocked the road: shake the money tree to pay their toll [00ff00](1/1)[-]"));
             Tap("DiscoveryBusyView/BusyPanel/bottom/btnGetAward");
-            Assert.Equal("request exploreAward IntData {data=201}", WaitRequest("exploreAward"));
+            Assert.Equal("request exploreAward IntData {data=301}", WaitRequest("exploreAward"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
 

@@ -218,6 +218,7 @@ namespace Game.Tests
             Tap("ForceBattleJoinView/Strategy/0");
             Tap("ForceBattleJoinView/Strategy/Btn_Join");
             RunUntil(() => UICamera.Find("PopView/ConfirmPop/btnOK") != null);
+            Assert.Contains("Use the Balanced strategy in the guild war?", Labels("PopView"));
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("type=0, team=[{headerCid=1001, charList=[1001]}]", WaitRequest("unionRvRJoin"));
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleJoinView>());
@@ -229,6 +230,8 @@ namespace Game.Tests
             Assert.Contains("data=-1", WaitRequest("unionRvRGetTeam"));
             Assert.Contains("Bob", Labels("ForceBattleView"));
             Assert.Contains("Lv.10", Labels("ForceBattleView"));
+            // The war (readyTime 0, overTime an hour in ms) is still running.
+            Assert.Contains(Labels("ForceBattleView/Bg/Fight/Team/Lbl_Time"), l => l.StartsWith("Ends in 59:"));
 
             Tap("ForceBattleView/Bg/Fight/Team/Btn_Array", 30);
             RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceBattleArrayView>());
