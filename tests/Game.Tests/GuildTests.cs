@@ -12,8 +12,8 @@ namespace Game.Tests
         {
             EnterCity("guild_create.json");
             OpenGuild();
-            Tap("ForceCreateView/Init/Btn_Join", 30);
-            Assert.Contains("Red Banner", Labels("ForceCreateView"));
+            Tap("ForceCreateView/Init/Btn_Join");
+            RunUntil(() => Labels("ForceCreateView").Contains("Red Banner"));
             Assert.Contains("5/25", Labels("ForceCreateView"));
             Tap("ForceCreateView/ForceList/Scroll View/Grid/template(Clone)/Btn_Apply");
             Assert.Contains("data=501", WaitRequest("examineUnion"));
