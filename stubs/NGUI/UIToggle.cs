@@ -1,4 +1,4 @@
-// Stand-in of NGUI: UIToggle, UIInput, UIProgressBar, UISlider (values and the onChange/onSubmit lists).
+// Stand-in of NGUI: UIToggle, UIToggledObjects, UIInput, UIProgressBar, UISlider (values and the onChange/onSubmit lists).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -62,6 +62,23 @@ public class UIToggle : MonoBehaviour
 		current = this;
 		try { EventDelegate.Execute(onChange); }
 		finally { current = prev; }
+	}
+}
+
+/// <summary>Shows the objects of <c>activate</c> while its toggle is on and those of <c>deactivate</c> while it is off.</summary>
+public class UIToggledObjects : MonoBehaviour
+{
+	public List<GameObject> activate = new List<GameObject>();
+	public List<GameObject> deactivate = new List<GameObject>();
+
+	void Awake() { EventDelegate.Add(GetComponent<UIToggle>().onChange, Toggle); }
+
+	public void Toggle()
+	{
+		bool val = UIToggle.current.value;
+		if (!enabled) return;
+		foreach (GameObject go in activate) NGUITools.SetActive(go, val);
+		foreach (GameObject go in deactivate) NGUITools.SetActive(go, !val);
 	}
 }
 

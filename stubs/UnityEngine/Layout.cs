@@ -16,6 +16,7 @@ namespace UnityEngine
     /// &lt;Layout&gt;
     ///   &lt;Object path="TabGrid/1" layer="0" active="true" position="0,0,0"&gt;   (path "" is the root)
     ///     &lt;UIToggle group="3" /&gt;                        (a component, its fields or properties by name)
+    ///     &lt;UIToggledObjects activate="Content/1" /&gt;     (a list of objects reads their paths from the root, comma-separated)
     ///     &lt;UITexture texture="ForceView_BgColor.ppm" /&gt;  (a texture member reads an image beside the layout)
     ///     &lt;Animation&gt;&lt;Clip name="show" length="0.5"&gt;&lt;Event time="0.5" function="Finish" string="" /&gt;&lt;/Clip&gt;&lt;/Animation&gt;
     ///   &lt;/Object&gt;
@@ -91,16 +92,17 @@ namespace UnityEngine
             for (Type t = c.GetType(); t != null; t = t.BaseType)
             {
                 PropertyInfo p = t.GetProperty(member, flags | BindingFlags.DeclaredOnly);
-                if (p != null && p.CanWrite) { p.SetValue(c, Parse(p.PropertyType, text)); return; }
+                if (p != null && p.CanWrite) { p.SetValue(c, Parse(p.PropertyType, text, c.transform.root)); return; }
                 FieldInfo f = t.GetField(member, flags | BindingFlags.DeclaredOnly);
-                if (f != null) { f.SetValue(c, Parse(f.FieldType, text)); return; }
+                if (f != null) { f.SetValue(c, Parse(f.FieldType, text, c.transform.root)); return; }
             }
             throw new InvalidDataException(c.GetType().Name + " has no member " + member);
         }
 
-        static object Parse(Type type, string text)
+        static object Parse(Type type, string text, Transform root = null)
         {
             if (type == typeof(string)) return text;
+            if (type == typeof(System.Collections.Generic.List<GameObject>)) return text.Split(',').Select(p => root.Find(p).gameObject).ToList();
             if (type.IsEnum) return Enum.Parse(type, text);
             if (type == typeof(Vector3) || type == typeof(Color))
             {
