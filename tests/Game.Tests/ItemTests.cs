@@ -44,6 +44,9 @@ namespace Game.Tests
             Assert.Contains("equipId=2001, heroId=501, otherHeroId=0, intenNum=0", WaitRequest("intensifyEquip"));
             RunUntil(() => Labels("EquipIntensify").Contains("+1"));
             Assert.Contains("275", Labels("EquipIntensify/Wgt_EquipIntensify/Grid/Wgt_EquipIntensify"));
+            // The gem picker stays hidden until the inlay asks for it, and the title pop until a title is won.
+            Assert.Empty(Labels("EquipIntensify/Wgt_EquipIntensify/Wgt_InlaySelect"));
+            Assert.Empty(Labels("RichPopView/Wgt_TitleGet"));
 
             // Inlay a ruby in the first slot, then take it out: both name the wearer, not the piece, as the hero.
             const string Inlay = "EquipIntensify/Wgt_EquipIntensify/Grid/Wgt_EquipInlay";
@@ -178,6 +181,7 @@ namespace Game.Tests
             string entry = "StoreView/Content/1Content/UIScrollview/UIGrid/01_1001";
             Assert.Equal(new[] { "Stamina Potion", "15", "Limit", "(1/5)", "7.5/10 price" }, Labels(entry));
             Assert.Contains("Exp Potion S", Labels("StoreView/Content/1Content/UIScrollview/UIGrid/02_1002"));
+            Assert.DoesNotContain("Leather Armor", Labels("StoreView"));
             Tap(entry);
             Tap("StoreView/Content/Details/DetailContents/BtnBuy");
             Assert.Contains("Spend 15 gold?", Labels("PopView"));
