@@ -171,9 +171,12 @@ namespace Game.Tests
             // ResultPvp: the player's level, both heroes left, and their names (the battle data's, with their star).
             Assert.Equal("12", UICamera.Find("ResultView/winObj/pvp/FirstPanel/roleObj/lvObj/Lv").GetComponent<UILabel>().text);
             Assert.Contains("2/2", Labels("ResultView"));
+            Tap("ResultView/winObj/pvp/FirstPanel/btnDetail");
             var heroes = Labels("ResultView/winObj/pvp/SecondPanel/SelfScroll/selfGrid");
             Assert.Contains("Spearman+1", heroes);
             Assert.Contains("Rider+1", heroes);
+            Tap("ResultView/maskBack");
+            RunUntil(() => UICamera.Find("ResultView/btnClose") != null);
 
             // Closing the result goes back to the city that the client asks for, and the guild view opens again.
             Tap("ResultView/btnClose", 60);

@@ -59,7 +59,9 @@ namespace Game.Tests
             Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=2001, value=1}", WaitRequest("startPvp"));
             WaitRequest("overPvp");
-            RunUntil(() => Labels("ResultView/winObj/pvp/SecondPanel/topArea/right").Count == 2);
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            Tap("ResultView/winObj/pvp/FirstPanel/btnDetail");
             Assert.Equal(new[] { "2", "1" }, Labels("ResultView/winObj/pvp/SecondPanel/topArea/right"));   // new rank 3 - 1, the change
         }
 
