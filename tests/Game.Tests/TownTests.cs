@@ -95,6 +95,19 @@ namespace Game.Tests
             Tap("FriendView/PlayerPanel/Friend/btnFightFriend");
             Assert.Contains("data=2002", WaitRequest("friendPk"));
             RunUntil(() => GameMain.Instance.IsGameState<GameFight>());
+            Assert.Equal("request overFriendPk IntData {data=3}", WaitRequest("overFriendPk"));
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ResultView>());
+            PlayerLoop.RunFrames(60);
+            // The detail page counts our side's kills: both bandits, each by one of the heroes' rows.
+            Tap("ResultView/winObj/pvp/FirstPanel/btnDetail");
+            Assert.Equal("2", UICamera.Find("ResultView/winObj/pvp/SecondPanel/topArea/lblMySide").GetComponent<UILabel>().text);
+            Assert.Equal(2, new[] { 1, 2 }.Sum(i => int.Parse(UICamera.Find("ResultView/winObj/pvp/SecondPanel/SelfScroll/selfGrid/template(Clone)#" + i + "/lblKill").GetComponent<UILabel>().text)));
+            Tap("ResultView/maskBack");
+            RunUntil(() => Active("ResultView/btnClose"));
+            Tap("ResultView/btnClose", 60);
+            Assert.StartsWith("request enterScene ChangeSceneData {sceneId=10001,", WaitRequest("enterScene"));
+            RunUntil(() => GameMain.Instance.IsGameState<GameCity>() && Labels("UnitHeadView").Contains("Cara"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
