@@ -35,6 +35,10 @@ namespace Game.Tests
             Assert.Equal("request startPve IntData {data=1}", WaitRequest("startPve"));
             RunUntil(() => FightData.Instance().kFightMain != null && FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy).Count == 2);
             Assert.Equal(2, FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Self).Count);
+            // The star button shows the level's conditions, the win's marked as required.
+            RunUntil(() => UICamera.Find("FightView/MyHero_Pnl/LeftButtom/Grid/StarCondition/BtnStarCondition") != null);
+            Tap("FightView/MyHero_Pnl/LeftButtom/Grid/StarCondition/BtnStarCondition");
+            Assert.Contains("Win the battle. (required)", Labels("FightView/MyHero_Pnl/LeftButtom/StarCondition"));
             // The heroes walk to the bandits, hit them through their motion events and kill both; the three star
             // conditions of the reply hold, so overPve carries 3.
             Assert.Equal("request overPve IntData {data=3}", WaitRequest("overPve"));
