@@ -58,7 +58,7 @@ namespace Game.Tests
 
             Tap("PvpView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=2001, value=1}", WaitRequest("startPvp"));
-            WaitRequest("overPvp");
+            Assert.Equal("request overPvp IntData {data=3}", WaitRequest("overPvp"));   // the weaker rivals fall: three stars
             RunUntil(() => Labels("ResultView/winObj/pvp/SecondPanel/topArea/right").Count == 2);
             Assert.Equal(new[] { "2", "1" }, Labels("ResultView/winObj/pvp/SecondPanel/topArea/right"));   // new rank 3 - 1, the change
         }
@@ -215,7 +215,7 @@ namespace Game.Tests
             Open("FightWorldView/top/3DongZhuo", () => Labels("FuBenDongZhuoView").Contains("Cleo"));
             Tap("FuBenDongZhuoView/Btn_Fight");
             Assert.Equal("request startFB IntData {data=2}", WaitRequest("startFB"));
-            Assert.StartsWith("request overFB2 IntData", WaitRequest("overFB2"));
+            Assert.Equal("request overFB2 IntData {data=3}", WaitRequest("overFB2"));
             RunUntil(() => Labels("ResultView/winObj/fbDZ").Contains("340"));
             Assert.Contains("120", Labels("ResultView/winObj/fbDZ/FirstPanel/evaluate/resultPrize"));
             Tap("ResultView/btnClose");
@@ -229,7 +229,7 @@ namespace Game.Tests
             Tap("FuBenSheZhanView/FuBen/Btn_Fight");
             RunUntil(() => Requests("startFB").Count == 2);
             Assert.Equal("request startFB IntData {data=3}", Requests("startFB").Last());
-            Assert.StartsWith("request overFB3 IntData", WaitRequest("overFB3"));
+            Assert.Equal("request overFB3 IntData {data=3}", WaitRequest("overFB3"));
             RunUntil(() => Labels("ResultView/winObj/fbQN").Contains("340"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
@@ -265,9 +265,12 @@ namespace Game.Tests
             PlayerLoop.RunFrames(30);
             Assert.True(FingerGestures.Touch("20"));   // the boss NPC of the field
             Assert.Equal("request fightBoss IntData {data=990001}", WaitRequest("fightBoss"));
-            // The heroes outlast the fight's time (winReq 5#3): the win, then back to the field.
+            // The heroes outlast the fight's time (winReq 5#20): the win; the net boss reports the hits after it (hurtBoss),
+            // whose reply the fight's damage shows (12400 - 12000 at the start), then back to the field.
+            Assert.StartsWith("request hurtBoss HurtData", WaitRequest("hurtBoss"));
+            RunUntil(() => Labels("WorldBossFightDetailsView").Contains("400(0.0%)"));
             Assert.Equal("request overBossFight IntData {data=2}", WaitRequest("overBossFight"));
-            RunUntil(() => Requests("enterScene").Count == 2 && Labels("WorldBossView").Contains("750,000/1,000,000"));
+            RunUntil(() => Requests("enterScene").Count == 2 && Labels("WorldBossView").Contains("749,600/1,000,000"));
         }
 
         [Fact]
