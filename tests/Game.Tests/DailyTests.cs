@@ -212,6 +212,7 @@ namespace Game.Tests
             Tap("BingFaView/showContent/right/books/book2");
             RunUntil(() => Requests("strategicUp").Count == 2);
             Assert.Equal("request strategicUp StrategicUpData {id=3, itemId=80310, num=1}", Requests("strategicUp")[1]);
+            RunUntil(() => Labels("BingFaView/showContent/right/attrGrid/attrShengMing").Contains("20/100"));
 
             // The cavalry's four strategies stand at level 2, the condition of its rank 2: it breaks through.
             Tap("BingFaView/showContent/ArmyGrid/qi");
