@@ -3,5 +3,5 @@ public enum NpcType
 	None,
 	CommonNpc,
 	BossNpc,
-	ForceFB_Monster
+	ForceFB_Monster = 4
 }

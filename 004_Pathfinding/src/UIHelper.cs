@@ -1961,7 +1961,7 @@ public class UIHelper
                     }
                     else if (difValue < 0)
                     {
-                        textId = UIHelper.GetReplaceText("hurtSub", Mathf.FloorToInt(difValue));
+                        textId = UIHelper.GetReplaceText("hurtSub", Mathf.FloorToInt(Mathf.Abs(difValue)));
                     }
                     break;
                 case AttrType.hurtPer:

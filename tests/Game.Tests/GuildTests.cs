@@ -439,9 +439,10 @@ namespace Game.Tests
             Assert.Contains("50%", scene);
             Assert.Contains(scene, l => l.StartsWith("09:"));
 
-            // A touch on the boss (an NPC of the dungeon scene) walks to it and asks to fight it.
+            // A touch on the boss (an NPC of the dungeon scene) walks to it; the bandit still guards it.
             Assert.True(FingerGestures.Touch("8"));
             RunUntil(() => GUIManager.Instance.IsViewEnabled<PopView>() && UICamera.Find("PopView/ConfirmPop/btnOK") != null);
+            Assert.Contains("Bandit Chief is still guarded by 1 monsters. Fight it anyway?", Labels("PopView"));
             Tap("PopView/ConfirmPop/btnOK");
             Assert.Contains("key=1, value=5002", WaitRequest("battleUnionPve"));
             RunUntil(() => GameMain.Instance.IsGameState<GameFight>());

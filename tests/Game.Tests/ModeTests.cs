@@ -160,6 +160,13 @@ namespace Game.Tests
 
             Tap("TrialView/SecondPanel/selfLineUp/btnFight");
             Assert.Equal("request startTrial IntData {data=1}", WaitRequest("startTrial"));
+
+            // The heroes clear every wave; the level's three-minute countdown then ends the trial (loseReq 2).
+            RunUntil(() => GameMain.Instance.IsGameState<GameFight>());
+            PlayerLoop.RunFrames(5500);
+            Assert.Equal("request overTrial IntData {data=5}", WaitRequest("overTrial"));
+            RunUntil(() => Labels("ResultView/winObj/trial").Contains("2/2"));
+            Assert.Empty(PlayerLoop.Exceptions);
         }
 
         [Fact]
