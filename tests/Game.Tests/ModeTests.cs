@@ -219,7 +219,7 @@ namespace Game.Tests
         [Fact]
         public void TwoAndThreePlayerRoomsFightToTheirResults()
         {
-            EnterCity("modes_rooms.json");
+            EnterCity("modes.json");
             Tap(FightWorld, 60);
             Open("FightWorldView/top/3DongZhuo", () => Labels("FuBenDongZhuoView").Contains("Cleo"));
             Tap("FuBenDongZhuoView/Btn_Fight");
