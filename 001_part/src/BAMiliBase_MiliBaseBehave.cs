@@ -1,5 +1,6 @@
 using Behave.Runtime;
 using UnityEngine;
+using Tree = Behave.Runtime.Tree;
 
 /// <summary>
 /// Abstract base agent for the Behave behaviour trees. Every action hook is virtual and has a
