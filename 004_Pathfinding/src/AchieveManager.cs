@@ -87,11 +87,13 @@ public class AchieveManager
 
         LogicEventDispatcher.Instance.SendLogicEvent(LogicEventType.Achieve_Update);
 
-        // finishList is not null-checked here, and an id missing from config gives a null desc
-        // before the submit call.
+        // finishList is not null-checked here; an id missing from config gives a null desc and
+        // is skipped before the submit call.
         for (int i = 0; i < data.finishList.Count; i++)
         {
             var achieveDesc = DataManager.Instance.AchievementDescContainer.GetData(data.finishList[i]);
+            if (achieveDesc == null)
+                continue;
             QTGameSdk.SubmitAchievement(achieveDesc.m_iosCode,achieveDesc.m_googleCode);
         }
 	}
