@@ -183,9 +183,9 @@ public class ActivatedHeroSearch : IView
         // The owned count is the stack of the soul-stone item, not a field on the hero, so it
         // reflects items gained since the last refresh only when this runs again.
         m_SoulStoneNum = GamePlayer.Instance.GetItemManager().GetItemCount(tmpProId);
-        UIHelper.SetSoulIcon(m_sprHeroPortrait, tmpItem.m_resCode);
         if (tmpItem != null)
         {
+            UIHelper.SetSoulIcon(m_sprHeroPortrait, tmpItem.m_resCode);
             m_sprHeroRank.spriteName = UIHelper.GetQualityIcon(tmpItem.m_color);                    //英雄品级
             //光效-----------------
             UIHelper.SetItemEffect(m_sprHeroEffect, tmpItem.m_color);
@@ -207,8 +207,8 @@ public class ActivatedHeroSearch : IView
         SpecLevelItem cur;
         Transform parent = m_objGrid.transform;
         GameObject obj;
-        // Reached even when tmpItem is null, so the null branch above does not protect this line.
-        int _leng = tmpItem.m_dropSource.Length;
+        // When tmpItem is null there are no drop sources, so every pooled row is hidden below.
+        int _leng = tmpItem != null ? tmpItem.m_dropSource.Length : 0;
         for (int i = 0; i < _leng; i++)
         {
             // Rows are pooled: a new row is cloned from the template only when the list is shorter
