@@ -45,25 +45,31 @@ public class AnimationEvent : MonoBehaviour
         }
     }
 
+    private GameObject CreateEffect(string name)
+    {
+        var prefab = ResourcesManager.Instance.LoadEffectPrefab(name);
+        return prefab != null ? Instantiate(prefab) as GameObject : null;
+    }
+
     void Awake()
     {
         // Only a literal empty string skips a slot; a null name still reaches LoadEffectPrefab,
         // and a failed load leaves the slot null, which every later use tolerates.
         if (effect1Name != string.Empty)
         {
-            effect1 = Instantiate(ResourcesManager.Instance.LoadEffectPrefab(effect1Name)) as GameObject;
+            effect1 = CreateEffect(effect1Name);
         }
         if (effect2Name != string.Empty)
         {
-            effect2 = Instantiate(ResourcesManager.Instance.LoadEffectPrefab(effect2Name)) as GameObject;
+            effect2 = CreateEffect(effect2Name);
         }
         if (effect3Name != string.Empty)
         {
-            effect3 = Instantiate(ResourcesManager.Instance.LoadEffectPrefab(effect3Name)) as GameObject;
+            effect3 = CreateEffect(effect3Name);
         }
         if (effect4Name != string.Empty)
         {
-            effect4 = Instantiate(ResourcesManager.Instance.LoadEffectPrefab(effect4Name)) as GameObject;
+            effect4 = CreateEffect(effect4Name);
         }
 
         if (effect1 != null)
