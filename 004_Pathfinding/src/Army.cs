@@ -1304,7 +1304,8 @@ public class Army : MiliBase
         m_bDead = false;
         CanBeAttack = true;
         ShowShadow();
-        m_kQiziObj.SetActive(true);
+        if (m_kQiziObj != null)
+            m_kQiziObj.SetActive(true);
         GetArmyPath().ToInit();
         this.HPChange(this, GetHpInit(), EDamageText.DT_None);
 
@@ -1904,7 +1905,7 @@ public class Army : MiliBase
                 if (target != null)
                 {
                     this.SetSkillTarget(target);
-                    skill.target = m_kTarget;
+                    skill.target = target;
                 }
             }
 
@@ -1962,7 +1963,7 @@ public class Army : MiliBase
                 else
                 {
                     this.SetSkillTarget(kTarget);
-                    skill.target = m_kTarget;
+                    skill.target = kTarget;
                     if (skillDesc.m_nIsBig == 1)
                     {
                         this.BigSkillCast(skill);
