@@ -428,7 +428,7 @@ public class ArmyBehave : BAMiliBase_MiliBaseBehave
                     }
                 }
             }
-            else if (e.EjectionTimes > 0)
+            if (e.EjectionTimes > 0)
             {
                 //判断是否处于远程攻击范围内
                 float distance = Vector3.Distance(owner.GetPos(), target.GetPos());
@@ -455,14 +455,13 @@ public class ArmyBehave : BAMiliBase_MiliBaseBehave
                 if (e.CurrentEjectionTimes < e.EjectionTimes)
                 {
                     List<Army> armys = FightData.Instance().kFightMain.FindArmyInRangeBySide(owner.GetEnemySide(), hitTarget.GetPos(), 15f);
+                    target = null;
                     for (int i = 0; i < armys.Count; i++)
                     {
                         if (armys[i] != hitTarget)
                         {
-                            // target is the enemy that was just hit, not null. If every nearby
-                            // army is hitTarget itself, the bullet is re-fired at that same unit.
-                            // The else branch below ending the chain is reached only when target
-                            // is null.
+                            // target starts as null here. If every nearby army is hitTarget
+                            // itself, target stays null and the else branch below ends the chain.
                             target = armys[i];
                             break;
                         }
@@ -824,7 +823,7 @@ public class ArmyBehave : BAMiliBase_MiliBaseBehave
             {
                 for (int i = 0; i < owner.GetPassiveSkills().Count; i++)
                 {
-                    target.SkillAffect(target, owner.GetPassiveSkills()[i], EState.S_BeiciAttack);
+                    owner.SkillAffect(target, owner.GetPassiveSkills()[i], EState.S_BeiciAttack);
                 }
                 AttackMeleeBeiCi(ref damageTextStyle, ref angleFactor, beiCiBuff, target, angle);
             }
