@@ -99,7 +99,8 @@ public class ArrowEffect
                 m_Arrow[i].m_CurVelV.y += -Gravity * fDelta;
                 Vector3 tmpVel = (m_Arrow[i].m_CurVelH + m_Arrow[i].m_CurVelV);
                 m_Arrow[i].m_ArrowPosition += tmpVel * fDelta;
-                m_ArrowPool.UpdateEffect(m_Arrow[i].m_ArrowId, m_Arrow[i].m_ArrowPosition, m_Arrow[i].m_CurVelH + m_Arrow[i].m_CurVelV);
+                if (m_Arrow[i].m_ArrowId >= 0)
+                    m_ArrowPool.UpdateEffect(m_Arrow[i].m_ArrowId, m_Arrow[i].m_ArrowPosition, m_Arrow[i].m_CurVelH + m_Arrow[i].m_CurVelV);
                 //寿命周期
                 m_Arrow[i].m_LifeTime -= fDelta;
                 // The arrow is released within √0.5 ≈ 0.71 units of the target or when its
