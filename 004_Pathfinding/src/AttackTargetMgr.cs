@@ -36,6 +36,7 @@ public class AttackTargetMgr
 				kTarget = Vector3.zero;
 				return false;
 			}
+			m_kTarget[nTargetId].Add(nUnitAttacker);
 			kTarget = getTargetPos(nTargetId);
 			return true;
 		}
