@@ -40,6 +40,11 @@ public class AudioManager
 			return;
 		}
 
+		AudioListener oldListener = obj.GetComponent<AudioListener>();
+		if (oldListener != null)
+		{
+			Object.DestroyImmediate(oldListener);
+		}
 		DestroyAudioListener();
 		
 		if (m_2DAudioHandler == null)
@@ -119,9 +124,8 @@ public class AudioManager
 		}
 		
 		AudioSource audioSource = GetAudioSource(GameMain.Instance.transform);
-		// Only swaps tracks when a clip is already set and its name differs; with no clip set
-		// nothing plays.
-		if(audioSource != null && audioSource.clip != null && audioSource.clip.name != musicName)
+		// Swaps tracks when no clip is set or the current clip's name differs.
+		if(audioSource != null && (audioSource.clip == null || audioSource.clip.name != musicName))
 		{
 			audioSource.loop = true;
 			audioSource.volume = volume;
