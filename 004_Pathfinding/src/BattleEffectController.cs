@@ -65,9 +65,9 @@ public class BattleEffectController : MonoBehaviour
 	{
 		if (kStateMachine.GetCurrentState() != null)
 		{
-			// Queued states start only outside SKILL_CAST and while time is not frozen. Together
+			// Queued states start only from NORMAL and while time is not frozen. Together
 			// with the check in ActivateSkillCast, this means only one effect runs at a time.
-			if(kPendingStateIDs.Count > 0 &&  kStateMachine.GetCurrentState().ID != BattleEffectStateId.SKILL_CAST && Time.timeScale!=0f)
+			if(kPendingStateIDs.Count > 0 &&  kStateMachine.GetCurrentState().ID == BattleEffectStateId.NORMAL && Time.timeScale!=0f)
 	        {
 	            kStateMachine.GoToState(kPendingStateIDs[0]);
 	            kPendingStateIDs.RemoveAt(0);
