@@ -188,7 +188,7 @@ public class BattleGuide : MonoBehaviour
 		}
         // Resets the cooldown, then waits until the skill is ready and the target is within effect
         // range before showing the skill guide.
-        while(!(skill.IsColdDownFinish() && Vector3.Distance(selectArmy.GetPos(), selectArmy.GetTargetMili().GetPos()) < fEffectRange))
+        while(!(skill.IsColdDownFinish() && selectArmy.IsHasTarget() && Vector3.Distance(selectArmy.GetPos(), selectArmy.GetTargetMili().GetPos()) < fEffectRange))
         {
             yield return null;
         }
