@@ -383,7 +383,8 @@ public class BeautyView : IView
         RemoveLogicEventListener(LogicEventType.ItemList_Update);
         RemoveLogicEventListener(LogicEventType.Game_ReLogin);
         // Timers are destroyed by name before EndLoveBeauty so that no pending curtain step fires
-        // on a hidden view. "HideLianZi" is not in this list.
+        // on a hidden view.
+        TimerManager.Instance.Destroy("HideLianZi");
         TimerManager.Instance.Destroy("EndLoveBeauty");
         TimerManager.Instance.Destroy("ShowJianYing");
         TimerManager.Instance.Destroy("PlayBeautyLaught");
@@ -394,6 +395,7 @@ public class BeautyView : IView
     //销毁界面时销毁定时器
     protected override void OnDestroy()
     {
+        TimerManager.Instance.Destroy("HideLianZi");
         TimerManager.Instance.Destroy("EndLoveBeauty");
         TimerManager.Instance.Destroy("ShowJianYing");
         TimerManager.Instance.Destroy("PlayBeautyLaught");
@@ -838,6 +840,7 @@ public class BeautyView : IView
         // With skip display on, the rewards are shown straight away and no curtain is played.
         if (GamePlayer.Instance.GetBeautyManager().PassDisplay == true)
         {
+            loveIndexList = GamePlayer.Instance.GetBeautyManager().TempLoveBeautyData.indexList;
             EndLoveBeauty();
             return;
         }
