@@ -38,8 +38,13 @@ public class BingFaArmy
 			m_ArmyTex.mainTexture = ResourcesManager.Instance.LoadUITexture("bingfa_" + m_BaseData.m_rank);
 			m_LblName.text = m_BaseData.m_rankName;
 		}
-		// These lines dereference m_BaseData outside the null check above, so a missing rank entry
-		// throws here.
+		if (m_BaseData == null)
+		{
+			ShowEffectRank(rank);
+			return;
+		}
+		// These lines dereference m_BaseData only after the null check above has returned early
+		// for a missing rank entry.
 		m_SpArmy.spriteName = m_BaseData.m_pictureName;
 		// Quality colour index is rank minus one, so rank 1 uses quality 0.
 		m_LblName.color = UIHelper.GetQualityColor(m_BaseData.m_rank - 1);
@@ -95,9 +100,8 @@ public class BingFaArmy
 	{
 		if (nextRank <= DataManager.Instance.StrategicsAdvancedContainer.GetArmyMaxRank(type))
 		{
-			// Uses the rank stored by SetData, so SetData must run first; nextRank only decides
-			// whether a next rank exists.
-			int currentRankUpLevel = DataManager.Instance.StrategicsAdvancedContainer.GetCurrentRankUpLevel(type, m_BaseData.m_rank + 1);
+			// Reads the condition of nextRank, so a rank missing from the table still shows one.
+			int currentRankUpLevel = DataManager.Instance.StrategicsAdvancedContainer.GetCurrentRankUpLevel(type, nextRank);
 			m_LblPhaseDesc.text = UIHelper.GetReplaceText("BingFaNextRank", new object[]
 			{
 				currentRankUpLevel
