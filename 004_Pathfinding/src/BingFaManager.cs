@@ -67,8 +67,8 @@ public class BingFaManager
             FatigueRecoveryPerSixM = DataManager.Instance.VipDescContainer.GetFaFatigueRecovery(GamePlayer.Instance.Vip);
             // Total seconds until fatigue is back to zero: each point but the current one takes a
             // full cycle, and the current one takes what the server says is left. E.g. fatigue 3,
-            // cycle 120 and next point in 50 gives 120*3+50-1 = 409.
-            cdTime = cdCycle * m_Fatigue + nextRecoveryPointTime - 1;//server cd adjust
+            // cycle 120 and next point in 50 gives 120*2+50-1 = 289.
+            cdTime = cdCycle * (m_Fatigue - 1) + nextRecoveryPointTime - 1;//server cd adjust
             TimerManager.Instance.AddRealTimerRepeat("BingFaCdTime", 1, TimeCd);
         }
 
