@@ -386,6 +386,7 @@ public class BraveTrialView: IView {
 	private void RefreshEnergy(){
 		// m_BraveHero is set only once a hero is selected, so an energy change before the first
 		// data refresh would have no hero to read.
+		if(m_BraveHero == null) return;
 		HeroTrialDesc _data= DataManager.Instance.HeroTrialDescContainer.GetData(m_BraveHero.heroTrialData.heroData.TempId,m_BraveHero.heroTrialData.fightLevel+1);
 		m_LblTilicost.text = UIHelper.GetReplaceText("TiliCost",new object[]{GamePlayer.Instance.Energy,_data.m_needTili});
 		if(GamePlayer.Instance.Energy < _data.m_needTili){
