@@ -115,11 +115,11 @@ public class BuffMgr : MonoBehaviour
             m_fLifeTime = (float)kBuffDesc.m_fLifeTime / 1000.0f;
 
             // If an Army caster has a DebuffTimeAdd buff, its parameter is added in seconds to
-            // every buff that caster applies, whatever kind the buff is.
+            // every buff with a non-negative lifetime that caster applies, whatever kind the buff is.
             if (kCaster != null && kCaster.IsArmyType ()) {
                 Army caster = (Army)kCaster;
                 Buff passive = caster.GetBuffMgr ().GetDebuffTimeAddBuff ();
-                if (passive != null) {
+                if (passive != null && (float)m_fLifeTime >= 0) {
                     m_fLifeTime += passive.GetParas ();
                 }
             }
@@ -1777,7 +1777,7 @@ public class BuffMgr : MonoBehaviour
 
     public void RemoveAllDeBuff ()
     {
-        for (int i = 0; i < m_kBuffList.Count; ++i) {
+        for (int i = m_kBuffList.Count - 1; i >= 0; --i) {
             if (m_kBuffList [i].CanDispel ()) {
                 RemoveBuff (m_kBuffList [i]);
             }
