@@ -107,9 +107,9 @@ public class CSVFormationQiang
                 Item item = new Item();
 				//策划给的表头和代码中的字段顺序不一样的，所以需要重新赋值Item对象
 				item.id = Convert.ToInt32(aryData[0]);
-				// float.Parse uses the current culture, so the decimal separator must match it.
-				item.fX = float.Parse(aryData[1]);
-                item.fZ = float.Parse(aryData[2]);
+				// float.Parse uses the invariant culture, so the decimal separator must be a dot.
+				item.fX = float.Parse(aryData[1], System.Globalization.CultureInfo.InvariantCulture);
+                item.fZ = float.Parse(aryData[2], System.Globalization.CultureInfo.InvariantCulture);
                 
                 // A repeated id throws, and rows read before it stay loaded.
                 m_kItems.Add(item.id, item);
