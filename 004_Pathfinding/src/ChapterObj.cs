@@ -72,8 +72,8 @@ public class ChapterObj
             maxID = GamePlayer.Instance.GetPveLevelManager().currentEliteID;
         }
         int[] levelIDList = dataDesc.m_levelList;
-        // Nodes past the chapter's level count are not given new data, but SetLevelStars still
-        // runs for them using the level they held before.
+        // Nodes past the chapter's level count are not given new data; they and their arrows are
+        // hidden and SetLevelStars is skipped for them.
         for (int i = 0; i < levelList.Count; ++i)
         {
             ChapterLevelObj levelObj = levelList[i];
@@ -88,6 +88,15 @@ public class ChapterObj
                 {
                     levelObj.Show();
                 }
+            }
+            else
+            {
+                levelObj.Hide();
+                if (i > 0)
+                {
+                    arrowList[i - 1].SetActive(false);
+                }
+                continue;
             }
             // The first node gets a null arrow and a null previous transform; SetLevelStars only
             // uses lastT when the arrow is present.
