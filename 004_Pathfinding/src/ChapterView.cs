@@ -165,6 +165,10 @@ public class ChapterView : IView
         {
             btnElite.collider.enabled = false;
         }
+        else
+        {
+            btnElite.collider.enabled = true;
+        }
         // If elite mode was last used but its function is closed, the stored type is reset to
         // Normal so the next show does not retry elite.
         if (GamePlayer.Instance.GetPveLevelManager().chapterType == EChapterType.Elite)
@@ -281,7 +285,7 @@ public class ChapterView : IView
             setEliteId = GamePlayer.Instance.GetPveLevelManager().currentEliteID;
         }
 
-        int maxIndex = DataManager.Instance.LevelDescContainer.GetChapterId( maxEliteId );
+        int maxIndex = DataManager.Instance.LevelDescContainer.GetEliteChapterId( maxEliteId );
 
         wrapIndex = DataManager.Instance.LevelDescContainer.GetEliteChapterId( setEliteId );
 
@@ -490,7 +494,11 @@ public class ChapterView : IView
         // The maximum level is read fresh here instead of using maxPveId.
         int tmpMaxPveId = GamePlayer.Instance.GetTaskManager().GetMaxLimitLevel();
 
-        if (currentChapterObj.dataDesc.m_id < DataManager.Instance.LevelDescContainer.GetChapterId(tmpMaxPveId))
+        int tmpMaxChapter = GamePlayer.Instance.GetPveLevelManager().chapterType == EChapterType.Elite
+            ? DataManager.Instance.LevelDescContainer.GetEliteChapterId(maxEliteId)
+            : DataManager.Instance.LevelDescContainer.GetChapterId(tmpMaxPveId);
+
+        if (currentChapterObj.dataDesc.m_id < tmpMaxChapter)
         {
             foreach (ChapterObj chapterObj in m_ChapterDic.Values)
             {
