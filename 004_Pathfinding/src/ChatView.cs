@@ -666,14 +666,16 @@ public class ChatView:IView
         {
             return;
         }
-        // Once the cap is reached the oldest row is recycled rather than a new one cloned, so the
-        // message list never holds more than m_MaxChatMsgCount rows.
+        // Once the cap is reached a hidden row, or else the oldest row, is recycled rather than a
+        // new one cloned, so the message list never holds more than m_MaxChatMsgCount rows.
         if (m_MsgList.Count >= CommonDefine.ChatDefine.m_MaxChatMsgCount)
         {
-            // Index 0 is the oldest row because new rows are always appended. Moving it to the end
-            // keeps that order for the next recycle.
-            GroupMsg showGroup = m_MsgList[0];
-            m_MsgList.RemoveAt(0);
+            // A hidden row is reused first. Otherwise index 0 is the oldest row because new rows
+            // are always appended. Moving it to the end keeps that order for the next recycle.
+            int recycleIndex = m_MsgList.FindIndex(g => !g.IsShown);
+            if (recycleIndex < 0) recycleIndex = 0;
+            GroupMsg showGroup = m_MsgList[recycleIndex];
+            m_MsgList.RemoveAt(recycleIndex);
             showGroup.Show();
             m_MsgList.Add(showGroup);
             showGroup.Update(chatData);
@@ -1213,6 +1215,11 @@ public class ChatView:IView
         public void Hide()
         {
             m_GroupObj.SetActive(false);
+        }
+
+        public bool IsShown
+        {
+            get { return m_GroupObj.activeSelf; }
         }
     }
 
