@@ -66,6 +66,10 @@ public class ChiBiBattleWinStreakDescContainer : LazyDescContainer
         m_nGroupDataDic = new Dictionary<int, List<ChiBiBattleWinStreakDesc>>();
         string text = ResourcesManager.Instance.LoadConfigXML("ChiBiBattleWinStreakConfig");
         ChiBiBattleWinStreakDesc[] descList = ChiBiBattleWinStreakDesc.Parse(text);
+        if (descList == null)
+        {
+            return;
+        }
         for (int i = 0; i < descList.Length; i++)
         {
             if (!m_ChiBiBattleWinStreakDescDic.ContainsKey(descList[i].m_id))
