@@ -90,7 +90,7 @@ public class ChiBiZhiZhanAwardView : IView
         {
             m_LvSelect.Init(DataManager.Instance.EndWinStreakDescContainer.m_LvDescList);
         }
-        UpdateAwrad();
+        m_LvSelect.ChangeTargetKind(0);
     }
 
     private void OnSelectLv(int lv)
@@ -582,6 +582,10 @@ public class ChiBiZhiZhanAwardView : IView
 
         public void ChangeTargetKind(int kind)
         {
+            if (kind < 0 || kind >= m_strLvList.Count)
+            {
+                return;
+            }
             // Buttons are 0-based, but group keys are 1-based; for example, button 2 selects
             // bracket 3.
             m_parent.OnSelectLv(kind + 1);
@@ -591,8 +595,7 @@ public class ChiBiZhiZhanAwardView : IView
             {
                 m_objSelectMask[i].SetActive(i == kind);
             }
-            // Throws if kind is at or beyond the loaded list length, such as clicking a blank slot
-            // when fewer than six brackets exist.
+            // Blank slots beyond the loaded list length are ignored by the check above.
             m_lblSelectName.text = m_strLvList[kind];
         }
     }
