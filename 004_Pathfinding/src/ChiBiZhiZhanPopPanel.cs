@@ -252,13 +252,16 @@ public class ChiBiZhiZhanPopPanel : IView
             
             int index = 0;
             int fightvalue = 0;
-            // Power is summed from the heroes that the local hero manager holds. GetHero is used
-            // without the existence check that HeroItem.UpdateInfo performs.
+            // Power is summed from the heroes that the local hero manager holds. Heroes that
+            // GetHero no longer returns add nothing to the total.
             foreach (long heroid in m_nChiBiManager.CacheTeam.Keys)
             {
                 Hero hero = m_nHeroManager.GetHero(heroid);
                 m_nHeroList[index].UpdateInfo(heroid);
-                fightvalue += hero.FightValue;
+                if (hero != null)
+                {
+                    fightvalue += hero.FightValue;
+                }
                 index++;
             }
 

@@ -119,6 +119,10 @@ public class ChiBiZhiZhanSelectPanel : IView
         for (int i = 0; i < m_nUpHeros.Count; i++)
         {
             Hero tmpHero = m_HeroManager.GetHero(m_nUpHeros[i]);
+            if (tmpHero == null)
+            {
+                continue;
+            }
             // 列表没有添加
             if (!m_nHeroList.Contains(tmpHero.Uid))
             {
