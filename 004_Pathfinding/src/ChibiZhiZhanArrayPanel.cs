@@ -308,7 +308,7 @@ public class ChibiZhiZhanArrayPanel : IView {
         {
             // If no hero holds the target position, exchangeObj stays null and the dragged hero
             // just moves into the empty cell.
-            if (m_nTeamItemList[i].HeroInfo.pos == pos)
+            if (m_nTeamItemList[i].Obj.activeSelf && m_nTeamItemList[i].HeroInfo.pos == pos)
             {
                 exchangeObj = m_nTeamItemList[i];
             }
