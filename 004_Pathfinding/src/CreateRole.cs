@@ -40,24 +40,32 @@ public class CreateRole : MonoBehaviour
 
     private Dictionary<string, GameObject> m_EffectDic = new Dictionary<string, GameObject>();
 
+    private int m_NextPlayerIndex = -1;
+
     private void Awake()
     {
         CreatePlayers();
+    }
+
+    private void OnEnable()
+    {
         LogicEventDispatcher.Instance.AddListener(LogicEventType.Create_Player_Change,OnPlayerChange);
     }
 
     //切换角色
     private void OnPlayerChange(EventPackage package)
     {
-        // The index is stored before the exit starts, so HideRole hides effects under the new
-        // index's names and then enters that hero.
-        m_PlayerIndex = (int)package.EventObject[0];
+        // The new index is kept aside during the exit, so HideRole hides effects under the old
+        // index's names and then enters the new hero.
+        int index = (int)package.EventObject[0];
         if (m_CurRole != null)
         {
+            m_NextPlayerIndex = index;
             OnRoleExit();
         }
         else
         {
+            m_PlayerIndex = index;
             PlayerEnter();
         }
     }
@@ -210,7 +218,7 @@ public class CreateRole : MonoBehaviour
         ShowRoleEffect(SHOW_ANI, string.Empty);
         AudioManager.Instance.Play2DSound(DataManager.Instance.PlayerDescContainer.GetActionAudio(m_PlayerIndex));
 
-        PlayAnimation(SHOW_ANI, WrapMode.ClampForever);
+        PlayAnimation(SHOW_ANI, WrapMode.Once);
 
         m_IsShowing = true;
     }
@@ -284,6 +292,7 @@ public class CreateRole : MonoBehaviour
 
         HideRoleEffect(SHOW_ANI, string.Empty);
 
+        m_PlayerIndex = m_NextPlayerIndex;
         PlayerEnter();
     }
 
@@ -478,7 +487,7 @@ public class CreateRole : MonoBehaviour
             ShowRoleEffect(SHOW_ANI, string.Empty);
             AudioManager.Instance.Play2DSound(DataManager.Instance.PlayerDescContainer.GetActionAudio(m_PlayerIndex));
 
-            PlayAnimation(SHOW_ANI, WrapMode.ClampForever);
+            PlayAnimation(SHOW_ANI, WrapMode.Once);
 
             m_IsShowing = true;
         }
