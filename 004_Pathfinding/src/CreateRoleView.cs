@@ -100,12 +100,12 @@ public class CreateRoleView : IView
 			{
 				if (m_PlayerIndex == i)
 				{
-					// GetBigHead gets index minus one here but the raw index in Init.
-					UIHelper.SetPlayerNameSprite(GetChild<UISprite>("PlayerGrid/" + i + "/Sprite"), DataManager.Instance.PlayerDescContainer.GetBigHead(m_PlayerIndex - 1), bHigh: true);
+					// GetBigHead gets the raw slot index here, as in Init.
+					UIHelper.SetPlayerNameSprite(GetChild<UISprite>("PlayerGrid/" + i + "/Sprite"), DataManager.Instance.PlayerDescContainer.GetBigHead(i), bHigh: true);
 				}
 				else
 				{
-					UIHelper.SetPlayerNameSprite(GetChild<UISprite>("PlayerGrid/" + i + "/Sprite"), DataManager.Instance.PlayerDescContainer.GetBigHead(m_PlayerIndex - 1), bHigh: false);
+					UIHelper.SetPlayerNameSprite(GetChild<UISprite>("PlayerGrid/" + i + "/Sprite"), DataManager.Instance.PlayerDescContainer.GetBigHead(i), bHigh: false);
 				}
 			}
 		}
