@@ -139,8 +139,10 @@ public class DiscoveryFree
         m_LblAreaName.text = string.Format("{0}(Lv.{1})", m_AreaModel.m_AreaDesc.m_mapName,m_AreaModel.m_AreaDesc.m_lv);
 
         // Already done inside RefreshTerrainData when three terrains exist; repeated here so a
-        // short terrain list still selects slot 0, which then shows whatever it held before.
-        OnRefreshLineUp(m_TerrainList[0]);
+        // short terrain list still selects slot 0, which then shows whatever it held before,
+        // provided slot 0 has held data at least once.
+        if (m_TerrainList[0].m_ServerData != null)
+            OnRefreshLineUp(m_TerrainList[0]);
     }
 
     /// <summary>
@@ -353,6 +355,10 @@ public class DiscoveryTerrain
 
     void OnClickTerrain(GameObject go)
     {
+        if (m_ServerData == null)
+        {
+            return;
+        }
         m_FreeObj.OnRefreshLineUp(this);
     }
 
