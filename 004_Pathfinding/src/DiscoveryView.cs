@@ -12,6 +12,7 @@ public class DiscoveryView : IView
     List<DiscoveryArea> m_DiscoverList;
     DiscoveryFree m_FreePanel;
     DiscoveryArea m_CurrentClickArea;
+    DiscoveryArea m_TerrainArea;
     UIButton m_BtnClose;
     UIButton m_BtnHelp;
     protected override void Init()
@@ -107,13 +108,13 @@ public class DiscoveryView : IView
             Debug.Log("Discovery_AreaTerrainsRefresh");
             if (m_FreePanel.isShow)
             {
-                // m_CurrentClickArea is the area whose refresh was requested from the map or the
-                // panel; it is assumed set when this event arrives.
-                m_FreePanel.RefreshTerrainData(m_CurrentClickArea.m_ModelData);
+                // m_TerrainArea is the free area last opened or requested from the map; it is
+                // assumed set when this event arrives.
+                m_FreePanel.RefreshTerrainData(m_TerrainArea.m_ModelData);
             }
             else
             {
-                m_FreePanel.Show(m_CurrentClickArea.m_ModelData);
+                m_FreePanel.Show(m_TerrainArea.m_ModelData);
             }
         }
         else if (package.EventType == LogicEventType.Discovery_FinishDiscovery || package.EventType == LogicEventType.GamePlayer_ExpChange)
@@ -182,6 +183,7 @@ public class DiscoveryView : IView
         else if (m_CurrentClickArea.m_ModelData.EAreaState == EDiscoverAreaState.Free)
         {
             AudioManager.Instance.Play2DSound("Sound_130001");
+            m_TerrainArea = m_CurrentClickArea;
 
             // A free area with no cached terrains asks the server first; the panel opens when
             // Discovery_AreaTerrainsRefresh arrives.
