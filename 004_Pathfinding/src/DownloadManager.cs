@@ -291,7 +291,7 @@ public class DownloadManager : MonoBehaviour {
 
     public void UnloadAllAsset()
     {
-        for (int i = 0; i < m_LoadedModuleList.Count; i++)
+        for (int i = m_LoadedModuleList.Count - 1; i >= 0; i--)
         {
             UnloadAssets(m_LoadedModuleList[i]);
         }
@@ -516,6 +516,12 @@ public class DownloadManager : MonoBehaviour {
         if (assetBundle == null)
         {
             assetBundle = AssetBundle.CreateFromFile(bundlePath);
+            if (assetBundle == null)
+            {
+                Debuger.LogError(bundlePath + " bundle is not exist...");
+                m_BundleDic.Remove(bundle);
+                yield break;
+            }
         }
 
         List<Asset> containAssets = m_BundleDic[bundle];
