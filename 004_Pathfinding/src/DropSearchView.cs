@@ -172,13 +172,14 @@ public class DropSearchView : IView
 
 
         List<int> levelList = UIHelper.GetRecentLevel(equipData.m_obtain);
-        // levelCount is read before the -1 is appended, so the loop below stops before reaching
-        // that extra entry.
+        // levelCount is read again after the -1 is appended, so the loop below reaches that
+        // extra entry.
         int levelCount = levelList.Count;
         //装备强化关卡
         if (equipData.m_color >= 2)
         {
             levelList.Add(-1);
+            levelCount = levelList.Count;
         }
 
         int levelIndex = 0;
