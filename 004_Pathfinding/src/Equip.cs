@@ -359,11 +359,12 @@ public class Equip
     }
     private void GetSumAttr()
     {
-        // Snapshots the old totals before clearing. Only the first 14 types are cleared and
-        // rebuilt, so slots 14 to 25 keep whatever they held.
-        for (int i = 0; i < 14; i++)
+        // Snapshots the first 14 old totals before clearing. All 26 seeded types are cleared and
+        // rebuilt.
+        for (int i = 0; i < 26; i++)
         {
-            m_originAttrList[i] = m_SumAttrList[(AttrType)i];
+            if (i < 14)
+                m_originAttrList[i] = m_SumAttrList[(AttrType)i];
             m_SumAttrList[(AttrType)i] = 0;
         }
 		
