@@ -559,11 +559,10 @@ public class EquipAttributeWidget : IView
         // rows 2 to 4 are candidates and rows 0 and 1 are hidden.
         int index = m_lblEquipmentPolishAttribute.Length - equip.WashAttrList.Count;
 
+        int shownCount = 0;
         for (int i = index; i < m_lblEquipmentPolishAttribute.Length; i++)
         {
-            // curIndex only advances when the value is non-zero, so a zero entry makes the next
-            // row read the same entry again rather than the next one; rows whose entry is skipped
-            // are neither shown nor hidden here and keep their previous state.
+            // Each row reads its own entry; a row whose entry is zero is hidden.
             if (equip.WashAttrList[curIndex].m_AttrValue != 0)
             {
                 m_lblEquipmentPolishAttribute[i].transform.parent.gameObject.SetActive(true);
@@ -571,8 +570,11 @@ public class EquipAttributeWidget : IView
                 m_lblEquipmentPolishAttribute[i].color = UIHelper.GetWashAttrColor(equip.WashAttrList[curIndex].m_Star);
                 m_lblEquipmentPolishStar[i].text = string.Format("({0}{1})", equip.WashAttrList[curIndex].m_Star, DataManager.Instance.LanguageContainer.GetText("Star"));
                 m_lblEquipmentPolishStar[i].color = UIHelper.GetWashAttrColor(equip.WashAttrList[curIndex].m_Star);
-                curIndex++;
+                shownCount++;
             }
+            else
+                m_lblEquipmentPolishAttribute[i].transform.parent.gameObject.SetActive(false);
+            curIndex++;
         }
 
         for (int i = 0; i < index; i++)
@@ -581,7 +583,7 @@ public class EquipAttributeWidget : IView
         }
 
         // The polish title shows only when at least one non-zero wash attribute was written.
-        m_objTitlePolish.SetActive(curIndex != 0);
+        m_objTitlePolish.SetActive(shownCount != 0);
     }
 
     /// <summary>

@@ -740,9 +740,7 @@ public class EquipIntensify : IView
     private void UpdateEquipPolishAttr(Equip _specEquip)
     {
         int _count = 0;
-        // Rows are indexed by the position in the reroll list, but only nonzero entries are
-        // counted. If a zero entry sits before a nonzero one, the later row is shown while the
-        // hide loop starting at count can hide it again.
+        // Rows are indexed by the position in the reroll list; a zero entry hides its row.
         for (int i = 0; i < _specEquip.WashAttrList.Count; i++)
         {
             if (_specEquip.WashAttrList[i].m_AttrValue != 0)
@@ -756,9 +754,11 @@ public class EquipIntensify : IView
 
                 _count++;
             }
+            else
+                m_lblEquipPolishAttr[i].transform.parent.gameObject.SetActive(false);
         }
 
-        for (int i = _count; i < m_lblEquipPolishAttr.Length; i++)
+        for (int i = _specEquip.WashAttrList.Count; i < m_lblEquipPolishAttr.Length; i++)
         {
             m_lblEquipPolishAttr[i].transform.parent.gameObject.SetActive(false);
         }
