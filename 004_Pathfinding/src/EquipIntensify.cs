@@ -111,11 +111,12 @@ public class EquipIntensify : IView
 
     protected override void OnShow()
     {
-        // Tabs are shown or hidden according to which functions are open, then the grid is
-        // repositioned so that hidden tabs leave no gaps.
+        // Tabs are shown or hidden according to which functions are open (the rerolling tab also
+        // by the held equipment's colour), then the grid is repositioned so that hidden tabs
+        // leave no gaps.
         m_togInlay.gameObject.SetActive(GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.EquipInlay));
         m_togIntensify.gameObject.SetActive(GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.EquipStrength));
-        m_togPolish.gameObject.SetActive(GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.EquipPolish));
+        m_togPolish.gameObject.SetActive((m_curEquip == null || m_curEquip.BaseData.m_color != (int)EquipColor.White) && GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.EquipPolish));
         m_GridTab.Reposition();
         AddLogicEventListener(LogicEventType.EquipList_Update);
         AddLogicEventListener(LogicEventType.ItemList_Update);
@@ -177,7 +178,7 @@ public class EquipIntensify : IView
             m_curEquip = package.EventObject[0] as Equip;
             m_curEquipUid = m_curEquip.Uid;
             // The rerolling tab is shown only for non-white equipment whose function is open. This
-            // overrides the visibility that OnShow set without knowing the equipment's colour.
+            // overrides the visibility that OnShow set from the previously held equipment.
             m_togPolish.gameObject.SetActive(m_curEquip.BaseData.m_color != (int)EquipColor.White && GamePlayer.Instance.GetFunctionManager().IsOpen(FUNCTION_ID.EquipPolish));
             // The refining tab appears only when refine data exists for this template and the
             // function is open. Its colour separately reflects the version switch, so a black tab
