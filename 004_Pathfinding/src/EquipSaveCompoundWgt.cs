@@ -121,6 +121,7 @@ public class EquipSaveCompoundWgt
             // Time ran out, so the rescue attempt is reported as failed.
             NetLogicManager.Instance.GetNetLogic<PlayerNetLogic>().SendSaveEquip(false);
             HideWgt();
+            return;
         }
 
         // Reaching 0.95 reports success and hides the widget.
