@@ -172,7 +172,7 @@ public class EquipWearWidget : IView
                     m_SpecBackpackEquipList.Add(_specBackpackEquip);
                     m_SpecBackpackEquipList[num].UpdateData(_equip, _hero, m_curHero, num);
                 }
-                else if (m_SpecBackpackEquipList.Count < _EquipWore.Count)
+                else if (m_SpecBackpackEquipList.Count <= num)
                 {
                     _obj = CloneTemplate(m_specBackpackEquip);
                     _specBackpackEquip = new SpecBackpackEquip(_obj, m_curHero, this);
@@ -209,7 +209,7 @@ public class EquipWearWidget : IView
                     m_SpecBackpackEquipList.Add(_specBackpackEquip);
                     m_SpecBackpackEquipList[num].UpdateData(equip, m_curHero, num);
                 }
-                else if (m_SpecBackpackEquipList.Count < _EquipList.Count)
+                else if (m_SpecBackpackEquipList.Count <= num)
                 {
                     _obj = GameObject.Instantiate(m_specBackpackEquip) as GameObject;
                     _obj.transform.parent = m_objGrid.transform;
