@@ -408,15 +408,11 @@ public class FightMain : MonoBehaviour
 			{
 				continue;
 			}
-			// Picks the lowest absolute HP, not the HP ratio; a lower-HP unit outside the range
-			// still sets the minimum and can leave the result null.
-			if (fMin > p.GetMiliData().fHP)
+			// Picks the lowest absolute HP, not the HP ratio, among units within the range.
+			float dis = (pos - p.GetPos()).magnitude;
+			if (range + p.m_fboundRadios > dis && fMin > p.GetMiliData().fHP)
 			{
-				float dis = (pos - p.GetPos()).magnitude;
-				if (range + p.m_fboundRadios > dis)
-				{
-					closestArmy = p;
-				}
+				closestArmy = p;
 				fMin = p.GetMiliData().fHP;
 			}
 		}
@@ -1503,15 +1499,16 @@ public class FightMain : MonoBehaviour
 						{
 							GameObject testObject = new GameObject ();
 							item = testObject.AddComponent<BCollection> ();
-							// Collection and Trigger leave creatSuccess false, so they are never
-							// added to a list or removed and are created again every frame.
+							// Collection and Trigger are listed and removed like other buildings.
 							item.Initialize (kMiliDescList [i], kMiliDescList[i].m_eSide);
+							creatSuccess = true;
 						}
 						else if (kMiliDescList[i].m_eMili == EMili.MT_Trigger)
 						{
 							GameObject testObject = new GameObject ();
 							item = testObject.AddComponent<BTrigger> ();
 							item.Initialize (kMiliDescList [i], kMiliDescList[i].m_eSide);
+							creatSuccess = true;
 						}
 						else
 						{
