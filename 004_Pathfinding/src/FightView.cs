@@ -1815,6 +1815,10 @@ public class FightView:IView
         #region 死亡击杀动画显示、头像跳转
         public void ShowKillMask()                                  //显示玩家的击杀图标
         {
+            if (m_TweenAlpha == null)
+            {
+                return;
+            }
             m_TweenAlpha.ResetToBeginning();
             m_lblHeroTimeCount.gameObject.SetActive(false);
             m_TweenAlpha.PlayForward();
