@@ -192,8 +192,9 @@ public class ForceAllocView : IView
     }
     private void OnClickReqGetItem()
     {
-        // m_SpoilData must be set by ShowItemDetailInfo before this runs; the first spoil event
-        // does that. Locked chapters only show the needed chapter.
+        // m_SpoilData is set by ShowItemDetailInfo; until a prize is selected the click does
+        // nothing. Locked chapters only show the needed chapter.
+        if (m_SpoilData == null) return;
         if (GamePlayer.Instance.GetForceManager().ForceFubenManager.m_CurrentMaxChapter >= m_SpoilData.m_UnionFBChapter)
         {
             // A nonzero queue place means the player already waits for some item. The same item
@@ -231,6 +232,7 @@ public class ForceAllocView : IView
 
     private void OnOpenAlloc()
     {
+        if (m_SpoilData == null) return;
         if (GamePlayer.Instance.GetForceManager().m_ForceFubenAssignNum <= 0)
         {
             GUIManager.Instance.ShowPopView("NoForceAssignNum");
@@ -278,6 +280,7 @@ public class ForceAllocView : IView
 
     public void ShowItemDetailInfo(ForceAllocPrize data)
     {
+        if (data.m_ServerData == null) return;
         m_SpoilData = data;
 
         // Queue labels are pooled: existing labels are reused, new ones cloned only when the queue
