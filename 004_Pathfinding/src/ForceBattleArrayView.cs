@@ -242,7 +242,7 @@ public class ForceBattleArrayView : IView {
 		TeamItem targetTeamItem = null;
 		for(int i = 0; i < m_nTeamItemList.Count; i++)
 		{
-			if(m_nTeamItemList[i].HeroInfo.pos == newPos)
+			if(m_nTeamItemList[i].Obj.activeSelf && m_nTeamItemList[i].HeroInfo.pos == newPos)
 			{
 				targetTeamItem = m_nTeamItemList[i];
 			}
