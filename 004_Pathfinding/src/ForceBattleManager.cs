@@ -256,6 +256,7 @@ public class ForceBattleManager{
 			// 如果队伍2的队伍不存在添加，如果角色已经存在，先删除角色
 			if(!teamList.ContainsKey(team2)){
 				teamList[team2] = new List<int>();
+				captain[team2] = 0;
 			}
 			// Runs before cid1 is added, so when cid1 equals cid2 the entry is removed and then
 			// added back.
@@ -265,13 +266,13 @@ public class ForceBattleManager{
 					captain[team2] = 0;
 				}
 			}
-			// 添加角色1，如果角色是队长，则设置为0
+			// 添加角色1，如果角色是队长，则设置为角色1
 			if (!teamList[team2].Contains(cid1)) {
-				// A member moved into team2's captain slot leaves the captain at 0, unlike a move
+				// A member moved into team2's captain slot becomes its captain, as with a move
 				// into team1.
 				teamList[team2].Add(cid1);
 				if(pos2 == 0){
-					captain[team2] = 0;
+					captain[team2] = cid1;
 				}
 			}
 		}
@@ -397,11 +398,13 @@ public class ForceBattleManager{
 	public void AddHeroToHeroTeam(UnionRvRHeroInfo data)
 	{
 		List<int> tmp = new List<int>();
-		// A hero already in the line-up is removed and re-added with a new slot; its old slot has
-		// already been collected as taken.
+		// A hero already in the line-up is removed and re-added with a new slot; its old slot is
+		// not collected as taken.
 		for(int i = 0; i < m_HeroTeam.Count; i++){
 			if(m_HeroTeam[i].m_heroId == data.heroInfo.tempId){
 				RemoveHeroFromHeroTeam(data.heroInfo.tempId);
+				i--;
+				continue;
 			}
 			tmp.Add (m_HeroTeam[i].m_pos);
 		}

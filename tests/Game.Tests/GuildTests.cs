@@ -249,8 +249,15 @@ namespace Game.Tests
             // Bob's Spearman (power 550) takes the Spearman's place beside his Rider (500).
             Assert.Contains("1050", Labels("ForceBattleArrayView"));
             Assert.Contains("Lv:9", Labels("ForceBattleArrayView"));
+            // Aria's own Spearman (600) takes its place back, now from the line-up's last entry.
+            Tap("ForceBattleArrayView/btnSelect", 30);
+            Tap("ForceBattleSelectHeroView/HeroPanel/HerosAll/00000/0", 30);
+            RunUntil(() => Requests("unionRvRGetHeros").Count == 2);
+            Tap("ForceBattleSelectHeroView/HeroPanel/HerosAll/00001/Scroll View/Grid/SpecHero(Clone)#2");
+            Tap("ForceBattleSelectHeroView/btnSure", 30);
+            Assert.Contains("1100", Labels("ForceBattleArrayView"));
             Tap("ForceBattleArrayView/btnCloseEx", 30);
-            Assert.Contains("cid=1001, heros=[{cid=1002, heroId=201, pos=2}, {cid=1002, heroId=202, pos=1}]", WaitRequest("unionRvRJoinHero"));
+            Assert.Contains("cid=1001, heros=[{cid=1002, heroId=201, pos=2}, {cid=1001, heroId=101, pos=1}]", WaitRequest("unionRvRJoinHero"));
             RunUntil(() => !GUIManager.Instance.IsViewEnabled<ForceBattleArrayView>());
 
             // Joined, the herald's join view lists the guild's teams and adjusts them with a strategy.
