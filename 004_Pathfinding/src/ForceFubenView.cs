@@ -702,8 +702,9 @@ public class ForceFubenView : IView
             {
                 for (int i = 0; i < m_LevelList.Count; i++)
                 {
-                    // Progress is called before the level data below is assigned, so it compares
-                    // against the levels set by the previous Refresh.
+                    // The level data is assigned first, so progress compares against this
+                    // chapter's levels.
+                    m_LevelList[i].Refresh(levels[i]);
                     m_LevelList[i].SetProgress(data.pveId);
                 }
             }
