@@ -1518,11 +1518,13 @@ public class ForceManager
     /// <param name="data"></param>
     public void OnReceiveBossHarmRanking(BossData data)
     {
-        // A non-positive boss HP is not applied to the state, and the request is sent again. As
-        // long as the server keeps answering with bossHp <= 0, this request loop repeats.
+        // A non-positive boss HP marks the boss as gone, and the rest of the packet is not
+        // applied.
         if(data.bossHp <=0)
         {
-            SendReqBossHarmRanking();
+            m_nBossHp = 0;
+            m_bIsExistBoss = false;
+            LogicEventDispatcher.Instance.SendLogicEvent(LogicEventType.Force_BossData);
             return;
         }
         m_strBossName = data.name;
