@@ -48,15 +48,15 @@ public class ForceView_EmperorList
     {
         m_objWgt.SetActive(true);
 
-        // An empty announcement shows the input's default text, which then differs from the stored
-        // value when the panel closes.
+        // An empty announcement leaves the input empty, so the input shows its default text as a
+        // placeholder without it becoming the value.
         if (m_ForceManager.ForceAnnoucement != string.Empty)
         {
             m_inputChangeAnnoucement.value = m_ForceManager.ForceAnnoucement;
         }
         else
         {
-            m_inputChangeAnnoucement.value = m_inputChangeAnnoucement.defaultText;
+            m_inputChangeAnnoucement.value = string.Empty;
         }
 
         int eventCount = m_ForceManager.ForceEventList.Count;
