@@ -154,8 +154,8 @@ public class ForceView_Salary
             else
                 m_lblNextDesc_2_Progress.text = string.Format("(-/{0})", reqvValue2);
             // A smaller ranking is better, so the condition is met when ranking <= requirement; an
-            // unranked value of zero or below also passes this test.
-            if (m_ForceManager.CurForceRanking <= reqvValue2)
+            // unranked value of zero or below does not meet it.
+            if (m_ForceManager.CurForceRanking > 0 && m_ForceManager.CurForceRanking <= reqvValue2)
             {
                 m_lblNextDesc_2.color = Color.green;
                 m_lblNextDesc_2_Progress.color = Color.green;
