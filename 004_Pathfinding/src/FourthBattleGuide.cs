@@ -48,8 +48,7 @@ public class FourthBattleGuide : MonoBehaviour
         // Falls back to the first own army when none of the known heroes is found.
         m_selfTankArmy = selfList[0];
         // Any own army without one of the three ids becomes the "other" army, so the last such
-        // army wins; if there is none, m_selfOtherArmy stays null and the portrait lookup for it
-        // throws.
+        // army wins; if there is none, the first own army other than the tank is used instead.
         for (int i = 0; i < selfList.Count; i++)
         {
             if (selfList[i].GetTempId() == m_nXiaHouId)
@@ -76,8 +75,14 @@ public class FourthBattleGuide : MonoBehaviour
                 m_selfOtherArmy = selfList[i];
             }
         }
-        // Searches with no yield, so if the boss is never found the frame never ends and the game
-        // hangs.
+        for (int i = 0; i < selfList.Count; i++)
+        {
+            if (m_selfOtherArmy == null && selfList[i] != m_selfTankArmy)
+            {
+                m_selfOtherArmy = selfList[i];
+            }
+        }
+        // Searches once per frame until the boss appears among the enemy armies.
         do
         {
             List<Army> enemyList = FightData.Instance().kFightMain.GetArmysBySide(ESide.SIDE_Enemy);
@@ -87,6 +92,10 @@ public class FourthBattleGuide : MonoBehaviour
                 {
                     m_enemyBoss = enemyList[i];
                 }
+            }
+            if (m_enemyBoss == null)
+            {
+                yield return null;
             }
         }
         while (m_enemyBoss == null);
