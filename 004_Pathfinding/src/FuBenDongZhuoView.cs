@@ -327,7 +327,7 @@ public class FuBenDongZhuoView : IView
                 {
                     if (levelDesc.m_getItem[i].Key != 0)
                     {
-                        m_dropItemList[i].RefreshIcon(levelDesc.m_getItem[i].Key, levelDesc.m_getItem[i].Value);
+                        m_dropItemList[itemGetAmount].RefreshIcon(levelDesc.m_getItem[i].Key, levelDesc.m_getItem[i].Value);
                         itemGetAmount++;
                     }
                 }
@@ -341,7 +341,7 @@ public class FuBenDongZhuoView : IView
                 int itemAmount = CommonDefine.FuBenDefine.m_DongZhuoHelpDropItem[i].Value;
                 if (itemID != 0)
                 {
-                    m_dropItemList[i].RefreshIcon(itemID, itemAmount);
+                    m_dropItemList[itemGetAmount].RefreshIcon(itemID, itemAmount);
                     itemGetAmount++;
                 }
             }

@@ -321,10 +321,10 @@ public class FuBenSheZhanView : IView
                 // longer than 3 would index past the end.
                 for (int i = 0; i < levelDesc.m_getItem.Length; ++i)
                 {
-                    // Entries with item id 0 are skipped but still use up their slot index.
+                    // Entries with item id 0 are skipped and use no slot.
                     if (levelDesc.m_getItem[i].Key != 0)
                     {
-                        m_dropList[i].RefreshIcon(levelDesc.m_getItem[i].Key, levelDesc.m_getItem[i].Value, 0);
+                        m_dropList[itemCnt].RefreshIcon(levelDesc.m_getItem[i].Key, levelDesc.m_getItem[i].Value, 0);
                         itemCnt++;
                     }
                 }
@@ -338,13 +338,12 @@ public class FuBenSheZhanView : IView
                 int itemCount = FuBenDefine.m_SheZhanHelpDropItem[i].Value;
                 if (itemID != 0)
                 {
-                    m_dropList[i].RefreshIcon(itemID, itemCount, 0);
+                    m_dropList[itemCnt].RefreshIcon(itemID, itemCount, 0);
                     itemCnt++;
                 }
             }
         }
-        // Hides the slots from itemCnt upward. This assumes the non-zero entries come first in the
-        // table; a zero gap would hide a filled slot and leave a later one showing.
+        // Hides the slots from itemCnt upward; the filled slots are 0 to itemCnt - 1.
         for (int i = itemCnt; i < 3; ++i)
         {
             m_dropList[i].cacheObj.SetActive(false);
