@@ -124,6 +124,10 @@ public class FuBenPopView : IView
 		// stale timer cannot keep ticking.
 		this.m_objIsFighting.SetActive(false);
 		this.m_objFubenInvited.SetActive(false);
+		if (this.m_FuBenKickedPop.m_bIsShow)
+		{
+			this.m_FuBenKickedPop.HideWgt();
+		}
 		this.m_objFubenBeKicked.SetActive(false);
 		TimerManager.Instance.Destroy("CDChange");
 		base.RemoveLogicEventListener(LogicEventType.FB_PopView);
