@@ -1173,10 +1173,11 @@ public class GameChar
 		// The level-up flag is cleared on every level sync, including when the level is unchanged.
 		m_bNeedShowLevelUp = false;
 		// The side effects in this block (effect, discovery refresh, SDK reports) run only when
-		// the level actually changes. The field is updated afterwards, so m_Lv still holds the old
-		// level here.
+		// the level actually changes. The field is updated first, so m_Lv holds the new level
+		// inside the block.
 		if (m_Lv != data.lv)
 		{
+			m_Lv = data.lv;
 			//不发升级动画只发特效
 			if (data.lv >= 20 || data.lv % 5 == 0)
 			{
