@@ -200,6 +200,7 @@ public class GuideView : IView
     }
     private void SetHighLightObj(GameObject go)
     {
+        highLightObjInWorld = null;
         UIHelper.GuideControl = go;
         UIWidget widget = go.transform.GetComponent<UIWidget>();
         // The radius is half the widget width, so a 200-wide button gets a 100-pixel hole; the
