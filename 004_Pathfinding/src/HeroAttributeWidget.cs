@@ -409,8 +409,12 @@ public class HeroAttributeWidget
         {
             // Each m_skill entry is looked up by key and value in the skill description container.
             var skillDes = container.GetData(skillInfo.Key, skillInfo.Value);
-            // Unlike the owned-hero path, the row is chosen by m_nIsBig - 1. m_nIsBig must
-            // therefore be 1 to 3, or the array index is out of range.
+            // Unlike the owned-hero path, the row is chosen by m_nIsBig - 1. Skills whose
+            // m_nIsBig is not 1 to 3 are not active skills and get no row.
+            if (skillDes.m_nIsBig < 1 || skillDes.m_nIsBig > 3)
+            {
+                continue;
+            }
             activeSkillNum = skillDes.m_nIsBig - 1;
             m_lblActiveSkillName[activeSkillNum].text = skillDes.m_strName;
             if (skillDes.m_fCD != 0)
