@@ -171,8 +171,11 @@ public class HeroInfo : IView
             }
 
             List<long> m_UidList = new List<long>();
-            m_UidList.Add(m_SpecHero.Uid);
-            if (m_HeroEquipWgt != null)
+            if (m_SpecHero != null)
+            {
+                m_UidList.Add(m_SpecHero.Uid);
+            }
+            if (m_HeroEquipWgt != null && m_SpecHero != null)
             {
                 m_HeroEquipWgt.UpdateEquipList(m_UidList);
             }
@@ -204,7 +207,10 @@ public class HeroInfo : IView
                 }
             }
 
-            UpdateHeroAttribute(m_SpecHero);
+            if (m_SpecHero != null)
+            {
+                UpdateHeroAttribute(m_SpecHero);
+            }
         }
         else if (package.EventType == LogicEventType.HeroEquip_Update)
         {
@@ -1131,7 +1137,7 @@ public class HeroInfo : IView
         }
         for (int i = 0; i < 3; i++)
         {
-            if (m_btnHeroSkill[i] != null && skillDescList[i + 1] != null)
+            if (m_btnHeroSkill[i] != null && skillDescList.ContainsKey(i + 1) && skillDescList[i + 1] != null)
             {
                 UILabel lblLevel = UIHelper.GetChild<UILabel>(m_btnHeroSkill[i].gameObject, "Lbl_SkillLevel");
                 UILabel lblMask = UIHelper.GetChild<UILabel>(m_btnHeroSkill[i].gameObject, "Lbl_ActivateMask");
@@ -1394,6 +1400,10 @@ public class HeroInfo : IView
             SkillDesc skillDesc = DataManager.Instance.SkillDescContainer.GetData(skill.Key, skill.Value);
 
             iSkillNum = skillDesc.m_nIsBig - 1;
+            if (iSkillNum < 0 || iSkillNum > 2)
+            {
+                continue;
+            }
 
             m_btnHeroSkill[iSkillNum].gameObject.SetActive(true);
             m_lblHeroSkill[iSkillNum].gameObject.SetActive(true);
