@@ -29,6 +29,7 @@ public class HeroInheritView : IView
     private int m_nBeInheritHeroLevel = 0; 
     private int m_nCurNeedNum = 0;
     private int m_nCurOwnerNum = 0;
+    private bool m_bInheritPending = false;
 
 
     public HeroInheritView()
@@ -108,6 +109,7 @@ public class HeroInheritView : IView
     {
         m_nInheritHero = null;
         m_nBeInheritedHero = null;
+        m_bInheritPending = false;
         m_InheritHeroSelect.HideWgt();
         RemoveLogicEventListener(LogicEventType.HeroInheritView_Show);
         RemoveLogicEventListener(LogicEventType.HeroList_Update);
@@ -127,8 +129,9 @@ public class HeroInheritView : IView
 
             GetMaterilNum();
         }
-        else if (package.EventType == LogicEventType.HeroList_Update)
+        else if (package.EventType == LogicEventType.HeroList_Update && m_bInheritPending && m_nBeInheritedHero != null)
         {
+            m_bInheritPending = false;
             // Compares the rank and level captured in UpdateBeInheritHero with the hero's values
             // after the refresh, so the popup can show before and after. This relies on a hero
             // still being selected when the list update arrives.
@@ -294,6 +297,7 @@ public class HeroInheritView : IView
         else
         {
             // Only the two hero uids are sent. The screen resets when HeroList_Update arrives.
+            m_bInheritPending = true;
             NetLogicManager.Instance.GetNetLogic<PlayerNetLogic>().SendInheritHero(m_nInheritHero.Uid, m_nBeInheritedHero.Uid);
         }
     }
@@ -391,6 +395,7 @@ public class HeroInheritView : IView
             // Assumes GetStarNameList returns at least five names.
             for (int i = 0; i < 5; i++)
             {
+                m_objHeroStars[i].gameObject.SetActive(true);
                 m_objHeroStars[i].spriteName = starNames[i];
             }
             m_gridHeroStarBg.SetActive(false);
