@@ -227,8 +227,8 @@ public class HeroLevelUp : IView
 
         m_lblBasicAttackTitle = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicAttackTitle");
         m_lblBasicPhyDefTitle = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicPhyDefTitle");
-        m_lblBasicMagicDefTitle = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicMagicDef");
-        m_lblBasicMaxHpTitle = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicMaxHp");
+        m_lblBasicMagicDefTitle = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicMagicDefTitle");
+        m_lblBasicMaxHpTitle = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicMaxHpTitle");
         m_lblBasicAttack = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicAttack");
         m_lblBasicPhyDef = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicPhyDef");
         m_lblBasicMagicDef = UIHelper.GetChild<UILabel>(m_wgtHeroLevelUp, "Wgt_HeroLevelInfo/Lbl_BasicMagicDef");
