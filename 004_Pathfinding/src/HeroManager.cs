@@ -1579,8 +1579,8 @@ public class HeroManager
         }
 
         // Heroes of excluded army types, and heroes already in the royal world, are dropped. The
-        // royal-world filter is applied only when at least one exclusion entry exists.
-        if (tNeverList.Count > 0)//先删除不符合条件的英雄
+        // filter runs when there is an exclusion entry or any hero is in the royal world.
+        if (tNeverList.Count > 0 || inRoyalList.Count > 0)//先删除不符合条件的英雄
         {
             for (int i = m_SortHeroDic.Count - 1; i >= 0; i--)
             {
