@@ -381,11 +381,10 @@ public class HeroRankUp : IView
             //根据英雄ID寻找英雄碎片
             int soulStoneId = GamePlayer.Instance.GetHeroManager().SoulStoneIndex[specHero.TempId];
             ItemDesc soulStone = DataManager.Instance.ItemDescContainer.GetItemData(soulStoneId);
-            // soulStone is dereferenced here and at the item count below, outside the null branch,
-            // so the fallback to quality 0 only covers the sprite and effect.
-            UIHelper.SetSoulIcon(m_sprSoulStone, soulStone.m_resCode);
+            // A missing item record falls back to quality 0 for the rank sprite and effect.
             if (soulStone != null)
             {
+                UIHelper.SetSoulIcon(m_sprSoulStone, soulStone.m_resCode);
                 m_sprSoulStoneRank.spriteName = UIHelper.GetQualityIcon(soulStone.m_color);
                 UIHelper.SetItemEffect(m_sprSoulStoneEffect, soulStone.m_color);
             }
@@ -394,7 +393,7 @@ public class HeroRankUp : IView
                 m_sprSoulStoneRank.spriteName = UIHelper.GetQualityIcon(0);
                 UIHelper.SetItemEffect(m_sprSoulStoneEffect, 0);
             }
-            m_SoulStoneNum = GamePlayer.Instance.GetItemManager().GetItemCount(soulStone.m_id);
+            m_SoulStoneNum = GamePlayer.Instance.GetItemManager().GetItemCount(soulStoneId);
 
             m_lblSoulStoneName.text = m_specHero.BaseData.m_name + DataManager.Instance.LanguageContainer.GetText("SoulStone");
             // The awoke state scales every requirement. Both the soul stone and the rank pill
@@ -522,8 +521,7 @@ public class HeroRankUp : IView
         {
             case 4:
                 m_lblBasicAttackTitle.text = DataManager.Instance.LanguageContainer.GetText("MagicalAttackGrow") + "：";
-                // The grow value per star is scaled to the next star count (Star+1). Magic defence
-                // and max HP first divide by Star, so they rely on Star being nonzero.
+                // The grow value per star is scaled to the next star count (Star+1).
                 m_lblBasicAttack.text = System.Math.Round(m_specHero.GetMagicAttackGrowByStarAndAwoke(1, m_specHero.Awoke) * (m_specHero.Star + 1), 2).ToString();
                 break;
             default:
@@ -536,9 +534,9 @@ public class HeroRankUp : IView
         m_lblBasicMaxHpTitle.text = DataManager.Instance.LanguageContainer.GetText("MaxHpGrow") + "：";
 
         m_lblBasicPhyDef.text = System.Math.Round(m_specHero.GetPhyDefGrowByStarAndAwoke(1, m_specHero.Awoke) * (m_specHero.Star + 1), 2).ToString();
-        // Star == 0 makes this division produce infinity or NaN, which is then shown as text.
-        m_lblBasicMagicDef.text = System.Math.Round(m_specHero.GetMagicDefGrowByStarAndAwoke(1, m_specHero.Awoke) / m_specHero.Star * (m_specHero.Star + 1), 2).ToString();
-        m_lblBasicMaxHp.text = System.Math.Round(m_specHero.GetMaxHpGrowByStarAndAwoke(1, m_specHero.Awoke) / m_specHero.Star * (m_specHero.Star + 1), 2).ToString();
+        // Magic defence and max HP use the same per-star scaling as the other stats.
+        m_lblBasicMagicDef.text = System.Math.Round(m_specHero.GetMagicDefGrowByStarAndAwoke(1, m_specHero.Awoke) * (m_specHero.Star + 1), 2).ToString();
+        m_lblBasicMaxHp.text = System.Math.Round(m_specHero.GetMaxHpGrowByStarAndAwoke(1, m_specHero.Awoke) * (m_specHero.Star + 1), 2).ToString();
 
         m_lblBasicPhyDef.UpdateAnchors();
         m_lblBasicMagicDef.UpdateAnchors();
