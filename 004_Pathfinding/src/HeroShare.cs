@@ -107,6 +107,12 @@ public class HeroShare
                 i++;
 		}
 		
+		for (; i < m_sprHeroKill.Length; ++i)
+		{
+			m_sprHeroKill[i].spriteName = string.Empty;
+			m_lblHeroSkillName[i].text = string.Empty;
+		}
+
 		InitAllActivatedHeroData();
 
         // The cache only grows while it holds no more entries than the player has activated
