@@ -374,7 +374,7 @@ public class HeroSpecInfoView : IView
                     nGudiePosThree = m_AllIndex;
 
                 if (curHero.TempId == m_nInnateHeroId)
-                    nGudiePosFour = i;
+                    nGudiePosFour = m_AllIndex;
 
                 UpdateSpecHero(curHero, i);
             }
@@ -397,7 +397,7 @@ public class HeroSpecInfoView : IView
                     nGudiePosThree = m_AllIndex;
 
                 if (curHero.TempId == m_nInnateHeroId)
-                    nGudiePosFour = i;
+                    nGudiePosFour = m_AllIndex;
 
                 UpdateSpecHero(curHero, i);
             }
@@ -420,7 +420,7 @@ public class HeroSpecInfoView : IView
                     nGudiePosThree = m_AllIndex;
 
                 if (curHero.TempId == m_nInnateHeroId)
-                    nGudiePosFour = i;
+                    nGudiePosFour = m_AllIndex;
 
                 UpdateSpecHero(curHero, i);
             }
