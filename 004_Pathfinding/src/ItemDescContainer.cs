@@ -90,10 +90,7 @@ public class ItemDescContainer : DescContianer
         ItemDesc desc;
         if (m_itemDescDic.TryGetValue(id, out desc))
         {
-            if (desc.m_mainType == (int)ItemMainType.SOUL)
-            {
-                return desc.m_mainType;
-            }
+            return desc.m_mainType;
         }
 
         return 0;
