@@ -62,7 +62,8 @@ public class ItemIcon
         // This lookup by name runs on both paths, so the clone must already be named "sprFragment"
         // at this point.
         sprFragment = UIHelper.GetChild<UISprite>(cacheObj, "sprFragment");       
-        lblName.depth = spBack.depth + 1;
+        if (lblName != null)
+            lblName.depth = spBack.depth + 1;
         sprFragment.MakePixelPerfect();
         
 	}	
