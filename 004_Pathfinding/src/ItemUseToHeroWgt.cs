@@ -219,9 +219,8 @@ public class ItemUseToHeroWgt : ItemUseView
             NsEffectManager.SetReplayEffect(m_objLevelUpEffect);
             m_bNeedUpdateEffectPos = false;
             m_dragScrollView = m_objItem.GetComponent<UIDragScrollView>();
-            // The row replaces the shared scroll view's onDragStarted handler. Only the row built
-            // last keeps its handler there.
-            m_dragScrollView.scrollView.onDragStarted = CancelUseItem;
+            // Each row adds its own handler to the shared scroll view's onDragStarted.
+            m_dragScrollView.scrollView.onDragStarted += CancelUseItem;
         }
 
         public void UpdateHeroInfo(Hero hero)
@@ -358,9 +357,9 @@ public class ItemUseToHeroWgt : ItemUseView
 
         private void OnBtnItemPress(GameObject obj,bool isPress)
         {
-            // The row's height at press time is kept so CancelUseItem can tell when the list has
+            // The touch height at press time is kept so CancelUseItem can tell when the list has
             // moved during a hold.
-            m_nCacheClickY = obj.transform.localPosition.y;
+            m_nCacheClickY = UICamera.lastTouchPosition.y;
             m_bIsPress = isPress;
             if (m_parent.m_nItemCount > 0)
             {
@@ -400,9 +399,9 @@ public class ItemUseToHeroWgt : ItemUseView
 
         private void CancelUseItem()
         {
-            // Stops the repeated use only when the row has moved up by more than 10 units since it
-            // was pressed. A drag that moves it down, or only a little, leaves the hold running.
-            if (m_objItem.transform.localPosition.y - m_nCacheClickY > 10)
+            // Stops the repeated use only when the touch has moved up or down by more than 10 units
+            // since it was pressed. A drag that moves it only a little leaves the hold running.
+            if (Mathf.Abs(UICamera.lastTouchPosition.y - m_nCacheClickY) > 10)
             {
                 TimerManager.Instance.Destroy("pressExpPotion");
             }
