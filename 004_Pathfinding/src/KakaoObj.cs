@@ -16,6 +16,8 @@ public class KakaoObj : IGroup
     int m_MaxShowCount = 6;
     int m_RequestCount = 10;
     int m_AutoRequestLeft = 5;
+    bool m_Requesting = false;
+    bool m_NoMoreFriend = false;
 
     List<KakaoFriendInfo> m_FriendDataList;
 
@@ -42,6 +44,8 @@ public class KakaoObj : IGroup
     protected override void OnShow()
     {
         base.OnShow();
+        // A page whose request failed never calls back, so each show may ask again.
+        m_Requesting = false;
         AddLogicEventListener(LogicEventType.SuccessInviteKakao);
         AddLogicEventListener(LogicEventType.KakaoSdkFriendList);
 
@@ -95,6 +99,11 @@ public class KakaoObj : IGroup
 
     void OnCallbackKakaoFriendList(List<KakaoFriendInfo> list)
     {
+        m_Requesting = false;
+        if (list == null || list.Count == 0)
+        {
+            m_NoMoreFriend = true;
+        }
         GamePlayer.Instance.GetFriendManager().AddKakaoList(list);
     }
 
@@ -133,7 +142,7 @@ public class KakaoObj : IGroup
         Debuger.Log(realIndex + "   ui list count : " + m_FriendDataList.Count);
         // Asks the SDK for the next page once the row shown comes within m_AutoRequestLeft of the
         // end; with 20 loaded and row 16 shown, 20-16=4 is under 5, so it requests more.
-        if (m_FriendDataList.Count - Mathf.Abs(realIndex) < m_AutoRequestLeft)
+        if (!m_Requesting && !m_NoMoreFriend && m_FriendDataList.Count - Mathf.Abs(realIndex) < m_AutoRequestLeft)
         {
             SimulateDataList();
         }
@@ -251,6 +260,7 @@ public class KakaoObj : IGroup
         // The current count is the offset, so each request continues where the last page ended,
         // m_RequestCount friends at a time.
         int index = m_FriendDataList.Count;
+        m_Requesting = true;
         // Results arrive through OnCallbackKakaoFriendList, which hands them to the friend
         // manager.
         QTGameSdk.LoadInvitableKakaoFriend(index, m_RequestCount, OnCallbackKakaoFriendList);
