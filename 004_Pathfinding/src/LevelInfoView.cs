@@ -223,6 +223,7 @@ public class LevelInfoView : IView
         }
         else
         {
+            enemyGrid.transform.parent.gameObject.SetActive(true);
             int[] enemyIDArr = XmlHelper.Str2IntArray(enemyArmyList);
             int length = enemyIDArr.Length;
             for (int i = 0; i < length; i++)
