@@ -49,6 +49,7 @@ public class LocNetworkManager
             }
             else
             {
+                Network.incomingPassword = string.Empty;
                 Network.InitializeServer(maxPlayerCount - 1, serverPort, useNat);
                 MasterServer.RegisterHost(gameName, roomName);
             }
