@@ -200,6 +200,10 @@ public class LoginRechargeTemplate : BaseLoginAc
         /// </summary>
         public void RefreshAwardState()
         {
+            if (m_BaseData == null)
+            {
+                return;
+            }
             if (m_BaseData.BaseData.state == 0)
             {
                 m_BtnGet.SetState(UIButtonColor.State.Normal, true);
