@@ -207,6 +207,7 @@ public class MainUI : SingleView
     {
         base.OnHide();
         RemoveEventListener();
+        TimerManager.Instance.Destroy("UpdateActFunctionTime");
         // The gift panel closes on hide. Once m_IsFirst is false, it comes back only on an
         // ItemList_Update.
         m_objGiftBag.SetActive(false);
@@ -215,6 +216,7 @@ public class MainUI : SingleView
     protected override void OnDestroy()
     {
         base.OnDestroy();
+        TimerManager.Instance.Destroy("UpdateActFunctionTime");
         // The open-function sequence runs on these named timers. They are destroyed with the view
         // so no callback runs against destroyed objects.
         TimerManager.Instance.Destroy("EndOpenFunction");
