@@ -210,11 +210,12 @@ public class MeshAnimation : MonoBehaviour
             //变长序列
             if (m_kMeshAnimInfo.kAnimationEvent != null)
             {
+                float fStep = Time.deltaTime * m_fSpeedScale * (m_kMeshAnimInfo.m_nAnimation == 1 ? m_fAttackSpeedScale : (m_kMeshAnimInfo.m_nAnimation == 2 ? m_fMoveSpeedScale : 1.0f));
                 foreach (SampAnimSystem.AnimEventInfo kEvent in m_kMeshAnimInfo.kAnimationEvent)
                 {
                     // An event fires when its time lies in [m_fTime, m_fTime + step), where the
-                    // step uses only the base speed scale.
-                    if (m_fTime <= kEvent.fTime && m_fTime + Time.deltaTime * m_fSpeedScale > kEvent.fTime)
+                    // step matches the amount time advances this frame.
+                    if (m_fTime <= kEvent.fTime && m_fTime + fStep > kEvent.fTime)
                     {
                         m_kCallBack(kEvent.intParam);
                     }
