@@ -28,6 +28,7 @@ public class MicrophoneRecorder : MonoBehaviour
     public CommonVoidDelegate RecordeFinished = null;
 
     private bool m_IsRecord = false;
+    private Coroutine m_RecordCoroutine = null;
     private float m_RecordTime;
     private byte[] m_RecordData;
 
@@ -84,7 +85,7 @@ public class MicrophoneRecorder : MonoBehaviour
         // ends by itself at MAX_RECORD_TIME.
         m_AudioClip = Microphone.Start(null, false, MAX_RECORD_TIME, HZ);
         while (Microphone.GetPosition(null) <= 0) ;
-        StartCoroutine(UpdataRecordTime());
+        m_RecordCoroutine = StartCoroutine(UpdataRecordTime());
         return true;
     }
 
@@ -130,14 +131,17 @@ public class MicrophoneRecorder : MonoBehaviour
             return 0;
         }
 
+        // After the 60 s limit has stopped the recording, the release still gets its length.
         if (!m_IsRecord)
-            return 0;
-        StopCoroutine(UpdataRecordTime());
+            return m_RecordData != null ? m_RecordTime : 0;
+        if (m_RecordCoroutine != null)
+            StopCoroutine(m_RecordCoroutine);
+        m_RecordCoroutine = null;
         m_IsRecord = false;
         Microphone.End(null);
         // Only the elapsed fraction of the 60 s buffer is compressed, for example 15 s recorded
-        // gives percent 0.25. At the full 60 s no data is stored here.
-        if (m_RecordTime < MAX_RECORD_TIME)
+        // gives percent 0.25. At the full 60 s the whole buffer is stored.
+        if (m_RecordTime <= MAX_RECORD_TIME)
             m_RecordData = GetClipData(m_AudioClip, m_RecordTime/MAX_RECORD_TIME);
         return m_RecordTime;
     }

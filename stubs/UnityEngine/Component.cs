@@ -105,5 +105,6 @@ namespace UnityEngine
         // ---- coroutines ----
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
         public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopCoroutine(this, routine); }
+        public void StopCoroutine(Coroutine routine) { PlayerLoop.Stop(routine); }
     }
 }

@@ -174,7 +174,7 @@ namespace UnityEngine
             foreach (Coroutine c in s_Coroutines.Where(c => c.Owner == owner).ToList()) Stop(c);
         }
 
-        static void Stop(Coroutine c) { c.Done = true; s_Coroutines.Remove(c); }
+        internal static void Stop(Coroutine c) { c.Done = true; s_Coroutines.Remove(c); }
 
         static void ResumeCoroutines(Coroutine.Kind phase)
         {
