@@ -633,6 +633,7 @@ public class MiliData
             if (_hpMultiples[i]._buff == buff)
             {
                 _hpMultiples.Remove(_hpMultiples[i]);
+                i--;
             }
         }
     }
@@ -664,6 +665,7 @@ public class MiliData
             if (_hpConstants[i]._buff == buff)
             {
                 _hpConstants.Remove(_hpConstants[i]);
+                i--;
             }
         }
     }
@@ -704,6 +706,7 @@ public class MiliData
             if (_attackValueMultiples[i]._buff == buff)
             {
                 _attackValueMultiples.Remove(_attackValueMultiples[i]);
+                i--;
             }
         }
     }
@@ -737,6 +740,7 @@ public class MiliData
             if (_attackValueConstants[i]._buff == buff)
             {
                 _attackValueConstants.Remove(_attackValueConstants[i]);
+                i--;
             }
         }
     }
@@ -770,6 +774,7 @@ public class MiliData
             if (_defendValueMultiples[i]._buff == buff)
             {
                 _defendValueMultiples.Remove(_defendValueMultiples[i]);
+                i--;
             }
         }
     }
@@ -799,6 +804,7 @@ public class MiliData
             if (_defendValueConstants[i]._buff == buff)
             {
                 _defendValueConstants.Remove(_defendValueConstants[i]);
+                i--;
             }
         }
     }
@@ -839,6 +845,7 @@ public class MiliData
             if (_magicAttackValueMultiples[i]._buff == buff)
             {
                 _magicAttackValueMultiples.Remove(_magicAttackValueMultiples[i]);
+                i--;
             }
         }
     }
@@ -868,6 +875,7 @@ public class MiliData
             if (_magicAttackValueConstants[i]._buff == buff)
             {
                 _magicAttackValueConstants.Remove(_magicAttackValueConstants[i]);
+                i--;
             }
         }
     }
@@ -897,6 +905,7 @@ public class MiliData
             if (_magicDefendValueMultiples[i]._buff == buff)
             {
                 _magicDefendValueMultiples.Remove(_magicDefendValueMultiples[i]);
+                i--;
             }
         }
     }
@@ -926,6 +935,7 @@ public class MiliData
             if (_magicDefendValueConstants[i]._buff == buff)
             {
                 _magicDefendValueConstants.Remove(_magicDefendValueConstants[i]);
+                i--;
             }
         }
     }
@@ -955,6 +965,7 @@ public class MiliData
             if (_hitRatingMultiples[i]._buff == buff)
             {
                 _hitRatingMultiples.Remove(_hitRatingMultiples[i]);
+                i--;
             }
         }
     }
@@ -984,6 +995,7 @@ public class MiliData
             if (_hitRatingConstants[i]._buff == buff)
             {
                 _hitRatingConstants.Remove(_hitRatingConstants[i]);
+                i--;
             }
         }
     }
@@ -1013,6 +1025,7 @@ public class MiliData
             if (_dodgeMultiples[i]._buff == buff)
             {
                 _dodgeMultiples.Remove(_dodgeMultiples[i]);
+                i--;
             }
         }
     }
@@ -1042,6 +1055,7 @@ public class MiliData
             if (_dodgeConstants[i]._buff == buff)
             {
                 _dodgeConstants.Remove(_dodgeConstants[i]);
+                i--;
             }
         }
     }
@@ -1071,6 +1085,7 @@ public class MiliData
             if (_criticalChanceMultiples[i]._buff == buff)
             {
                 _criticalChanceMultiples.Remove(_criticalChanceMultiples[i]);
+                i--;
             }
         }
     }
@@ -1100,6 +1115,7 @@ public class MiliData
             if (_criticalChanceConstants[i]._buff == buff)
             {
                 _criticalChanceConstants.Remove(_criticalChanceConstants[i]);
+                i--;
             }
         }
     }
@@ -1129,6 +1145,7 @@ public class MiliData
             if (_tenMultiples[i]._buff == buff)
             {
                 _tenMultiples.Remove(_tenMultiples[i]);
+                i--;
             }
         }
     }
@@ -1158,6 +1175,7 @@ public class MiliData
             if (_tenConstants[i]._buff == buff)
             {
                 _tenConstants.Remove(_tenConstants[i]);
+                i--;
             }
         }
     }
@@ -1187,6 +1205,7 @@ public class MiliData
             if (_damageMultiples[i]._buff == buff)
             {
                 _damageMultiples.Remove(_damageMultiples[i]);
+                i--;
             }
         }
     }
@@ -1227,6 +1246,7 @@ public class MiliData
             if (_damageConstants[i]._buff == buff)
             {
                 _damageConstants.Remove(_damageConstants[i]);
+                i--;
             }
         }
     }
@@ -1256,6 +1276,7 @@ public class MiliData
             if (_damageDecMultiples[i]._buff == buff)
             {
                 _damageDecMultiples.Remove(_damageDecMultiples[i]);
+                i--;
             }
         }
     }
@@ -1289,6 +1310,7 @@ public class MiliData
             if (_damageDecConstants[i]._buff == buff)
             {
                 _damageDecConstants.Remove(_damageDecConstants[i]);
+                i--;
             }
         }
     }
@@ -1318,6 +1340,7 @@ public class MiliData
             if (_moveSpeedMultiples[i]._buff == buff)
             {
                 _moveSpeedMultiples.Remove(_moveSpeedMultiples[i]);
+                i--;
             }
         }
     }
@@ -1358,6 +1381,7 @@ public class MiliData
             if (_attackSpeedMultiples[i]._buff == buff)
             {
                 _attackSpeedMultiples.Remove(_attackSpeedMultiples[i]);
+                i--;
             }
         }
     }
@@ -1387,6 +1411,7 @@ public class MiliData
             if (_vampiricMultiples[i]._buff == buff)
             {
                 _vampiricMultiples.Remove(_vampiricMultiples[i]);
+                i--;
             }
         }
     }
@@ -1416,6 +1441,7 @@ public class MiliData
             if (_vampiricConstants[i]._buff == buff)
             {
                 _vampiricConstants.Remove(_vampiricConstants[i]);
+                i--;
             }
         }
     }
@@ -1442,6 +1468,7 @@ public class MiliData
             if (_vampiricFactors[i]._buff == buff)
             {
                 _vampiricFactors.Remove(_vampiricFactors[i]);
+                i--;
             }
         }
     }
@@ -1471,6 +1498,7 @@ public class MiliData
             if (_backlashDamageMultiples[i]._buff == buff)
             {
                 _backlashDamageMultiples.Remove(_backlashDamageMultiples[i]);
+                i--;
             }
         }
     }
@@ -1500,6 +1528,7 @@ public class MiliData
             if (_backlashDamageConstants[i]._buff == buff)
             {
                 _backlashDamageConstants.Remove(_backlashDamageConstants[i]);
+                i--;
             }
         }
     }
@@ -1530,6 +1559,7 @@ public class MiliData
             if (_shields[i]._buff == buff)
             {
                 _shields.Remove(_shields[i]);
+                i--;
             }
         }
     }
@@ -1576,6 +1606,7 @@ public class MiliData
             if (_shieldFactors[i]._buff == buff)
             {
                 _shieldFactors.Remove(_shieldFactors[i]);
+                i--;
             }
         }
     }
@@ -1620,6 +1651,7 @@ public class MiliData
             if (_skillCDChanges[i]._buff == buff)
             {
                 _skillCDChanges.Remove(_skillCDChanges[i]);
+                i--;
             }
         }
     }
@@ -1654,6 +1686,7 @@ public class MiliData
             if (_skillCDChangeFactors[i]._buff == buff)
             {
                 _skillCDChangeFactors.Remove(_skillCDChangeFactors[i]);
+                i--;
             }
         }
     }
@@ -1670,6 +1703,7 @@ public class MiliData
             if (_absorbAttackValue[i]._buff == buff)
             {
                 _absorbAttackValue.Remove(_absorbAttackValue[i]);
+                i--;
             }
         }
     }
@@ -1699,6 +1733,7 @@ public class MiliData
             if (_absorbMagicAttackValue[i]._buff == buff)
             {
                 _absorbMagicAttackValue.Remove(_absorbMagicAttackValue[i]);
+                i--;
             }
         }
     }
@@ -1725,6 +1760,7 @@ public class MiliData
             if (_absorbDefendValue[i]._buff == buff)
             {
                 _absorbDefendValue.Remove(_absorbDefendValue[i]);
+                i--;
             }
         }
     }
@@ -1751,6 +1787,7 @@ public class MiliData
             if (_absorbMagicDefendValue[i]._buff == buff)
             {
                 _absorbMagicDefendValue.Remove(_absorbMagicDefendValue[i]);
+                i--;
             }
         }
     }
@@ -1777,6 +1814,7 @@ public class MiliData
             if (_criticalValue[i]._buff == buff)
             {
                 _criticalValue.Remove(_criticalValue[i]);
+                i--;
             }
         }
     }
@@ -1807,6 +1845,7 @@ public class MiliData
             if (_summonLifeTimeFactors[i]._buff == buff)
             {
                 _summonLifeTimeFactors.Remove(_summonLifeTimeFactors[i]);
+                i--;
             }
         }
     }
@@ -1836,6 +1875,7 @@ public class MiliData
             if (_summonLifeTimeValues[i]._buff == buff)
             {
                 _summonLifeTimeValues.Remove(_summonLifeTimeValues[i]);
+                i--;
             }
         }
     }
