@@ -297,9 +297,9 @@ public class MotionControl : MonoBehaviour
         for (int i = 0; i < motionInfo.EventList.Count; i++)
         {
             builder.Append(Prefix);
-            // Here the hash comes from motionInfo, so playing the same MotionInfo twice yields
-            // identical keys for both runs.
-            builder.Append(motionInfo.GetHashCode());
+            // Here the hash comes from the new motion, so each run of the same MotionInfo gets
+            // its own keys.
+            builder.Append(motion.GetHashCode());
             motion.uid = builder.ToString();
             builder.Append(i);
             if (motionInfo.EventList[i].EventType == MotionEventType.PlayAnimation)
