@@ -227,8 +227,8 @@ public class MysteryStoreView : IView
         }
         _shopItems.Clear();
 
-        // _free is only ever set false here, never back to true. Once a refresh has used up the
-        // free count, the paid panel stays shown for the rest of the view's life.
+        // _free is recomputed on every rebuild. Once a refresh has used up the free count, the
+        // paid panel is shown.
         if (_shopDesc.m_freeRefNum == 0)
         {
             _free = false;
@@ -236,6 +236,10 @@ public class MysteryStoreView : IView
         else if (_shopDesc.m_freeRefNum <= kMysteryData.refCnt)
         {
             _free = false;
+        }
+        else
+        {
+            _free = true;
         }
 
         if (_free)

@@ -212,16 +212,16 @@ namespace Game.Tests
             Assert.Contains("data=9", WaitRequest("mysteryShop"));
             RunUntil(() => Labels("MysteryStoreView").Contains("Stamina Potion"));
             Assert.Contains("Ruby * 2", Labels("MysteryStoreView/Content/Ads"));
-            Assert.Contains("5", Labels("MysteryStoreView/Content/Refresh"));
+            Assert.Contains("1", Labels("MysteryStoreView/Content/FreeRefresh"));
             Tap("MysteryStoreView/Content/Grid/Item(Clone)/BtnBuy");
             Assert.Contains("Spend 20 gold?", Labels("PopView"));
             Tap("PopView/ConfirmPop/btnOK", 30);
             Assert.Contains("key=9, value=1", WaitRequest("buyMysteryShop"));
             RunUntil(() => Labels("MysteryStoreView/Content/RespGrid").Any(l => l.Contains("Stamina Potion")));
-            Tap("MysteryStoreView/Content/BtnRefresh");
-            Tap("PopView/ConfirmPop/btnOK", 30);
+            // The day's one free refresh asks nothing; the next one costs 5.
+            Tap("MysteryStoreView/Content/BtnRefresh", 30);
             Assert.Contains("data=9", WaitRequest("reSetMShop"));
-            RunUntil(() => Labels("MysteryStoreView/Content").Contains("175"));
+            RunUntil(() => Labels("MysteryStoreView/Content/Refresh").Contains("5"));
 
             // The black market opens on reaching its NPC (3, the Dealer) and takes the gear chosen.
             Tap("MysteryStoreView/Bk/btnCloseEx", 30);
