@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Net;
+using System.Threading;
 using ProtoBuf;
 using System.Collections.Generic;
 using UnityEngine;
@@ -316,7 +317,7 @@ public partial class NetworkManager
             else
             {
                 m_ReadBuffer.m_PosIndex = length;
-                while (m_Socket.GetStream().DataAvailable)
+                while (m_ReadBuffer.m_PosIndex < NetworkDefine.BufferSize && m_Socket.GetStream().DataAvailable)
                 {
                     int readSize = m_Socket.GetStream().Read(m_ReadBuffer.m_Buffer, m_ReadBuffer.m_PosIndex, NetworkDefine.BufferSize - m_ReadBuffer.m_PosIndex);
                     m_ReadBuffer.m_PosIndex += readSize;
@@ -380,16 +381,31 @@ public partial class NetworkManager
     /// </summary>
     private void OnProcessBuffer(NetBuffer readBuffer)
     {
-        lock (m_Lock)
+        int copied = 0;
+        while (copied < readBuffer.m_PosIndex)
         {
-            if (readBuffer.m_PosIndex + m_HandleBuffer.m_PosIndex > m_HandleBuffer.m_Buffer.Length)
+            lock (m_Lock)
             {
-                Debuger.Log("Receive buffer is full...");
+                // After a disconnect the rest is dropped, so it cannot reach the fresh buffer.
+                if (!m_IsConnect)
+                {
+                    break;
+                }
+                int count = Math.Min(readBuffer.m_PosIndex - copied, m_HandleBuffer.m_Buffer.Length - m_HandleBuffer.m_PosIndex);
+                if (count <= 0)
+                {
+                    Debuger.Log("Receive buffer is full...");
+                }
+                else
+                {
+                    Array.Copy(readBuffer.m_Buffer, copied, m_HandleBuffer.m_Buffer, m_HandleBuffer.m_PosIndex, count);
+                    m_HandleBuffer.m_PosIndex += count;
+                    copied += count;
+                }
             }
-            else
+            if (copied < readBuffer.m_PosIndex)
             {
-                Array.Copy(readBuffer.m_Buffer, 0, m_HandleBuffer.m_Buffer, m_HandleBuffer.m_PosIndex, readBuffer.m_PosIndex);
-                m_HandleBuffer.m_PosIndex += readBuffer.m_PosIndex;
+                Thread.Sleep(1);
             }
         }
     }
