@@ -104,15 +104,14 @@ public class OpFestival : OpActivityTemplate
 	}
 	
 	/// <summary>
-	/// Orders CanGet first, then UnFinish by ascending id, then Over. The comparer is not symmetric
-	/// (two CanGet both return -1, and Over against anything returns 1), so List.Sort may give an
-	/// unstable or inconsistent order among equal states.
+	/// Orders CanGet first, then UnFinish by ascending id, then Over. Awards sharing the CanGet or
+	/// Over state compare equal, and List.Sort is not stable, so their relative order may vary.
 	/// </summary>
 	private int SortAward(AwardObj a,AwardObj b)
 	{
 		if (EFestivalAwardStateType.CanGet == a.m_State)
 		{
-			return -1;
+			return EFestivalAwardStateType.CanGet == b.m_State ? 0 : -1;
 		}
 		if(EFestivalAwardStateType.UnFinish == a.m_State)
 		{
@@ -134,7 +133,7 @@ public class OpFestival : OpActivityTemplate
 			}
 			return 0;
 		}
-		return 1;
+		return EFestivalAwardStateType.Over == b.m_State ? 0 : 1;
 	}
 	
 	internal class AwardObj
