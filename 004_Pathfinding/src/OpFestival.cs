@@ -92,10 +92,9 @@ public class OpFestival : OpActivityTemplate
 			else
 			{
 				GameObject obj = UIHelper.CloneTemplate(m_AwardTemp);
-				// A new group does not get RefreshData here, so a freshly cloned row shows only
-				// template content until the next refresh.
 				obj.SetActive(true);
 				AwardGroup group = new AwardGroup(obj,this,m_ObjList[i]);
+				group.RefreshData(m_ObjList[i]);
 				m_AwardGroupList.Add(group);
 			}
 		}

@@ -85,9 +85,8 @@ public class OpLove : OpActivityTemplate
         for (int i = 0; i < m_ObjList.Count; i++)
         {
             m_ObjList[i].CheckState();
-            // Existing rows are refreshed in place. New rows get their data through the
-            // constructor, not RefreshData, so a newly cloned row shows no items or description
-            // until the next refresh.
+            // Existing rows are refreshed in place. New rows are built through the constructor
+            // and then filled through RefreshData.
             if (i < m_AwardGroupList.Count)
             {
                 m_AwardGroupList[i].RefreshData(m_ObjList[i]);
@@ -97,6 +96,7 @@ public class OpLove : OpActivityTemplate
                 GameObject obj = UIHelper.CloneTemplate(m_AwardTemp);
                 obj.SetActive(true);
                 AwardGroup group = new AwardGroup(obj, this, m_ObjList[i]);
+                group.RefreshData(m_ObjList[i]);
                 m_AwardGroupList.Add(group);
             }
         }
@@ -105,13 +105,13 @@ public class OpLove : OpActivityTemplate
 
     /// <summary>
     /// CanGet comes first, then UnFinish ordered by ascending id, then Over. Two CanGet or two Over
-    /// entries do not compare as equal, so their order within those groups is not stable.
+    /// entries compare as equal, so their order within those groups is not stable.
     /// </summary>
     int SortAward(AwardObj a, AwardObj b)
     {
         if (a.m_State == EFestivalAwardStateType.CanGet)
         {
-            return -1;
+            return b.m_State == EFestivalAwardStateType.CanGet ? 0 : -1;
         }
         else if (a.m_State == EFestivalAwardStateType.UnFinish)
         {
@@ -142,7 +142,7 @@ public class OpLove : OpActivityTemplate
         }
         else
         {
-            return 1;
+            return b.m_State == EFestivalAwardStateType.Over ? 0 : 1;
         }
     }
 
