@@ -166,6 +166,8 @@ public class OtherPlayer : SceneUnit
     //切换自动状态
     public void AutoControl()
     {
+        m_IsAuto = true;
+        m_PlayerData.isAuto = true;
         if (m_PlayerControl != null)
         {
             m_PlayerControl.SetControl(true);
