@@ -301,6 +301,7 @@ using netData;
             string[] attr = GamePlayer.Instance.GetRoyalManager().GetAttr(m_RoyalHead.m_OfficeData, star);
             for (int i = 0; i < attr.Length; i++)
             {
+                if (m_FullAttrList.Count <= i) break;
                 m_FullAttrList[i].gameObject.SetActive(true);
                 m_FullAttrList[i].text = UIHelper.GetAttrSpecialStr(attr[i]);
                 m_FullAttrList[i].color = UIHelper.GetQualityColor(m_RoyalHead.m_OfficeData.m_qualityLimit);
