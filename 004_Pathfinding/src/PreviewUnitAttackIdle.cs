@@ -74,6 +74,7 @@ public class PreviewUnitAttackIdle : PreviewUnitState
     {
         // Cleared so that GA_ATTACK waits for the stand timer again before approaching.
         m_bIdleEnd = false;
+        m_fTimeTick = 0f;
         // 播放待机动作
         m_kOwner.PlayAnim("stand");
         base.Enter();
