@@ -130,6 +130,7 @@ public class PvpKuaFuRankView : IView {
     private void RefreshWeekValueRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj obj = objDic[go];
+        go.name = realIndex.ToString();
         // NGUI hands out realIndex as zero or negative going down the list, so -realIndex is the
         // position in ThisWeekRank.list; slots past the end are hidden rather than indexed.
         if (-realIndex >= GamePlayer.Instance.GetKuaFuManager().ThisWeekRank.list.Count)
@@ -142,6 +143,7 @@ public class PvpKuaFuRankView : IView {
     private void RefreshLastValueRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj obj = objDic[go];
+        go.name = realIndex.ToString();
         // Same negated-index rule as the week list, reading LastWeekRank.list instead.
         if (-realIndex >= GamePlayer.Instance.GetKuaFuManager().LastWeekRank.list.Count)
         {
@@ -156,11 +158,15 @@ public class PvpKuaFuRankView : IView {
     {
         if (index == EKuaFuRankType.Last)
         {
+            if (lastToggle.value)
+                ProcessTabShow(EKuaFuRankType.Last);
             lastToggle.value = true;
             return;
         }
         if (index == EKuaFuRankType.Week)
         {
+            if (weekToggle.value)
+                ProcessTabShow(EKuaFuRankType.Week);
             weekToggle.value = true;
             return;
         }
