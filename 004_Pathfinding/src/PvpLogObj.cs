@@ -90,11 +90,12 @@ public class PvpLogObj
 
             m_GoWinSpr.SetActive(false);
         }
-        // Rank zero hides the label and arrow, but nothing here turns them on again, so a reused
-        // row that once had rank zero stays hidden.
+        // Rank zero hides the label and arrow; a nonzero rank shows them again on a reused row.
         if (data.rank != 0)
         {
             m_LblRankChange.text = data.rank.ToString();
+            m_LblRankChange.gameObject.SetActive(true);
+            m_SpFIghtStateIcon.gameObject.SetActive(true);
         }
         else
         {
