@@ -106,6 +106,7 @@ public class RPCNetManager : MonoBehaviour
         Debuger.Log("RPC: run host...");
         m_IsHost = true;
         m_IsInitHost = true;
+        m_IsForceDisconnect = false;
         m_TcpListner = new TcpListener(IPAddress.Any, RPC_PORT); 
         m_TcpListner.Start(1);
         m_TcpListner.BeginAcceptSocket(OnReceiveConnect, m_TcpListner);
@@ -149,6 +150,7 @@ public class RPCNetManager : MonoBehaviour
         {
             Debuger.Log("RPC: connect to host@ " + ip + ":" + port);
             m_IsConnecting = true;
+            m_IsForceDisconnect = false;
             m_ClientSocket = new TcpClient();
             m_ClientSocket.BeginConnect(ip, port, OnConnectCallBack, m_ClientSocket);
         }
@@ -233,6 +235,7 @@ public class RPCNetManager : MonoBehaviour
         {
             m_TcpListner.Stop();
             m_TcpListner = null;
+            m_IsInitHost = false;
         }
     }
 
@@ -292,7 +295,7 @@ public class RPCNetManager : MonoBehaviour
             else
             {
                 m_ReadBuffer.m_PosIndex = length;
-                while (m_ClientSocket.GetStream().DataAvailable)
+                while (m_ReadBuffer.m_PosIndex < NetworkDefine.BufferSize && m_ClientSocket.GetStream().DataAvailable)
                 {
                     int readSize = m_ClientSocket.GetStream().Read(m_ReadBuffer.m_Buffer, m_ReadBuffer.m_PosIndex, NetworkDefine.BufferSize - m_ReadBuffer.m_PosIndex);
                     m_ReadBuffer.m_PosIndex += readSize;
@@ -320,14 +323,23 @@ public class RPCNetManager : MonoBehaviour
     {
         lock (m_Lock)
         {
-            if (readBuffer.m_PosIndex + m_HandleBuffer.m_PosIndex > m_HandleBuffer.m_Buffer.Length)
+            int copyIndex = 0;
+            while (copyIndex < readBuffer.m_PosIndex)
             {
-                Debuger.Log("RPC: Receive buffer is full...");
-            }
-            else
-            {
-                Array.Copy(readBuffer.m_Buffer, 0, m_HandleBuffer.m_Buffer, m_HandleBuffer.m_PosIndex, readBuffer.m_PosIndex);
-                m_HandleBuffer.m_PosIndex += readBuffer.m_PosIndex;
+                int size = Math.Min(readBuffer.m_PosIndex - copyIndex, m_HandleBuffer.m_Buffer.Length - m_HandleBuffer.m_PosIndex);
+                if (size <= 0)
+                {
+                    if (!m_IsConnect)
+                    {
+                        break;
+                    }
+                    Debuger.Log("RPC: Receive buffer is full...");
+                    System.Threading.Monitor.Wait(m_Lock, 10);
+                    continue;
+                }
+                Array.Copy(readBuffer.m_Buffer, copyIndex, m_HandleBuffer.m_Buffer, m_HandleBuffer.m_PosIndex, size);
+                m_HandleBuffer.m_PosIndex += size;
+                copyIndex += size;
             }
         }
     }
