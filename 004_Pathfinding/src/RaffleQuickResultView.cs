@@ -506,9 +506,9 @@ public class RaffleQuickResultView
 
             int k_Star = 0;
             m_curRank = desc.m_quality;
-            // The star count comes from GetColorByStar(0) and not from the hero, and i <= k_Star
-            // fills one more star than that value.
-            k_Star = UIHelper.GetColorByStar(0);
+            // The awarded star counts rank steps, three to a shown star (as Hero.Star), so
+            // i <= k_Star fills star / 3 + 1 stars.
+            k_Star = UIHelper.GetColorByStar(m_curData.star);
             m_grid.gameObject.SetActive(true);
             for (int i = 0; i < 5; i++)
             {
