@@ -793,7 +793,7 @@ public class RaffleResultView : IView
             m_objNewTip.SetActive(bShowNewTip);
             int starCount = 0;
             m_curRank = desc.m_quality;
-            starCount = UIHelper.GetColorByStar(0);
+            starCount = UIHelper.GetColorByStar(m_curData.star);
             m_grid.gameObject.SetActive(true);
             for (int i = 0; i < 5; i++)
             {
