@@ -793,6 +793,7 @@ public class RankView : IView
     private void RefreshFightValueRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj rankObj = objDic[go];
+        go.name = realIndex.ToString();
         // realIndex is 0 or negative, so -realIndex is the list position. A position past the end
         // hides the row instead of indexing out of range.
         if (-realIndex >= GamePlayer.Instance.GetRankManager().FightValueRankData.list.Count)
@@ -807,6 +808,7 @@ public class RankView : IView
     private void RefreshLvRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj rankObj = objDic[go];
+        go.name = realIndex.ToString();
         if (-realIndex >= GamePlayer.Instance.GetRankManager().LvRankData.list.Count)
         {
             rankObj.RefreshBaseRankData(null, ERankType.Lv);
@@ -820,6 +822,7 @@ public class RankView : IView
     public void RefreshMoneyRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj rankObj = objDic[go];
+        go.name = realIndex.ToString();
         if (-realIndex >= GamePlayer.Instance.GetRankManager().MoneyRankData.list.Count)
         {
             rankObj.RefreshBaseRankData(null, ERankType.Money);
@@ -832,6 +835,7 @@ public class RankView : IView
     public void RefreshLevelStarRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj rankObj = objDic[go];
+        go.name = realIndex.ToString();
         if (-realIndex >= GamePlayer.Instance.GetRankManager().LevelStarRankData.list.Count)
         {
             rankObj.RefreshBaseRankData(null, ERankType.LevelStar);
@@ -844,6 +848,7 @@ public class RankView : IView
     public void RefreshEquiptRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj rankObj = objDic[go];
+        go.name = realIndex.ToString();
         if (-realIndex >= GamePlayer.Instance.GetRankManager().EquiptRankData.list.Count)
         {
             rankObj.SetEquiptData(null);
@@ -856,6 +861,7 @@ public class RankView : IView
     public void RefreshHeroRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj rankObj = objDic[go];
+        go.name = realIndex.ToString();
         if (-realIndex >= GamePlayer.Instance.GetRankManager().HeroRankData.list.Count)
         {
             rankObj.SetHeroData(null);
@@ -868,6 +874,7 @@ public class RankView : IView
     public void RefreshFuBenMoneyRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj rankObj = objDic[go];
+        go.name = realIndex.ToString();
         if (-realIndex >= GamePlayer.Instance.GetRankManager().FubenMoneyData.list.Count)
         {
             rankObj.RefreshBaseRankData(null, ERankType.FuBenMoney);
@@ -880,6 +887,7 @@ public class RankView : IView
     private void RefreshPvpRank(GameObject go, int index, int realIndex)
     {
         RankRefreshObj rankObj = objDic[go];
+        go.name = realIndex.ToString();
         if (-realIndex >= GamePlayer.Instance.GetRankManager().PvpRankData.list.Count)
         {
             rankObj.RefreshBaseRankData(null, ERankType.Pvp);
