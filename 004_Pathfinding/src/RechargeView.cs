@@ -162,9 +162,9 @@ public class RechargeView : IView {
         // table max of 15 with a limit of 12 caps the display at 12.
         nMaxVip = nMaxVip > VersionDifferenceConstantManager.Instance.GetVipLvLimit()
                 ? VersionDifferenceConstantManager.Instance.GetVipLvLimit() : nMaxVip;
-        // Uses != rather than <, so a player already above the capped maximum still takes this
-        // branch and looks up data for the next level.
-        if (nCurVip != nMaxVip)
+        // Uses < so a player at or above the capped maximum shows the max state instead of
+        // looking up data for the next level.
+        if (nCurVip < nMaxVip)
         {
             m_objNextVip.SetActive(true);
             m_objMaxVip.SetActive(false);

@@ -142,7 +142,7 @@ public class VipView : IView
         // limit 12 gives 12.
         m_nMaxVip = m_nMaxVip > VersionDifferenceConstantManager.Instance.GetVipLvLimit() ? VersionDifferenceConstantManager.Instance.GetVipLvLimit() : m_nMaxVip;
 
-        if (currentVip != m_nMaxVip)
+        if (currentVip < m_nMaxVip)
         {
 
             m_objNextVip.SetActive(true);
