@@ -79,8 +79,8 @@ public class RecommendFriendView : IView
         for (int i = 0; i < playerList.Count; i++)
         {
             // A cid of 0 marks a row that has never been filled. A hidden row keeps its last cid,
-            // so it is still included here.
-            if (playerList[i].cid == 0)
+            // so it is skipped here as well.
+            if (playerList[i].cid == 0 || !playerList[i].m_CacheObj.activeSelf)
             {
                 continue;
             }
