@@ -443,6 +443,8 @@ public class ResourcesUpdater : MonoBehaviour
         {
             Debuger.LogError(e.ToString());
             SendErrorCode(ErrorState.WriteFileError);
+            m_DownSucSign = false;
+            return;
         }
 
         UpdateLocalRVL(data);
