@@ -114,7 +114,7 @@ using System.Collections.Generic;
             int size = m_HeroList.Count;
             for (int i = 0; i < m_HeroList.Count; i++)
             {
-                if (m_HeroList[i].m_Data.Color < qualityLimit)
+                if (i >= heroListEn.Count || m_HeroList[i].m_Data.Color < qualityLimit)
                 {
                     m_HeroList[i].Hide();
                     size--;
