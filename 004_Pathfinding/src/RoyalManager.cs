@@ -17,8 +17,7 @@ public class RoyalManager
 
         //阵容队伍改变刷新属性
         LogicEventDispatcher.Instance.AddListener(LogicEventType.HeroPveTeam_Update, OnReceiveLogicEvent);
-        // Hero_StarUp is subscribed, but OnReceiveLogicEvent only reacts to HeroPveTeam_Update, so
-        // a star-up alone changes nothing.
+        // Hero_StarUp is subscribed so a star-up refreshes the office bonuses too.
         LogicEventDispatcher.Instance.AddListener(LogicEventType.Hero_StarUp, OnReceiveLogicEvent);
     }
 
@@ -40,7 +39,7 @@ public class RoyalManager
     private void OnReceiveLogicEvent(EventPackage package)
     {
 
-        if (package.EventType == LogicEventType.HeroPveTeam_Update)
+        if (package.EventType == LogicEventType.HeroPveTeam_Update || package.EventType == LogicEventType.Hero_StarUp)
         {
             // Guards against events that arrive before Init.
             if (officalList != null)
