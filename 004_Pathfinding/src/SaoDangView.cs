@@ -194,6 +194,8 @@ public class SaoDangView : IView
 		base.OnHide();
 		TimerManager.Instance.ClearTimerWithPrefix("SaoDangWaiting");
 		TimerManager.Instance.Destroy("SaoDangWaiting");
+		TimerManager.Instance.Destroy("SaoDang");
+		TimerManager.Instance.Destroy("AutoSaoDang");
 		this.totalNum = 0;
 		// Result rows are destroyed on hide, so every show starts with an empty list and totalNum
 		// at zero.
@@ -367,12 +369,15 @@ public class SaoDangView : IView
 	{
 		if (data)
 		{
-			// The batch is started before m_IsAuto is set. If OnAgain fails, it calls
-			// SetAuto(false), and the true assignment after it then still turns auto mode on.
-			OnAutoSaoDang();
+			// m_IsAuto is set before the batch is started. If OnAgain fails, it calls
+			// SetAuto(false), which turns auto mode off again.
 			this.m_IsAuto = true;
-			this.lblAuto.text = UIHelper.GetReplaceText("CancelAutoSaoDang");
-			this.stateObj.SetActive(false);
+			OnAutoSaoDang();
+			if (this.m_IsAuto)
+			{
+				this.lblAuto.text = UIHelper.GetReplaceText("CancelAutoSaoDang");
+				this.stateObj.SetActive(false);
+			}
 		}
 		else
 		{
