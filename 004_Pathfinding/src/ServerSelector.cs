@@ -120,8 +120,15 @@ public class ServerSelector : MonoBehaviour
 
         if (string.IsNullOrEmpty(www.error))
         {
-            ParseConfig(www.text);
-            result = true;
+            try
+            {
+                ParseConfig(www.text);
+                result = true;
+            }
+            catch (System.Exception e)
+            {
+                Debuger.LogError(e.ToString());
+            }
         }
         else 
         {
