@@ -66,7 +66,7 @@ public class SkillPreveiwUtil : MonoBehaviour
             m_PreviewTerrain.SetActive(false);
             EffectManager.Instance.GetShadowPool().transform.position = Vector3.zero;
 
-            m_PreviewCamera.tag = string.Empty;
+            m_PreviewCamera.tag = "Untagged";
         }
     }
 
