@@ -98,7 +98,7 @@ public class SnatchMainView_DuoBaoType
                 continue;
             }           
             // Cells are created lazily and reused between updates, so the pool only grows.
-            if (m_nItemList.Count <= i)
+            while (m_nItemList.Count <= i)
             {
                 GameObject obj = UIHelper.CloneTemplate(m_objItemTemplate);
                 SpecItem item = new SpecItem(obj,this);
