@@ -373,6 +373,8 @@ public class SpecMaterialKind
                 m_sprRank.spriteName = UIHelper.GetQualityIcon(needData.m_quality);
                 m_lblName.text = needData.m_name;
                 m_lblName.color = UIHelper.GetQualityColor(needData.m_quality);
+                m_lblNum.text = string.Empty;
+                m_bEnableFusion = false;
 
 
                 m_objSoulTip.SetActive(false);
