@@ -283,8 +283,9 @@ public class TalkView : IView
         {
             // The callback gets the NPC and talk ids. It is cleared first so it fires only once
             // per talk.
-            m_OnFinished(m_NpcId, m_TalkId);
+            CommonObjectDelegate onFinished = m_OnFinished;
             m_OnFinished = null;
+            onFinished(m_NpcId, m_TalkId);
         }
         // Skips hiding if the callback started a new talk, because that sets m_IsTalking back to
         // true.
