@@ -98,10 +98,11 @@ public class TongQianMode : MonoBehaviour {
 			int iLevel = m_nMaxMultiKillNum / CommonDefine.FightDefine.m_Fuben_Tongqian_Kill_Num_Interval;
 
 			//buff到达时候刷新
+			int iPrevLevel = m_kCurBuffLevel;
 			m_kCurBuffLevel = iLevel <= 10? iLevel : 10;
 			// Level is capped at 10 to stay inside the ten buff ids; level 0 gives no buff, and
 			// the buff is only reapplied when the level changes.
-			if(m_kCurBuffLevel > 0 && m_kCurBuffId != m_kBuffId[m_kCurBuffLevel - 1])
+			if(m_kCurBuffLevel > 0 && m_kCurBuffLevel != iPrevLevel)
 			{
 				m_kCurBuffId = m_kBuffId[m_kCurBuffLevel - 1];
 				RefreshBuff();
