@@ -56,26 +56,26 @@ public class TrainManager
     /// <param name="data"></param>
     public void SetTrainData(TrainingData data)
     {
-        // Busy flags change only on slot transitions (empty to filled or back), so replacing one
-        // hero with another in a filled slot updates neither flag. The entry matching pos is then
+        // Busy flags change whenever a slot's hero changes: the old hero is freed and the new one
+        // marked busy. The entry matching pos is then
         // replaced wholesale.
         for (int i = 0; i < m_TrainningData.Count; i++)
         {
             if (m_TrainningData[i].pos == data.pos)
             {
-                if (m_TrainningData[i].fHero != 0 && data.fHero == 0)
+                if (m_TrainningData[i].fHero != 0 && data.fHero != m_TrainningData[i].fHero)
                 {
                     GamePlayer.Instance.GetRoyalWorldManager().RemoveHeroBusy(GamePlayer.Instance.GetHeroManager().GetHero(m_TrainningData[i].fHero).TempId);
                 }
-                if (m_TrainningData[i].tHero != 0 && data.tHero == 0)
+                if (m_TrainningData[i].tHero != 0 && data.tHero != m_TrainningData[i].tHero)
                 {
                     GamePlayer.Instance.GetRoyalWorldManager().RemoveHeroBusy(GamePlayer.Instance.GetHeroManager().GetHero(m_TrainningData[i].tHero).TempId);
                 }
-                if (m_TrainningData[i].fHero == 0 && data.fHero != 0)
+                if (data.fHero != 0 && data.fHero != m_TrainningData[i].fHero)
                 {
                     GamePlayer.Instance.GetRoyalWorldManager().SetHeroBusy(GamePlayer.Instance.GetHeroManager().GetHero(data.fHero).TempId);
                 }
-                if (m_TrainningData[i].tHero == 0 && data.tHero != 0)
+                if (data.tHero != 0 && data.tHero != m_TrainningData[i].tHero)
                 {
                     GamePlayer.Instance.GetRoyalWorldManager().SetHeroBusy(GamePlayer.Instance.GetHeroManager().GetHero(data.tHero).TempId);
                 }
