@@ -91,9 +91,9 @@ public abstract class TroopsUnit : MonoBehaviour
         float fStep = Mathf.Min(kDir.magnitude, m_kVel.magnitude * fDelta);
         Vector3 kDelta = fStep * kDir.normalized;
 
-        // Translate uses local space by default, so the world-space delta is only applied
-        // correctly while the transform's rotation lines up with world axes.
-        m_kTransform.Translate(kDelta);
+        // Translate uses local space by default, so the world-space delta is applied in
+        // world space explicitly, whatever the transform's rotation.
+        m_kTransform.Translate(kDelta, Space.World);
 
     }
     /// <summary>
