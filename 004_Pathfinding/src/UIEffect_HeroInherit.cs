@@ -235,7 +235,14 @@ public class UIEffect_HeroInherit
     /// </summary>
     private void ShowFinal(GameObject obj)
     {
+        m_objEffect.SetActive(false);
         m_objResult.SetActive(true);
+
+        UIHelper.SetHeroHeadSprite(m_sprHero, m_curHeroData.BaseData.m_resCode);
+        m_sprRank.spriteName = UIHelper.GetQualityIcon(m_curHeroData.BaseData.m_quality);
+        UIHelper.SetItemEffect(m_sprEffect, m_curHeroData.BaseData.m_quality);
+        m_taHero.enabled = false;
+        m_taHero.value = m_taHero.to;
 
         m_objAttr.SetActive(true);
         m_Attr.ShowInfo(m_curHeroData.BaseData, m_nOriginRank, m_nCurRank, m_nOriginLevel, m_nCurLevel);
@@ -244,9 +251,8 @@ public class UIEffect_HeroInherit
 
         for (int i = 0; i < 5; i++)
         {
-            // Unlike starCount, this lights slots by total stars, so above 5 all five stars show
-            // while only the tier count show effects.
-            m_sprStar[i].gameObject.SetActive(i < m_curHeroData.Star);
+            // Slots and effects both follow the tier count, as in ShowHeroPortrait.
+            m_sprStar[i].gameObject.SetActive(i < starCount);
             m_objStarEffect[i].SetActive(i < starCount);
         }
 
