@@ -261,7 +261,13 @@ public class UIEffect_HeroRankUp
     /// </summary>
     private void ShowFinal(GameObject obj)
     {
+        m_objEffect.SetActive(false);
         m_objResult.SetActive(true);
+        UIHelper.SetHeroHeadSprite(m_sprHero, m_curHeroData.BaseData.m_resCode);
+        m_sprRank.spriteName = UIHelper.GetQualityIcon(m_curHeroData.Color);
+        UIHelper.SetItemEffect(m_sprEffect, m_curHeroData.Color);
+        m_taHero.enabled = false;
+        m_taHero.value = m_taHero.to;
         m_objAttr.SetActive(true);
         m_Attr.ShowInfo(m_curHeroData, m_curHeroData.Star);
         for (int i = 0; i < 5; i++)
