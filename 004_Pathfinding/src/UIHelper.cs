@@ -1841,6 +1841,8 @@ public class UIHelper
         {
             float difValue = curAttr[i] - originAttr[i];
 
+            textId = null;
+
             switch ((AttrType)i)
             {
                 case AttrType.phyAttack:
@@ -1987,7 +1989,7 @@ public class UIHelper
                     break;
             }
 
-            if (difValue != 0)
+            if (difValue != 0 && textId != null)
             {
                 if (resultTxt == string.Empty)
                 {
@@ -2028,6 +2030,8 @@ public class UIHelper
             {
                 difValue = iter.Value;
             }
+
+            textId = null;
 
             switch (iter.Key)
             {
@@ -2144,11 +2148,11 @@ public class UIHelper
                 case AttrType.attSpeed:
                     if (difValue > 0)
                     {
-                        textId = UIHelper.GetReplaceText("AttSpeedImprove", difValue * 10000f);
+                        textId = UIHelper.GetReplaceText("AttSpeedImprove", Mathf.FloorToInt(difValue));
                     }
                     else if (difValue < 0)
                     {
-                        textId = UIHelper.GetReplaceText("AttSpeedSub", Mathf.FloorToInt(Mathf.Abs(difValue * 10000f)));
+                        textId = UIHelper.GetReplaceText("AttSpeedSub", Mathf.FloorToInt(Mathf.Abs(difValue)));
                     }
 
                     break;
@@ -2166,11 +2170,11 @@ public class UIHelper
                 case AttrType.moveSpeed:
                     if (difValue > 0)
                     {
-                        textId = UIHelper.GetReplaceText("MoveSpeedImprove", difValue * 10000f);
+                        textId = UIHelper.GetReplaceText("MoveSpeedImprove", Mathf.FloorToInt(difValue));
                     }
                     else if (difValue < 0)
                     {
-                        textId = UIHelper.GetReplaceText("MoveSpeedSub", Mathf.FloorToInt(Mathf.Abs(difValue * 10000f)));
+                        textId = UIHelper.GetReplaceText("MoveSpeedSub", Mathf.FloorToInt(Mathf.Abs(difValue)));
                     }
 
                     break;
@@ -2218,7 +2222,7 @@ public class UIHelper
                     break;
             }
 
-            if (difValue != 0)
+            if (difValue != 0 && textId != null)
             {
                 if (resultTxt == string.Empty)
                 {
