@@ -175,10 +175,11 @@ public class UnitHeadView : IView {
     public override void Update() {
         // The other-player and NPC updates below measure from the main player label, so they need
         // it to exist with a target set.
-        if (m_MainPlayerHeadGroup!=null)
+        if (m_MainPlayerHeadGroup == null || m_MainPlayerHeadGroup.TargetTrans == null)
         {
-            m_MainPlayerHeadGroup.Update();
+            return;
         }
+        m_MainPlayerHeadGroup.Update();
         if (isShowPlayers)
         {
             UpdateOtherPlayerNames();
