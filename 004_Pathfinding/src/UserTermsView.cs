@@ -183,7 +183,7 @@ public class TermsContentGroup : IGroup
         }
         else
         {
-            m_LabContent.text = string.Empty;
+            m_LabContent.text = m_TermsContent ?? string.Empty;
         }
     }
 
