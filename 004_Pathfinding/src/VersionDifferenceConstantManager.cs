@@ -83,10 +83,10 @@ public class VersionDifferenceConstantManager
         VersionDifferenceConstantDesc data = GetVersionDifferenceData(VersionDiffenceType.RechargeGoldRatio);
         if (data != null)
         {
-            // float.Parse reads with the current culture, so whether "0.5" parses depends on the
+            // float.Parse reads with the invariant culture, so "0.5" parses the same whatever the
             // decimal separator of the device's locale. A missing row gives 0, so anything
             // multiplied by this ratio also becomes 0.
-            return float.Parse(data.m_value);
+            return float.Parse(data.m_value, System.Globalization.CultureInfo.InvariantCulture);
         }
         return 0;
     }
@@ -99,7 +99,7 @@ public class VersionDifferenceConstantManager
         VersionDifferenceConstantDesc data = GetVersionDifferenceData(VersionDiffenceType.GoldVipExpRatio);
         if (data != null)
         {
-            return float.Parse(data.m_value);
+            return float.Parse(data.m_value, System.Globalization.CultureInfo.InvariantCulture);
         }
         return 0;
     }
@@ -288,7 +288,7 @@ public class VersionDifferenceConstantManager
         {
             // Unlike the other union costs this one is parsed as a float, so fractional values
             // such as "1.5" are accepted; the same culture rule as GetRechargeGoldRatio applies.
-            return float.Parse(data.m_value);
+            return float.Parse(data.m_value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         return 0;
