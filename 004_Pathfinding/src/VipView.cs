@@ -430,9 +430,11 @@ public class VipView : IView
             daily += str1;
         }
 
-        // Removes the trailing comma. This throws if m_dayAward is empty, because LastIndexOf then
-        // returns -1.
-        daily = daily.Remove(daily.LastIndexOf(","));
+        // Removes the trailing comma. Nothing is removed when m_dayAward is empty.
+        if (daily.Length > 0)
+        {
+            daily = daily.Remove(daily.LastIndexOf(","));
+        }
         curStr = UIHelper.GetReplaceText("VipDailyGet", daily);
         // Inserted last at index 0, so the daily award line always comes first, above the
         // highlighted benefits.
