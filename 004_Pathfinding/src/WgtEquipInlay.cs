@@ -172,11 +172,11 @@ public class WgtEquipInlay
             return;
         }
         // This branch runs only when the equipment is no longer in the equip manager, so
-        // m_curEquip is set to null here. The GemList access below then relies on that lookup
-        // never returning null at this point.
+        // m_curEquip is set to null here and the action stops before the GemList access below.
         if (null == GamePlayer.Instance.GetEquipManager().GetEquip(m_View.m_curEquip.Uid))
         {
             m_View.m_curEquip = GamePlayer.Instance.GetEquipManager().GetEquip(m_View.m_curEquip.Uid);
+            return;
         }
         // 如果已经有宝石
         if (m_View.m_curEquip.GemList.ContainsKey(m_curInlayIndex))
