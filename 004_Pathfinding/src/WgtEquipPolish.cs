@@ -256,7 +256,7 @@ public class WgtEquipPolish {
             m_curSoulColor++;
             m_curSoulNum = 0;
             m_curSoulTempId = stoneTempId[m_View.m_curEquip.BaseData.m_color - 1];
-            if (m_curSoulColor >= 4) {
+            if (m_curSoulColor > 4) {
                 break;
             }
 
