@@ -80,6 +80,7 @@ public class WgtEquipRefine
 
     private bool m_bLackMacterial = false;
     private bool m_bLackCoin = false;
+    private bool m_bLackStack = false;
 
     public WgtEquipRefine(GameObject obj, EquipIntensify parent)
     {
@@ -145,6 +146,7 @@ public class WgtEquipRefine
 
         m_bLackMacterial = false;
         m_bLackCoin = false;
+        m_bLackStack = false;
 
         m_nNeedEquipNum = 0;
 
@@ -210,6 +212,7 @@ public class WgtEquipRefine
                     // Any short material marks the whole refine as lacking; the flag is cleared at
                     // the top of UpdateData and recomputed by OnSelectEquip at the end.
                     m_bLackMacterial = true;
+                    m_bLackStack = m_bLackStack || type == 2;
                     m_lblItemNum[i].color = Color.red;
                 }
             }
@@ -382,7 +385,7 @@ public class WgtEquipRefine
             }
             else
             {
-                m_bLackMacterial = false;
+                m_bLackMacterial = m_bLackStack;
                 m_lblItemNum[0].color = Color.green;
                 UIHelper.SetButtonColor(m_btnPutIn, Color.white);
                 UIHelper.SetButtonColor(m_btnRefine, Color.white);
@@ -630,8 +633,7 @@ public class EquipIntenfy_RefineSelect
             
 			SpecLevelItem newItem;
 			GameObject obj;
-            // Rows beyond the current count are never hidden here, so a shorter source list can
-            // leave older rows visible.
+            // Rows beyond the current count are hidden after the loop.
             if (m_nDropList.Count <= offset)
             {
                 obj = UIHelper.CloneTemplate(m_objDropTemplate);
@@ -657,6 +659,10 @@ public class EquipIntenfy_RefineSelect
                 m_nDropList[offset].LevelItemUpdate(DropSourceType.EliteLevel, levelId);
             }
             ++offset;
+        }
+        for (int i = offset; i < m_nDropList.Count; ++i)
+        {
+            m_nDropList[i].Hide();
         }
         m_svDrop.ResetPosition();
         m_gridDrop.Reposition();
