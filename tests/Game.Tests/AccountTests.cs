@@ -8,12 +8,12 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The login side beyond the plain login (issue 11): servers, queue, notice, kick, relogin, register, a new
+    /// The login side beyond the plain login: servers, queue, notice, kick, relogin, register, a new
     /// character, settings and share, the hot update.
     /// </summary>
     public class AccountTests : ClientTest
     {
-        /// <summary>Job 1a: the served list shows both servers, the one tapped is shown and connected to; one in maintenance shows its tips.</summary>
+        /// <summary>The served list shows both servers, the one tapped is shown and connected to; one in maintenance shows its tips.</summary>
         [Fact]
         public void ServerListChoosesTheTappedServer()
         {
@@ -38,7 +38,7 @@ namespace Game.Tests
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
-        /// <summary>Job 1b: cbQueue shows the place, the client asks again after its timer, Cancel leaves the queue.</summary>
+        /// <summary>cbQueue shows the place, the client asks again after its timer, Cancel leaves the queue.</summary>
         [Fact]
         public void LoginQueueShowsThePlaceAndAsksAgain()
         {
@@ -59,7 +59,7 @@ namespace Game.Tests
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
-        /// <summary>Job 1c: the notice lists the served tabs and shows the first one's text.</summary>
+        /// <summary>The notice lists the served tabs and shows the first one's text.</summary>
         [Fact]
         public void NoticeListsTheServedTabs()
         {
@@ -77,7 +77,7 @@ namespace Game.Tests
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
-        /// <summary>Job 1d: cbKick shows the error code's text; OK goes back to the login view.</summary>
+        /// <summary>cbKick shows the error code's text; OK goes back to the login view.</summary>
         [Fact]
         public void KickShowsTheErrorCodeTextAndGoesBackToLogin()
         {
@@ -93,7 +93,7 @@ namespace Game.Tests
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
-        /// <summary>Job 1e: the connection drops, Retry logs in again with reLogin=1, the city stays, and the request kept while offline goes out.</summary>
+        /// <summary>The connection drops, Retry logs in again with reLogin=1, the city stays, and the request kept while offline goes out.</summary>
         [Fact]
         public void ReloginSendsTheRequestKeptWhileOffline()
         {
@@ -116,7 +116,7 @@ namespace Game.Tests
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
-        /// <summary>Job 2: register, forgot password and CD key post what was typed and show the reply's message; a short account is refused.</summary>
+        /// <summary>Register, forgot password and CD key post what was typed and show the reply's message; a short account is refused.</summary>
         [Fact]
         public void RegisterForgetAndCDKeyPostTheForms()
         {
@@ -165,7 +165,7 @@ namespace Game.Tests
             Assert.Empty(PlayerLoop.Exceptions);
         }
 
-        /// <summary>Job 3: a new character takes a portrait and a name, createCharacter carries both, and it enters the city.</summary>
+        /// <summary>A new character takes a portrait and a name, createCharacter carries both, and it enters the city.</summary>
         [Fact]
         public void CreateCharacterCarriesPortraitAndName()
         {
@@ -197,7 +197,7 @@ namespace Game.Tests
             RunUntil(() => (shown = GUIManager.Instance.IsViewEnabled<CreateRoleView>() ? shown + 1 : 0) > 30);
         }
 
-        /// <summary>Job 57: settings keep a toggle, the share card shows the player and shareFaceBook goes out, Back to login returns to the login view.</summary>
+        /// <summary>Settings keep a toggle, the share card shows the player and shareFaceBook goes out, Back to login returns to the login view.</summary>
         [Fact]
         public void SettingsShareAndBackToLogin()
         {
@@ -223,7 +223,7 @@ namespace Game.Tests
             Assert.Contains("Version 1.0.0", Labels("LoginView"));
             Assert.Empty(PlayerLoop.Exceptions);
         }
-        /// <summary>Job C.5: a newer served list brings the changed table, decoded from LZMA and written; a bundle whose MD5 does not match is refused first.</summary>
+        /// <summary>A newer served list brings the changed table, decoded from LZMA and written; a bundle whose MD5 does not match is refused first.</summary>
         [Fact]
         public void HotUpdateWritesTheChangedTable()
         {

@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Issue 10: the fight loop every fight runs (FightNetLogic.OnStartBattle, GameFight, FightMain, the units' behaviour
+    /// The fight loop every fight runs (FightNetLogic.OnStartBattle, GameFight, FightMain, the units' behaviour
     /// trees, FightData.SendFightResult, ResultView), a campaign level, the chapter's star chests, the sweep and the PVE
     /// formation, from the city of scenario battle.json.
     /// </summary>

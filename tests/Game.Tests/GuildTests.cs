@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The guild's jobs (47-50), from the city's guild button.</summary>
+    /// <summary>The guild's jobs, from the city's guild button.</summary>
     public class GuildTests : ClientTest
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Hero growth, the gacha, beauties and the profile (jobs 11-17, 22-24), on scenario heroes.json: Spearman 101
+    /// Hero growth, the gacha, beauties and the profile, on scenario heroes.json: Spearman 101
     /// (rank 2, lv 20), Rider 102 (rank 0, lv 5), Halberdier 103 (rank 6, lv 12, innate skills), potions and stones.
     /// </summary>
     public class HeroTests : ClientTest

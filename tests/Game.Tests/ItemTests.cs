@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Gear, compound, the backpack, souls, the shops, the money tree, stamina and recharge (jobs 18-21, 33-37), in the
+    /// Gear, compound, the backpack, souls, the shops, the money tree, stamina and recharge, in the
     /// city of scenario items.json.
     /// </summary>
     public class ItemTests : ClientTest

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Issue 16: the arena, the cross-server arena, the leaderboards, Wifi PK, the trial, the brave trial, the dungeons,
+    /// The arena, the cross-server arena, the leaderboards, Wifi PK, the trial, the brave trial, the dungeons,
     /// the world boss and Red Cliffs, each from the city with scenario modes.json (Aria, cid 1001, three heroes).
     /// </summary>
     public class ModeTests : ClientTest
