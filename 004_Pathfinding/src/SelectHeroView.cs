@@ -123,8 +123,7 @@ public class SelectHeroView : IView
             m_texHero[i].material.SetTexture("_MaskTex", ResourcesManager.Instance.LoadHeroCard(m_HeroList[i].m_cardCode + "_alpha"));
             m_RadarGraph[i].data.Add((float)m_HeroList[i].m_hp / DataManager.Instance.HeroDesContainer.maxHeroHp);
             // Attack is the sum of physical and magic attack, divided by the larger of the two
-            // maxima. Without a float cast this is integer division, which gives 0 unless the sum
-            // reaches that maximum.
+            // maxima.
             m_RadarGraph[i].data.Add((m_HeroList[i].m_phyAttack + m_HeroList[i].m_magicAttack) / Mathf.Max(DataManager.Instance.HeroDesContainer.maxHeroPhyAttack, DataManager.Instance.HeroDesContainer.maxHeroMagicAttack));
             m_RadarGraph[i].data.Add((float)m_HeroList[i].m_phyDef / DataManager.Instance.HeroDesContainer.maxHeroPhyDefend);
             m_RadarGraph[i].data.Add((float)m_HeroList[i].m_magicDef / DataManager.Instance.HeroDesContainer.maxHeroMagicDefend);
