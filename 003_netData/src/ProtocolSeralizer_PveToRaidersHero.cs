@@ -8,7 +8,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
     // ReadFieldHeader returns 0 at the end of the message or of the enclosing sub-item, which ends
     // the loop.
     while ((num = reader.ReadFieldHeader()) > 0) {
-      int token;
+      int value;
 switch(num){
         case 1:
 {
@@ -20,8 +20,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.pveId = token;
+value = reader.ReadInt32();
+obj.pveId = value;
 }
 break;
 }
@@ -35,17 +35,17 @@ if (obj == null) {
 global::System.Collections.Generic.List<netData.PveData.pveLogData> __v = obj.pveLog;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<netData.PveData.pveLogData>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 // Consecutive entries of the same repeated field are read here in one pass. TryReadFieldHeader
 // consumes the next header only if it carries this field number; any other header is left for the
 // outer loop. Entries separated by other fields come back through this case later.
 do {
 // StartSubItem limits reading to this entry's length prefix. Its token must go back to EndSubItem,
 // which checks that the nested message was fully consumed.
-var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read((netData.PveData.pveLogData) null, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader); gthg.Add( ss);
-} while (reader.TryReadFieldHeader(token));
+var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var item = Read((netData.PveData.pveLogData) null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader); __v.Add( item);
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         case 3:
@@ -56,8 +56,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.sweepId = token;
+value = reader.ReadInt32();
+obj.sweepId = value;
 }
 break;
 }
@@ -69,8 +69,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.sweepTime = token;
+value = reader.ReadInt32();
+obj.sweepTime = value;
 }
 break;
 }
@@ -82,8 +82,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.sweepCount = token;
+value = reader.ReadInt32();
+obj.sweepCount = value;
 }
 break;
 }
@@ -101,20 +101,20 @@ __v = new global::System.Collections.Generic.List<int>();}
 // back-to-back varints, marked by wire type String. Unpacked form has one header per value. A
 // sender may use either, so both branches must stay.
 if (reader.WireType == ProtoBuf.WireType.String) {
-    var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+    var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
     // Reads varints until the packed block's length is used up. An empty block adds nothing.
     while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) {
-     var ss = reader.ReadInt32();
-        gthg.Add( ss);
+     var item = reader.ReadInt32();
+        __v.Add( item);
 }
-    global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader);
+    global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 } else {
     // In unpacked form each value has its own header with this field number. The loop keeps
     // reading while the next header repeats that number.
-    token = reader.FieldNumber;
+    value = reader.FieldNumber;
     do {
         __v.Add(reader.ReadInt32());
-    } while (reader.TryReadFieldHeader(token));
+    } while (reader.TryReadFieldHeader(value));
 }
 break;
 }
@@ -128,12 +128,12 @@ if (obj == null) {
 global::System.Collections.Generic.List<netData.PveData.starAwardData> __v = obj.starAwardList;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<netData.PveData.starAwardData>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 do {
-var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read((netData.PveData.starAwardData) null, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader); gthg.Add( ss);
-} while (reader.TryReadFieldHeader(token));
+var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var item = Read((netData.PveData.starAwardData) null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader); __v.Add( item);
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         case 8:
@@ -144,8 +144,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.eliteId = token;
+value = reader.ReadInt32();
+obj.eliteId = value;
 }
 break;
 }
@@ -159,12 +159,12 @@ if (obj == null) {
 global::System.Collections.Generic.List<netData.PveData.pveLogData> __v = obj.pveEliteLog;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<netData.PveData.pveLogData>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 do {
-var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read((netData.PveData.pveLogData) null, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader); gthg.Add( ss);
-} while (reader.TryReadFieldHeader(token));
+var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var item = Read((netData.PveData.pveLogData) null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader); __v.Add( item);
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         default:
@@ -213,7 +213,7 @@ __v = obj.surplusCnt;    if (__v != default(int))     {
   private static netData.PveData.pveLogData Read(netData.PveData.pveLogData obj, global::ProtoBuf.ProtoReader reader){
     int num;
     while ((num = reader.ReadFieldHeader()) > 0) {
-      int token;
+      int value;
 switch(num){
         case 1:
 {
@@ -223,8 +223,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.pveId = token;
+value = reader.ReadInt32();
+obj.pveId = value;
 }
 break;
 }
@@ -236,8 +236,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.star = token;
+value = reader.ReadInt32();
+obj.star = value;
 }
 break;
 }
@@ -249,8 +249,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.cnt = token;
+value = reader.ReadInt32();
+obj.cnt = value;
 }
 break;
 }
@@ -262,8 +262,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.surplusCnt = token;
+value = reader.ReadInt32();
+obj.surplusCnt = value;
 }
 break;
 }
@@ -303,7 +303,7 @@ global::System.Collections.Generic.List<int> list = obj.starCnt;
   private static netData.PveData.starAwardData Read(netData.PveData.starAwardData obj, global::ProtoBuf.ProtoReader reader){
     int num;
     while ((num = reader.ReadFieldHeader()) > 0) {
-      int token;
+      int value;
 switch(num){
         case 1:
 {
@@ -313,8 +313,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.chapId = token;
+value = reader.ReadInt32();
+obj.chapId = value;
 }
 break;
 }
@@ -329,17 +329,17 @@ global::System.Collections.Generic.List<int> __v = obj.starCnt;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<int>();}
 if (reader.WireType == ProtoBuf.WireType.String) {
-    var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+    var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
     while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) {
-     var ss = reader.ReadInt32();
-        gthg.Add( ss);
+     var item = reader.ReadInt32();
+        __v.Add( item);
 }
-    global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader);
+    global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 } else {
-    token = reader.FieldNumber;
+    value = reader.FieldNumber;
     do {
         __v.Add(reader.ReadInt32());
-    } while (reader.TryReadFieldHeader(token));
+    } while (reader.TryReadFieldHeader(value));
 }
 break;
 }
@@ -397,7 +397,7 @@ __v = obj.rate;    if (__v != default(int))     {
   private static netData.RaidersCharData Read(netData.RaidersCharData obj, global::ProtoBuf.ProtoReader reader){
     int num;
     while ((num = reader.ReadFieldHeader()) > 0) {
-      int token;
+      int value;
 switch(num){
         case 1:
 {
@@ -407,8 +407,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.cid = token;
+value = reader.ReadInt32();
+obj.cid = value;
 }
 break;
 }
@@ -436,8 +436,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.type = token;
+value = reader.ReadInt32();
+obj.type = value;
 }
 break;
 }
@@ -449,8 +449,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.fightValue = token;
+value = reader.ReadInt32();
+obj.fightValue = value;
 }
 break;
 }
@@ -464,12 +464,12 @@ if (obj == null) {
 global::System.Collections.Generic.List<netData.RaidersHeroData> __v = obj.heros;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<netData.RaidersHeroData>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 do {
-var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read((netData.RaidersHeroData) null, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader); gthg.Add( ss);
-} while (reader.TryReadFieldHeader(token));
+var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var item = Read((netData.RaidersHeroData) null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader); __v.Add( item);
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         case 6:
@@ -480,8 +480,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.vip = token;
+value = reader.ReadInt32();
+obj.vip = value;
 }
 break;
 }
@@ -493,8 +493,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.rate = token;
+value = reader.ReadInt32();
+obj.rate = value;
 }
 break;
 }
@@ -584,7 +584,7 @@ netData.TeamData __uv = obj.team;
   private static netData.RaidersData Read(netData.RaidersData obj, global::ProtoBuf.ProtoReader reader){
     int num;
     while ((num = reader.ReadFieldHeader()) > 0) {
-      int token;
+      int value;
 switch(num){
         case 1:
 {
@@ -594,8 +594,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.defTime = token;
+value = reader.ReadInt32();
+obj.defTime = value;
 }
 break;
 }
@@ -607,8 +607,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.raidersCnt = token;
+value = reader.ReadInt32();
+obj.raidersCnt = value;
 }
 break;
 }
@@ -622,12 +622,12 @@ if (obj == null) {
 global::System.Collections.Generic.List<netData.RaidersItem> __v = obj.items;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<netData.RaidersItem>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 do {
-var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read((netData.RaidersItem) null, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader); gthg.Add( ss);
-} while (reader.TryReadFieldHeader(token));
+var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var item = Read((netData.RaidersItem) null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader); __v.Add( item);
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         case 4:
@@ -640,12 +640,12 @@ if (obj == null) {
 global::System.Collections.Generic.List<netData.RaidersCharData> __v = obj.charList;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<netData.RaidersCharData>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 do {
-var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read((netData.RaidersCharData) null, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader); gthg.Add( ss);
-} while (reader.TryReadFieldHeader(token));
+var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var item = Read((netData.RaidersCharData) null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader); __v.Add( item);
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         case 5:
@@ -658,11 +658,11 @@ if (obj == null) {
 global::System.Collections.Generic.List<string> __v = obj.log;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<string>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 // Strings are read one per header, and consecutive field 5 entries are appended in wire order.
 do {
     __v.Add(reader.ReadString());
-} while (reader.TryReadFieldHeader(token));
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         case 6:
@@ -673,8 +673,8 @@ if (obj == null) {
     obj = __obj;
 }
 {
-token = reader.ReadInt32();
-obj.buyRaidersCnt = token;
+value = reader.ReadInt32();
+obj.buyRaidersCnt = value;
 }
 break;
 }
@@ -688,10 +688,10 @@ if (obj == null) {
 global::System.Collections.Generic.List<string> __v = obj.syslog;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<string>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 do {
     __v.Add(reader.ReadString());
-} while (reader.TryReadFieldHeader(token));
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         case 8:
@@ -704,12 +704,12 @@ if (obj == null) {
 global::System.Collections.Generic.List<netData.CharInfoData> __v = obj.enemyList;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<netData.CharInfoData>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 do {
-var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read((netData.CharInfoData) null, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader); gthg.Add( ss);
-} while (reader.TryReadFieldHeader(token));
+var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var item = Read((netData.CharInfoData) null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader); __v.Add( item);
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         case 9:
@@ -719,13 +719,13 @@ if (obj == null) {
     ProtoBuf.ProtoReader.NoteObject(__obj, reader);
     obj = __obj;
 }
-var gthg = obj.team; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read(gthg, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader);
+var team = obj.team; var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var result = Read(team, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 // Passing the current team lets a second occurrence of field 9 merge into the same instance
 // instead of replacing it. The result is stored only when non-null, so an existing team is never
 // cleared here.
-netData.TeamData __v= ss;
+netData.TeamData __v= result;
     if (__v != null) {
         obj.team = __v;
     }
@@ -769,7 +769,7 @@ global::System.Collections.Generic.List<netData.RaidersItem> list = obj.itemList
   private static netData.RaidersEnemyItemsData Read(netData.RaidersEnemyItemsData obj, global::ProtoBuf.ProtoReader reader){
     int num;
     while ((num = reader.ReadFieldHeader()) > 0) {
-      int token;
+      int value;
 switch(num){
         case 1:
 {
@@ -781,12 +781,12 @@ if (obj == null) {
 global::System.Collections.Generic.List<netData.RaidersItem> __v = obj.itemList;
 if (__v == null) {
 __v = new global::System.Collections.Generic.List<netData.RaidersItem>();}
-token = reader.FieldNumber;
+value = reader.FieldNumber;
 do {
-var gthg = __v; var gthgt = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-var ss = Read((netData.RaidersItem) null, reader);
-global::ProtoBuf.ProtoReader.EndSubItem(gthgt, reader); gthg.Add( ss);
-} while (reader.TryReadFieldHeader(token));
+var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+var item = Read((netData.RaidersItem) null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem(token, reader); __v.Add( item);
+} while (reader.TryReadFieldHeader(value));
 break;
 }
         default:
