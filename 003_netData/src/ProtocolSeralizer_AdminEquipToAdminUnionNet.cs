@@ -8,682 +8,682 @@ public sealed partial class ProtocolSeralizer : TypeModel
     /// <summary>
     /// ProtocolSeralizer pairs a static Write and Read per netData message type. Each Read loops
     /// until ReadFieldHeader returns 0, which marks the end of the message or of the enclosing
-    /// sub-item. A non-null a is filled in place: only fields present on the wire are overwritten,
+    /// sub-item. A non-null obj is filled in place: only fields present on the wire are overwritten,
     /// and the rest keep the values they already had.
     /// </summary>
-    private static netData.AdminEquipData Read(netData.AdminEquipData a, ProtoReader b)
+    private static netData.AdminEquipData Read(netData.AdminEquipData obj, ProtoReader reader)
     {
-        int c;
-        while ((c = b.ReadFieldHeader()) > 0)
-            if (c == 1)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            if (field == 1)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     // The instance is created on the first field seen and registered with the
                     // reader through NoteObject before any value is assigned. The same block
                     // repeats in every branch because any field number may arrive first.
                     netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-                    ProtoReader.NoteObject(adminEquipData, b);
-                    a = adminEquipData;
+                    ProtoReader.NoteObject(adminEquipData, reader);
+                    obj = adminEquipData;
                 }
 
-                long d = b.ReadInt64();
-                a.id = d;
+                long value = reader.ReadInt64();
+                obj.id = value;
             }
-            else if (c == 2)
+            else if (field == 2)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-                    ProtoReader.NoteObject(adminEquipData, b);
-                    a = adminEquipData;
+                    ProtoReader.NoteObject(adminEquipData, reader);
+                    obj = adminEquipData;
                 }
 
-                int e = b.ReadInt32();
-                a.tempId = e;
+                int value = reader.ReadInt32();
+                obj.tempId = value;
             }
-            else if (c == 3)
+            else if (field == 3)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-                    ProtoReader.NoteObject(adminEquipData, b);
-                    a = adminEquipData;
+                    ProtoReader.NoteObject(adminEquipData, reader);
+                    obj = adminEquipData;
                 }
 
-                int e = b.ReadInt32();
-                a.fightVal = e;
+                int value = reader.ReadInt32();
+                obj.fightVal = value;
             }
-            else if (c == 4)
+            else if (field == 4)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-                    ProtoReader.NoteObject(adminEquipData, b);
-                    a = adminEquipData;
+                    ProtoReader.NoteObject(adminEquipData, reader);
+                    obj = adminEquipData;
                 }
 
-                int e = b.ReadInt32();
-                a.intenLv = e;
+                int value = reader.ReadInt32();
+                obj.intenLv = value;
             }
-            else if (c == 5)
+            else if (field == 5)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-                    ProtoReader.NoteObject(adminEquipData, b);
-                    a = adminEquipData;
+                    ProtoReader.NoteObject(adminEquipData, reader);
+                    obj = adminEquipData;
                 }
 
-                int e = b.ReadInt32();
-                a.refineLv = e;
+                int value = reader.ReadInt32();
+                obj.refineLv = value;
             }
-            else if (c == 6)
+            else if (field == 6)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-                    ProtoReader.NoteObject(adminEquipData, b);
-                    a = adminEquipData;
+                    ProtoReader.NoteObject(adminEquipData, reader);
+                    obj = adminEquipData;
                 }
 
-                int e = b.ReadInt32();
-                a.washNum = e;
+                int value = reader.ReadInt32();
+                obj.washNum = value;
             }
-            else if (c == 7)
+            else if (field == 7)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-                    ProtoReader.NoteObject(adminEquipData, b);
-                    a = adminEquipData;
+                    ProtoReader.NoteObject(adminEquipData, reader);
+                    obj = adminEquipData;
                 }
 
-                int e = b.ReadInt32();
-                a.ctTime = e;
+                int value = reader.ReadInt32();
+                obj.ctTime = value;
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-                    ProtoReader.NoteObject(adminEquipData, b);
-                    a = adminEquipData;
+                    ProtoReader.NoteObject(adminEquipData, reader);
+                    obj = adminEquipData;
                 }
 
                 // Any field number other than 1-7 is stored as extension data instead of being
                 // dropped, so a later Write can emit it again.
-                b.AppendExtensionData(a);
+                reader.AppendExtensionData(obj);
             }
 
         // An empty message still yields a new instance, so Read never returns null.
-        if (a == null)
+        if (obj == null)
         {
             netData.AdminEquipData adminEquipData = new netData.AdminEquipData();
-            ProtoReader.NoteObject(adminEquipData, b);
-            a = adminEquipData;
+            ProtoReader.NoteObject(adminEquipData, reader);
+            obj = adminEquipData;
         }
 
-        return a;
+        return obj;
     }
 
-    private static void Write(netData.AdminHeroData a, ProtoWriter b)
+    private static void Write(netData.AdminHeroData obj, ProtoWriter writer)
     {
         // Only the exact type is accepted. An instance of a derived type throws instead of being
         // written with just the base fields.
-        if (a.GetType() != typeof(netData.AdminHeroData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminHeroData), a.GetType());
+        if (obj.GetType() != typeof(netData.AdminHeroData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminHeroData), obj.GetType());
         // Every field is written even when it is zero, unlike the optional fields of AdminReqInfo
         // and the union types. The field numbers here must match those in the Read below. Field 1
         // as a varint has the header (1<<3)|0 = 8.
-        long c = a.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt64(c, b);
-        int c2 = a.tempId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+        long id = obj.id;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt64(id, writer);
+        int tempId = obj.tempId;
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         // WriteInt32 sign-extends negatives, so -1 costs ten bytes after the header, while 300
         // costs two (0xAC 0x02).
-        ProtoWriter.WriteInt32(c2, b);
-        int d = a.lv;
-        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-        ProtoWriter.WriteInt32(d, b);
-        int d2 = a.fightVal;
-        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-        ProtoWriter.WriteInt32(d2, b);
-        int d3 = a.star;
-        ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-        ProtoWriter.WriteInt32(d3, b);
-        int d4 = a.isBt;
-        ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
-        ProtoWriter.WriteInt32(d4, b);
-        int d5 = a.ctTime;
-        ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-        ProtoWriter.WriteInt32(d5, b);
+        ProtoWriter.WriteInt32(tempId, writer);
+        int lv = obj.lv;
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(lv, writer);
+        int fightVal = obj.fightVal;
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(fightVal, writer);
+        int star = obj.star;
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(star, writer);
+        int isBt = obj.isBt;
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(isBt, writer);
+        int ctTime = obj.ctTime;
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(ctTime, writer);
         // Extension data collected by Read is appended after the known fields, so fields this code
         // does not know survive a read/write round trip.
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
     /// If a field number appears twice in one message, the later value overwrites the earlier one.
     /// </summary>
-    private static netData.AdminHeroData Read(netData.AdminHeroData a, ProtoReader b)
+    private static netData.AdminHeroData Read(netData.AdminHeroData obj, ProtoReader reader)
     {
-        int c;
-        while ((c = b.ReadFieldHeader()) > 0)
-            if (c == 1)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            if (field == 1)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-                    ProtoReader.NoteObject(adminHeroData, b);
-                    a = adminHeroData;
+                    ProtoReader.NoteObject(adminHeroData, reader);
+                    obj = adminHeroData;
                 }
 
-                long d = b.ReadInt64();
-                a.id = d;
+                long value = reader.ReadInt64();
+                obj.id = value;
             }
-            else if (c == 2)
+            else if (field == 2)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-                    ProtoReader.NoteObject(adminHeroData, b);
-                    a = adminHeroData;
+                    ProtoReader.NoteObject(adminHeroData, reader);
+                    obj = adminHeroData;
                 }
 
-                int e = b.ReadInt32();
-                a.tempId = e;
+                int value = reader.ReadInt32();
+                obj.tempId = value;
             }
-            else if (c == 3)
+            else if (field == 3)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-                    ProtoReader.NoteObject(adminHeroData, b);
-                    a = adminHeroData;
+                    ProtoReader.NoteObject(adminHeroData, reader);
+                    obj = adminHeroData;
                 }
 
-                int e = b.ReadInt32();
-                a.lv = e;
+                int value = reader.ReadInt32();
+                obj.lv = value;
             }
-            else if (c == 4)
+            else if (field == 4)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-                    ProtoReader.NoteObject(adminHeroData, b);
-                    a = adminHeroData;
+                    ProtoReader.NoteObject(adminHeroData, reader);
+                    obj = adminHeroData;
                 }
 
-                int e = b.ReadInt32();
-                a.fightVal = e;
+                int value = reader.ReadInt32();
+                obj.fightVal = value;
             }
-            else if (c == 5)
+            else if (field == 5)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-                    ProtoReader.NoteObject(adminHeroData, b);
-                    a = adminHeroData;
+                    ProtoReader.NoteObject(adminHeroData, reader);
+                    obj = adminHeroData;
                 }
 
-                int e = b.ReadInt32();
-                a.star = e;
+                int value = reader.ReadInt32();
+                obj.star = value;
             }
-            else if (c == 6)
+            else if (field == 6)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-                    ProtoReader.NoteObject(adminHeroData, b);
-                    a = adminHeroData;
+                    ProtoReader.NoteObject(adminHeroData, reader);
+                    obj = adminHeroData;
                 }
 
-                int e = b.ReadInt32();
-                a.isBt = e;
+                int value = reader.ReadInt32();
+                obj.isBt = value;
             }
-            else if (c == 7)
+            else if (field == 7)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-                    ProtoReader.NoteObject(adminHeroData, b);
-                    a = adminHeroData;
+                    ProtoReader.NoteObject(adminHeroData, reader);
+                    obj = adminHeroData;
                 }
 
-                int e = b.ReadInt32();
-                a.ctTime = e;
+                int value = reader.ReadInt32();
+                obj.ctTime = value;
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-                    ProtoReader.NoteObject(adminHeroData, b);
-                    a = adminHeroData;
+                    ProtoReader.NoteObject(adminHeroData, reader);
+                    obj = adminHeroData;
                 }
 
-                b.AppendExtensionData(a);
+                reader.AppendExtensionData(obj);
             }
 
         // With no fields on the wire, the result is a new default instance rather than null.
-        if (a == null)
+        if (obj == null)
         {
             netData.AdminHeroData adminHeroData = new netData.AdminHeroData();
-            ProtoReader.NoteObject(adminHeroData, b);
-            a = adminHeroData;
+            ProtoReader.NoteObject(adminHeroData, reader);
+            obj = adminHeroData;
         }
 
-        return a;
+        return obj;
     }
 
-    private static void Write(netData.AdminItemData a, ProtoWriter b)
+    private static void Write(netData.AdminItemData obj, ProtoWriter writer)
     {
         // Same rule as the hero writer: exact type only, and all four fields are always written,
         // including zeros.
-        if (a.GetType() != typeof(netData.AdminItemData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminItemData), a.GetType());
-        long c = a.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt64(c, b);
-        int c2 = a.tempId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-        ProtoWriter.WriteInt32(c2, b);
-        int d = a.itemNum;
-        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-        ProtoWriter.WriteInt32(d, b);
-        int d2 = a.ctTime;
-        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-        ProtoWriter.WriteInt32(d2, b);
-        ProtoWriter.AppendExtensionData(a, b);
+        if (obj.GetType() != typeof(netData.AdminItemData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminItemData), obj.GetType());
+        long id = obj.id;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt64(id, writer);
+        int tempId = obj.tempId;
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(tempId, writer);
+        int itemNum = obj.itemNum;
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(itemNum, writer);
+        int ctTime = obj.ctTime;
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(ctTime, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
     /// Field numbers 1-4 must stay in step with the Write above. Anything else is kept as extension
     /// data.
     /// </summary>
-    private static netData.AdminItemData Read(netData.AdminItemData a, ProtoReader b)
+    private static netData.AdminItemData Read(netData.AdminItemData obj, ProtoReader reader)
     {
-        int c;
-        while ((c = b.ReadFieldHeader()) > 0)
-            if (c == 1)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            if (field == 1)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminItemData adminItemData = new netData.AdminItemData();
-                    ProtoReader.NoteObject(adminItemData, b);
-                    a = adminItemData;
+                    ProtoReader.NoteObject(adminItemData, reader);
+                    obj = adminItemData;
                 }
 
-                long d = b.ReadInt64();
-                a.id = d;
+                long value = reader.ReadInt64();
+                obj.id = value;
             }
-            else if (c == 2)
+            else if (field == 2)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminItemData adminItemData = new netData.AdminItemData();
-                    ProtoReader.NoteObject(adminItemData, b);
-                    a = adminItemData;
+                    ProtoReader.NoteObject(adminItemData, reader);
+                    obj = adminItemData;
                 }
 
-                int e = b.ReadInt32();
-                a.tempId = e;
+                int value = reader.ReadInt32();
+                obj.tempId = value;
             }
-            else if (c == 3)
+            else if (field == 3)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminItemData adminItemData = new netData.AdminItemData();
-                    ProtoReader.NoteObject(adminItemData, b);
-                    a = adminItemData;
+                    ProtoReader.NoteObject(adminItemData, reader);
+                    obj = adminItemData;
                 }
 
-                int e = b.ReadInt32();
-                a.itemNum = e;
+                int value = reader.ReadInt32();
+                obj.itemNum = value;
             }
-            else if (c == 4)
+            else if (field == 4)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminItemData adminItemData = new netData.AdminItemData();
-                    ProtoReader.NoteObject(adminItemData, b);
-                    a = adminItemData;
+                    ProtoReader.NoteObject(adminItemData, reader);
+                    obj = adminItemData;
                 }
 
-                int e = b.ReadInt32();
-                a.ctTime = e;
+                int value = reader.ReadInt32();
+                obj.ctTime = value;
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminItemData adminItemData = new netData.AdminItemData();
-                    ProtoReader.NoteObject(adminItemData, b);
-                    a = adminItemData;
+                    ProtoReader.NoteObject(adminItemData, reader);
+                    obj = adminItemData;
                 }
 
-                b.AppendExtensionData(a);
+                reader.AppendExtensionData(obj);
             }
 
-        if (a == null)
+        if (obj == null)
         {
             netData.AdminItemData adminItemData = new netData.AdminItemData();
-            ProtoReader.NoteObject(adminItemData, b);
-            a = adminItemData;
+            ProtoReader.NoteObject(adminItemData, reader);
+            obj = adminItemData;
         }
 
-        return a;
+        return obj;
     }
 
-    private static void Write(netData.AdminReqInfo a, ProtoWriter b)
+    private static void Write(netData.AdminReqInfo obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(netData.AdminReqInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminReqInfo), a.GetType());
+        if (obj.GetType() != typeof(netData.AdminReqInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminReqInfo), obj.GetType());
         // cid and reqType are always written, even when 0, so every encoded request carries both.
-        int c = a.cid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt32(c, b);
-        int c2 = a.reqType;
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-        ProtoWriter.WriteInt32(c2, b);
-        int d = a.dataType;
+        int cid = obj.cid;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(cid, writer);
+        int reqType = obj.reqType;
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(reqType, writer);
+        int dataType = obj.dataType;
         // From field 3 on, zero values are omitted. An absent field leaves the target untouched,
         // so reading into a reused instance keeps its previous value for any field that was
         // written as zero.
-        if (d != 0)
+        if (dataType != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(dataType, writer);
         }
 
-        string e = a.name;
+        string name = obj.name;
         // Null and empty names are both omitted, so after decoding an empty name cannot be told
         // apart from a missing one.
-        if (e != null && e != "")
+        if (name != null && name != "")
         {
             // Field 4 as a string has the header (4<<3)|2 = 34. A varint byte length and the UTF-8
             // bytes follow.
-            ProtoWriter.WriteFieldHeader(4, WireType.String, b);
-            ProtoWriter.WriteString(e, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            ProtoWriter.WriteString(name, writer);
         }
 
-        int f = a.slv;
-        if (f != 0)
+        int slv = obj.slv;
+        if (slv != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-            ProtoWriter.WriteInt32(f, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(slv, writer);
         }
 
-        int g = a.elv;
-        if (g != 0)
+        int elv = obj.elv;
+        if (elv != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
-            ProtoWriter.WriteInt32(g, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(elv, writer);
         }
 
-        long h = a.equipId;
+        long equipId = obj.equipId;
         // equipId is Int64 on both sides. Each field must use the same width in Write and Read.
-        if (h != 0)
+        if (equipId != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-            ProtoWriter.WriteInt64(h, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(equipId, writer);
         }
 
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static netData.AdminReqInfo Read(netData.AdminReqInfo a, ProtoReader b)
+    private static netData.AdminReqInfo Read(netData.AdminReqInfo obj, ProtoReader reader)
     {
-        int c;
-        while ((c = b.ReadFieldHeader()) > 0)
-            if (c == 1)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            if (field == 1)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-                    ProtoReader.NoteObject(adminReqInfo, b);
-                    a = adminReqInfo;
+                    ProtoReader.NoteObject(adminReqInfo, reader);
+                    obj = adminReqInfo;
                 }
 
-                int d = b.ReadInt32();
-                a.cid = d;
+                int value = reader.ReadInt32();
+                obj.cid = value;
             }
-            else if (c == 2)
+            else if (field == 2)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-                    ProtoReader.NoteObject(adminReqInfo, b);
-                    a = adminReqInfo;
+                    ProtoReader.NoteObject(adminReqInfo, reader);
+                    obj = adminReqInfo;
                 }
 
-                int d = b.ReadInt32();
-                a.reqType = d;
+                int value = reader.ReadInt32();
+                obj.reqType = value;
             }
-            else if (c == 3)
+            else if (field == 3)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-                    ProtoReader.NoteObject(adminReqInfo, b);
-                    a = adminReqInfo;
+                    ProtoReader.NoteObject(adminReqInfo, reader);
+                    obj = adminReqInfo;
                 }
 
-                int d = b.ReadInt32();
-                a.dataType = d;
+                int value = reader.ReadInt32();
+                obj.dataType = value;
             }
-            else if (c == 4)
+            else if (field == 4)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-                    ProtoReader.NoteObject(adminReqInfo, b);
-                    a = adminReqInfo;
+                    ProtoReader.NoteObject(adminReqInfo, reader);
+                    obj = adminReqInfo;
                 }
 
-                string d = b.ReadString();
+                string value = reader.ReadString();
                 // The null check keeps the current name when ReadString gives no value.
-                if (d != null) a.name = d;
+                if (value != null) obj.name = value;
             }
-            else if (c == 5)
+            else if (field == 5)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-                    ProtoReader.NoteObject(adminReqInfo, b);
-                    a = adminReqInfo;
+                    ProtoReader.NoteObject(adminReqInfo, reader);
+                    obj = adminReqInfo;
                 }
 
-                int d = b.ReadInt32();
-                a.slv = d;
+                int value = reader.ReadInt32();
+                obj.slv = value;
             }
-            else if (c == 6)
+            else if (field == 6)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-                    ProtoReader.NoteObject(adminReqInfo, b);
-                    a = adminReqInfo;
+                    ProtoReader.NoteObject(adminReqInfo, reader);
+                    obj = adminReqInfo;
                 }
 
-                int d = b.ReadInt32();
-                a.elv = d;
+                int value = reader.ReadInt32();
+                obj.elv = value;
             }
-            else if (c == 7)
+            else if (field == 7)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-                    ProtoReader.NoteObject(adminReqInfo, b);
-                    a = adminReqInfo;
+                    ProtoReader.NoteObject(adminReqInfo, reader);
+                    obj = adminReqInfo;
                 }
 
-                long d = b.ReadInt64();
-                a.equipId = d;
+                long value = reader.ReadInt64();
+                obj.equipId = value;
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-                    ProtoReader.NoteObject(adminReqInfo, b);
-                    a = adminReqInfo;
+                    ProtoReader.NoteObject(adminReqInfo, reader);
+                    obj = adminReqInfo;
                 }
 
-                b.AppendExtensionData(a);
+                reader.AppendExtensionData(obj);
             }
 
-        if (a == null)
+        if (obj == null)
         {
             netData.AdminReqInfo adminReqInfo = new netData.AdminReqInfo();
-            ProtoReader.NoteObject(adminReqInfo, b);
-            a = adminReqInfo;
+            ProtoReader.NoteObject(adminReqInfo, reader);
+            obj = adminReqInfo;
         }
 
-        return a;
+        return obj;
     }
 
-    private static void Write(netData.AdminUnionCond a, ProtoWriter b)
+    private static void Write(netData.AdminUnionCond obj, ProtoWriter writer)
     {
         // Every field here is optional. An instance with all-default fields and no extension data
         // encodes to zero bytes and reads back as a new instance.
-        if (a.GetType() != typeof(netData.AdminUnionCond)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminUnionCond), a.GetType());
-        string c = a.name;
+        if (obj.GetType() != typeof(netData.AdminUnionCond)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminUnionCond), obj.GetType());
+        string name = obj.name;
         // An empty name is skipped like a null one, so round-tripping never turns it into an
         // explicit empty string on the wire.
-        if (c != null && c != "")
+        if (name != null && name != "")
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-            ProtoWriter.WriteString(c, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            ProtoWriter.WriteString(name, writer);
         }
 
-        int c2 = a.lv;
-        if (c2 != 0)
+        int lv = obj.lv;
+        if (lv != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c2, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(lv, writer);
         }
 
-        int d = a.stime;
-        if (d != 0)
+        int stime = obj.stime;
+        if (stime != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(stime, writer);
         }
 
-        int d2 = a.etime;
-        if (d2 != 0)
+        int etime = obj.etime;
+        if (etime != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d2, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(etime, writer);
         }
 
-        int d3 = a.sort;
-        if (d3 != 0)
+        int sort = obj.sort;
+        if (sort != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-            ProtoWriter.WriteInt32(d3, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(sort, writer);
         }
 
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static netData.AdminUnionCond Read(netData.AdminUnionCond a, ProtoReader b)
+    private static netData.AdminUnionCond Read(netData.AdminUnionCond obj, ProtoReader reader)
     {
-        int c;
-        while ((c = b.ReadFieldHeader()) > 0)
-            if (c == 1)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            if (field == 1)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionCond adminUnionCond = new netData.AdminUnionCond();
-                    ProtoReader.NoteObject(adminUnionCond, b);
-                    a = adminUnionCond;
+                    ProtoReader.NoteObject(adminUnionCond, reader);
+                    obj = adminUnionCond;
                 }
 
-                string d = b.ReadString();
+                string value = reader.ReadString();
                 // A null read keeps whatever name the instance already held.
-                if (d != null) a.name = d;
+                if (value != null) obj.name = value;
             }
-            else if (c == 2)
+            else if (field == 2)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionCond adminUnionCond = new netData.AdminUnionCond();
-                    ProtoReader.NoteObject(adminUnionCond, b);
-                    a = adminUnionCond;
+                    ProtoReader.NoteObject(adminUnionCond, reader);
+                    obj = adminUnionCond;
                 }
 
-                int d = b.ReadInt32();
-                a.lv = d;
+                int value = reader.ReadInt32();
+                obj.lv = value;
             }
-            else if (c == 3)
+            else if (field == 3)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionCond adminUnionCond = new netData.AdminUnionCond();
-                    ProtoReader.NoteObject(adminUnionCond, b);
-                    a = adminUnionCond;
+                    ProtoReader.NoteObject(adminUnionCond, reader);
+                    obj = adminUnionCond;
                 }
 
-                int d = b.ReadInt32();
-                a.stime = d;
+                int value = reader.ReadInt32();
+                obj.stime = value;
             }
-            else if (c == 4)
+            else if (field == 4)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionCond adminUnionCond = new netData.AdminUnionCond();
-                    ProtoReader.NoteObject(adminUnionCond, b);
-                    a = adminUnionCond;
+                    ProtoReader.NoteObject(adminUnionCond, reader);
+                    obj = adminUnionCond;
                 }
 
-                int d = b.ReadInt32();
-                a.etime = d;
+                int value = reader.ReadInt32();
+                obj.etime = value;
             }
-            else if (c == 5)
+            else if (field == 5)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionCond adminUnionCond = new netData.AdminUnionCond();
-                    ProtoReader.NoteObject(adminUnionCond, b);
-                    a = adminUnionCond;
+                    ProtoReader.NoteObject(adminUnionCond, reader);
+                    obj = adminUnionCond;
                 }
 
-                int d = b.ReadInt32();
-                a.sort = d;
+                int value = reader.ReadInt32();
+                obj.sort = value;
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionCond adminUnionCond = new netData.AdminUnionCond();
-                    ProtoReader.NoteObject(adminUnionCond, b);
-                    a = adminUnionCond;
+                    ProtoReader.NoteObject(adminUnionCond, reader);
+                    obj = adminUnionCond;
                 }
 
-                b.AppendExtensionData(a);
+                reader.AppendExtensionData(obj);
             }
 
-        if (a == null)
+        if (obj == null)
         {
             netData.AdminUnionCond adminUnionCond = new netData.AdminUnionCond();
-            ProtoReader.NoteObject(adminUnionCond, b);
-            a = adminUnionCond;
+            ProtoReader.NoteObject(adminUnionCond, reader);
+            obj = adminUnionCond;
         }
 
-        return a;
+        return obj;
     }
 
-    private static void Write(netData.AdminUnionListData a, ProtoWriter b)
+    private static void Write(netData.AdminUnionListData obj, ProtoWriter writer)
     {
         // The list holder has a single repeated field. Any other field number goes to extension
         // data on read and is re-emitted after the elements on write.
-        if (a.GetType() != typeof(netData.AdminUnionListData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminUnionListData), a.GetType());
-        List<netData.AdminUnionNetData> c = a.list;
+        if (obj.GetType() != typeof(netData.AdminUnionListData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminUnionListData), obj.GetType());
+        List<netData.AdminUnionNetData> list = obj.list;
         // Null and empty lists both produce no field 1 at all, so a reader cannot tell them apart.
-        if (c?.Count > 0)
+        if (list?.Count > 0)
         {
-            List<netData.AdminUnionNetData>.Enumerator enumerator = c.GetEnumerator();
+            List<netData.AdminUnionNetData>.Enumerator enumerator = list.GetEnumerator();
             if (enumerator.MoveNext())
             {
                 netData.AdminUnionNetData current = enumerator.Current;
@@ -691,418 +691,417 @@ public sealed partial class ProtocolSeralizer : TypeModel
                 // gives a header byte of (1<<3)|2 = 10. Elements are written in list order, and
                 // Read appends them in that order. Elements must be non-null because Write
                 // dereferences each one.
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 // StartSubItem and EndSubItem frame each element as a length-delimited block. The
                 // token must be closed for the same element before the next header is written.
-                SubItemToken token = ProtoWriter.StartSubItem(current, b);
-                Write(current, b);
-                ProtoWriter.EndSubItem(token, b);
+                SubItemToken token = ProtoWriter.StartSubItem(current, writer);
+                Write(current, writer);
+                ProtoWriter.EndSubItem(token, writer);
                 while (enumerator.MoveNext())
                 {
                     current = enumerator.Current;
-                    ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                    token = ProtoWriter.StartSubItem(current, b);
-                    Write(current, b);
-                    ProtoWriter.EndSubItem(token, b);
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                    token = ProtoWriter.StartSubItem(current, writer);
+                    Write(current, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
         }
 
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static netData.AdminUnionListData Read(netData.AdminUnionListData a, ProtoReader b)
+    private static netData.AdminUnionListData Read(netData.AdminUnionListData obj, ProtoReader reader)
     {
-        int c;
+        int field;
         // Field 1 entries may be interleaved with other fields. Each run is drained by the inner
         // loop, and the outer loop resumes with the next header.
-        while ((c = b.ReadFieldHeader()) > 0)
-            if (c == 1)
+        while ((field = reader.ReadFieldHeader()) > 0)
+            if (field == 1)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionListData adminUnionListData = new netData.AdminUnionListData();
-                    ProtoReader.NoteObject(adminUnionListData, b);
-                    a = adminUnionListData;
+                    ProtoReader.NoteObject(adminUnionListData, reader);
+                    obj = adminUnionListData;
                 }
 
                 // When list is already set, decoded elements are added after the entries it holds
                 // rather than replacing them.
-                List<netData.AdminUnionNetData> d = a.list ?? new List<netData.AdminUnionNetData>();
+                List<netData.AdminUnionNetData> list = obj.list ?? new List<netData.AdminUnionNetData>();
 
                 // The field number is captured so the do/while can drain a run of consecutive
                 // field-1 entries in one pass. TryReadFieldHeader consumes the next header only
                 // when it carries this same number; otherwise the header is left for the outer
                 // while loop.
-                int e = b.FieldNumber;
+                int fieldNumber = reader.FieldNumber;
                 do
                 {
-                    List<netData.AdminUnionNetData> f = d;
-                    SubItemToken g = ProtoReader.StartSubItem(b);
+                    SubItemToken token = ProtoReader.StartSubItem(reader);
                     // Passing null makes the nested Read build a fresh element. The sub-item token
                     // bounds the nested header loop, so it stops at the end of this element and
                     // not at the end of the outer list message.
-                    netData.AdminUnionNetData h = Read((netData.AdminUnionNetData)null, b);
-                    ProtoReader.EndSubItem(g, b);
-                    f.Add(h);
-                } while (b.TryReadFieldHeader(e));
+                    netData.AdminUnionNetData item = Read((netData.AdminUnionNetData)null, reader);
+                    ProtoReader.EndSubItem(token, reader);
+                    list.Add(item);
+                } while (reader.TryReadFieldHeader(fieldNumber));
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionListData adminUnionListData = new netData.AdminUnionListData();
-                    ProtoReader.NoteObject(adminUnionListData, b);
-                    a = adminUnionListData;
+                    ProtoReader.NoteObject(adminUnionListData, reader);
+                    obj = adminUnionListData;
                 }
 
                 // Non-list fields are preserved as extension data in the order they are met.
-                b.AppendExtensionData(a);
+                reader.AppendExtensionData(obj);
             }
 
-        if (a == null)
+        if (obj == null)
         {
             netData.AdminUnionListData adminUnionListData = new netData.AdminUnionListData();
-            ProtoReader.NoteObject(adminUnionListData, b);
-            a = adminUnionListData;
+            ProtoReader.NoteObject(adminUnionListData, reader);
+            obj = adminUnionListData;
         }
 
-        return a;
+        return obj;
     }
 
-    private static void Write(netData.AdminUnionNetData a, ProtoWriter b)
+    private static void Write(netData.AdminUnionNetData obj, ProtoWriter writer)
     {
         // All fifteen fields are optional, and each is written only when non-zero or non-empty, in
         // field-number order. Field numbers up to 15 fit in a one-byte header; for example, field
         // 15 as a varint is (15<<3)|0 = 120. A field 16 would need two header bytes.
-        if (a.GetType() != typeof(netData.AdminUnionNetData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminUnionNetData), a.GetType());
-        long c = a.id;
-        if (c != 0)
+        if (obj.GetType() != typeof(netData.AdminUnionNetData)) TypeModel.ThrowUnexpectedSubtype(typeof(netData.AdminUnionNetData), obj.GetType());
+        long id = obj.id;
+        if (id != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteInt64(c, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(id, writer);
         }
 
-        string d = a.name;
-        if (d != null && d != "")
+        string name = obj.name;
+        if (name != null && name != "")
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-            ProtoWriter.WriteString(d, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(name, writer);
         }
 
         // shortName and headName follow the same null-or-empty rule as name, so an empty value is
         // never sent.
-        string e = a.shortName;
-        if (e != null && e != "")
+        string shortName = obj.shortName;
+        if (shortName != null && shortName != "")
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-            ProtoWriter.WriteString(e, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(shortName, writer);
         }
 
-        int f = a.lv;
-        if (f != 0)
+        int lv = obj.lv;
+        if (lv != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(f, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(lv, writer);
         }
 
-        int g = a.memeberNum;
-        if (g != 0)
+        int memeberNum = obj.memeberNum;
+        if (memeberNum != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-            ProtoWriter.WriteInt32(g, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(memeberNum, writer);
         }
 
-        int h = a.fightValue;
-        if (h != 0)
+        int fightValue = obj.fightValue;
+        if (fightValue != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
-            ProtoWriter.WriteInt32(h, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(fightValue, writer);
         }
 
-        int i = a.headId;
-        if (i != 0)
+        int headId = obj.headId;
+        if (headId != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-            ProtoWriter.WriteInt32(i, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(headId, writer);
         }
 
-        string j = a.headName;
-        if (j != null && j != "")
+        string headName = obj.headName;
+        if (headName != null && headName != "")
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.String, b);
-            ProtoWriter.WriteString(j, b);
+            ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
+            ProtoWriter.WriteString(headName, writer);
         }
 
         // money and tMoney are written as Int64 and read with ReadInt64. Changing the width on one
         // side only would break values outside the int range.
-        long k = a.money;
-        if (k != 0)
+        long money = obj.money;
+        if (money != 0)
         {
-            ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
-            ProtoWriter.WriteInt64(k, b);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(money, writer);
         }
 
-        long l = a.tMoney;
-        if (l != 0)
+        long tMoney = obj.tMoney;
+        if (tMoney != 0)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
-            ProtoWriter.WriteInt64(l, b);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(tMoney, writer);
         }
 
-        int m = a.buildValue;
-        if (m != 0)
+        int buildValue = obj.buildValue;
+        if (buildValue != 0)
         {
-            ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
-            ProtoWriter.WriteInt32(m, b);
+            ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(buildValue, writer);
         }
 
-        int n = a.tBuildValue;
-        if (n != 0)
+        int tBuildValue = obj.tBuildValue;
+        if (tBuildValue != 0)
         {
-            ProtoWriter.WriteFieldHeader(12, WireType.Variant, b);
-            ProtoWriter.WriteInt32(n, b);
+            ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(tBuildValue, writer);
         }
 
-        int o = a.examineNum;
-        if (o != 0)
+        int examineNum = obj.examineNum;
+        if (examineNum != 0)
         {
-            ProtoWriter.WriteFieldHeader(13, WireType.Variant, b);
-            ProtoWriter.WriteInt32(o, b);
+            ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(examineNum, writer);
         }
 
-        int p = a.eventNum;
-        if (p != 0)
+        int eventNum = obj.eventNum;
+        if (eventNum != 0)
         {
-            ProtoWriter.WriteFieldHeader(14, WireType.Variant, b);
-            ProtoWriter.WriteInt32(p, b);
+            ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(eventNum, writer);
         }
 
         // createTime is a 32-bit varint like the other times in this file. A negative value would
         // cost ten bytes.
-        int q = a.createTime;
-        if (q != 0)
+        int createTime = obj.createTime;
+        if (createTime != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, WireType.Variant, b);
-            ProtoWriter.WriteInt32(q, b);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(createTime, writer);
         }
 
         // Extension data goes last, after field 15, matching every other writer here.
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
     /// Fields 1-15 must match the Write above. As in the other readers, present fields overwrite
     /// existing values and absent ones are left alone.
     /// </summary>
-    private static netData.AdminUnionNetData Read(netData.AdminUnionNetData a, ProtoReader b)
+    private static netData.AdminUnionNetData Read(netData.AdminUnionNetData obj, ProtoReader reader)
     {
-        int c;
-        while ((c = b.ReadFieldHeader()) > 0)
-            if (c == 1)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            if (field == 1)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                long d = b.ReadInt64();
-                a.id = d;
+                long value = reader.ReadInt64();
+                obj.id = value;
             }
-            else if (c == 2)
+            else if (field == 2)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                string d = b.ReadString();
+                string value = reader.ReadString();
                 // String fields 2, 3 and 8 keep their previous value when ReadString yields null.
-                if (d != null) a.name = d;
+                if (value != null) obj.name = value;
             }
-            else if (c == 3)
+            else if (field == 3)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                string d = b.ReadString();
-                if (d != null) a.shortName = d;
+                string value = reader.ReadString();
+                if (value != null) obj.shortName = value;
             }
-            else if (c == 4)
+            else if (field == 4)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.lv = d;
+                int value = reader.ReadInt32();
+                obj.lv = value;
             }
-            else if (c == 5)
+            else if (field == 5)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.memeberNum = d;
+                int value = reader.ReadInt32();
+                obj.memeberNum = value;
             }
-            else if (c == 6)
+            else if (field == 6)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.fightValue = d;
+                int value = reader.ReadInt32();
+                obj.fightValue = value;
             }
-            else if (c == 7)
+            else if (field == 7)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.headId = d;
+                int value = reader.ReadInt32();
+                obj.headId = value;
             }
-            else if (c == 8)
+            else if (field == 8)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                string d = b.ReadString();
-                if (d != null) a.headName = d;
+                string value = reader.ReadString();
+                if (value != null) obj.headName = value;
             }
-            else if (c == 9)
+            else if (field == 9)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                long d = b.ReadInt64();
-                a.money = d;
+                long value = reader.ReadInt64();
+                obj.money = value;
             }
-            else if (c == 10)
+            else if (field == 10)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                long d = b.ReadInt64();
-                a.tMoney = d;
+                long value = reader.ReadInt64();
+                obj.tMoney = value;
             }
-            else if (c == 11)
+            else if (field == 11)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.buildValue = d;
+                int value = reader.ReadInt32();
+                obj.buildValue = value;
             }
-            else if (c == 12)
+            else if (field == 12)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.tBuildValue = d;
+                int value = reader.ReadInt32();
+                obj.tBuildValue = value;
             }
-            else if (c == 13)
+            else if (field == 13)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.examineNum = d;
+                int value = reader.ReadInt32();
+                obj.examineNum = value;
             }
-            else if (c == 14)
+            else if (field == 14)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.eventNum = d;
+                int value = reader.ReadInt32();
+                obj.eventNum = value;
             }
-            else if (c == 15)
+            else if (field == 15)
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
-                int d = b.ReadInt32();
-                a.createTime = d;
+                int value = reader.ReadInt32();
+                obj.createTime = value;
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
                     netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-                    ProtoReader.NoteObject(adminUnionNetData, b);
-                    a = adminUnionNetData;
+                    ProtoReader.NoteObject(adminUnionNetData, reader);
+                    obj = adminUnionNetData;
                 }
 
                 // Unknown field numbers, including anything above 15, are retained as extension
                 // data.
-                b.AppendExtensionData(a);
+                reader.AppendExtensionData(obj);
             }
 
         // An encoded union with every field at its default has no bytes, and it still reads back
         // as a new instance here.
-        if (a == null)
+        if (obj == null)
         {
             netData.AdminUnionNetData adminUnionNetData = new netData.AdminUnionNetData();
-            ProtoReader.NoteObject(adminUnionNetData, b);
-            a = adminUnionNetData;
+            ProtoReader.NoteObject(adminUnionNetData, reader);
+            obj = adminUnionNetData;
         }
 
-        return a;
+        return obj;
     }
 }
