@@ -13,7 +13,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 	/// when the first field arrives, so a caller-supplied instance is merged into, and fields
 	/// missing from the input keep their current values.
 	/// </summary>
-	private static BeautyData Read(BeautyData @object, ProtoReader source)
+	private static BeautyData Read(BeautyData obj, ProtoReader source)
 	{
 		// ReadFieldHeader returns 0 at the end of the input or of the enclosing sub-message, and
 		// that ends the loop.
@@ -33,111 +33,111 @@ public sealed partial class ProtocolSeralizer : TypeModel
 								{
 									// Unrecognised field numbers are kept as extension data, so a
 									// later Write can send them on unchanged.
-									if (@object == null)
+									if (obj == null)
 									{
-										@object = new BeautyData();
+										obj = new BeautyData();
 										// The new instance is registered with the reader as soon
 										// as it exists, before any of its fields are filled.
-										ProtoReader.NoteObject(@object, source);
+										ProtoReader.NoteObject(obj, source);
 									}
-									source.AppendExtensionData(@object);
+									source.AppendExtensionData(obj);
 								}
 								else
 								{
-									if (@object == null)
+									if (obj == null)
 									{
-										@object = new BeautyData();
-										ProtoReader.NoteObject(@object, source);
+										obj = new BeautyData();
+										ProtoReader.NoteObject(obj, source);
 									}
 									int maxLv;
 									maxLv = source.ReadInt32();
-									@object.maxLv = maxLv;
+									obj.maxLv = maxLv;
 								}
 							}
 							else
 							{
-								if (@object == null)
+								if (obj == null)
 								{
-									@object = new BeautyData();
-									ProtoReader.NoteObject(@object, source);
+									obj = new BeautyData();
+									ProtoReader.NoteObject(obj, source);
 								}
 								int fightValue;
 								fightValue = source.ReadInt32();
-								@object.fightValue = fightValue;
+								obj.fightValue = fightValue;
 							}
 						}
 						else
 						{
-							if (@object == null)
+							if (obj == null)
 							{
-								@object = new BeautyData();
-								ProtoReader.NoteObject(@object, source);
+								obj = new BeautyData();
+								ProtoReader.NoteObject(obj, source);
 							}
 							int advanced;
 							advanced = source.ReadInt32();
-							@object.advanced = advanced;
+							obj.advanced = advanced;
 						}
 					}
 					else
 					{
-						if (@object == null)
+						if (obj == null)
 						{
-							@object = new BeautyData();
-							ProtoReader.NoteObject(@object, source);
+							obj = new BeautyData();
+							ProtoReader.NoteObject(obj, source);
 						}
 						int exp;
 						exp = source.ReadInt32();
-						@object.exp = exp;
+						obj.exp = exp;
 					}
 				}
 				else
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BeautyData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BeautyData();
+						ProtoReader.NoteObject(obj, source);
 					}
 					int lv;
 					lv = source.ReadInt32();
-					@object.lv = lv;
+					obj.lv = lv;
 				}
 			}
 			else
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BeautyData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BeautyData();
+					ProtoReader.NoteObject(obj, source);
 				}
 				int id;
 				id = source.ReadInt32();
-				@object.id = id;
+				obj.id = id;
 			}
 		}
 		// Input with no fields at all still gives a default instance, so this never returns null.
-		if (@object == null)
+		if (obj == null)
 		{
-			@object = new BeautyData();
-			ProtoReader.NoteObject(@object, source);
+			obj = new BeautyData();
+			ProtoReader.NoteObject(obj, source);
 		}
-		return @object;
+		return obj;
 	}
 	
 	/// <summary>
 	/// Writes fields in ascending number order. The field numbers and wire types form the contract
 	/// with the other side and must match its Read.
 	/// </summary>
-	private static void Write(BeautyLoveData @object, ProtoWriter dest)
+	private static void Write(BeautyLoveData obj, ProtoWriter dest)
 	{
 		// Only the exact type is written. A subclass would lose its extra members, so any derived
 		// type throws instead.
-		bool flag = @object.GetType() != typeof(BeautyLoveData);
+		bool flag = obj.GetType() != typeof(BeautyLoveData);
 		if (flag)
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(BeautyLoveData), @object.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(BeautyLoveData), obj.GetType());
 		}
 		BeautyData beauty;
-		beauty = @object.beauty;
+		beauty = obj.beauty;
 		// A null sub-message writes nothing, and reading then leaves beauty unchanged.
 		if (beauty != null)
 		{
@@ -149,7 +149,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			ProtoWriter.EndSubItem(token, dest);
 		}
 		int freeCnt;
-		freeCnt = @object.freeCnt;
+		freeCnt = obj.freeCnt;
 		// Zero is not written, and a reader keeps its default of 0, so a zero and a missing field
 		// look the same.
 		if (freeCnt != 0)
@@ -158,7 +158,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			ProtoWriter.WriteInt32(freeCnt, dest);
 		}
 		List<int> indexList;
-		indexList = @object.indexList;
+		indexList = obj.indexList;
 		// Each element gets its own header (unpacked). An empty list writes nothing, exactly like
 		// a null one.
 		if (indexList != null)
@@ -176,10 +176,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		}
 		// Unknown fields kept from an earlier read are appended after the known ones, which keeps
 		// them through a read-write round trip.
-		ProtoWriter.AppendExtensionData(@object, dest);
+		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	
-	private static BeautyLoveData Read(BeautyLoveData @object, ProtoReader source)
+	private static BeautyLoveData Read(BeautyLoveData obj, ProtoReader source)
 	{
 		for (int fieldNumber; (fieldNumber = source.ReadFieldHeader()) > 0; )
 		{
@@ -189,22 +189,22 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				{
 					if (fieldNumber != 3)
 					{
-						if (@object == null)
+						if (obj == null)
 						{
-							@object = new BeautyLoveData();
-							ProtoReader.NoteObject(@object, source);
+							obj = new BeautyLoveData();
+							ProtoReader.NoteObject(obj, source);
 						}
-						source.AppendExtensionData(@object);
+						source.AppendExtensionData(obj);
 					}
 					else
 					{
-						if (@object == null)
+						if (obj == null)
 						{
-							@object = new BeautyLoveData();
-							ProtoReader.NoteObject(@object, source);
+							obj = new BeautyLoveData();
+							ProtoReader.NoteObject(obj, source);
 						}
 						List<int> indexList;
-						indexList = @object.indexList;
+						indexList = obj.indexList;
 						int num;
 						if (indexList == null)
 						{
@@ -242,26 +242,26 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				}
 				else
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BeautyLoveData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BeautyLoveData();
+						ProtoReader.NoteObject(obj, source);
 					}
 					int freeCnt;
 					freeCnt = source.ReadInt32();
-					@object.freeCnt = freeCnt;
+					obj.freeCnt = freeCnt;
 				}
 			}
 			else
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BeautyLoveData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BeautyLoveData();
+					ProtoReader.NoteObject(obj, source);
 				}
 				// The current beauty is passed in, so a second field-1 entry in the input merges
 				// into the first instead of replacing it.
-				BeautyData beauty = @object.beauty;
+				BeautyData beauty = obj.beauty;
 				SubItemToken token2 = ProtoReader.StartSubItem(source);
 				BeautyData readBeauty = ProtocolSeralizer.Read(beauty, source);
 				ProtoReader.EndSubItem(token2, source);
@@ -269,27 +269,27 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				// A null result leaves the existing value in place.
 				if ((beautyData = readBeauty) != null)
 				{
-					@object.beauty = beautyData;
+					obj.beauty = beautyData;
 				}
 			}
 		}
-		if (@object == null)
+		if (obj == null)
 		{
-			@object = new BeautyLoveData();
-			ProtoReader.NoteObject(@object, source);
+			obj = new BeautyLoveData();
+			ProtoReader.NoteObject(obj, source);
 		}
-		return @object;
+		return obj;
 	}
 	
-	private static void Write(BeautyLoveOpData @object, ProtoWriter dest)
+	private static void Write(BeautyLoveOpData obj, ProtoWriter dest)
 	{
-		bool flag = @object.GetType() != typeof(BeautyLoveOpData);
+		bool flag = obj.GetType() != typeof(BeautyLoveOpData);
 		if (flag)
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(BeautyLoveOpData), @object.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(BeautyLoveOpData), obj.GetType());
 		}
 		int id;
-		id = @object.id;
+		id = obj.id;
 		// Zero ids and counts are omitted, so a receiver sees 0 for them either way.
 		if (id != 0)
 		{
@@ -297,16 +297,16 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			ProtoWriter.WriteInt32(id, dest);
 		}
 		int cnt;
-		cnt = @object.cnt;
+		cnt = obj.cnt;
 		if (cnt != 0)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(cnt, dest);
 		}
-		ProtoWriter.AppendExtensionData(@object, dest);
+		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	
-	private static BeautyLoveOpData Read(BeautyLoveOpData @object, ProtoReader source)
+	private static BeautyLoveOpData Read(BeautyLoveOpData obj, ProtoReader source)
 	{
 		for (int fieldNumber; (fieldNumber = source.ReadFieldHeader()) > 0; )
 		{
@@ -314,54 +314,54 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			{
 				if (fieldNumber != 2)
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BeautyLoveOpData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BeautyLoveOpData();
+						ProtoReader.NoteObject(obj, source);
 					}
-					source.AppendExtensionData(@object);
+					source.AppendExtensionData(obj);
 				}
 				else
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BeautyLoveOpData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BeautyLoveOpData();
+						ProtoReader.NoteObject(obj, source);
 					}
 					int cnt;
 					cnt = source.ReadInt32();
-					@object.cnt = cnt;
+					obj.cnt = cnt;
 				}
 			}
 			else
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BeautyLoveOpData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BeautyLoveOpData();
+					ProtoReader.NoteObject(obj, source);
 				}
 				int id;
 				id = source.ReadInt32();
-				@object.id = id;
+				obj.id = id;
 			}
 		}
-		if (@object == null)
+		if (obj == null)
 		{
-			@object = new BeautyLoveOpData();
-			ProtoReader.NoteObject(@object, source);
+			obj = new BeautyLoveOpData();
+			ProtoReader.NoteObject(obj, source);
 		}
-		return @object;
+		return obj;
 	}
 	
-	private static void Write(BindData @object, ProtoWriter dest)
+	private static void Write(BindData obj, ProtoWriter dest)
 	{
-		bool flag = @object.GetType() != typeof(BindData);
+		bool flag = obj.GetType() != typeof(BindData);
 		if (flag)
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(BindData), @object.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(BindData), obj.GetType());
 		}
 		string key;
-		key = @object.key;
+		key = obj.key;
 		if (key != null)
 		{
 			// Null and empty strings are both omitted, so the reader cannot tell them apart.
@@ -372,7 +372,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			}
 		}
 		LoginParamsData @params;
-		@params = @object.@params;
+		@params = obj.@params;
 		if (@params != null)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
@@ -381,7 +381,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			ProtoWriter.EndSubItem(token, dest);
 		}
 		string gid;
-		gid = @object.gid;
+		gid = obj.gid;
 		if (gid != null)
 		{
 			if (!(gid == ""))
@@ -390,10 +390,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				ProtoWriter.WriteString(gid, dest);
 			}
 		}
-		ProtoWriter.AppendExtensionData(@object, dest);
+		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	
-	private static BindData Read(BindData @object, ProtoReader source)
+	private static BindData Read(BindData obj, ProtoReader source)
 	{
 		for (int fieldNumber; (fieldNumber = source.ReadFieldHeader()) > 0; )
 		{
@@ -403,39 +403,39 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				{
 					if (fieldNumber != 3)
 					{
-						if (@object == null)
+						if (obj == null)
 						{
-							@object = new BindData();
-							ProtoReader.NoteObject(@object, source);
+							obj = new BindData();
+							ProtoReader.NoteObject(obj, source);
 						}
-						source.AppendExtensionData(@object);
+						source.AppendExtensionData(obj);
 					}
 					else
 					{
-						if (@object == null)
+						if (obj == null)
 						{
-							@object = new BindData();
-							ProtoReader.NoteObject(@object, source);
+							obj = new BindData();
+							ProtoReader.NoteObject(obj, source);
 						}
 						string gid;
 						gid = source.ReadString();
 						// A null read keeps whatever gid the instance already had.
 						if (gid != null)
 						{
-							@object.gid = gid;
+							obj.gid = gid;
 						}
 					}
 				}
 				else
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BindData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BindData();
+						ProtoReader.NoteObject(obj, source);
 					}
 					// The existing params instance is passed in, so a repeated field 2 merges into
 					// it instead of replacing it.
-					LoginParamsData @params = @object.@params;
+					LoginParamsData @params = obj.@params;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					LoginParamsData readParams = ProtocolSeralizer.Read(@params, source);
 					ProtoReader.EndSubItem(token, source);
@@ -443,42 +443,42 @@ public sealed partial class ProtocolSeralizer : TypeModel
 					// A null result keeps the earlier params.
 					if ((loginParamsData = readParams) != null)
 					{
-						@object.@params = loginParamsData;
+						obj.@params = loginParamsData;
 					}
 				}
 			}
 			else
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BindData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BindData();
+					ProtoReader.NoteObject(obj, source);
 				}
 				string key;
 				key = source.ReadString();
 				if (key != null)
 				{
-					@object.key = key;
+					obj.key = key;
 				}
 			}
 		}
-		if (@object == null)
+		if (obj == null)
 		{
-			@object = new BindData();
-			ProtoReader.NoteObject(@object, source);
+			obj = new BindData();
+			ProtoReader.NoteObject(obj, source);
 		}
-		return @object;
+		return obj;
 	}
 	
-	private static void Write(BindFaceBookData @object, ProtoWriter dest)
+	private static void Write(BindFaceBookData obj, ProtoWriter dest)
 	{
-		bool flag = @object.GetType() != typeof(BindFaceBookData);
+		bool flag = obj.GetType() != typeof(BindFaceBookData);
 		if (flag)
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(BindFaceBookData), @object.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(BindFaceBookData), obj.GetType());
 		}
 		string key;
-		key = @object.key;
+		key = obj.key;
 		// The key is sent as field 1 and the email as field 2. Empty values of either are treated
 		// as absent.
 		if (key != null)
@@ -490,7 +490,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			}
 		}
 		string email;
-		email = @object.email;
+		email = obj.email;
 		if (email != null)
 		{
 			if (!(email == ""))
@@ -499,10 +499,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				ProtoWriter.WriteString(email, dest);
 			}
 		}
-		ProtoWriter.AppendExtensionData(@object, dest);
+		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	
-	private static BindFaceBookData Read(BindFaceBookData @object, ProtoReader source)
+	private static BindFaceBookData Read(BindFaceBookData obj, ProtoReader source)
 	{
 		for (int fieldNumber; (fieldNumber = source.ReadFieldHeader()) > 0; )
 		{
@@ -510,117 +510,117 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			{
 				if (fieldNumber != 2)
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BindFaceBookData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BindFaceBookData();
+						ProtoReader.NoteObject(obj, source);
 					}
-					source.AppendExtensionData(@object);
+					source.AppendExtensionData(obj);
 				}
 				else
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BindFaceBookData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BindFaceBookData();
+						ProtoReader.NoteObject(obj, source);
 					}
 					string email;
 					email = source.ReadString();
 					if (email != null)
 					{
-						@object.email = email;
+						obj.email = email;
 					}
 				}
 			}
 			else
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BindFaceBookData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BindFaceBookData();
+					ProtoReader.NoteObject(obj, source);
 				}
 				string key;
 				key = source.ReadString();
 				if (key != null)
 				{
-					@object.key = key;
+					obj.key = key;
 				}
 			}
 		}
-		if (@object == null)
+		if (obj == null)
 		{
-			@object = new BindFaceBookData();
-			ProtoReader.NoteObject(@object, source);
+			obj = new BindFaceBookData();
+			ProtoReader.NoteObject(obj, source);
 		}
-		return @object;
+		return obj;
 	}
 	
-	private static void Write(BoolData @object, ProtoWriter dest)
+	private static void Write(BoolData obj, ProtoWriter dest)
 	{
-		bool flag = @object.GetType() != typeof(BoolData);
+		bool flag = obj.GetType() != typeof(BoolData);
 		if (flag)
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(BoolData), @object.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(BoolData), obj.GetType());
 		}
 		bool data;
-		data = @object.data;
+		data = obj.data;
 		// Only true is written. False is the default and is sent as an absent field.
 		if (data)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(data, dest);
 		}
-		ProtoWriter.AppendExtensionData(@object, dest);
+		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	
-	private static BoolData Read(BoolData @object, ProtoReader source)
+	private static BoolData Read(BoolData obj, ProtoReader source)
 	{
 		for (int fieldNumber; (fieldNumber = source.ReadFieldHeader()) > 0; )
 		{
 			if (fieldNumber != 1)
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BoolData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BoolData();
+					ProtoReader.NoteObject(obj, source);
 				}
-				source.AppendExtensionData(@object);
+				source.AppendExtensionData(obj);
 			}
 			else
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BoolData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BoolData();
+					ProtoReader.NoteObject(obj, source);
 				}
 				bool data;
 				data = source.ReadBoolean();
 				// An absent field leaves data at its current value, which for a new instance is
 				// false.
-				@object.data = data;
+				obj.data = data;
 			}
 		}
-		if (@object == null)
+		if (obj == null)
 		{
-			@object = new BoolData();
-			ProtoReader.NoteObject(@object, source);
+			obj = new BoolData();
+			ProtoReader.NoteObject(obj, source);
 		}
-		return @object;
+		return obj;
 	}
 	
 	/// <summary>
 	/// Every scalar is skipped when it equals its default, so a BossData with all defaults writes
 	/// only its extension data.
 	/// </summary>
-	private static void Write(BossData @object, ProtoWriter dest)
+	private static void Write(BossData obj, ProtoWriter dest)
 	{
-		bool flag = @object.GetType() != typeof(BossData);
+		bool flag = obj.GetType() != typeof(BossData);
 		if (flag)
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(BossData), @object.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(BossData), obj.GetType());
 		}
 		string name;
-		name = @object.name;
+		name = obj.name;
 		if (name != null)
 		{
 			if (!(name == ""))
@@ -632,35 +632,35 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// Hit points and damage are 64-bit on the wire. A value such as 3,000,000,000 does not fit
 		// the Int32 read and write used for the other fields.
 		long bossHp;
-		bossHp = @object.bossHp;
+		bossHp = obj.bossHp;
 		if (bossHp != 0)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(bossHp, dest);
 		}
 		long bossMaxHp;
-		bossMaxHp = @object.bossMaxHp;
+		bossMaxHp = obj.bossMaxHp;
 		if (bossMaxHp != 0)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(bossMaxHp, dest);
 		}
 		int worshipLv;
-		worshipLv = @object.worshipLv;
+		worshipLv = obj.worshipLv;
 		if (worshipLv != 0)
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(worshipLv, dest);
 		}
 		long hurt;
-		hurt = @object.hurt;
+		hurt = obj.hurt;
 		if (hurt != 0)
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(hurt, dest);
 		}
 		int myRank;
-		myRank = @object.myRank;
+		myRank = obj.myRank;
 		// WriteInt32 uses a plain varint, so a negative rank such as -1 takes ten bytes instead of
 		// one.
 		if (myRank != 0)
@@ -671,7 +671,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// Each rank group is a separate length-delimited field-7 entry, written in list order and
 		// read back in the same order.
 		List<BossRankGroupData> rankGroupList;
-		rankGroupList = @object.rankGroupList;
+		rankGroupList = obj.rankGroupList;
 		if (rankGroupList != null)
 		{
 			List<BossRankGroupData> list = rankGroupList;
@@ -688,51 +688,51 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			}
 		}
 		int reviveTime;
-		reviveTime = @object.reviveTime;
+		reviveTime = obj.reviveTime;
 		if (reviveTime != 0)
 		{
 			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(reviveTime, dest);
 		}
 		int limitTime;
-		limitTime = @object.limitTime;
+		limitTime = obj.limitTime;
 		if (limitTime != 0)
 		{
 			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(limitTime, dest);
 		}
 		int bossId;
-		bossId = @object.bossId;
+		bossId = obj.bossId;
 		if (bossId != 0)
 		{
 			ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(bossId, dest);
 		}
 		int group;
-		group = @object.group;
+		group = obj.group;
 		if (group != 0)
 		{
 			ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(group, dest);
 		}
 		int bossIndex;
-		bossIndex = @object.bossIndex;
+		bossIndex = obj.bossIndex;
 		if (bossIndex != 0)
 		{
 			ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(bossIndex, dest);
 		}
 		int charNum;
-		charNum = @object.charNum;
+		charNum = obj.charNum;
 		if (charNum != 0)
 		{
 			ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(charNum, dest);
 		}
-		ProtoWriter.AppendExtensionData(@object, dest);
+		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	
-	private static BossData Read(BossData @object, ProtoReader source)
+	private static BossData Read(BossData obj, ProtoReader source)
 	{
 		for (int fieldNumber; (fieldNumber = source.ReadFieldHeader()) > 0; )
 		{
@@ -762,94 +762,94 @@ public sealed partial class ProtocolSeralizer : TypeModel
 														{
 															if (fieldNumber != 13)
 															{
-																if (@object == null)
+																if (obj == null)
 																{
-																	@object = new BossData();
-																	ProtoReader.NoteObject(@object, source);
+																	obj = new BossData();
+																	ProtoReader.NoteObject(obj, source);
 																}
-																source.AppendExtensionData(@object);
+																source.AppendExtensionData(obj);
 															}
 															else
 															{
-																if (@object == null)
+																if (obj == null)
 																{
-																	@object = new BossData();
-																	ProtoReader.NoteObject(@object, source);
+																	obj = new BossData();
+																	ProtoReader.NoteObject(obj, source);
 																}
 																int charNum;
 																charNum = source.ReadInt32();
-																@object.charNum = charNum;
+																obj.charNum = charNum;
 															}
 														}
 														else
 														{
-															if (@object == null)
+															if (obj == null)
 															{
-																@object = new BossData();
-																ProtoReader.NoteObject(@object, source);
+																obj = new BossData();
+																ProtoReader.NoteObject(obj, source);
 															}
 															int bossIndex;
 															bossIndex = source.ReadInt32();
-															@object.bossIndex = bossIndex;
+															obj.bossIndex = bossIndex;
 														}
 													}
 													else
 													{
-														if (@object == null)
+														if (obj == null)
 														{
-															@object = new BossData();
-															ProtoReader.NoteObject(@object, source);
+															obj = new BossData();
+															ProtoReader.NoteObject(obj, source);
 														}
 														int group;
 														group = source.ReadInt32();
-														@object.group = group;
+														obj.group = group;
 													}
 												}
 												else
 												{
-													if (@object == null)
+													if (obj == null)
 													{
-														@object = new BossData();
-														ProtoReader.NoteObject(@object, source);
+														obj = new BossData();
+														ProtoReader.NoteObject(obj, source);
 													}
 													int bossId;
 													bossId = source.ReadInt32();
-													@object.bossId = bossId;
+													obj.bossId = bossId;
 												}
 											}
 											else
 											{
-												if (@object == null)
+												if (obj == null)
 												{
-													@object = new BossData();
-													ProtoReader.NoteObject(@object, source);
+													obj = new BossData();
+													ProtoReader.NoteObject(obj, source);
 												}
 												int limitTime;
 												limitTime = source.ReadInt32();
-												@object.limitTime = limitTime;
+												obj.limitTime = limitTime;
 											}
 										}
 										else
 										{
-											if (@object == null)
+											if (obj == null)
 											{
-												@object = new BossData();
-												ProtoReader.NoteObject(@object, source);
+												obj = new BossData();
+												ProtoReader.NoteObject(obj, source);
 											}
 											int reviveTime;
 											reviveTime = source.ReadInt32();
-											@object.reviveTime = reviveTime;
+											obj.reviveTime = reviveTime;
 										}
 									}
 									else
 									{
-										if (@object == null)
+										if (obj == null)
 										{
-											@object = new BossData();
-											ProtoReader.NoteObject(@object, source);
+											obj = new BossData();
+											ProtoReader.NoteObject(obj, source);
 										}
 										List<BossRankGroupData> rankGroupList;
-										rankGroupList = @object.rankGroupList;
+										rankGroupList = obj.rankGroupList;
 										int num;
 										if (rankGroupList == null)
 										{
@@ -874,123 +874,123 @@ public sealed partial class ProtocolSeralizer : TypeModel
 								}
 								else
 								{
-									if (@object == null)
+									if (obj == null)
 									{
-										@object = new BossData();
-										ProtoReader.NoteObject(@object, source);
+										obj = new BossData();
+										ProtoReader.NoteObject(obj, source);
 									}
 									int myRank;
 									myRank = source.ReadInt32();
-									@object.myRank = myRank;
+									obj.myRank = myRank;
 								}
 							}
 							else
 							{
-								if (@object == null)
+								if (obj == null)
 								{
-									@object = new BossData();
-									ProtoReader.NoteObject(@object, source);
+									obj = new BossData();
+									ProtoReader.NoteObject(obj, source);
 								}
 								long hurt;
 								// Must stay ReadInt64 to match WriteInt64 in Write. A 32-bit read
 								// of a large value would not give the number that was sent.
 								hurt = source.ReadInt64();
-								@object.hurt = hurt;
+								obj.hurt = hurt;
 							}
 						}
 						else
 						{
-							if (@object == null)
+							if (obj == null)
 							{
-								@object = new BossData();
-								ProtoReader.NoteObject(@object, source);
+								obj = new BossData();
+								ProtoReader.NoteObject(obj, source);
 							}
 							int worshipLv;
 							worshipLv = source.ReadInt32();
-							@object.worshipLv = worshipLv;
+							obj.worshipLv = worshipLv;
 						}
 					}
 					else
 					{
-						if (@object == null)
+						if (obj == null)
 						{
-							@object = new BossData();
-							ProtoReader.NoteObject(@object, source);
+							obj = new BossData();
+							ProtoReader.NoteObject(obj, source);
 						}
 						long bossMaxHp;
 						bossMaxHp = source.ReadInt64();
-						@object.bossMaxHp = bossMaxHp;
+						obj.bossMaxHp = bossMaxHp;
 					}
 				}
 				else
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BossData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BossData();
+						ProtoReader.NoteObject(obj, source);
 					}
 					long bossHp;
 					bossHp = source.ReadInt64();
-					@object.bossHp = bossHp;
+					obj.bossHp = bossHp;
 				}
 			}
 			else
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BossData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BossData();
+					ProtoReader.NoteObject(obj, source);
 				}
 				string name;
 				name = source.ReadString();
 				if (name != null)
 				{
-					@object.name = name;
+					obj.name = name;
 				}
 			}
 		}
-		if (@object == null)
+		if (obj == null)
 		{
-			@object = new BossData();
-			ProtoReader.NoteObject(@object, source);
+			obj = new BossData();
+			ProtoReader.NoteObject(obj, source);
 		}
-		return @object;
+		return obj;
 	}
 	
 	/// <summary>
 	/// Milestone attackers and the killer are sent as separate id and name fields, and either one
 	/// may be omitted independently when it is 0 or empty.
 	/// </summary>
-	private static void Write(BossHurtData @object, ProtoWriter dest)
+	private static void Write(BossHurtData obj, ProtoWriter dest)
 	{
-		bool flag = @object.GetType() != typeof(BossHurtData);
+		bool flag = obj.GetType() != typeof(BossHurtData);
 		if (flag)
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(BossHurtData), @object.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(BossHurtData), obj.GetType());
 		}
 		int per80Cid;
-		per80Cid = @object.per80Cid;
+		per80Cid = obj.per80Cid;
 		if (per80Cid != 0)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(per80Cid, dest);
 		}
 		int per50Cid;
-		per50Cid = @object.per50Cid;
+		per50Cid = obj.per50Cid;
 		if (per50Cid != 0)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(per50Cid, dest);
 		}
 		int killBossCid;
-		killBossCid = @object.killBossCid;
+		killBossCid = obj.killBossCid;
 		if (killBossCid != 0)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(killBossCid, dest);
 		}
 		BossData bossInfo;
-		bossInfo = @object.bossInfo;
+		bossInfo = obj.bossInfo;
 		// The nested boss state is written whole through the BossData writer, including its rank
 		// groups and its own extension data.
 		if (bossInfo != null)
@@ -1001,7 +1001,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			ProtoWriter.EndSubItem(token, dest);
 		}
 		string per80Name;
-		per80Name = @object.per80Name;
+		per80Name = obj.per80Name;
 		if (per80Name != null)
 		{
 			if (!(per80Name == ""))
@@ -1011,7 +1011,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			}
 		}
 		string per50Name;
-		per50Name = @object.per50Name;
+		per50Name = obj.per50Name;
 		if (per50Name != null)
 		{
 			if (!(per50Name == ""))
@@ -1021,7 +1021,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 			}
 		}
 		string killBossName;
-		killBossName = @object.killBossName;
+		killBossName = obj.killBossName;
 		if (killBossName != null)
 		{
 			if (!(killBossName == ""))
@@ -1030,10 +1030,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				ProtoWriter.WriteString(killBossName, dest);
 			}
 		}
-		ProtoWriter.AppendExtensionData(@object, dest);
+		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	
-	private static BossHurtData Read(BossHurtData @object, ProtoReader source)
+	private static BossHurtData Read(BossHurtData obj, ProtoReader source)
 	{
 		for (int fieldNumber; (fieldNumber = source.ReadFieldHeader()) > 0; )
 		{
@@ -1051,69 +1051,69 @@ public sealed partial class ProtocolSeralizer : TypeModel
 								{
 									if (fieldNumber != 7)
 									{
-										if (@object == null)
+										if (obj == null)
 										{
-											@object = new BossHurtData();
-											ProtoReader.NoteObject(@object, source);
+											obj = new BossHurtData();
+											ProtoReader.NoteObject(obj, source);
 										}
-										source.AppendExtensionData(@object);
+										source.AppendExtensionData(obj);
 									}
 									else
 									{
-										if (@object == null)
+										if (obj == null)
 										{
-											@object = new BossHurtData();
-											ProtoReader.NoteObject(@object, source);
+											obj = new BossHurtData();
+											ProtoReader.NoteObject(obj, source);
 										}
 										string killBossName;
 										killBossName = source.ReadString();
 										// A null read keeps the earlier name.
 										if (killBossName != null)
 										{
-											@object.killBossName = killBossName;
+											obj.killBossName = killBossName;
 										}
 									}
 								}
 								else
 								{
-									if (@object == null)
+									if (obj == null)
 									{
-										@object = new BossHurtData();
-										ProtoReader.NoteObject(@object, source);
+										obj = new BossHurtData();
+										ProtoReader.NoteObject(obj, source);
 									}
 									string per50Name;
 									per50Name = source.ReadString();
 									if (per50Name != null)
 									{
-										@object.per50Name = per50Name;
+										obj.per50Name = per50Name;
 									}
 								}
 							}
 							else
 							{
-								if (@object == null)
+								if (obj == null)
 								{
-									@object = new BossHurtData();
-									ProtoReader.NoteObject(@object, source);
+									obj = new BossHurtData();
+									ProtoReader.NoteObject(obj, source);
 								}
 								string per80Name;
 								per80Name = source.ReadString();
 								if (per80Name != null)
 								{
-									@object.per80Name = per80Name;
+									obj.per80Name = per80Name;
 								}
 							}
 						}
 						else
 						{
-							if (@object == null)
+							if (obj == null)
 							{
-								@object = new BossHurtData();
-								ProtoReader.NoteObject(@object, source);
+								obj = new BossHurtData();
+								ProtoReader.NoteObject(obj, source);
 							}
 							// The existing bossInfo is passed in so repeated field-4 entries merge
 							// into one BossData.
-							BossData bossInfo = @object.bossInfo;
+							BossData bossInfo = obj.bossInfo;
 							SubItemToken token = ProtoReader.StartSubItem(source);
 							BossData readBossInfo = ProtocolSeralizer.Read(bossInfo, source);
 							ProtoReader.EndSubItem(token, source);
@@ -1121,51 +1121,51 @@ public sealed partial class ProtocolSeralizer : TypeModel
 							// A null result leaves bossInfo as it was.
 							if ((bossData = readBossInfo) != null)
 							{
-								@object.bossInfo = bossData;
+								obj.bossInfo = bossData;
 							}
 						}
 					}
 					else
 					{
-						if (@object == null)
+						if (obj == null)
 						{
-							@object = new BossHurtData();
-							ProtoReader.NoteObject(@object, source);
+							obj = new BossHurtData();
+							ProtoReader.NoteObject(obj, source);
 						}
 						int killBossCid;
 						killBossCid = source.ReadInt32();
-						@object.killBossCid = killBossCid;
+						obj.killBossCid = killBossCid;
 					}
 				}
 				else
 				{
-					if (@object == null)
+					if (obj == null)
 					{
-						@object = new BossHurtData();
-						ProtoReader.NoteObject(@object, source);
+						obj = new BossHurtData();
+						ProtoReader.NoteObject(obj, source);
 					}
 					int per50Cid;
 					per50Cid = source.ReadInt32();
-					@object.per50Cid = per50Cid;
+					obj.per50Cid = per50Cid;
 				}
 			}
 			else
 			{
-				if (@object == null)
+				if (obj == null)
 				{
-					@object = new BossHurtData();
-					ProtoReader.NoteObject(@object, source);
+					obj = new BossHurtData();
+					ProtoReader.NoteObject(obj, source);
 				}
 				int per80Cid;
 				per80Cid = source.ReadInt32();
-				@object.per80Cid = per80Cid;
+				obj.per80Cid = per80Cid;
 			}
 		}
-		if (@object == null)
+		if (obj == null)
 		{
-			@object = new BossHurtData();
-			ProtoReader.NoteObject(@object, source);
+			obj = new BossHurtData();
+			ProtoReader.NoteObject(obj, source);
 		}
-		return @object;
+		return obj;
 	}
 }
