@@ -19,74 +19,74 @@ using netData;
 			}
 			// uid and cid are written even when zero, unlike every other scalar here. A reader
 			// therefore always finds fields 1 and 2 in the output.
-			int field_0 = obj.uid;
+			int uid = obj.uid;
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(field_0, dest);
-			int field_1 = obj.cid;
+			ProtoWriter.WriteInt32(uid, dest);
+			int cid = obj.cid;
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(field_1, dest);
-			string field_2 = obj.name;
+			ProtoWriter.WriteInt32(cid, dest);
+			string name = obj.name;
 			// A null name is skipped, but an empty name is still written as a zero-length field 3.
 			// Other strings such as resCode also skip "", so name is the one string that survives
 			// empty.
-			if (field_2!=default(string)) {
+			if (name!=default(string)) {
 				ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-				ProtoWriter.WriteString(field_2, dest);
+				ProtoWriter.WriteString(name, dest);
 			}
-			string field_3 = obj.resCode;
+			string resCode = obj.resCode;
 			// Null and empty are both skipped here, so the reader cannot tell a missing resCode
 			// from an empty one.
-			if ((field_3!=default(string)&&field_3!="")) {
+			if ((resCode!=default(string)&&resCode!="")) {
 				ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-				ProtoWriter.WriteString(field_3, dest);
+				ProtoWriter.WriteString(resCode, dest);
 			}
-			int field_5 = obj.vip;
-			if((field_5!=default(int))) {
+			int vip = obj.vip;
+			if((vip!=default(int))) {
 				ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_5, dest);
+				ProtoWriter.WriteInt32(vip, dest);
 			}
-			int field_6 = obj.minor;
-			if((field_6!=default(int))) {
+			int minor = obj.minor;
+			if((minor!=default(int))) {
 				ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_6, dest);
+				ProtoWriter.WriteInt32(minor, dest);
 			}
-			int field_7 = obj.type;
-			if((field_7!=default(int))) {
+			int type = obj.type;
+			if((type!=default(int))) {
 				ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_7, dest);
+				ProtoWriter.WriteInt32(type, dest);
 			}
-			int field_8 = obj.groupId;
-			if((field_8!=default(int))) {
+			int groupId = obj.groupId;
+			if((groupId!=default(int))) {
 				ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_8, dest);
+				ProtoWriter.WriteInt32(groupId, dest);
 			}
 			// The currency totals money, gold, exp, goldRech and unionId are 64-bit and go through
 			// WriteInt64. Narrowing any of them to int would change the wire value once it passes
 			// int.MaxValue.
-			long field_9 = obj.money;
-			if((field_9!=default(long))) {
+			long money = obj.money;
+			if((money!=default(long))) {
 				ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
-				ProtoWriter.WriteInt64(field_9, dest);
+				ProtoWriter.WriteInt64(money, dest);
 			}
-			long field_10 = obj.gold;
-			if((field_10!=default(long))) {
+			long gold = obj.gold;
+			if((gold!=default(long))) {
 				ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
-				ProtoWriter.WriteInt64(field_10, dest);
+				ProtoWriter.WriteInt64(gold, dest);
 			}
-			int field_11 = obj.tili;
-			if((field_11!=default(int))) {
+			int tili = obj.tili;
+			if((tili!=default(int))) {
 				ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_11, dest);
+				ProtoWriter.WriteInt32(tili, dest);
 			}
-			int field_12 = obj.sceneId;
-			if((field_12!=default(int))) {
+			int sceneId = obj.sceneId;
+			if((sceneId!=default(int))) {
 				ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_12, dest);
+				ProtoWriter.WriteInt32(sceneId, dest);
 			}
-			int field_13 = obj.playerId;
-			if((field_13!=default(int))) {
+			int playerId = obj.playerId;
+			if((playerId!=default(int))) {
 				ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_13, dest);
+				ProtoWriter.WriteInt32(playerId, dest);
 			}
 			// A repeated message field has no count and no wrapper. Each element gets its own
 			// field-14 header and length-prefixed body. A null list and an empty list both write
@@ -105,13 +105,13 @@ using netData;
 					ProtoWriter.EndSubItem(token14,dest);
 				}
 			}
-			TeamData field_15 = obj.team;
+			TeamData team = obj.team;
 			// A null sub-message is skipped. Any non-null instance is written, even one whose
 			// fields are all default, so it arrives as a present but empty field 15.
-			if (field_15!=default(TeamData)) {
+			if (team!=default(TeamData)) {
 				ProtoWriter.WriteFieldHeader(15, WireType.String, dest);
-				SubItemToken token15 = ProtoWriter.StartSubItem(field_15,dest);
-				Write(field_15, dest);
+				SubItemToken token15 = ProtoWriter.StartSubItem(team,dest);
+				Write(team, dest);
 				ProtoWriter.EndSubItem(token15,dest);
 			}
 			List<ItemData> list16 = obj.itemList;
@@ -132,11 +132,11 @@ using netData;
 					ProtoWriter.EndSubItem(token17,dest);
 				}
 			}
-			PveData field_18 = obj.pve;
-			if (field_18!=default(PveData)) {
+			PveData pve = obj.pve;
+			if (pve!=default(PveData)) {
 				ProtoWriter.WriteFieldHeader(18, WireType.String, dest);
-				SubItemToken token18 = ProtoWriter.StartSubItem(field_18,dest);
-				Write(field_18, dest);
+				SubItemToken token18 = ProtoWriter.StartSubItem(pve,dest);
+				Write(pve, dest);
 				ProtoWriter.EndSubItem(token18,dest);
 			}
 			List<TaskData> list19 = obj.taskList;
@@ -148,61 +148,61 @@ using netData;
 					ProtoWriter.EndSubItem(token19,dest);
 				}
 			}
-			MapPointData field_20 = obj.pos;
-			if (field_20!=default(MapPointData)) {
+			MapPointData pos = obj.pos;
+			if (pos!=default(MapPointData)) {
 				ProtoWriter.WriteFieldHeader(20, WireType.String, dest);
-				SubItemToken token20 = ProtoWriter.StartSubItem(field_20,dest);
-				Write(field_20, dest);
+				SubItemToken token20 = ProtoWriter.StartSubItem(pos,dest);
+				Write(pos, dest);
 				ProtoWriter.EndSubItem(token20,dest);
 			}
-			int field_21 = obj.merit;
-			if((field_21!=default(int))) {
+			int merit = obj.merit;
+			if((merit!=default(int))) {
 				ProtoWriter.WriteFieldHeader(21, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_21, dest);
+				ProtoWriter.WriteInt32(merit, dest);
 			}
-			int field_22 = obj.heroSoul;
-			if((field_22!=default(int))) {
+			int heroSoul = obj.heroSoul;
+			if((heroSoul!=default(int))) {
 				ProtoWriter.WriteFieldHeader(22, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_22, dest);
+				ProtoWriter.WriteInt32(heroSoul, dest);
 			}
-			LoginAwardData field_23 = obj.loginAward;
-			if (field_23!=default(LoginAwardData)) {
+			LoginAwardData loginAward = obj.loginAward;
+			if (loginAward!=default(LoginAwardData)) {
 				ProtoWriter.WriteFieldHeader(23, WireType.String, dest);
-				SubItemToken token23 = ProtoWriter.StartSubItem(field_23,dest);
-				Write(field_23, dest);
+				SubItemToken token23 = ProtoWriter.StartSubItem(loginAward,dest);
+				Write(loginAward, dest);
 				ProtoWriter.EndSubItem(token23,dest);
 			}
-			int field_24 = obj.heroFreeTime;
-			if((field_24!=default(int))) {
+			int heroFreeTime = obj.heroFreeTime;
+			if((heroFreeTime!=default(int))) {
 				ProtoWriter.WriteFieldHeader(24, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_24, dest);
+				ProtoWriter.WriteInt32(heroFreeTime, dest);
 			}
-			int field_25 = obj.soulExchCnt;
-			if((field_25!=default(int))) {
+			int soulExchCnt = obj.soulExchCnt;
+			if((soulExchCnt!=default(int))) {
 				ProtoWriter.WriteFieldHeader(25, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_25, dest);
+				ProtoWriter.WriteInt32(soulExchCnt, dest);
 			}
-			int field_26 = obj.heroBuyCnt;
-			if((field_26!=default(int))) {
+			int heroBuyCnt = obj.heroBuyCnt;
+			if((heroBuyCnt!=default(int))) {
 				ProtoWriter.WriteFieldHeader(26, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_26, dest);
+				ProtoWriter.WriteInt32(heroBuyCnt, dest);
 			}
-			bool field_27 = obj.haveMail;
+			bool haveMail = obj.haveMail;
 			// A bool is written only when true. False is the default and costs no bytes. Writing
 			// false explicitly would still decode the same.
-			if((field_27==true)) {
+			if((haveMail==true)) {
 				ProtoWriter.WriteFieldHeader(27, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(field_27, dest);
+				ProtoWriter.WriteBoolean(haveMail, dest);
 			}
-			bool field_28 = obj.haveFriend;
-			if((field_28==true)) {
+			bool haveFriend = obj.haveFriend;
+			if((haveFriend==true)) {
 				ProtoWriter.WriteFieldHeader(28, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(field_28, dest);
+				ProtoWriter.WriteBoolean(haveFriend, dest);
 			}
-			int field_29 = obj.beautyId;
-			if((field_29!=default(int))) {
+			int beautyId = obj.beautyId;
+			if((beautyId!=default(int))) {
 				ProtoWriter.WriteFieldHeader(29, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_29, dest);
+				ProtoWriter.WriteInt32(beautyId, dest);
 			}
 			List<BeautyData> list30 = obj.beautyList;
 			if (list30!=null) {
@@ -213,137 +213,137 @@ using netData;
 					ProtoWriter.EndSubItem(token30,dest);
 				}
 			}
-			int field_31 = obj.beautyFreeCnt;
-			if((field_31!=default(int))) {
+			int beautyFreeCnt = obj.beautyFreeCnt;
+			if((beautyFreeCnt!=default(int))) {
 				ProtoWriter.WriteFieldHeader(31, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_31, dest);
+				ProtoWriter.WriteInt32(beautyFreeCnt, dest);
 			}
-			int field_32 = obj.moneyShakeCnt;
-			if((field_32!=default(int))) {
+			int moneyShakeCnt = obj.moneyShakeCnt;
+			if((moneyShakeCnt!=default(int))) {
 				ProtoWriter.WriteFieldHeader(32, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_32, dest);
+				ProtoWriter.WriteInt32(moneyShakeCnt, dest);
 			}
-			int field_33 = obj.moneyCnt;
-			if((field_33!=default(int))) {
+			int moneyCnt = obj.moneyCnt;
+			if((moneyCnt!=default(int))) {
 				ProtoWriter.WriteFieldHeader(33, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_33, dest);
+				ProtoWriter.WriteInt32(moneyCnt, dest);
 			}
-			ActivesData field_34 = obj.active;
-			if (field_34!=default(ActivesData)) {
+			ActivesData active = obj.active;
+			if (active!=default(ActivesData)) {
 				ProtoWriter.WriteFieldHeader(34, WireType.String, dest);
-				SubItemToken token34 = ProtoWriter.StartSubItem(field_34,dest);
-				Write(field_34, dest);
+				SubItemToken token34 = ProtoWriter.StartSubItem(active,dest);
+				Write(active, dest);
 				ProtoWriter.EndSubItem(token34,dest);
 			}
-			FunctionData field_35 = obj.function;
-			if (field_35!=default(FunctionData)) {
+			FunctionData function = obj.function;
+			if (function!=default(FunctionData)) {
 				ProtoWriter.WriteFieldHeader(35, WireType.String, dest);
-				SubItemToken token35 = ProtoWriter.StartSubItem(field_35,dest);
-				Write(field_35, dest);
+				SubItemToken token35 = ProtoWriter.StartSubItem(function,dest);
+				Write(function, dest);
 				ProtoWriter.EndSubItem(token35,dest);
 			}
-			GuideData field_36 = obj.guide;
-			if (field_36!=default(GuideData)) {
+			GuideData guide = obj.guide;
+			if (guide!=default(GuideData)) {
 				ProtoWriter.WriteFieldHeader(36, WireType.String, dest);
-				SubItemToken token36 = ProtoWriter.StartSubItem(field_36,dest);
-				Write(field_36, dest);
+				SubItemToken token36 = ProtoWriter.StartSubItem(guide,dest);
+				Write(guide, dest);
 				ProtoWriter.EndSubItem(token36,dest);
 			}
-			int field_37 = obj.lv;
-			if((field_37!=default(int))) {
+			int lv = obj.lv;
+			if((lv!=default(int))) {
 				ProtoWriter.WriteFieldHeader(37, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_37, dest);
+				ProtoWriter.WriteInt32(lv, dest);
 			}
-			long field_38 = obj.exp;
-			if((field_38!=default(long))) {
+			long exp = obj.exp;
+			if((exp!=default(long))) {
 				ProtoWriter.WriteFieldHeader(38, WireType.Variant, dest);
-				ProtoWriter.WriteInt64(field_38, dest);
+				ProtoWriter.WriteInt64(exp, dest);
 			}
-			int field_39 = obj.selectHero;
-			if((field_39!=default(int))) {
+			int selectHero = obj.selectHero;
+			if((selectHero!=default(int))) {
 				ProtoWriter.WriteFieldHeader(39, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_39, dest);
+				ProtoWriter.WriteInt32(selectHero, dest);
 			}
-			TitleData field_40 = obj.title;
-			if (field_40!=default(TitleData)) {
+			TitleData title = obj.title;
+			if (title!=default(TitleData)) {
 				ProtoWriter.WriteFieldHeader(40, WireType.String, dest);
-				SubItemToken token40 = ProtoWriter.StartSubItem(field_40,dest);
-				Write(field_40, dest);
+				SubItemToken token40 = ProtoWriter.StartSubItem(title,dest);
+				Write(title, dest);
 				ProtoWriter.EndSubItem(token40,dest);
 			}
-			int field_41 = obj.pvpRank;
-			if((field_41!=default(int))) {
+			int pvpRank = obj.pvpRank;
+			if((pvpRank!=default(int))) {
 				ProtoWriter.WriteFieldHeader(41, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_41, dest);
+				ProtoWriter.WriteInt32(pvpRank, dest);
 			}
-			ActFuncData field_42 = obj.actFunc;
-			if (field_42!=default(ActFuncData)) {
+			ActFuncData actFunc = obj.actFunc;
+			if (actFunc!=default(ActFuncData)) {
 				ProtoWriter.WriteFieldHeader(42, WireType.String, dest);
-				SubItemToken token42 = ProtoWriter.StartSubItem(field_42,dest);
-				Write(field_42, dest);
+				SubItemToken token42 = ProtoWriter.StartSubItem(actFunc,dest);
+				Write(actFunc, dest);
 				ProtoWriter.EndSubItem(token42,dest);
 			}
-			CharInfoData field_43 = obj.weekBossKiller;
-			if (field_43!=default(CharInfoData)) {
+			CharInfoData weekBossKiller = obj.weekBossKiller;
+			if (weekBossKiller!=default(CharInfoData)) {
 				ProtoWriter.WriteFieldHeader(43, WireType.String, dest);
-				SubItemToken token43 = ProtoWriter.StartSubItem(field_43,dest);
-				Write(field_43, dest);
+				SubItemToken token43 = ProtoWriter.StartSubItem(weekBossKiller,dest);
+				Write(weekBossKiller, dest);
 				ProtoWriter.EndSubItem(token43,dest);
 			}
-			int field_44 = obj.worshipCnt;
-			if((field_44!=default(int))) {
+			int worshipCnt = obj.worshipCnt;
+			if((worshipCnt!=default(int))) {
 				ProtoWriter.WriteFieldHeader(44, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_44, dest);
+				ProtoWriter.WriteInt32(worshipCnt, dest);
 			}
-			int field_45 = obj.worshipBuyCnt;
-			if((field_45!=default(int))) {
+			int worshipBuyCnt = obj.worshipBuyCnt;
+			if((worshipBuyCnt!=default(int))) {
 				ProtoWriter.WriteFieldHeader(45, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_45, dest);
+				ProtoWriter.WriteInt32(worshipBuyCnt, dest);
 			}
-			int field_46 = obj.greenSoul;
-			if((field_46!=default(int))) {
+			int greenSoul = obj.greenSoul;
+			if((greenSoul!=default(int))) {
 				ProtoWriter.WriteFieldHeader(46, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_46, dest);
+				ProtoWriter.WriteInt32(greenSoul, dest);
 			}
-			int field_47 = obj.blueSoul;
-			if((field_47!=default(int))) {
+			int blueSoul = obj.blueSoul;
+			if((blueSoul!=default(int))) {
 				ProtoWriter.WriteFieldHeader(47, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_47, dest);
+				ProtoWriter.WriteInt32(blueSoul, dest);
 			}
-			int field_48 = obj.purpleSoul;
-			if((field_48!=default(int))) {
+			int purpleSoul = obj.purpleSoul;
+			if((purpleSoul!=default(int))) {
 				ProtoWriter.WriteFieldHeader(48, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_48, dest);
+				ProtoWriter.WriteInt32(purpleSoul, dest);
 			}
-			int field_49 = obj.orangeSoul;
-			if((field_49!=default(int))) {
+			int orangeSoul = obj.orangeSoul;
+			if((orangeSoul!=default(int))) {
 				ProtoWriter.WriteFieldHeader(49, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_49, dest);
+				ProtoWriter.WriteInt32(orangeSoul, dest);
 			}
-			bool field_50 = obj.hasShop;
-			if((field_50==true)) {
+			bool hasShop = obj.hasShop;
+			if((hasShop==true)) {
 				ProtoWriter.WriteFieldHeader(50, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(field_50, dest);
+				ProtoWriter.WriteBoolean(hasShop, dest);
 			}
-			bool field_51 = obj.hasOpAward;
-			if((field_51==true)) {
+			bool hasOpAward = obj.hasOpAward;
+			if((hasOpAward==true)) {
 				ProtoWriter.WriteFieldHeader(51, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(field_51, dest);
+				ProtoWriter.WriteBoolean(hasOpAward, dest);
 			}
-			bool field_52 = obj.isJoinChibi;
-			if((field_52==true)) {
+			bool isJoinChibi = obj.isJoinChibi;
+			if((isJoinChibi==true)) {
 				ProtoWriter.WriteFieldHeader(52, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(field_52, dest);
+				ProtoWriter.WriteBoolean(isJoinChibi, dest);
 			}
-			long field_53 = obj.goldRech;
-			if((field_53!=default(long))) {
+			long goldRech = obj.goldRech;
+			if((goldRech!=default(long))) {
 				ProtoWriter.WriteFieldHeader(53, WireType.Variant, dest);
-				ProtoWriter.WriteInt64(field_53, dest);
+				ProtoWriter.WriteInt64(goldRech, dest);
 			}
-			bool field_54 = obj.firstRechAward;
-			if((field_54==true)) {
+			bool firstRechAward = obj.firstRechAward;
+			if((firstRechAward==true)) {
 				ProtoWriter.WriteFieldHeader(54, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(field_54, dest);
+				ProtoWriter.WriteBoolean(firstRechAward, dest);
 			}
 			// Repeated ints are written unpacked, with one header plus varint per value under
 			// field 55. With a list of three ids, the output holds three field-55 entries and no
@@ -357,11 +357,11 @@ using netData;
 					ProtoWriter.WriteInt32(value55, dest);
 				}
 			}
-			TimesData field_56 = obj.times;
-			if (field_56!=default(TimesData)) {
+			TimesData times = obj.times;
+			if (times!=default(TimesData)) {
 				ProtoWriter.WriteFieldHeader(56, WireType.String, dest);
-				SubItemToken token56 = ProtoWriter.StartSubItem(field_56,dest);
-				Write(field_56, dest);
+				SubItemToken token56 = ProtoWriter.StartSubItem(times,dest);
+				Write(times, dest);
 				ProtoWriter.EndSubItem(token56,dest);
 			}
 			List<TrainingData> list57 = obj.trainingList;
@@ -382,41 +382,41 @@ using netData;
 					ProtoWriter.EndSubItem(token58,dest);
 				}
 			}
-			string field_59 = obj.reqCode;
-			if ((field_59!=default(string)&&field_59!="")) {
+			string reqCode = obj.reqCode;
+			if ((reqCode!=default(string)&&reqCode!="")) {
 				ProtoWriter.WriteFieldHeader(59, WireType.String, dest);
-				ProtoWriter.WriteString(field_59, dest);
+				ProtoWriter.WriteString(reqCode, dest);
 			}
-			IosFuncData field_60 = obj.iosFunc;
-			if (field_60!=default(IosFuncData)) {
+			IosFuncData iosFunc = obj.iosFunc;
+			if (iosFunc!=default(IosFuncData)) {
 				ProtoWriter.WriteFieldHeader(60, WireType.String, dest);
-				SubItemToken token60 = ProtoWriter.StartSubItem(field_60,dest);
-				Write(field_60, dest);
+				SubItemToken token60 = ProtoWriter.StartSubItem(iosFunc,dest);
+				Write(iosFunc, dest);
 				ProtoWriter.EndSubItem(token60,dest);
 			}
-			int field_61 = obj.hero10FreeTime;
-			if((field_61!=default(int))) {
+			int hero10FreeTime = obj.hero10FreeTime;
+			if((hero10FreeTime!=default(int))) {
 				ProtoWriter.WriteFieldHeader(61, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_61, dest);
+				ProtoWriter.WriteInt32(hero10FreeTime, dest);
 			}
-			StrategicData field_62 = obj.strategic;
-			if (field_62!=default(StrategicData)) {
+			StrategicData strategic = obj.strategic;
+			if (strategic!=default(StrategicData)) {
 				ProtoWriter.WriteFieldHeader(62, WireType.String, dest);
-				SubItemToken token62 = ProtoWriter.StartSubItem(field_62,dest);
-				Write(field_62, dest);
+				SubItemToken token62 = ProtoWriter.StartSubItem(strategic,dest);
+				Write(strategic, dest);
 				ProtoWriter.EndSubItem(token62,dest);
 			}
-			ExploreData field_63 = obj.explore;
-			if (field_63!=default(ExploreData)) {
+			ExploreData explore = obj.explore;
+			if (explore!=default(ExploreData)) {
 				ProtoWriter.WriteFieldHeader(63, WireType.String, dest);
-				SubItemToken token63 = ProtoWriter.StartSubItem(field_63,dest);
-				Write(field_63, dest);
+				SubItemToken token63 = ProtoWriter.StartSubItem(explore,dest);
+				Write(explore, dest);
 				ProtoWriter.EndSubItem(token63,dest);
 			}
-			long field_64 = obj.unionId;
-			if((field_64!=default(long))) {
+			long unionId = obj.unionId;
+			if((unionId!=default(long))) {
 				ProtoWriter.WriteFieldHeader(64, WireType.Variant, dest);
-				ProtoWriter.WriteInt64(field_64, dest);
+				ProtoWriter.WriteInt64(unionId, dest);
 			}
 			// Union ids are repeated 64-bit varints, and each entry gets its own field-65 header.
 			List<long> list65 = obj.unionExamineList;
@@ -426,15 +426,15 @@ using netData;
 					ProtoWriter.WriteInt64(value65, dest);
 				}
 			}
-			int field_66 = obj.unionQuit;
-			if((field_66!=default(int))) {
+			int unionQuit = obj.unionQuit;
+			if((unionQuit!=default(int))) {
 				ProtoWriter.WriteFieldHeader(66, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_66, dest);
+				ProtoWriter.WriteInt32(unionQuit, dest);
 			}
-			string field_67 = obj.unionName;
-			if ((field_67!=default(string)&&field_67!="")) {
+			string unionName = obj.unionName;
+			if ((unionName!=default(string)&&unionName!="")) {
 				ProtoWriter.WriteFieldHeader(67, WireType.String, dest);
-				ProtoWriter.WriteString(field_67, dest);
+				ProtoWriter.WriteString(unionName, dest);
 			}
 			List<FashionData> list68 = obj.fashionList;
 			if (list68!=null) {
@@ -454,10 +454,10 @@ using netData;
 					ProtoWriter.EndSubItem(token69,dest);
 				}
 			}
-			bool field_70 = obj.canKuafuPvp;
-			if((field_70==true)) {
+			bool canKuafuPvp = obj.canKuafuPvp;
+			if((canKuafuPvp==true)) {
 				ProtoWriter.WriteFieldHeader(70, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(field_70, dest);
+				ProtoWriter.WriteBoolean(canKuafuPvp, dest);
 			}
 			List<ChatData> list71 = obj.chatList;
 			if (list71!=null) {
@@ -468,27 +468,27 @@ using netData;
 					ProtoWriter.EndSubItem(token71,dest);
 				}
 			}
-			AchievesData field_72 = obj.achieve;
-			if (field_72!=default(AchievesData)) {
+			AchievesData achieve = obj.achieve;
+			if (achieve!=default(AchievesData)) {
 				ProtoWriter.WriteFieldHeader(72, WireType.String, dest);
-				SubItemToken token72 = ProtoWriter.StartSubItem(field_72,dest);
-				Write(field_72, dest);
+				SubItemToken token72 = ProtoWriter.StartSubItem(achieve,dest);
+				Write(achieve, dest);
 				ProtoWriter.EndSubItem(token72,dest);
 			}
-			string field_73 = obj.pspUserName;
-			if ((field_73!=default(string)&&field_73!="")) {
+			string pspUserName = obj.pspUserName;
+			if ((pspUserName!=default(string)&&pspUserName!="")) {
 				ProtoWriter.WriteFieldHeader(73, WireType.String, dest);
-				ProtoWriter.WriteString(field_73, dest);
+				ProtoWriter.WriteString(pspUserName, dest);
 			}
-			string field_74 = obj.facebook;
-			if ((field_74!=default(string)&&field_74!="")) {
+			string facebook = obj.facebook;
+			if ((facebook!=default(string)&&facebook!="")) {
 				ProtoWriter.WriteFieldHeader(74, WireType.String, dest);
-				ProtoWriter.WriteString(field_74, dest);
+				ProtoWriter.WriteString(facebook, dest);
 			}
-			int field_75 = obj.pveFightValue;
-			if((field_75!=default(int))) {
+			int pveFightValue = obj.pveFightValue;
+			if((pveFightValue!=default(int))) {
 				ProtoWriter.WriteFieldHeader(75, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(field_75, dest);
+				ProtoWriter.WriteInt32(pveFightValue, dest);
 			}
 			List<OperateData> list76 = obj.loginOperateList;
 			if (list76!=null) {
