@@ -123,7 +123,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     // split by another field therefore pass through this case more than once. Each
                     // entry is read with null as its starting instance, so entries are never
                     // merged with one another.
-                    do {List<netData.HeroData> list = heroList; ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source); netData.HeroData item = Read((netData.HeroData)null, source); ProtoBuf.ProtoReader.EndSubItem(token, source); list.Add(item);} while (source.TryReadFieldHeader(num));
+                    do {ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source); netData.HeroData item = Read((netData.HeroData)null, source); ProtoBuf.ProtoReader.EndSubItem(token, source); heroList.Add(item);} while (source.TryReadFieldHeader(num));
                     continue;
                 case 15:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
@@ -135,9 +135,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     ProtoBuf.SubItemToken token4 = ProtoBuf.ProtoReader.StartSubItem(source);
                     // The current team is passed in, not null, so the nested Read starts from the
                     // existing instance. The list entries above pass null instead.
-                    netData.TeamData teamData2 = Read(team, source);
+                    netData.TeamData teamData = Read(team, source);
                     ProtoBuf.ProtoReader.EndSubItem(token4, source);
-                    var teamData = teamData2;
                     // The result replaces team only when non-null, so a null result leaves the
                     // earlier value in place. The other single nested fields (18, 20, 23, 34, 35,
                     // 36, 40, 42, 43, 56, 60, 62, 63, 72) keep this same order: open, read, close,
@@ -155,7 +154,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         itemList = new List<netData.ItemData>();
                     }
                     int num2 = source.FieldNumber;
-                    do {List<netData.ItemData> list = itemList; ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(source); netData.ItemData item = Read((netData.ItemData)null, source); ProtoBuf.ProtoReader.EndSubItem(token2, source); list.Add(item);} while (source.TryReadFieldHeader(num2));
+                    do {ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(source); netData.ItemData item = Read((netData.ItemData)null, source); ProtoBuf.ProtoReader.EndSubItem(token2, source); itemList.Add(item);} while (source.TryReadFieldHeader(num2));
                     continue;
                 case 17:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
@@ -165,15 +164,14 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         equipList = new List<netData.EquipData>();
                     }
                     int num3 = source.FieldNumber;
-                    do {List<netData.EquipData> list = equipList; ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(source); netData.EquipData item = Read((netData.EquipData)null, source); ProtoBuf.ProtoReader.EndSubItem(token3, source); list.Add(item);} while (source.TryReadFieldHeader(num3));
+                    do {ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(source); netData.EquipData item = Read((netData.EquipData)null, source); ProtoBuf.ProtoReader.EndSubItem(token3, source); equipList.Add(item);} while (source.TryReadFieldHeader(num3));
                     continue;
                 case 18:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var pve = value.pve;
                     ProtoBuf.SubItemToken token5 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.PveData pveData2 = Read(pve, source);
+                    netData.PveData pveData = Read(pve, source);
                     ProtoBuf.ProtoReader.EndSubItem(token5, source);
-                    var pveData = pveData2;
                     if (pveData != null)
                     {
                         value.pve = pveData;
@@ -187,15 +185,14 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         taskList = new List<netData.TaskData>();
                     }
                     int num4 = source.FieldNumber;
-                    do {List<netData.TaskData> list = taskList; ProtoBuf.SubItemToken token6 = ProtoBuf.ProtoReader.StartSubItem(source); netData.TaskData item = Read((netData.TaskData)null, source); ProtoBuf.ProtoReader.EndSubItem(token6, source); list.Add(item);} while (source.TryReadFieldHeader(num4));
+                    do {ProtoBuf.SubItemToken token6 = ProtoBuf.ProtoReader.StartSubItem(source); netData.TaskData item = Read((netData.TaskData)null, source); ProtoBuf.ProtoReader.EndSubItem(token6, source); taskList.Add(item);} while (source.TryReadFieldHeader(num4));
                     continue;
                 case 20:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var pos = value.pos;
                     ProtoBuf.SubItemToken token7 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.MapPointData mapPointData2 = Read(pos, source);
+                    netData.MapPointData mapPointData = Read(pos, source);
                     ProtoBuf.ProtoReader.EndSubItem(token7, source);
-                    var mapPointData = mapPointData2;
                     if (mapPointData != null)
                     {
                         value.pos = mapPointData;
@@ -215,9 +212,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var loginAward = value.loginAward;
                     ProtoBuf.SubItemToken token8 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.LoginAwardData loginAwardData2 = Read(loginAward, source);
+                    netData.LoginAwardData loginAwardData = Read(loginAward, source);
                     ProtoBuf.ProtoReader.EndSubItem(token8, source);
-                    var loginAwardData = loginAwardData2;
                     if (loginAwardData != null)
                     {
                         value.loginAward = loginAwardData;
@@ -262,7 +258,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         beautyList = new List<netData.BeautyData>();
                     }
                     int num5 = source.FieldNumber;
-                    do {List<netData.BeautyData> list = beautyList; ProtoBuf.SubItemToken token9 = ProtoBuf.ProtoReader.StartSubItem(source); netData.BeautyData item = Read((netData.BeautyData)null, source); ProtoBuf.ProtoReader.EndSubItem(token9, source); list.Add(item);} while (source.TryReadFieldHeader(num5));
+                    do {ProtoBuf.SubItemToken token9 = ProtoBuf.ProtoReader.StartSubItem(source); netData.BeautyData item = Read((netData.BeautyData)null, source); ProtoBuf.ProtoReader.EndSubItem(token9, source); beautyList.Add(item);} while (source.TryReadFieldHeader(num5));
                     continue;
                 case 31:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
@@ -283,9 +279,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var active = value.active;
                     ProtoBuf.SubItemToken token10 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.ActivesData activeData2 = Read(active, source);
+                    netData.ActivesData activeData = Read(active, source);
                     ProtoBuf.ProtoReader.EndSubItem(token10, source);
-                    var activeData = activeData2;
                     if (activeData != null)
                     {
                         value.active = activeData;
@@ -295,9 +290,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var function = value.function;
                     ProtoBuf.SubItemToken token11 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.FunctionData functionData2 = Read(function, source);
+                    netData.FunctionData functionData = Read(function, source);
                     ProtoBuf.ProtoReader.EndSubItem(token11, source);
-                    var functionData = functionData2;
                     if (functionData != null)
                     {
                         value.function = functionData;
@@ -307,9 +301,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var guide = value.guide;
                     ProtoBuf.SubItemToken token12 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.GuideData guideData2 = Read(guide, source);
+                    netData.GuideData guideData = Read(guide, source);
                     ProtoBuf.ProtoReader.EndSubItem(token12, source);
-                    var guideData = guideData2;
                     if (guideData != null)
                     {
                         value.guide = guideData;
@@ -334,9 +327,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var title = value.title;
                     ProtoBuf.SubItemToken token13 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.TitleData titleData2 = Read(title, source);
+                    netData.TitleData titleData = Read(title, source);
                     ProtoBuf.ProtoReader.EndSubItem(token13, source);
-                    var titleData = titleData2;
                     if (titleData != null)
                     {
                         value.title = titleData;
@@ -351,9 +343,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var actFunc = value.actFunc;
                     ProtoBuf.SubItemToken token14 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.ActFuncData actFuncData2 = Read(actFunc, source);
+                    netData.ActFuncData actFuncData = Read(actFunc, source);
                     ProtoBuf.ProtoReader.EndSubItem(token14, source);
-                    var actFuncData = actFuncData2;
                     if (actFuncData != null)
                     {
                         value.actFunc = actFuncData;
@@ -365,9 +356,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     ProtoBuf.SubItemToken token15 = ProtoBuf.ProtoReader.StartSubItem(source);
                     // Field 43 is decoded with the CharInfoData reader, so its body follows that
                     // type's layout.
-                    netData.CharInfoData charInfoData2 = Read(weekBossKiller, source);
+                    netData.CharInfoData charInfoData = Read(weekBossKiller, source);
                     ProtoBuf.ProtoReader.EndSubItem(token15, source);
-                    var charInfoData = charInfoData2;
                     if (charInfoData != null)
                     {
                         value.weekBossKiller = charInfoData;
@@ -470,9 +460,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var times = value.times;
                     ProtoBuf.SubItemToken token17 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.TimesData timesData2 = Read(times, source);
+                    netData.TimesData timesData = Read(times, source);
                     ProtoBuf.ProtoReader.EndSubItem(token17, source);
-                    var timesData = timesData2;
                     if (timesData != null)
                     {
                         value.times = timesData;
@@ -486,7 +475,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         trainingList = new List<netData.TrainingData>();
                     }
                     int num7 = source.FieldNumber;
-                    do {List<netData.TrainingData> list = trainingList; ProtoBuf.SubItemToken token18 = ProtoBuf.ProtoReader.StartSubItem(source); netData.TrainingData item = Read((netData.TrainingData)null, source); ProtoBuf.ProtoReader.EndSubItem(token18, source); list.Add(item);} while (source.TryReadFieldHeader(num7));
+                    do {ProtoBuf.SubItemToken token18 = ProtoBuf.ProtoReader.StartSubItem(source); netData.TrainingData item = Read((netData.TrainingData)null, source); ProtoBuf.ProtoReader.EndSubItem(token18, source); trainingList.Add(item);} while (source.TryReadFieldHeader(num7));
                     continue;
                 case 58:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
@@ -496,7 +485,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         officialList = new List<netData.OfficialData>();
                     }
                     int num8 = source.FieldNumber;
-                    do {List<netData.OfficialData> list = officialList; ProtoBuf.SubItemToken token19 = ProtoBuf.ProtoReader.StartSubItem(source); netData.OfficialData item = Read((netData.OfficialData)null, source); ProtoBuf.ProtoReader.EndSubItem(token19, source); list.Add(item);} while (source.TryReadFieldHeader(num8));
+                    do {ProtoBuf.SubItemToken token19 = ProtoBuf.ProtoReader.StartSubItem(source); netData.OfficialData item = Read((netData.OfficialData)null, source); ProtoBuf.ProtoReader.EndSubItem(token19, source); officialList.Add(item);} while (source.TryReadFieldHeader(num8));
                     continue;
                 case 59:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
@@ -510,9 +499,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var iosFunc = value.iosFunc;
                     ProtoBuf.SubItemToken token20 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.IosFuncData iosFuncData2 = Read(iosFunc, source);
+                    netData.IosFuncData iosFuncData = Read(iosFunc, source);
                     ProtoBuf.ProtoReader.EndSubItem(token20, source);
-                    var iosFuncData = iosFuncData2;
                     if (iosFuncData != null)
                     {
                         value.iosFunc = iosFuncData;
@@ -527,9 +515,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var strategic = value.strategic;
                     ProtoBuf.SubItemToken token21 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.StrategicData strategicData2 = Read(strategic, source);
+                    netData.StrategicData strategicData = Read(strategic, source);
                     ProtoBuf.ProtoReader.EndSubItem(token21, source);
-                    var strategicData = strategicData2;
                     if (strategicData != null)
                     {
                         value.strategic = strategicData;
@@ -539,9 +526,8 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var explore = value.explore;
                     ProtoBuf.SubItemToken token22 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.ExploreData exploreData2 = Read(explore, source);
+                    netData.ExploreData exploreData = Read(explore, source);
                     ProtoBuf.ProtoReader.EndSubItem(token22, source);
-                    var exploreData = exploreData2;
                     if (exploreData != null)
                     {
                         value.explore = exploreData;
@@ -602,7 +588,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         fashionList = new List<netData.FashionData>();
                     }
                     int num10 = source.FieldNumber;
-                    do {List<netData.FashionData> list = fashionList; ProtoBuf.SubItemToken token24 = ProtoBuf.ProtoReader.StartSubItem(source); netData.FashionData item = Read((netData.FashionData)null, source); ProtoBuf.ProtoReader.EndSubItem(token24, source); list.Add(item);} while (source.TryReadFieldHeader(num10));
+                    do {ProtoBuf.SubItemToken token24 = ProtoBuf.ProtoReader.StartSubItem(source); netData.FashionData item = Read((netData.FashionData)null, source); ProtoBuf.ProtoReader.EndSubItem(token24, source); fashionList.Add(item);} while (source.TryReadFieldHeader(num10));
                     continue;
                 case 69:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
@@ -612,7 +598,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         fashionEquip = new List<netData.CharFashionData>();
                     }
                     int num11 = source.FieldNumber;
-                    do {List<netData.CharFashionData> list = fashionEquip; ProtoBuf.SubItemToken token25 = ProtoBuf.ProtoReader.StartSubItem(source); netData.CharFashionData item = Read((netData.CharFashionData)null, source); ProtoBuf.ProtoReader.EndSubItem(token25, source); list.Add(item);} while (source.TryReadFieldHeader(num11));
+                    do {ProtoBuf.SubItemToken token25 = ProtoBuf.ProtoReader.StartSubItem(source); netData.CharFashionData item = Read((netData.CharFashionData)null, source); ProtoBuf.ProtoReader.EndSubItem(token25, source); fashionEquip.Add(item);} while (source.TryReadFieldHeader(num11));
                     continue;
                 case 70:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
@@ -627,15 +613,14 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         chatList = new List<netData.ChatData>();
                     }
                     int num12 = source.FieldNumber;
-                    do {List<netData.ChatData> list = chatList; ProtoBuf.SubItemToken token26 = ProtoBuf.ProtoReader.StartSubItem(source); netData.ChatData item = Read((netData.ChatData)null, source); ProtoBuf.ProtoReader.EndSubItem(token26, source); list.Add(item);} while (source.TryReadFieldHeader(num12));
+                    do {ProtoBuf.SubItemToken token26 = ProtoBuf.ProtoReader.StartSubItem(source); netData.ChatData item = Read((netData.ChatData)null, source); ProtoBuf.ProtoReader.EndSubItem(token26, source); chatList.Add(item);} while (source.TryReadFieldHeader(num12));
                     continue;
                 case 72:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
                     var achieve = value.achieve;
                     ProtoBuf.SubItemToken token27 = ProtoBuf.ProtoReader.StartSubItem(source);
-                    netData.AchievesData achievesData2 = Read(achieve, source);
+                    netData.AchievesData achievesData = Read(achieve, source);
                     ProtoBuf.ProtoReader.EndSubItem(token27, source);
-                    var achievesData = achievesData2;
                     if (achievesData != null)
                     {
                         value.achieve = achievesData;
@@ -670,7 +655,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         loginOperateList = new List<netData.OperateData>();
                     }
                     int num13 = source.FieldNumber;
-                    do {List<netData.OperateData> list = loginOperateList; ProtoBuf.SubItemToken token28 = ProtoBuf.ProtoReader.StartSubItem(source); netData.OperateData item = Read((netData.OperateData)null, source); ProtoBuf.ProtoReader.EndSubItem(token28, source); list.Add(item);} while (source.TryReadFieldHeader(num13));
+                    do {ProtoBuf.SubItemToken token28 = ProtoBuf.ProtoReader.StartSubItem(source); netData.OperateData item = Read((netData.OperateData)null, source); ProtoBuf.ProtoReader.EndSubItem(token28, source); loginOperateList.Add(item);} while (source.TryReadFieldHeader(num13));
                     continue;
                 default:
                     if (value == null) {netData.CharInitData created = new netData.CharInitData(); ProtoBuf.ProtoReader.NoteObject((object)created, source); value = (netData.CharInitData)created;}
