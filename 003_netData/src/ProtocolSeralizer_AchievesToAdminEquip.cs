@@ -40,8 +40,7 @@ using netData;
 			}
 			List<AchievesData.AchieveData> list = obj.addList;
 			if (list != null) {
-				List<AchievesData.AchieveData> list2 = list;
-				foreach (AchievesData.AchieveData i in list2) {
+				foreach (AchievesData.AchieveData i in list) {
 					// Each element gets its own header, so nothing is written for a null list or
 					// an empty one. Field 5 as length-delimited gives the header byte (5 << 3) | 2
 					// = 42.
@@ -55,8 +54,7 @@ using netData;
 			}
 			List<AchievesData.AchieveData> list3 = obj.updateList;
 			if (list3 != null) {
-				List<AchievesData.AchieveData> list4 = list3;
-				foreach (AchievesData.AchieveData i2 in list4) {
+				foreach (AchievesData.AchieveData i2 in list3) {
 					ProtoWriter.WriteFieldHeader (6, WireType.String, writer);
 					SubItemToken token2 = ProtoWriter.StartSubItem (i2, writer);
 					Write (i2, writer);
@@ -175,13 +173,12 @@ using netData;
 										// loop's next ReadFieldHeader.
 										fieldNumber = reader.FieldNumber;
 										do {
-											List<AchievesData.AchieveData> list3 = list;
 											SubItemToken token4 = ProtoReader.StartSubItem (reader);
 											// Passing null makes the nested Read create a fresh
 											// element for each entry instead of reusing one.
 											AchievesData.AchieveData item = Read ((AchievesData.AchieveData)null, reader);
 											ProtoReader.EndSubItem (token4, reader);
-											list3.Add (item);
+											list.Add (item);
 										} while (reader.TryReadFieldHeader (fieldNumber));
 									}
 								} else {
@@ -193,11 +190,10 @@ using netData;
 									list = (obj.addList ?? new List<AchievesData.AchieveData> ());
 									fieldNumber = reader.FieldNumber;
 									do {
-										List<AchievesData.AchieveData> list4 = list;
 										SubItemToken token5 = ProtoReader.StartSubItem (reader);
 										AchievesData.AchieveData item2 = Read ((AchievesData.AchieveData)null, reader);
 										ProtoReader.EndSubItem (token5, reader);
-										list4.Add (item2);
+										list.Add (item2);
 									} while (reader.TryReadFieldHeader (fieldNumber));
 								}
 							} else {
@@ -329,8 +325,7 @@ using netData;
 				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype (typeof(ActFuncData), obj.GetType ());
 			List<FuncData> list = obj.list;
 			if (list != null) {
-				List<FuncData> list2 = list;
-				foreach (FuncData i in list2) {
+				foreach (FuncData i in list) {
 					// Each FuncData is a length-delimited sub-message under field 1.
 					ProtoWriter.WriteFieldHeader (1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem (i, writer);
@@ -364,11 +359,10 @@ using netData;
 					// pass through the outer loop per element.
 					fieldNumber = reader.FieldNumber;
 					do {
-						List<FuncData> list2 = list;
 						SubItemToken token = ProtoReader.StartSubItem (reader);
 						FuncData item = Read ((FuncData)null, reader);
 						ProtoReader.EndSubItem (token, reader);
-						list2.Add (item);
+						list.Add (item);
 					} while (reader.TryReadFieldHeader (fieldNumber));
 				}
 			}
@@ -455,8 +449,7 @@ using netData;
 			ProtoWriter.WriteInt32 (num2, writer);
 			List<ActivesData.ActiveData> list = obj.addList;
 			if (list != null) {
-				List<ActivesData.ActiveData> list2 = list;
-				foreach (ActivesData.ActiveData i in list2) {
+				foreach (ActivesData.ActiveData i in list) {
 					// addList, updateList and awardList use field numbers 3, 4 and 5. The reader
 					// in Read(ActivesData) must keep the same mapping.
 					ProtoWriter.WriteFieldHeader (3, WireType.String, writer);
@@ -467,8 +460,7 @@ using netData;
 			}
 			List<ActivesData.ActiveData> list3 = obj.updateList;
 			if (list3 != null) {
-				List<ActivesData.ActiveData> list4 = list3;
-				foreach (ActivesData.ActiveData i2 in list4) {
+				foreach (ActivesData.ActiveData i2 in list3) {
 					ProtoWriter.WriteFieldHeader (4, WireType.String, writer);
 					SubItemToken token2 = ProtoWriter.StartSubItem (i2, writer);
 					Write (i2, writer);
@@ -477,8 +469,7 @@ using netData;
 			}
 			List<IntData> list5 = obj.awardList;
 			if (list5 != null) {
-				List<IntData> list6 = list5;
-				foreach (IntData i3 in list6) {
+				foreach (IntData i3 in list5) {
 					ProtoWriter.WriteFieldHeader (5, WireType.String, writer);
 					SubItemToken token3 = ProtoWriter.StartSubItem (i3, writer);
 					Write (i3, writer);
@@ -513,11 +504,10 @@ using netData;
 									List<IntData> list2 = obj.awardList ?? new List<IntData> ();
 									fieldNumber = reader.FieldNumber;
 									do {
-										List<IntData> list3 = list2;
 										SubItemToken token2 = ProtoReader.StartSubItem (reader);
 										IntData item = Read ((IntData)null, reader);
 										ProtoReader.EndSubItem (token2, reader);
-										list3.Add (item);
+										list2.Add (item);
 									} while (reader.TryReadFieldHeader (fieldNumber));
 								}
 							} else {
@@ -529,11 +519,10 @@ using netData;
 								list = (obj.updateList ?? new List<ActivesData.ActiveData> ());
 								fieldNumber = reader.FieldNumber;
 								do {
-									List<ActivesData.ActiveData> list4 = list;
 									SubItemToken token3 = ProtoReader.StartSubItem (reader);
 									ActivesData.ActiveData item2 = Read ((ActivesData.ActiveData)null, reader);
 									ProtoReader.EndSubItem (token3, reader);
-									list4.Add (item2);
+									list.Add (item2);
 								} while (reader.TryReadFieldHeader (fieldNumber));
 							}
 						} else {
@@ -545,11 +534,10 @@ using netData;
 							list = (obj.addList ?? new List<ActivesData.ActiveData> ());
 							fieldNumber = reader.FieldNumber;
 							do {
-								List<ActivesData.ActiveData> list5 = list;
 								SubItemToken token4 = ProtoReader.StartSubItem (reader);
 								ActivesData.ActiveData item3 = Read ((ActivesData.ActiveData)null, reader);
 								ProtoReader.EndSubItem (token4, reader);
-								list5.Add (item3);
+								list.Add (item3);
 							} while (reader.TryReadFieldHeader (fieldNumber));
 						}
 					} else {
@@ -640,10 +628,9 @@ using netData;
 				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype (typeof(AdminChatData), obj.GetType ());
 			List<ChatData> list = obj.chatList;
 			if (list != null) {
-				List<ChatData> list2 = list;
 				// Each ChatData becomes its own field-1 sub-message, so the batch order is
 				// preserved on the wire.
-				foreach (ChatData i in list2) {
+				foreach (ChatData i in list) {
 					ProtoWriter.WriteFieldHeader (1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem (i, writer);
 					Write (i, writer);
@@ -675,11 +662,10 @@ using netData;
 					List<ChatData> list = obj.chatList ?? new List<ChatData> ();
 					fieldNumber = reader.FieldNumber;
 					do {
-						List<ChatData> list2 = list;
 						SubItemToken token = ProtoReader.StartSubItem (reader);
 						ChatData item = Read ((ChatData)null, reader);
 						ProtoReader.EndSubItem (token, reader);
-						list2.Add (item);
+						list.Add (item);
 					} while (reader.TryReadFieldHeader (fieldNumber));
 				}
 			}

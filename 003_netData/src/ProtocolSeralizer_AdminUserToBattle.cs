@@ -123,11 +123,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				// outer loop sees it.
 				do
 				{
-					List<AdminItemData> obj = list;
 					SubItemToken token2 = ProtoReader.StartSubItem(reader);
 					AdminItemData adminItemData = Read((AdminItemData)null, reader);
 					ProtoReader.EndSubItem(token2, reader);
-					obj.Add(adminItemData);
+					list.Add(adminItemData);
 				}
 				while (reader.TryReadFieldHeader(field));
 			}
@@ -149,11 +148,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int field = reader.FieldNumber;
 				do
 				{
-					List<AdminEquipData> obj2 = list2;
 					SubItemToken token2 = ProtoReader.StartSubItem(reader);
 					AdminEquipData adminEquipData = Read((AdminEquipData)null, reader);
 					ProtoReader.EndSubItem(token2, reader);
-					obj2.Add(adminEquipData);
+					list2.Add(adminEquipData);
 				}
 				while (reader.TryReadFieldHeader(field));
 			}
@@ -175,11 +173,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int field = reader.FieldNumber;
 				do
 				{
-					List<AdminHeroData> obj3 = list3;
 					SubItemToken token2 = ProtoReader.StartSubItem(reader);
 					AdminHeroData adminHeroData = Read((AdminHeroData)null, reader);
 					ProtoReader.EndSubItem(token2, reader);
-					obj3.Add(adminHeroData);
+					list3.Add(adminHeroData);
 				}
 				while (reader.TryReadFieldHeader(field));
 			}
@@ -197,10 +194,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				// object instead of replacing it.
 				EquipData message = Read(equipData, reader);
 				ProtoReader.EndSubItem(token, reader);
-				EquipData val = message;
-				if (val != null)
+				if (message != null)
 				{
-					adminUserData.equipData = val;
+					adminUserData.equipData = message;
 				}
 			}
 			else
@@ -738,11 +734,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int field = reader.FieldNumber;
 				do
 				{
-					List<AwardData> obj = list;
 					SubItemToken token2 = ProtoReader.StartSubItem(reader);
 					AwardData awardData = Read((AwardData)null, reader);
 					ProtoReader.EndSubItem(token2, reader);
-					obj.Add(awardData);
+					list.Add(awardData);
 				}
 				while (reader.TryReadFieldHeader(field));
 			}

@@ -268,12 +268,11 @@ public sealed partial class ProtocolSeralizer : TypeModel
 							SubItemToken dirToken = ProtoReader.StartSubItem(source);
 							MapPointData readDir = Read(currentDir, source);
 							ProtoReader.EndSubItem(dirToken, source);
-							MapPointData newDir = readDir;
 							// dir is assigned only when the read returns an object; a null result
 							// leaves the old value in place.
-							if (newDir != null)
+							if (readDir != null)
 							{
-								__instance.dir = newDir;
+								__instance.dir = readDir;
 								continue;
 							}
 							continue;
@@ -297,13 +296,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
 							// field is left for the outer loop.
 							do
 							{
-								List<HeroSkillData> target = skills;
 								SubItemToken skillToken = ProtoReader.StartSubItem(source);
 								// Passing default(HeroSkillData) makes every element a fresh
 								// object rather than a merge into an earlier one.
 								HeroSkillData skill = Read(default(HeroSkillData), source);
 								ProtoReader.EndSubItem(skillToken, source);
-								target.Add(skill);
+								skills.Add(skill);
 							}
 							while (source.TryReadFieldHeader(skillField));
 							continue;
@@ -323,11 +321,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 							int passiveField = source.FieldNumber;
 							do
 							{
-								List<HeroSkillData> target = passives;
 								SubItemToken passiveToken = ProtoReader.StartSubItem(source);
 								HeroSkillData passive = Read(default(HeroSkillData), source);
 								ProtoReader.EndSubItem(passiveToken, source);
-								target.Add(passive);
+								passives.Add(passive);
 							}
 							while (source.TryReadFieldHeader(passiveField));
 							continue;
@@ -347,11 +344,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 							int attackField = source.FieldNumber;
 							do
 							{
-								List<HeroSkillData> target = attacks;
 								SubItemToken attackToken = ProtoReader.StartSubItem(source);
 								HeroSkillData attack = Read(default(HeroSkillData), source);
 								ProtoReader.EndSubItem(attackToken, source);
-								target.Add(attack);
+								attacks.Add(attack);
 							}
 							while (source.TryReadFieldHeader(attackField));
 							continue;
@@ -378,10 +374,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
 						SubItemToken posToken = ProtoReader.StartSubItem(source);
 						MapPointData readPos = Read(currentPos, source);
 						ProtoReader.EndSubItem(posToken, source);
-						MapPointData newPos = readPos;
-						if (newPos != null)
+						if (readPos != null)
 						{
-							__instance.pos = newPos;
+							__instance.pos = readPos;
 							continue;
 						}
 						continue;
@@ -505,11 +500,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int haloField = source.FieldNumber;
 				do
 				{
-					List<HeroSkillData> target = halos;
 					SubItemToken haloToken = ProtoReader.StartSubItem(source);
 					HeroSkillData halo = Read(default(HeroSkillData), source);
 					ProtoReader.EndSubItem(haloToken, source);
-					target.Add(halo);
+					halos.Add(halo);
 				}
 				while (source.TryReadFieldHeader(haloField));
 				continue;
@@ -620,12 +614,11 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		List<AwardData> awardList = data.awardList;
 		if (awardList != null)
 		{
-			List<AwardData> list = awardList;
 			int i = 0;
-			int count = list.Count;
+			int count = awardList.Count;
 			while (i < count)
 			{
-				AwardData item = list[i];
+				AwardData item = awardList[i];
 				ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
 				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
 				Write(item, dest);
@@ -707,11 +700,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 								int awardField = source.FieldNumber;
 								do
 								{
-									List<AwardData> target = list;
 									SubItemToken token = ProtoReader.StartSubItem(source);
 									AwardData item = Read(default(AwardData), source);
 									ProtoReader.EndSubItem(token, source);
-									target.Add(item);
+									list.Add(item);
 								}
 								while (source.TryReadFieldHeader(awardField));
 								continue;
@@ -973,12 +965,11 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		List<BBRankData> list = data.list;
 		if (list != null)
 		{
-			List<BBRankData> items = list;
 			int i = 0;
-			int count = items.Count;
+			int count = list.Count;
 			while (i < count)
 			{
-				BBRankData item = items[i];
+				BBRankData item = list[i];
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
 				Write(item, dest);
@@ -1026,11 +1017,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 					int rankField = source.FieldNumber;
 					do
 					{
-						List<BBRankData> target = list;
 						SubItemToken token = ProtoReader.StartSubItem(source);
 						BBRankData item = Read(default(BBRankData), source);
 						ProtoReader.EndSubItem(token, source);
-						target.Add(item);
+						list.Add(item);
 					}
 					while (source.TryReadFieldHeader(rankField));
 				}

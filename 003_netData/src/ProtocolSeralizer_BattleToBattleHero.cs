@@ -78,7 +78,6 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                 // carries this same number; otherwise it leaves the header for the outer loop.
                 intValue = reader.FieldNumber;
                 do {
-                    System.Collections.Generic.List<netData.WaveData> target = waves;
                     // Each wave is a length-delimited sub-message. StartSubItem confines the
                     // nested Read to that length, and its token must go back to EndSubItem so the
                     // reader returns to the parent message. Passing null makes Read create a fresh
@@ -86,7 +85,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                     token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.WaveData wave = Read((netData.WaveData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(wave);
+                    waves.Add(wave);
                 } while(reader.TryReadFieldHeader(intValue));
                 continue;
             }
@@ -104,11 +103,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                 }
                 intValue = reader.FieldNumber;
                 do {
-                    System.Collections.Generic.List<netData.WaveData> target = waves;
                     token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.WaveData wave = Read((netData.WaveData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(wave);
+                    waves.Add(wave);
                 } while(reader.TryReadFieldHeader(intValue));
                 continue;
             }
@@ -282,11 +280,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                 }
                 intValue = reader.FieldNumber;
                 do {
-                    System.Collections.Generic.List<netData.WaveData> target = waves;
                     token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.WaveData wave = Read((netData.WaveData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(wave);
+                    waves.Add(wave);
                 } while(reader.TryReadFieldHeader(intValue));
                 continue;
             }
@@ -419,13 +416,12 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                 }
                 intValue = reader.FieldNumber;
                 do {
-                    System.Collections.Generic.List<netData.BattleHeroData> target = heroes;
                     // The token from StartSubItem must reach EndSubItem so the reader resumes the
                     // enter message after the hero's bytes.
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.BattleHeroData hero = Read((netData.BattleHeroData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(hero);
+                    heroes.Add(hero);
                 } while(reader.TryReadFieldHeader(intValue));
                 continue;
             }

@@ -163,8 +163,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		// a null one.
 		if (indexList != null)
 		{
-			List<int> list = indexList;
-			using (List<int>.Enumerator enumerator = list.GetEnumerator())
+			using (List<int>.Enumerator enumerator = indexList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -674,8 +673,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		rankGroupList = obj.rankGroupList;
 		if (rankGroupList != null)
 		{
-			List<BossRankGroupData> list = rankGroupList;
-			using (List<BossRankGroupData>.Enumerator enumerator = list.GetEnumerator())
+			using (List<BossRankGroupData>.Enumerator enumerator = rankGroupList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -861,13 +859,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
 										num = source.FieldNumber;
 										do
 										{
-											List<BossRankGroupData> list2 = rankGroupList;
 											SubItemToken token = ProtoReader.StartSubItem(source);
 											// Passing null makes each rank group a fresh instance
 											// instead of merging it into an earlier element.
 											BossRankGroupData rankGroup = ProtocolSeralizer.Read((BossRankGroupData)null, source);
 											ProtoReader.EndSubItem(token, source);
-											list2.Add(rankGroup);
+											rankGroupList.Add(rankGroup);
 										}
 										while (source.TryReadFieldHeader(num));
 									}

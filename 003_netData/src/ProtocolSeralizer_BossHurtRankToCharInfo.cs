@@ -103,13 +103,12 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                     // This is a do-while because the outer loop has already read the header of the
                     // first element.
                     do {
-                        System.Collections.Generic.List<netData.BBRankGroupData> target = list;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                         // Each element is read from null, so every element becomes a new instance
                         // instead of merging into an earlier one.
                         netData.BBRankGroupData item = Read((netData.BBRankGroupData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        target.Add(item);
+                        list.Add(item);
                     }             while (reader.TryReadFieldHeader(fieldNumber));
                 }
                 break;
@@ -224,11 +223,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                     }
                     int fieldNumber = reader.FieldNumber;
                     do {
-                        System.Collections.Generic.List<netData.BossData> target = list;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                         netData.BossData item = Read((netData.BossData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        target.Add(item);
+                        list.Add(item);
                     }             while (reader.TryReadFieldHeader(fieldNumber));
                 }
                 break;
@@ -315,11 +313,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.CharInfoData readValue = Read(existing, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    netData.CharInfoData charData = readValue;
                     // Only a non-null result replaces charData, so a null from Read leaves the
                     // held value in place.
-                    if ((object)(charData) != null) {
-                        data.charData = charData;
+                    if ((object)(readValue) != null) {
+                        data.charData = readValue;
                     }
                 }
                 break;
@@ -431,11 +428,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                     }
                     int fieldNumber = reader.FieldNumber;
                     do {
-                        System.Collections.Generic.List<netData.BossRankData> target = list;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                         netData.BossRankData item = Read((netData.BossRankData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        target.Add(item);
+                        list.Add(item);
                     }             while (reader.TryReadFieldHeader(fieldNumber));
                 }
                 break;
@@ -628,9 +624,8 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.MapPointData readValue = Read(existing, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    netData.MapPointData pos = readValue;
-                    if ((object)(pos) != null) {
-                        data.pos = pos;
+                    if ((object)(readValue) != null) {
+                        data.pos = readValue;
                     }
                 }
                 break;

@@ -100,7 +100,6 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                                 // header is left for the outer loop to read.
                                 intValue = source.FieldNumber;
                                 do {
-                                    List<netData.HeroData> list = heros;
                                     // StartSubItem limits the reader to the length of this hero's
                                     // sub-message. The token has to be handed to EndSubItem in the
                                     // same order. Otherwise the reader's position and nesting
@@ -110,7 +109,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                                     // No earlier object is merged into.
                                     netData.HeroData item = Read((netData.HeroData) null, source);
                                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                                    list.Add(item);
+                                    heros.Add(item);
                                 }
                                 while (source.TryReadFieldHeader(intValue));
                             } else if (fieldNumber == 8) {
@@ -186,14 +185,13 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
                                 }
                                 intValue = source.FieldNumber;
                                 do {
-                                    List<netData.CharFashionData> list = fashionList;
                                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
                                     // Sub-messages are decoded by the overloads of Read for each
                                     // message type. The static type in the cast chooses which
                                     // overload is used.
                                     netData.CharFashionData fashion = Read((netData.CharFashionData) null, source);
                                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                                    list.Add(fashion);
+                                    fashionList.Add(fashion);
                                 }
                                 while (source.TryReadFieldHeader(intValue));
                             } else if (fieldNumber == 16) {

@@ -9,12 +9,11 @@ public sealed partial class ProtocolSeralizer : TypeModel
 	/// </summary>
 	private static void Write(global::netData.CharLvData @this, global::ProtoBuf.ProtoWriter writer)
 	{
-		object writeObject = @this;
 		// Only the exact type is accepted. A subclass could hold members this method never writes,
 		// so it is rejected rather than sent with those values dropped.
-		if (writeObject.GetType() != typeof(global::netData.CharLvData))
+		if (@this.GetType() != typeof(global::netData.CharLvData))
 		{
-			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.CharLvData), writeObject.GetType());
+			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.CharLvData), @this.GetType());
 		}
 		int lv = @this.lv;
 		// lv is left out when it equals 1, not 0, so the receiver must treat a missing field 1 as
@@ -99,10 +98,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
 	/// </summary>
 	private static void Write(global::netData.ChatData @this, global::ProtoBuf.ProtoWriter writer)
 	{
-		object writeObject = @this;
-		if (writeObject.GetType() != typeof(global::netData.ChatData))
+		if (@this.GetType() != typeof(global::netData.ChatData))
 		{
-			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChatData), writeObject.GetType());
+			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChatData), @this.GetType());
 		}
 		int channel = @this.channel;
 		// channel, and msgType below, are omitted at 1 rather than 0. If either side's default
@@ -385,10 +383,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
 	/// </summary>
 	private static void Write(global::netData.ChatListData @this, global::ProtoBuf.ProtoWriter writer)
 	{
-		object writeObject = @this;
-		if (writeObject.GetType() != typeof(global::netData.ChatListData))
+		if (@this.GetType() != typeof(global::netData.ChatListData))
 		{
-			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChatListData), writeObject.GetType());
+			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChatListData), @this.GetType());
 		}
 		
 		System.Collections.Generic.List<global::netData.ChatData> chatList;
@@ -469,10 +466,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
 	/// </summary>
 	private static void Write(global::netData.ChibiBattleOverData @this, global::ProtoBuf.ProtoWriter writer)
 	{
-		object writeObject = @this;
-		if (writeObject.GetType() != typeof(global::netData.ChibiBattleOverData))
+		if (@this.GetType() != typeof(global::netData.ChibiBattleOverData))
 		{
-			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChibiBattleOverData), writeObject.GetType());
+			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChibiBattleOverData), @this.GetType());
 		}
 		int star;
 		star = @this.star;
@@ -607,10 +603,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
 	/// </summary>
 	private static void Write(global::netData.ChibiHeroData @this, global::ProtoBuf.ProtoWriter writer)
 	{
-		object writeObject = @this;
-		if (writeObject.GetType() != typeof(global::netData.ChibiHeroData))
+		if (@this.GetType() != typeof(global::netData.ChibiHeroData))
 		{
-			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChibiHeroData), writeObject.GetType());
+			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChibiHeroData), @this.GetType());
 		}
 		long heroId;
 		heroId = @this.heroId;
@@ -704,10 +699,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
 	/// </summary>
 	private static void Write(global::netData.ChibiNetData @this, global::ProtoBuf.ProtoWriter writer)
 	{
-		object writeObject = @this;
-		if (writeObject.GetType() != typeof(global::netData.ChibiNetData))
+		if (@this.GetType() != typeof(global::netData.ChibiNetData))
 		{
-			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChibiNetData), writeObject.GetType());
+			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::netData.ChibiNetData), @this.GetType());
 		}
 		
 		int winCnt;

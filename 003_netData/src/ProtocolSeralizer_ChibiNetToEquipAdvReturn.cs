@@ -56,9 +56,8 @@ public sealed partial class ProtocolSeralizer : TypeModel {
           var subToken2 = ProtoReader.StartSubItem(reader);
           var readTeam = Read(oldData1, reader);
           ProtoReader.EndSubItem(subToken2, reader);
-          TeamData newData1 = readTeam;
-          if (newData1 != null) {
-            tryOldInstance.team = newData1;
+          if (readTeam != null) {
+            tryOldInstance.team = readTeam;
             break;
           }
           break;
@@ -275,8 +274,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
     if (obj.GetType() != typeof(CollectDatas)) ThrowUnexpectedSubtype(typeof(CollectDatas), obj.GetType());
     System.Collections.Generic.List<PspGold> oldValue1 = obj.list;
     if (oldValue1 != null) {
-      var list1 = oldValue1;
-      foreach (var fieldValue1 in list1)
+      foreach (var fieldValue1 in oldValue1)
       {
         // The header for field 1 with wire type String (length-delimited) is the single byte 0x0A,
         // that is (1 << 3) | 2.
@@ -653,8 +651,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
     if (obj.GetType() != typeof(EquipAdvancedData)) ThrowUnexpectedSubtype(typeof(EquipAdvancedData), obj.GetType());
     System.Collections.Generic.List<long> oldValue25 = obj.equipList;
     if (oldValue25 != null) {
-      var list9 = oldValue25;
-      foreach (var arrayItem9 in list9)
+      foreach (var arrayItem9 in oldValue25)
       {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt64(arrayItem9, writer);

@@ -145,11 +145,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 						// other header is left for the outer loop.
 						int fieldNumber = reader.FieldNumber;
 						do {
-							List<EquipAttrChange.GemInfo> list2 = list1;
 							token = ProtoReader.StartSubItem(reader);
 							EquipAttrChange.GemInfo instance = ProtocolSeralizer.Read((EquipAttrChange.GemInfo) null, reader);
 							ProtoReader.EndSubItem(token, reader);
-							list2.Add(instance);
+							list1.Add(instance);
 						} while (reader.TryReadFieldHeader(fieldNumber));
 					} else if (num1 == 6) {
 						if (obj == null) {
@@ -162,11 +161,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 							list2 = new List<EquipAttrChange.WashInfo>();
 						int fieldNumber = reader.FieldNumber;
 						do {
-							List<EquipAttrChange.WashInfo> list3 = list2;
 							token = ProtoReader.StartSubItem(reader);
 							EquipAttrChange.WashInfo instance = ProtocolSeralizer.Read((EquipAttrChange.WashInfo) null, reader);
 							ProtoReader.EndSubItem(token, reader);
-							list3.Add(instance);
+							list2.Add(instance);
 						} while (reader.TryReadFieldHeader(fieldNumber));
 					} else if (num1 == 7) {
 						if (obj == null) {
@@ -513,11 +511,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						List<EquipData.GemData> list2 = list1;
 						token = ProtoReader.StartSubItem(reader);
 						EquipData.GemData instance = ProtocolSeralizer.Read((EquipData.GemData)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						list2.Add(instance);
+						list1.Add(instance);
 					} while (reader.TryReadFieldHeader(fieldNumber));
 				}
 				else if (num1 == 6)
@@ -534,11 +531,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						List<EquipData.AttrData> list3 = list2;
 						token = ProtoReader.StartSubItem(reader);
 						EquipData.AttrData instance = ProtocolSeralizer.Read((EquipData.AttrData)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						list3.Add(instance);
+						list2.Add(instance);
 					} while (reader.TryReadFieldHeader(fieldNumber));
 				}
 				else if (num1 == 7)
@@ -566,11 +562,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel {
 					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						List<EquipData.WashData> list3 = list2;
 						token = ProtoReader.StartSubItem(reader);
 						EquipData.WashData instance = ProtocolSeralizer.Read((EquipData.WashData)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						list3.Add(instance);
+						list2.Add(instance);
 					} while (reader.TryReadFieldHeader(fieldNumber));
 				}
 				else if (num1 == 9)

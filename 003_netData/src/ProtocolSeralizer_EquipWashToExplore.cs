@@ -595,13 +595,12 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
           int fieldNumber1 = reader.FieldNumber;
           do
           {
-            List<netData.EquipData> equipDataList = addList;
             ProtoBuf.SubItemToken subItemToken1 = ProtoBuf.ProtoReader.StartSubItem(reader);
             // Each element is read into a new instance, because null is passed in, so list entries
             // never share or merge state with one another.
             netData.EquipData equipData1 = ProtocolSeralizer.Read((netData.EquipData) null, reader);
             ProtoBuf.ProtoReader.EndSubItem(subItemToken1, reader);
-            equipDataList.Add(equipData1);
+            addList.Add(equipData1);
           }
           while (reader.TryReadFieldHeader(fieldNumber1));
           break;
@@ -617,11 +616,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
           int fieldNumber2 = reader.FieldNumber;
           do
           {
-            List<netData.EquipData> equipDataList = updateList;
             ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(reader);
             netData.EquipData equipData1 = ProtocolSeralizer.Read((netData.EquipData) null, reader);
             ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
-            equipDataList.Add(equipData1);
+            updateList.Add(equipData1);
           }
           while (reader.TryReadFieldHeader(fieldNumber2));
           break;

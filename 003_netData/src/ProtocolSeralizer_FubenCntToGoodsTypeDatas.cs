@@ -655,10 +655,9 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         List<int> openList = instance.openList;
         if (openList != null)
         {
-            List<int> list = openList;
             // Every element gets its own key. For field 1 that is key 8 followed by the varint
             // value.
-            foreach (int item in list)
+            foreach (int item in openList)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(item, dest);
@@ -667,8 +666,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         List<int> functionList = instance.functionList;
         if (functionList != null)
         {
-            List<int> list2 = functionList;
-            foreach (int item2 in list2)
+            foreach (int item2 in functionList)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(item2, dest);
@@ -801,8 +799,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         List<int> dataList = instance.dataList;
         if (dataList != null)
         {
-            List<int> list = dataList;
-            foreach (int item in list)
+            foreach (int item in dataList)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(item, dest);
@@ -890,10 +887,9 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         List<AwardData> list = instance.list;
         if (list != null)
         {
-            List<AwardData> list2 = list;
             // Each AwardData is written as its own length-delimited field-2 entry, keeping the
             // list order.
-            foreach (AwardData item in list2)
+            foreach (AwardData item in list)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
                 SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -948,14 +944,13 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                         int field = reader.FieldNumber;
                         do
                         {
-                            List<AwardData> list2 = list;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             // Each entry is read into a fresh AwardData, passed as null, so
                             // elements never merge with each other or with earlier list contents.
                             // The cast selects the AwardData overload.
                             AwardData instance2 = Read((AwardData)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            list2.Add(instance2);
+                            list.Add(instance2);
                         }
                         while (reader.TryReadFieldHeader(field));
                         continue;
@@ -1091,9 +1086,8 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         List<GoodsTypeData> goodDataList = instance.goodDataList;
         if (goodDataList != null)
         {
-            List<GoodsTypeData> list = goodDataList;
             // List order is preserved on the wire, one sub-message per element.
-            foreach (GoodsTypeData item in list)
+            foreach (GoodsTypeData item in goodDataList)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
                 SubItemToken token = ProtoWriter.StartSubItem(item, dest);

@@ -38,7 +38,6 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                             int key = source.FieldNumber;
                             do
                             {
-                                List<netData.GoodsTypeData> target = list;
                                 // StartSubItem and EndSubItem must bracket the nested read
                                 // exactly. EndSubItem expects the reader to be at the end of the
                                 // length-prefixed element.
@@ -48,7 +47,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                                 // existing one.
                                 netData.GoodsTypeData item = Read((netData.GoodsTypeData)null, source);
                                 ProtoReader.EndSubItem(token, source);
-                                target.Add(item);
+                                list.Add(item);
                             }
                             while (source.TryReadFieldHeader(key));
                             // continue skips the extension-data step below. Only field numbers
@@ -648,13 +647,12 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                             int key = source.FieldNumber;
                             do
                             {
-                                List<netData.RankCharData> target = list;
                                 SubItemToken token = ProtoReader.StartSubItem(source);
                                 // The null cast selects the RankCharData overload and makes that
                                 // reader build a new entry.
                                 netData.RankCharData item = Read((netData.RankCharData)null, source);
                                 ProtoReader.EndSubItem(token, source);
-                                target.Add(item);
+                                list.Add(item);
                             }
                             while (source.TryReadFieldHeader(key));
                             continue;
@@ -784,11 +782,10 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                             int key = source.FieldNumber;
                             do
                             {
-                                List<netData.HeroBuyData.HeroTypeData> target = list;
                                 SubItemToken token = ProtoReader.StartSubItem(source);
                                 netData.HeroBuyData.HeroTypeData item = Read((netData.HeroBuyData.HeroTypeData)null, source);
                                 ProtoReader.EndSubItem(token, source);
-                                target.Add(item);
+                                list.Add(item);
                             }
                             while (source.TryReadFieldHeader(key));
                             continue;

@@ -563,11 +563,10 @@ list = new System.Collections.Generic.List<netData.HeroEquipData>();
 int fieldNumber = reader.FieldNumber;
 do
 {
-System.Collections.Generic.List<netData.HeroEquipData> items = list;
 ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 netData.HeroEquipData item = Read((netData.HeroEquipData)null, reader);
 ProtoBuf.ProtoReader.EndSubItem(token, reader);
-items.Add(item);
+list.Add(item);
 }
 while (reader.TryReadFieldHeader(fieldNumber));
 continue;
@@ -588,11 +587,10 @@ list2 = new System.Collections.Generic.List<netData.HeroSkillData>();
 int fieldNumber2 = reader.FieldNumber;
 do
 {
-System.Collections.Generic.List<netData.HeroSkillData> items = list2;
 ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
 netData.HeroSkillData item = Read((netData.HeroSkillData)null, reader);
 ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-items.Add(item);
+list2.Add(item);
 }
 while (reader.TryReadFieldHeader(fieldNumber2));
 continue;
@@ -613,11 +611,10 @@ list3 = new System.Collections.Generic.List<netData.HeroCombData>();
 int fieldNumber3 = reader.FieldNumber;
 do
 {
-System.Collections.Generic.List<netData.HeroCombData> items = list3;
 ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(reader);
 netData.HeroCombData item = Read((netData.HeroCombData)null, reader);
 ProtoBuf.ProtoReader.EndSubItem(token3, reader);
-items.Add(item);
+list3.Add(item);
 }
 while (reader.TryReadFieldHeader(fieldNumber3));
 continue;
@@ -638,11 +635,10 @@ list4 = new System.Collections.Generic.List<netData.HeroSkillData>();
 int fieldNumber4 = reader.FieldNumber;
 do
 {
-System.Collections.Generic.List<netData.HeroSkillData> items = list4;
 ProtoBuf.SubItemToken token4 = ProtoBuf.ProtoReader.StartSubItem(reader);
 netData.HeroSkillData item = Read((netData.HeroSkillData)null, reader);
 ProtoBuf.ProtoReader.EndSubItem(token4, reader);
-items.Add(item);
+list4.Add(item);
 }
 while (reader.TryReadFieldHeader(fieldNumber4));
 continue;
@@ -663,11 +659,10 @@ list5 = new System.Collections.Generic.List<netData.HeroSkillData>();
 int fieldNumber5 = reader.FieldNumber;
 do
 {
-System.Collections.Generic.List<netData.HeroSkillData> items = list5;
 ProtoBuf.SubItemToken token5 = ProtoBuf.ProtoReader.StartSubItem(reader);
 netData.HeroSkillData item = Read((netData.HeroSkillData)null, reader);
 ProtoBuf.ProtoReader.EndSubItem(token5, reader);
-items.Add(item);
+list5.Add(item);
 }
 while (reader.TryReadFieldHeader(fieldNumber5));
 continue;
@@ -724,11 +719,10 @@ list7 = new System.Collections.Generic.List<netData.EquipData>();
 int fieldNumber7 = reader.FieldNumber;
 do
 {
-System.Collections.Generic.List<netData.EquipData> items = list7;
 ProtoBuf.SubItemToken token7 = ProtoBuf.ProtoReader.StartSubItem(reader);
 netData.EquipData item = Read((netData.EquipData)null, reader);
 ProtoBuf.ProtoReader.EndSubItem(token7, reader);
-items.Add(item);
+list7.Add(item);
 }
 while (reader.TryReadFieldHeader(fieldNumber7));
 continue;
@@ -761,11 +755,10 @@ list8 = new System.Collections.Generic.List<netData.TalentData>();
 int fieldNumber8 = reader.FieldNumber;
 do
 {
-System.Collections.Generic.List<netData.TalentData> items = list8;
 ProtoBuf.SubItemToken token8 = ProtoBuf.ProtoReader.StartSubItem(reader);
 netData.TalentData item = Read((netData.TalentData)null, reader);
 ProtoBuf.ProtoReader.EndSubItem(token8, reader);
-items.Add(item);
+list8.Add(item);
 }
 while (reader.TryReadFieldHeader(fieldNumber8));
 continue;
@@ -925,12 +918,11 @@ netData.EquipData existing = value.equip;
 ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 netData.EquipData read = Read(existing, reader);
 ProtoBuf.ProtoReader.EndSubItem(token, reader);
-netData.EquipData equip = read;
 // Read never returns null for EquipData input, so this check only keeps the existing reference
 // when nothing new was built.
-if (equip != null)
+if (read != null)
 {
-value.equip = equip;
+value.equip = read;
 }
 continue;
 }

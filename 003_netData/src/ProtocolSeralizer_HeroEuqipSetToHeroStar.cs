@@ -35,7 +35,6 @@ public sealed partial class ProtocolSeralizer : TypeModel
                 int fieldNumber = reader.FieldNumber;
                 do
                 {
-                    System.Collections.Generic.List<netData.HeroEuqipSetData.ChangeData> local5 = values;
                     // StartSubItem reads the element's length prefix and bounds the nested read to
                     // it. EndSubItem closes that bound before the next header is read.
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
@@ -43,7 +42,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     // merged with an earlier one.
                     netData.HeroEuqipSetData.ChangeData item = Read((netData.HeroEuqipSetData.ChangeData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    local5.Add(item);
+                    values.Add(item);
                 }
                 while (reader.TryReadFieldHeader(fieldNumber));
                 continue;
@@ -152,11 +151,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        System.Collections.Generic.List<netData.HeroEquipData> local5 = equipList;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                         netData.HeroEquipData item = Read((netData.HeroEquipData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        local5.Add(item);
+                        equipList.Add(item);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber));
                     continue;
@@ -429,12 +427,11 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     // object instead of replacing it. Null is passed when none exists yet.
                     netData.CharInfoData data2 = Read(charInfo, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    netData.CharInfoData data3 = data2;
                     // charInfo is replaced only when the read returned an object, so a null result
                     // keeps the earlier value.
-                    if (data3 != null)
+                    if (data2 != null)
                     {
-                        obj.charInfo = data3;
+                        obj.charInfo = data2;
                     }
                     continue;
                 }
@@ -451,10 +448,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     // heroInfo follows the same merge rule as charInfo.
                     netData.HeroSimpleData data5 = Read(heroInfo, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-                    netData.HeroSimpleData data6 = data5;
-                    if (data6 != null)
+                    if (data5 != null)
                     {
-                        obj.heroInfo = data6;
+                        obj.heroInfo = data5;
                     }
                     continue;
                 }
@@ -557,13 +553,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        System.Collections.Generic.List<netData.HeroData> local5 = addList;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                         // Each HeroData is read fresh with null, never merged into an earlier
                         // entry.
                         netData.HeroData item = Read((netData.HeroData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        local5.Add(item);
+                        addList.Add(item);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber));
                     continue;
@@ -584,11 +579,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int updateFieldNumber = reader.FieldNumber;
                     do
                     {
-                        System.Collections.Generic.List<netData.HeroData> local7 = updateList;
                         ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
                         netData.HeroData item = Read((netData.HeroData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-                        local7.Add(item);
+                        updateList.Add(item);
                     }
                     while (reader.TryReadFieldHeader(updateFieldNumber));
                     continue;
@@ -746,11 +740,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     // of replacing it.
                     netData.HeroData data2 = Read(hero, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    netData.HeroData data3 = data2;
                     // hero is replaced only when the read returned an object.
-                    if (data3 != null)
+                    if (data2 != null)
                     {
-                        obj.hero = data3;
+                        obj.hero = data2;
                     }
                 }
                     continue;

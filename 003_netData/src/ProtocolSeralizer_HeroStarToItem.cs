@@ -182,14 +182,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
 					// loop.
 					do
 					{
-						var list = log;
 						var token = ProtoReader.StartSubItem(source);
 						// Passing null makes the nested Read create a fresh entry.
 						var item = Read((netData.HeroTrialData.HeroTrialLogData)null, source);
 						// EndSubItem requires the nested read to have stopped exactly at the end
 						// of the sub-item.
 						ProtoReader.EndSubItem(token, source);
-						list.Add(item);
+						log.Add(item);
 					}
 					while (source.TryReadFieldHeader(field));
 					continue;
@@ -509,12 +508,11 @@ public sealed partial class ProtocolSeralizer : TypeModel
 					int field = source.FieldNumber;
 					do
 					{
-						var list = heros;
 						var token = ProtoReader.StartSubItem(source);
 						// Passing null gives each damage record its own new instance.
 						var item = Read((netData.HurtData)null, source);
 						ProtoReader.EndSubItem(token, source);
-						list.Add(item);
+						heros.Add(item);
 					}
 					while (source.TryReadFieldHeader(field));
 					continue;

@@ -246,13 +246,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<mailAdd.ItemList> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Each element is read into a fresh instance and is never merged with an
 					// existing one.
 					mailAdd.ItemList itemList = Read((mailAdd.ItemList)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					list2.Add(itemList);
+					list.Add(itemList);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				continue;
@@ -586,11 +585,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<AwardData> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					AwardData awardData = Read((AwardData)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					list2.Add(awardData);
+					list.Add(awardData);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				continue;
@@ -672,11 +670,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<MailBasicData> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					MailBasicData mailBasicData = Read((MailBasicData)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					list2.Add(mailBasicData);
+					list.Add(mailBasicData);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				continue;
@@ -697,11 +694,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int fieldNumber2 = reader.FieldNumber;
 				do
 				{
-					List<MailBasicData> list4 = list3;
 					SubItemToken token2 = ProtoReader.StartSubItem(reader);
 					MailBasicData mailBasicData2 = Read((MailBasicData)null, reader);
 					ProtoReader.EndSubItem(token2, reader);
-					list4.Add(mailBasicData2);
+					list3.Add(mailBasicData2);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber2));
 				continue;
@@ -817,11 +813,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<DistSelectData> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					DistSelectData distSelectData = Read((DistSelectData)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					list2.Add(distSelectData);
+					list.Add(distSelectData);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				continue;
@@ -984,10 +979,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				// ones.
 				MapPointData mapPointData = Read(pos, reader);
 				ProtoReader.EndSubItem(token, reader);
-				MapPointData mapPointData2 = mapPointData;
-				if (mapPointData2 != null)
+				if (mapPointData != null)
 				{
-					value.pos = mapPointData2;
+					value.pos = mapPointData;
 				}
 				continue;
 			}

@@ -80,12 +80,11 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                         // TryReadFieldHeader then takes only further headers with this same
                         // number, so a run of consecutive entries is read in one pass. A different
                         // header is left for the outer loop.
-                        var tmp = fieldNumber;
                         do
                         {
                             list.Add(reader.ReadInt32());
                         }
-                        while (reader.TryReadFieldHeader(tmp));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                     }
                 }
                 break;
@@ -96,7 +95,6 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                     var list = instance.receiveNeedList;
                     if (list == null) list = new List<netData.OperateReqData>();
                     {
-                        var tmp = fieldNumber;
                         do
                         {
                             // Each element is a length-delimited sub-message.
@@ -109,7 +107,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                             var item = Read((netData.OperateReqData)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             list.Add(item);
-                        } while (reader.TryReadFieldHeader(tmp));
+                        } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                 }
                 break;
@@ -120,14 +118,13 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                     var list = instance.awardList;
                     if (list == null) list = new List<netData.AwardData>();
                     {
-                        var tmp = fieldNumber;
                         do
                         {
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             var item = Read((netData.AwardData)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             list.Add(item);
-                        } while (reader.TryReadFieldHeader(tmp));
+                        } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                 }
                 break;
@@ -158,14 +155,13 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                     var list = instance.reqList;
                     if (list == null) list = new List<netData.OperateReqData>();
                     {
-                        var tmp = fieldNumber;
                         do
                         {
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             var item = Read((netData.OperateReqData)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             list.Add(item);
-                        } while (reader.TryReadFieldHeader(tmp));
+                        } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                 }
                 break;
@@ -472,14 +468,13 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                     {
                         // The run of consecutive field-11 entries is read in one pass. Each
                         // element is bounded by its own sub-item token.
-                        var tmp = fieldNumber;
                         do
                         {
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             var item = Read((netData.CultivateData)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             list.Add(item);
-                        } while (reader.TryReadFieldHeader(tmp));
+                        } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                 }
                 break;

@@ -95,7 +95,6 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<OperateTimeCycleData> target = dayList;
                         // StartSubItem limits the nested Read to this element's length prefix.
                         // EndSubItem must follow it to move the reader past the element, or the
                         // next header is read from inside it.
@@ -104,7 +103,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         // still yields a default element, never null.
                         OperateTimeCycleData item = Read((OperateTimeCycleData)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        target.Add(item);
+                        dayList.Add(item);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber));
                     continue;
@@ -247,11 +246,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int awardFieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<OperateAwardData> target = awardList;
                         token = ProtoReader.StartSubItem(reader);
                         OperateAwardData item = Read((OperateAwardData)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        target.Add(item);
+                        awardList.Add(item);
                     }
                     while (reader.TryReadFieldHeader(awardFieldNumber));
                     continue;
@@ -272,11 +270,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int attrFieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<OperateAttrData> target = attrAwardList;
                         token = ProtoReader.StartSubItem(reader);
                         OperateAttrData item = Read((OperateAttrData)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        target.Add(item);
+                        attrAwardList.Add(item);
                     }
                     while (reader.TryReadFieldHeader(attrFieldNumber));
                     continue;
@@ -410,10 +407,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     token = ProtoReader.StartSubItem(reader);
                     OperateCharData operateCharData = Read(existing, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    OperateCharData charData = operateCharData;
-                    if (charData != null)
+                    if (operateCharData != null)
                     {
-                        value.charData = charData;
+                        value.charData = operateCharData;
                     }
                     continue;
                 }
@@ -448,11 +444,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int reqFieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<OperateReqData> target = openReqList;
                         token = ProtoReader.StartSubItem(reader);
                         OperateReqData item = Read((OperateReqData)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        target.Add(item);
+                        openReqList.Add(item);
                     }
                     while (reader.TryReadFieldHeader(reqFieldNumber));
                     continue;
@@ -473,11 +468,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int invitedFieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<OperateAwardData> target = invitedAwardList;
                         token = ProtoReader.StartSubItem(reader);
                         OperateAwardData item = Read((OperateAwardData)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        target.Add(item);
+                        invitedAwardList.Add(item);
                     }
                     while (reader.TryReadFieldHeader(invitedFieldNumber));
                     continue;
@@ -593,10 +587,9 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     token = ProtoReader.StartSubItem(reader);
                     OperateCharData operateCharData = Read(existing, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    OperateCharData text = operateCharData;
-                    if (text != null)
+                    if (operateCharData != null)
                     {
-                        value.charData = text;
+                        value.charData = operateCharData;
                     }
                     continue;
                 }
@@ -780,13 +773,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
                 SubItemToken token;
                 do
                 {
-                    List<OperateData> target = list;
                     token = ProtoReader.StartSubItem(reader);
                     // Each OperateData entry is decoded into a new instance, so entries never
                     // share state with one another.
                     OperateData item = Read((OperateData)null, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 }
                 while (reader.TryReadFieldHeader(fieldNumber));
             }

@@ -461,10 +461,9 @@ sealed public partial class ProtocolSeralizer : TypeModel
                         // non-null result is stored back, so a null result keeps the old point.
                         MapPointData readPos = Read(oldPos, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        MapPointData pos = readPos;
-                        if (pos != null)
+                        if (readPos != null)
                         {
-                            data.pos = pos;
+                            data.pos = readPos;
                             continue ;
                         }
                         continue ;
@@ -583,7 +582,6 @@ sealed public partial class ProtocolSeralizer : TypeModel
                                                     num2 = reader.FieldNumber;
                                                     do
                                                     {
-                                                        List<CharFashionData> list = fashionList;
                                                         SubItemToken token = ProtoReader.StartSubItem(reader);
                                                         // Each element is read with a null target, so every
                                                         // entry becomes a new CharFashionData rather than
@@ -591,7 +589,7 @@ sealed public partial class ProtocolSeralizer : TypeModel
                                                         CharFashionData fashion = Read((CharFashionData)null, reader);
                                                         ProtoReader.EndSubItem(token, reader);
                                                         
-                                                        list.Add(fashion);
+                                                        fashionList.Add(fashion);
                                                     }
                                                     while (reader.TryReadFieldHeader(num2));
                                                     continue ;
@@ -689,11 +687,10 @@ sealed public partial class ProtocolSeralizer : TypeModel
                 SubItemToken token = ProtoReader.StartSubItem(reader);
                 CharFashionData readFashion = Read(oldFashion, reader);
                 ProtoReader.EndSubItem(token, reader);
-                CharFashionData fashion = readFashion;
                 // A null result keeps the fashion already on the object.
-                if (fashion != null)
+                if (readFashion != null)
                 {
-                    data.fashion = fashion;
+                    data.fashion = readFashion;
                     continue ;
                 }
                 continue ;
@@ -793,13 +790,12 @@ sealed public partial class ProtocolSeralizer : TypeModel
                 num = reader.FieldNumber;
                 do
                 {
-                    List<PlayerData> list = playerList;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     // Each player is read into a new object, never merged into an earlier entry.
                     PlayerData player = Read((PlayerData)null, reader); 
                     ProtoReader.EndSubItem(token, reader);
                     
-                    list.Add(player);
+                    playerList.Add(player);
                 }
                 while (reader.TryReadFieldHeader(num));
                 continue ;

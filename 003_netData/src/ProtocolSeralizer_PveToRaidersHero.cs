@@ -725,9 +725,8 @@ global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 // Passing the current team lets a second occurrence of field 9 merge into the same instance
 // instead of replacing it. The result is stored only when non-null, so an existing team is never
 // cleared here.
-netData.TeamData __v= result;
-    if (__v != null) {
-        obj.team = __v;
+    if (result != null) {
+        obj.team = result;
     }
 break;
 }

@@ -32,14 +32,13 @@ using ProtoBuf.Meta;
 						int num = reader.FieldNumber;
 						do
 						{
-							System.Collections.Generic.List<netData.SevenDayData> local = dayAwardList;
 							SubItemToken value = ProtoReader.StartSubItem(reader);
 							// Each element is read into a fresh object, because a null target is
 							// passed in, so repeated entries append to the list instead of merging
 							// into one another.
 							netData.SevenDayData local2 = ProtocolSeralizer.Read((netData.SevenDayData)null, reader);
 							ProtoReader.EndSubItem(value, reader);
-							local.Add(local2);
+							dayAwardList.Add(local2);
 						}
 						while (reader.TryReadFieldHeader(num));
 						continue;
@@ -56,11 +55,10 @@ using ProtoBuf.Meta;
 						int num2 = reader.FieldNumber;
 						do
 						{
-							System.Collections.Generic.List<netData.SevenDayServerData> local = serverAwardList;
 							SubItemToken value = ProtoReader.StartSubItem(reader);
 							netData.SevenDayServerData local2 = ProtocolSeralizer.Read((netData.SevenDayServerData)null, reader);
 							ProtoReader.EndSubItem(value, reader);
-							local.Add(local2);
+							serverAwardList.Add(local2);
 						}
 						while (reader.TryReadFieldHeader(num2));
 						continue;
@@ -293,10 +291,9 @@ using ProtoBuf.Meta;
 						// later data overwrites only the members it carries.
 						netData.SevenDayData local = ProtocolSeralizer.Read(everyOneAward, reader);
 						ProtoReader.EndSubItem(value, reader);
-						netData.SevenDayData value2 = local;
-						if (value2 != null)
+						if (local != null)
 						{
-							instance.everyOneAward = value2;
+							instance.everyOneAward = local;
 						}
 
 						continue;
@@ -492,11 +489,10 @@ using ProtoBuf.Meta;
 						int num2 = reader.FieldNumber;
 						do
 						{
-							System.Collections.Generic.List<netData.FubenTeamChar> local = team;
 							SubItemToken value = ProtoReader.StartSubItem(reader);
 							netData.FubenTeamChar local2 = ProtocolSeralizer.Read((netData.FubenTeamChar)null, reader);
 							ProtoReader.EndSubItem(value, reader);
-							local.Add(local2);
+							team.Add(local2);
 						}
 						while (reader.TryReadFieldHeader(num2));
 						continue;
@@ -513,11 +509,10 @@ using ProtoBuf.Meta;
 						int num3 = reader.FieldNumber;
 						do
 						{
-							System.Collections.Generic.List<netData.HeroSimpleData> local = heros;
 							SubItemToken value = ProtoReader.StartSubItem(reader);
 							netData.HeroSimpleData local2 = ProtocolSeralizer.Read((netData.HeroSimpleData)null, reader);
 							ProtoReader.EndSubItem(value, reader);
-							local.Add(local2);
+							heros.Add(local2);
 						}
 						while (reader.TryReadFieldHeader(num3));
 						continue;
@@ -737,10 +732,9 @@ using ProtoBuf.Meta;
 						// place, and an item not yet set is created by that Read.
 						netData.AwardData local = ProtocolSeralizer.Read(item, reader);
 						ProtoReader.EndSubItem(value, reader);
-						netData.AwardData value2 = local;
-						if (value2 != null)
+						if (local != null)
 						{
-							instance.item = value2;
+							instance.item = local;
 						}
 
 						continue;
@@ -837,11 +831,10 @@ using ProtoBuf.Meta;
 						int num10 = reader.FieldNumber;
 						do
 						{
-							System.Collections.Generic.List<netData.OperateReqData> targetList = reqList;
 							SubItemToken token = ProtoReader.StartSubItem(reader);
 							netData.OperateReqData local2 = ProtocolSeralizer.Read((netData.OperateReqData)null, reader);
 							ProtoReader.EndSubItem(token, reader);
-							targetList.Add(local2);
+							reqList.Add(local2);
 						}
 						while (reader.TryReadFieldHeader(num10));
 						continue;

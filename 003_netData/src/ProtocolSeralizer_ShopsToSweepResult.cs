@@ -33,7 +33,6 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                 num2 = reader.FieldNumber;
                 do
                 {
-                    List<netData.ShopData> target = list;
                     // Each entry is length-prefixed. StartSubItem bounds the nested Read to that
                     // length, and EndSubItem returns the reader to the enclosing message.
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
@@ -41,7 +40,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                     // element is a distinct instance.
                     netData.ShopData item = ProtocolSeralizer.Read((netData.ShopData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 }
                 while (reader.TryReadFieldHeader(num2));
             }
@@ -56,11 +55,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                 num2 = reader.FieldNumber;
                 do
                 {
-                    List<netData.ShopsLogData> target = list2;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.ShopsLogData item = ProtocolSeralizer.Read((netData.ShopsLogData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list2.Add(item);
                 }
                 while (reader.TryReadFieldHeader(num2));
             }
@@ -75,11 +73,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                 num2 = reader.FieldNumber;
                 do
                 {
-                    List<netData.ShopTypeData> target = list3;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.ShopTypeData item = ProtocolSeralizer.Read((netData.ShopTypeData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list3.Add(item);
                 }
                 while (reader.TryReadFieldHeader(num2));
             }
@@ -371,11 +368,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                 int num2 = reader.FieldNumber;
                 do
                 {
-                    List<netData.SliceData> target = list;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.SliceData item = ProtocolSeralizer.Read((netData.SliceData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 }
                 while (reader.TryReadFieldHeader(num2));
             }
@@ -478,11 +474,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                 num2 = reader.FieldNumber;
                 do
                 {
-                    List<netData.StrategicExpData> target = list;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.StrategicExpData item = ProtocolSeralizer.Read((netData.StrategicExpData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 }
                 while (reader.TryReadFieldHeader(num2));
             }
@@ -497,11 +492,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                 num2 = reader.FieldNumber;
                 do
                 {
-                    List<netData.StrategicExpData> target = list2;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.StrategicExpData item = ProtocolSeralizer.Read((netData.StrategicExpData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list2.Add(item);
                 }
                 while (reader.TryReadFieldHeader(num2));
             }

@@ -242,13 +242,12 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<TalentAttrData> list2 = list;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         // Each element is decoded from a null start, so every wire entry becomes
                         // its own new instance and is never merged into a previous element.
                         TalentAttrData talentAttrData = ProtocolSeralizer.Read((TalentAttrData)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        list2.Add(talentAttrData);
+                        list.Add(talentAttrData);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber));
                     continue;
@@ -526,11 +525,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<FubenTeamChar> list2 = list;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         FubenTeamChar fubenTeamChar = ProtocolSeralizer.Read((FubenTeamChar)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        list2.Add(fubenTeamChar);
+                        list.Add(fubenTeamChar);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber));
                     continue;
@@ -795,11 +793,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<TaskData> list2 = list;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         TaskData taskData = ProtocolSeralizer.Read((TaskData)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        list2.Add(taskData);
+                        list.Add(taskData);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber));
                     continue;
@@ -818,11 +815,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
                     int fieldNumber2 = reader.FieldNumber;
                     do
                     {
-                        List<TaskData> list4 = list3;
                         SubItemToken token2 = ProtoReader.StartSubItem(reader);
                         TaskData taskData2 = ProtocolSeralizer.Read((TaskData)null, reader);
                         ProtoReader.EndSubItem(token2, reader);
-                        list4.Add(taskData2);
+                        list3.Add(taskData2);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber2));
                     continue;

@@ -79,7 +79,6 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                                 // loop.
                                 do
                                 {
-                                    List<netData.TeamHeroInfoData> target = list;
                                     // Each hero is a length-delimited sub-message. StartSubItem
                                     // confines the nested Read to those bytes, and EndSubItem
                                     // returns the reader to the outer message.
@@ -87,7 +86,7 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                                     // Passing null makes every element a new TeamHeroInfoData.
                                     netData.TeamHeroInfoData teamHeroInfoData = Read((netData.TeamHeroInfoData)null, reader);
                                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                                    target.Add(teamHeroInfoData);
+                                    list.Add(teamHeroInfoData);
                                 }
                                 while (reader.TryReadFieldHeader(fieldNumber));
                             }
@@ -257,13 +256,12 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<netData.TeamData.TeamHeroData> target = list;
                         // Each member is its own length-delimited sub-message, read into a fresh
                         // TeamHeroData.
                         ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(reader);
                         netData.TeamData.TeamHeroData teamHeroData = Read((netData.TeamData.TeamHeroData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
-                        target.Add(teamHeroData);
+                        list.Add(teamHeroData);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber));
                 }
@@ -285,11 +283,10 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                 // Same run handling as for field 2, applied to field 1 entries.
                 do
                 {
-                    List<netData.TeamData.TeamHeroData> target = list;
                     ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(reader);
                     netData.TeamData.TeamHeroData teamHeroData = Read((netData.TeamData.TeamHeroData)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
-                    target.Add(teamHeroData);
+                    list.Add(teamHeroData);
                 }
                 while (reader.TryReadFieldHeader(fieldNumber));
             }
@@ -818,12 +815,11 @@ public sealed partial class ProtocolSeralizer : ProtoBuf.Meta.TypeModel
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<netData.TitleInfoData> target = list;
                         ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(reader);
                         // Each entry starts from null, so every TitleInfoData is a new object.
                         netData.TitleInfoData titleInfoData = Read((netData.TitleInfoData)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
-                        target.Add(titleInfoData);
+                        list.Add(titleInfoData);
                     }
                     while (reader.TryReadFieldHeader(fieldNumber));
                 }

@@ -100,8 +100,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         // A null list and an empty list both write nothing, so the reader cannot tell them apart.
         List<netData.TrialHeroData> heros = data.heros;
         if (heros != null) {
-            List<netData.TrialHeroData> heroList = heros;
-            foreach (netData.TrialHeroData hero in heroList) {
+            foreach (netData.TrialHeroData hero in heros) {
                 ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
                 // StartSubItem and EndSubItem must stay paired around exactly one nested Write.
                 // The token is how the length prefix of this one element gets completed.
@@ -112,8 +111,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         }
         List<netData.TrialBuffData> buffs = data.buffs;
         if (buffs != null) {
-            List<netData.TrialBuffData> buffList = buffs;
-            foreach (netData.TrialBuffData buff in buffList) {
+            foreach (netData.TrialBuffData buff in buffs) {
                 ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(buff, writer);
                 Write(buff, writer);
@@ -122,8 +120,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         }
         List<netData.RankCharData> rankList = data.rankList;
         if (rankList != null) {
-            List<netData.RankCharData> ranks = rankList;
-            foreach (netData.RankCharData rank in ranks) {
+            foreach (netData.RankCharData rank in rankList) {
                 ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(rank, writer);
                 Write(rank, writer);
@@ -204,13 +201,12 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                 // entries of this field are mixed in with other fields, the outer loop returns to
                 // this case for each later run.
                 do {
-                    List<netData.TrialHeroData> target = list;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     // Passing null makes the nested Read build a new item for every element, so no
                     // two list entries share an instance.
                     netData.TrialHeroData item = Read((netData.TrialHeroData)null, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 } while (reader.TryReadFieldHeader(fieldNumber));
                 break;
             }
@@ -223,11 +219,10 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                 if (list == null) list = new List<netData.TrialBuffData>();
                 int fieldNumber = reader.FieldNumber;
                 do {
-                    List<netData.TrialBuffData> target = list;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     netData.TrialBuffData item = Read((netData.TrialBuffData)null, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 } while (reader.TryReadFieldHeader(fieldNumber));
                 break;
             }
@@ -240,11 +235,10 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                 if (list == null) list = new List<netData.RankCharData>();
                 int fieldNumber = reader.FieldNumber;
                 do {
-                    List<netData.RankCharData> target = list;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     netData.RankCharData item = Read((netData.RankCharData)null, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 } while (reader.TryReadFieldHeader(fieldNumber));
                 break;
             }
@@ -329,8 +323,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         }
         List<netData.HeroSkillData> skill = data.skill;
         if (skill != null) {
-            List<netData.HeroSkillData> skills = skill;
-            foreach (netData.HeroSkillData item in skills) {
+            foreach (netData.HeroSkillData item in skill) {
                 ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(item, writer);
                 Write(item, writer);
@@ -371,11 +364,10 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                 if (list == null) list = new List<netData.HeroSkillData>();
                 int fieldNumber = reader.FieldNumber;
                 do {
-                    List<netData.HeroSkillData> target = list;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     netData.HeroSkillData item = Read((netData.HeroSkillData)null, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 } while (reader.TryReadFieldHeader(fieldNumber));
                 break;
             }
@@ -431,8 +423,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         // list is kept, and Read adds entries back in that same order.
         List<string> log = data.log;
         if (log != null) {
-            List<string> entries = log;
-            foreach (string entry in entries) {
+            foreach (string entry in log) {
                 ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
                 ProtoWriter.WriteString(entry, writer);
             }
@@ -619,8 +610,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         // message that holds nothing but extension data.
         List<string> list = data.list;
         if (list != null) {
-            List<string> entries = list;
-            foreach (string entry in entries) {
+            foreach (string entry in list) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 ProtoWriter.WriteString(entry, writer);
             }
@@ -668,8 +658,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         // the list {3, 7} becomes 0x10 0x03 0x10 0x07.
         List<int> list = data.list;
         if (list != null) {
-            List<int> values = list;
-            foreach (int value in values) {
+            foreach (int value in list) {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(value, writer);
             }
@@ -733,8 +722,7 @@ public sealed partial class ProtocolSeralizer : TypeModel {
         // kept on both write and read.
         List<netData.UnionMemberData> list = data.list;
         if (list != null) {
-            List<netData.UnionMemberData> members = list;
-            foreach (netData.UnionMemberData member in members) {
+            foreach (netData.UnionMemberData member in list) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(member, writer);
                 Write(member, writer);
@@ -756,13 +744,12 @@ public sealed partial class ProtocolSeralizer : TypeModel {
                 if (list == null) list = new List<netData.UnionMemberData>();
                 int fieldNumber = reader.FieldNumber;
                 do {
-                    List<netData.UnionMemberData> target = list;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     // A new UnionMemberData is built for each entry, and its own unknown fields
                     // are kept as extension data.
                     netData.UnionMemberData item = Read((netData.UnionMemberData)null, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    target.Add(item);
+                    list.Add(item);
                 } while (reader.TryReadFieldHeader(fieldNumber));
                 break;
             }

@@ -186,8 +186,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		bool enrollRvR = value.enrollRvR;
 		// Only true is sent, and false is left out like the zero numbers. Field 20 as a varint has
 		// the tag (20 << 3) | 0 = 160, written as 0xA0 0x01.
-		bool hasEnrollRvR = enrollRvR;
-		if (hasEnrollRvR)
+		if (enrollRvR)
 		{
 			ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(enrollRvR, writer);
@@ -363,11 +362,10 @@ public sealed partial class ProtocolSeralizer : TypeModel
 												SubItemToken token = ProtoReader.StartSubItem(reader);
 												UnionMemberNetData readData = ProtocolSeralizer.Read(myData, reader);
 												ProtoReader.EndSubItem(token, reader);
-												UnionMemberNetData memberData = readData;
-												bool hasMemberData = memberData != null;
+												bool hasMemberData = readData != null;
 												if (hasMemberData)
 												{
-													value.myData = memberData;
+													value.myData = readData;
 												}
 											}
 											else
@@ -811,8 +809,7 @@ public sealed partial class ProtocolSeralizer : TypeModel
 		}
 		// The battle flag is written only when true.
 		bool isbattleing = value.isbattleing;
-		bool hasIsbattleing = isbattleing;
-		if (hasIsbattleing)
+		if (isbattleing)
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(isbattleing, writer);

@@ -314,7 +314,6 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                             int fieldNumber = reader.FieldNumber;
                             do
                             {
-                                List<WarRoadTeamData> list3 = list2;
                                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // null is passed, so each element is read into its own new
                                 // instance and entries never merge into one another.
@@ -323,7 +322,7 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                                 // given by the length prefix, then moves the reader past the
                                 // sub-item.
                                 global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                                list3.Add(warRoadTeamData2);
+                                list2.Add(warRoadTeamData2);
                             }
                             while (reader.TryReadFieldHeader(fieldNumber));
                         }
@@ -344,13 +343,12 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                         int fieldNumber2 = reader.FieldNumber;
                         do
                         {
-                            List<WarCityData> list7 = list6;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             // Each city is read into a new WarCityData, never into an existing
                             // one.
                             WarCityData warCityData2 = Read((WarCityData)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-                            list7.Add(warCityData2);
+                            list6.Add(warCityData2);
                         }
                         while (reader.TryReadFieldHeader(fieldNumber2));
                     }
@@ -589,12 +587,11 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                                             // TeamData is created only when none is set yet.
                                             TeamData teamData2 = Read(value.kuafuTeam, reader);
                                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                                            TeamData teamData3 = teamData2;
                                             // kuafuTeam is only replaced by a non-null result, so
                                             // this branch never clears a team that is already set.
-                                            if (teamData3 != null)
+                                            if (teamData2 != null)
                                             {
-                                                value.kuafuTeam = teamData3;
+                                                value.kuafuTeam = teamData2;
                                             }
                                         }
                                     }
@@ -626,12 +623,11 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                                     int fieldNumber = reader.FieldNumber;
                                     do
                                     {
-                                        List<VieLogData> list5 = list4;
                                         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                         // Each log entry gets its own new VieLogData.
                                         VieLogData vieLogData2 = Read((VieLogData)null, reader);
                                         global::ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-                                        list5.Add(vieLogData2);
+                                        list4.Add(vieLogData2);
                                     }
                                     while (reader.TryReadFieldHeader(fieldNumber));
                                 }
@@ -652,12 +648,11 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                                 int fieldNumber2 = reader.FieldNumber;
                                 do
                                 {
-                                    List<VieData.ShopLogData> list7 = list6;
                                     global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                     // Each shop log entry gets its own new ShopLogData.
                                     VieData.ShopLogData shopLogData2 = Read((VieData.ShopLogData)null, reader);
                                     global::ProtoBuf.ProtoReader.EndSubItem(token3, reader);
-                                    list7.Add(shopLogData2);
+                                    list6.Add(shopLogData2);
                                 }
                                 while (reader.TryReadFieldHeader(fieldNumber2));
                             }
@@ -681,12 +676,11 @@ public sealed partial class ProtocolSeralizer : global::ProtoBuf.Meta.TypeModel
                             // loop.
                             do
                             {
-                                List<VieData.ViePlayerData> list9 = list8;
                                 global::ProtoBuf.SubItemToken token4 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Each player entry gets its own new ViePlayerData.
                                 VieData.ViePlayerData viePlayerData2 = Read((VieData.ViePlayerData)null, reader);
                                 global::ProtoBuf.ProtoReader.EndSubItem(token4, reader);
-                                list9.Add(viePlayerData2);
+                                list8.Add(viePlayerData2);
                             }
                             while (reader.TryReadFieldHeader(fieldNumber3));
                         }

@@ -84,14 +84,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
                         // otherwise the header is left for the outer loop.
                         do
                         {
-                            List<netData.VieData.VieHeroData> list2 = list;
                             // Each hero is a length-delimited sub-message. StartSubItem bounds the
                             // nested Read to that length, so the inner loop stops at the end of
                             // the hero and not at the end of the player.
                             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                             netData.VieData.VieHeroData item = Read((netData.VieData.VieHeroData)null, reader);
                             ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                            list2.Add(item);
+                            list.Add(item);
                         }
                         while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
