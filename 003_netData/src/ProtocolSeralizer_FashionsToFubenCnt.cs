@@ -83,14 +83,13 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				case 1: {
 				if(obj == null) { obj = new netData.FashionsData(); ProtoReader.NoteObject(obj, reader); }
 				{
-				List<netData.FashionData> this_0 = obj.addList;
-				if(this_0 == null)this_0 = new List<netData.FashionData>();
+				List<netData.FashionData> list = obj.addList;
+				if(list == null)list = new List<netData.FashionData>();
 				{
-					var tmp = this_0;
 					SubItemToken token_1 = ProtoReader.StartSubItem(reader);
-					netData.FashionData tmp_1 = ProtocolSeralizer.Read((netData.FashionData)null, reader);
+					netData.FashionData item = ProtocolSeralizer.Read((netData.FashionData)null, reader);
 					ProtoReader.EndSubItem(token_1, reader);
-					tmp.Add(tmp_1);
+					list.Add(item);
 				}
 				// This drains further consecutive records with the same field number in one pass.
 				// Records that arrive later, after other fields, re-enter this case and are read
@@ -98,34 +97,31 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				int field = reader.FieldNumber;
 				while(reader.TryReadFieldHeader(field))
 				{
-					var tmp = this_0;
 					SubItemToken token_2 = ProtoReader.StartSubItem(reader);
-					netData.FashionData tmp_3 = ProtocolSeralizer.Read((netData.FashionData)null, reader);
+					netData.FashionData item = ProtocolSeralizer.Read((netData.FashionData)null, reader);
 					ProtoReader.EndSubItem(token_2, reader);
-					tmp.Add(tmp_3);
+					list.Add(item);
 				}}
 				break;
 				}
 				case 2: {
 				if(obj == null) { obj = new netData.FashionsData(); ProtoReader.NoteObject(obj, reader); }
 				{
-				List<netData.FashionData> this_0 = obj.updateList;
-				if(this_0 == null)this_0 = new List<netData.FashionData>();
+				List<netData.FashionData> list = obj.updateList;
+				if(list == null)list = new List<netData.FashionData>();
 				{
-					var tmp = this_0;
 					SubItemToken token_1 = ProtoReader.StartSubItem(reader);
-					netData.FashionData tmp_1 = ProtocolSeralizer.Read((netData.FashionData)null, reader);
+					netData.FashionData item = ProtocolSeralizer.Read((netData.FashionData)null, reader);
 					ProtoReader.EndSubItem(token_1, reader);
-					tmp.Add(tmp_1);
+					list.Add(item);
 				}
 				int field = reader.FieldNumber;
 				while(reader.TryReadFieldHeader(field))
 				{
-					var tmp = this_0;
 					SubItemToken token_2 = ProtoReader.StartSubItem(reader);
-					netData.FashionData tmp_3 = ProtocolSeralizer.Read((netData.FashionData)null, reader);
+					netData.FashionData item = ProtocolSeralizer.Read((netData.FashionData)null, reader);
 					ProtoReader.EndSubItem(token_2, reader);
-					tmp.Add(tmp_3);
+					list.Add(item);
 				}}
 				break;
 				}
@@ -367,23 +363,21 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				case 6: {
 				if(obj == null) { obj = new netData.FriendData(); ProtoReader.NoteObject(obj, reader); }
 				{
-				List<netData.FriendData.TeamHeroData> this_0 = obj.pveTeam;
-				if(this_0 == null)this_0 = new List<netData.FriendData.TeamHeroData>();
+				List<netData.FriendData.TeamHeroData> list = obj.pveTeam;
+				if(list == null)list = new List<netData.FriendData.TeamHeroData>();
 				{
-					var tmp = this_0;
 					SubItemToken token_1 = ProtoReader.StartSubItem(reader);
-					netData.FriendData.TeamHeroData tmp_1 = ProtocolSeralizer.Read((netData.FriendData.TeamHeroData)null, reader);
+					netData.FriendData.TeamHeroData item = ProtocolSeralizer.Read((netData.FriendData.TeamHeroData)null, reader);
 					ProtoReader.EndSubItem(token_1, reader);
-					tmp.Add(tmp_1);
+					list.Add(item);
 				}
 				int field = reader.FieldNumber;
 				while(reader.TryReadFieldHeader(field))
 				{
-					var tmp = this_0;
 					SubItemToken token_2 = ProtoReader.StartSubItem(reader);
-					netData.FriendData.TeamHeroData tmp_3 = ProtocolSeralizer.Read((netData.FriendData.TeamHeroData)null, reader);
+					netData.FriendData.TeamHeroData item = ProtocolSeralizer.Read((netData.FriendData.TeamHeroData)null, reader);
 					ProtoReader.EndSubItem(token_2, reader);
-					tmp.Add(tmp_3);
+					list.Add(item);
 				}}
 				break;
 				}
@@ -688,46 +682,42 @@ public sealed partial class ProtocolSeralizer : TypeModel
 				case 1: {
 				if(obj == null) { obj = new netData.FriendsData(); ProtoReader.NoteObject(obj, reader); }
 				{
-				List<netData.FriendData> this_0 = obj.friendList;
-				if(this_0 == null)this_0 = new List<netData.FriendData>();
+				List<netData.FriendData> list = obj.friendList;
+				if(list == null)list = new List<netData.FriendData>();
 				{
-					var tmp = this_0;
 					SubItemToken token_1 = ProtoReader.StartSubItem(reader);
-					netData.FriendData tmp_1 = ProtocolSeralizer.Read((netData.FriendData)null, reader);
+					netData.FriendData item = ProtocolSeralizer.Read((netData.FriendData)null, reader);
 					ProtoReader.EndSubItem(token_1, reader);
-					tmp.Add(tmp_1);
+					list.Add(item);
 				}
 				int field = reader.FieldNumber;
 				while(reader.TryReadFieldHeader(field))
 				{
-					var tmp = this_0;
 					SubItemToken token_2 = ProtoReader.StartSubItem(reader);
-					netData.FriendData tmp_3 = ProtocolSeralizer.Read((netData.FriendData)null, reader);
+					netData.FriendData item = ProtocolSeralizer.Read((netData.FriendData)null, reader);
 					ProtoReader.EndSubItem(token_2, reader);
-					tmp.Add(tmp_3);
+					list.Add(item);
 				}}
 				break;
 				}
 				case 2: {
 				if(obj == null) { obj = new netData.FriendsData(); ProtoReader.NoteObject(obj, reader); }
 				{
-				List<netData.FriendData> this_0 = obj.requestList;
-				if(this_0 == null)this_0 = new List<netData.FriendData>();
+				List<netData.FriendData> list = obj.requestList;
+				if(list == null)list = new List<netData.FriendData>();
 				{
-					var tmp = this_0;
 					SubItemToken token_1 = ProtoReader.StartSubItem(reader);
-					netData.FriendData tmp_1 = ProtocolSeralizer.Read((netData.FriendData)null, reader);
+					netData.FriendData item = ProtocolSeralizer.Read((netData.FriendData)null, reader);
 					ProtoReader.EndSubItem(token_1, reader);
-					tmp.Add(tmp_1);
+					list.Add(item);
 				}
 				int field = reader.FieldNumber;
 				while(reader.TryReadFieldHeader(field))
 				{
-					var tmp = this_0;
 					SubItemToken token_2 = ProtoReader.StartSubItem(reader);
-					netData.FriendData tmp_3 = ProtocolSeralizer.Read((netData.FriendData)null, reader);
+					netData.FriendData item = ProtocolSeralizer.Read((netData.FriendData)null, reader);
 					ProtoReader.EndSubItem(token_2, reader);
-					tmp.Add(tmp_3);
+					list.Add(item);
 				}}
 				break;
 				}}
