@@ -147,7 +147,7 @@ public class BTMiliBaseT13 : Tree {
         activeStringParameter=stringParameter;
         activeFloatParameter=floatParameter;
         switch (id) {
-            case 40:
+            case (int)BLMiliBase.ActionType.IsDead:
                 // A forward set for the action comes first, then the typed agent's hook.
                 if (init) {
                     if (AIFIsDead!=null) {
@@ -165,7 +165,7 @@ public class BTMiliBaseT13 : Tree {
                 }
                 result=sender.ActiveAgent.Tick(sender);
                 break;
-            case 89:
+            case (int)BLMiliBase.ActionType.Skill:
                 // A forward set for the action comes first, then the typed agent's hook.
                 if (init) {
                     if (AIFSkill!=null) {
@@ -183,7 +183,7 @@ public class BTMiliBaseT13 : Tree {
                 }
                 result=sender.ActiveAgent.Tick(sender);
                 break;
-            case 16:
+            case (int)BLMiliBase.ActionType.Dead:
                 // A forward set for the action comes first, then the typed agent's hook.
                 if (init) {
                     if (AIFDead!=null) {
@@ -217,7 +217,7 @@ public class BTMiliBaseT13 : Tree {
         activeStringParameter=stringParameter;
         activeFloatParameter=floatParameter;
         switch (id) {
-            case 40:
+            case (int)BLMiliBase.ActionType.IsDead:
                 if (ARFIsDead!=null) {
                     ARFIsDead.Invoke(sender);
                     activeID=-1;
@@ -226,7 +226,7 @@ public class BTMiliBaseT13 : Tree {
                     ((BAMiliBase_MiliBaseBehave)sender.ActiveAgent).ResetIsDeadAction(sender);
                 }
                 break;
-            case 89:
+            case (int)BLMiliBase.ActionType.Skill:
                 if (ARFSkill!=null) {
                     ARFSkill.Invoke(sender);
                     activeID=-1;
@@ -235,7 +235,7 @@ public class BTMiliBaseT13 : Tree {
                     ((BAMiliBase_MiliBaseBehave)sender.ActiveAgent).ResetSkillAction(sender);
                 }
                 break;
-            case 16:
+            case (int)BLMiliBase.ActionType.Dead:
                 if (ARFDead!=null) {
                     ARFDead.Invoke(sender);
                     activeID=-1;
@@ -253,13 +253,13 @@ public class BTMiliBaseT13 : Tree {
 
     public override bool SetInitForward(int id, TickForward init) {
         switch (id) {
-        case 40:
+        case (int)BLMiliBase.ActionType.IsDead:
             AIFIsDead=init;
             break;
-        case 89:
+        case (int)BLMiliBase.ActionType.Skill:
             AIFSkill=init;
             break;
-        case 16:
+        case (int)BLMiliBase.ActionType.Dead:
             AIFDead=init;
             break;
         default:
@@ -270,13 +270,13 @@ public class BTMiliBaseT13 : Tree {
 
     public override bool SetTickForward(int id, TickForward tick) {
         switch (id) {
-        case 40:
+        case (int)BLMiliBase.ActionType.IsDead:
             ATFIsDead=tick;
             break;
-        case 89:
+        case (int)BLMiliBase.ActionType.Skill:
             ATFSkill=tick;
             break;
-        case 16:
+        case (int)BLMiliBase.ActionType.Dead:
             ATFDead=tick;
             break;
         default:
@@ -287,13 +287,13 @@ public class BTMiliBaseT13 : Tree {
 
     public override bool SetResetForward(int id, ResetForward reset) {
         switch (id) {
-        case 40:
+        case (int)BLMiliBase.ActionType.IsDead:
             ARFIsDead=reset;
             break;
-        case 89:
+        case (int)BLMiliBase.ActionType.Skill:
             ARFSkill=reset;
             break;
-        case 16:
+        case (int)BLMiliBase.ActionType.Dead:
             ARFDead=reset;
             break;
         default:
@@ -388,7 +388,7 @@ public class BTMiliBaseT13 : Tree {
     {
         rst2=true;
         SetActiveComponent(2);
-        BehaveResult subResult=sender.TickAgent(40, init2, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.IsDead, init2, sender, string.Empty, 0f);
         sender.LastTickedAction=40;
         init2=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -407,7 +407,7 @@ public class BTMiliBaseT13 : Tree {
             return;
         }
         init2=true;
-        sender.ResetAgent(40, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.IsDead, sender, string.Empty, 0f);
         rst2=false;
     }
 
@@ -416,7 +416,7 @@ public class BTMiliBaseT13 : Tree {
     {
         rst3=true;
         SetActiveComponent(3);
-        BehaveResult subResult=sender.TickAgent(89, init3, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.Skill, init3, sender, string.Empty, 0f);
         sender.LastTickedAction=89;
         init3=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -435,7 +435,7 @@ public class BTMiliBaseT13 : Tree {
             return;
         }
         init3=true;
-        sender.ResetAgent(89, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.Skill, sender, string.Empty, 0f);
         rst3=false;
     }
 
@@ -479,7 +479,7 @@ public class BTMiliBaseT13 : Tree {
     {
         rst5=true;
         SetActiveComponent(5);
-        BehaveResult subResult=sender.TickAgent(40, init5, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.IsDead, init5, sender, string.Empty, 0f);
         sender.LastTickedAction=40;
         init5=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -498,7 +498,7 @@ public class BTMiliBaseT13 : Tree {
             return;
         }
         init5=true;
-        sender.ResetAgent(40, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.IsDead, sender, string.Empty, 0f);
         rst5=false;
     }
 
@@ -506,7 +506,7 @@ public class BTMiliBaseT13 : Tree {
     {
         rst6=true;
         SetActiveComponent(6);
-        BehaveResult subResult=sender.TickAgent(16, init6, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.Dead, init6, sender, string.Empty, 0f);
         sender.LastTickedAction=16;
         init6=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -525,7 +525,7 @@ public class BTMiliBaseT13 : Tree {
             return;
         }
         init6=true;
-        sender.ResetAgent(16, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.Dead, sender, string.Empty, 0f);
         rst6=false;
     }
 }

@@ -153,7 +153,7 @@ public class BTMiliBaseT14 : Tree {
         activeStringParameter=stringParameter;
         activeFloatParameter=floatParameter;
         switch (id) {
-            case 40:
+            case (int)BLMiliBase.ActionType.IsDead:
                 // A forward set for the action comes first, then the typed agent's hook.
                 if (init) {
                     if (AIFIsDead!=null) {
@@ -171,7 +171,7 @@ public class BTMiliBaseT14 : Tree {
                 }
                 result=sender.ActiveAgent.Tick(sender);
                 break;
-            case 20:
+            case (int)BLMiliBase.ActionType.GameBegin:
                 // A forward set for the action comes first, then the typed agent's hook.
                 if (init) {
                     if (AIFGameBegin!=null) {
@@ -189,7 +189,7 @@ public class BTMiliBaseT14 : Tree {
                 }
                 result=sender.ActiveAgent.Tick(sender);
                 break;
-            case 27:
+            case (int)BLMiliBase.ActionType.Idle:
                 // A forward set for the action comes first, then the typed agent's hook.
                 if (init) {
                     if (AIFIdle!=null) {
@@ -207,7 +207,7 @@ public class BTMiliBaseT14 : Tree {
                 }
                 result=sender.ActiveAgent.Tick(sender);
                 break;
-            case 16:
+            case (int)BLMiliBase.ActionType.Dead:
                 // A forward set for the action comes first, then the typed agent's hook.
                 if (init) {
                     if (AIFDead!=null) {
@@ -241,7 +241,7 @@ public class BTMiliBaseT14 : Tree {
         activeStringParameter=stringParameter;
         activeFloatParameter=floatParameter;
         switch (id) {
-            case 40:
+            case (int)BLMiliBase.ActionType.IsDead:
                 if (ARFIsDead!=null) {
                     ARFIsDead.Invoke(sender);
                     activeID=-1;
@@ -250,7 +250,7 @@ public class BTMiliBaseT14 : Tree {
                     ((BAMiliBase_MiliBaseBehave)sender.ActiveAgent).ResetIsDeadAction(sender);
                 }
                 break;
-            case 20:
+            case (int)BLMiliBase.ActionType.GameBegin:
                 if (ARFGameBegin!=null) {
                     ARFGameBegin.Invoke(sender);
                     activeID=-1;
@@ -259,7 +259,7 @@ public class BTMiliBaseT14 : Tree {
                     ((BAMiliBase_MiliBaseBehave)sender.ActiveAgent).ResetGameBeginAction(sender);
                 }
                 break;
-            case 27:
+            case (int)BLMiliBase.ActionType.Idle:
                 if (ARFIdle!=null) {
                     ARFIdle.Invoke(sender);
                     activeID=-1;
@@ -268,7 +268,7 @@ public class BTMiliBaseT14 : Tree {
                     ((BAMiliBase_MiliBaseBehave)sender.ActiveAgent).ResetIdleAction(sender);
                 }
                 break;
-            case 16:
+            case (int)BLMiliBase.ActionType.Dead:
                 if (ARFDead!=null) {
                     ARFDead.Invoke(sender);
                     activeID=-1;
@@ -286,16 +286,16 @@ public class BTMiliBaseT14 : Tree {
 
     public override bool SetInitForward(int id, TickForward init) {
         switch (id) {
-        case 40:
+        case (int)BLMiliBase.ActionType.IsDead:
             AIFIsDead=init;
             break;
-        case 20:
+        case (int)BLMiliBase.ActionType.GameBegin:
             AIFGameBegin=init;
             break;
-        case 27:
+        case (int)BLMiliBase.ActionType.Idle:
             AIFIdle=init;
             break;
-        case 16:
+        case (int)BLMiliBase.ActionType.Dead:
             AIFDead=init;
             break;
         default:
@@ -306,16 +306,16 @@ public class BTMiliBaseT14 : Tree {
 
     public override bool SetTickForward(int id, TickForward tick) {
         switch (id) {
-        case 40:
+        case (int)BLMiliBase.ActionType.IsDead:
             ATFIsDead=tick;
             break;
-        case 20:
+        case (int)BLMiliBase.ActionType.GameBegin:
             ATFGameBegin=tick;
             break;
-        case 27:
+        case (int)BLMiliBase.ActionType.Idle:
             ATFIdle=tick;
             break;
-        case 16:
+        case (int)BLMiliBase.ActionType.Dead:
             ATFDead=tick;
             break;
         default:
@@ -326,16 +326,16 @@ public class BTMiliBaseT14 : Tree {
 
     public override bool SetResetForward(int id, ResetForward reset) {
         switch (id) {
-        case 40:
+        case (int)BLMiliBase.ActionType.IsDead:
             ARFIsDead=reset;
             break;
-        case 20:
+        case (int)BLMiliBase.ActionType.GameBegin:
             ARFGameBegin=reset;
             break;
-        case 27:
+        case (int)BLMiliBase.ActionType.Idle:
             ARFIdle=reset;
             break;
-        case 16:
+        case (int)BLMiliBase.ActionType.Dead:
             ARFDead=reset;
             break;
         default:
@@ -434,7 +434,7 @@ public class BTMiliBaseT14 : Tree {
     {
         rst2=true;
         SetActiveComponent(2);
-        BehaveResult subResult=sender.TickAgent(40, init2, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.IsDead, init2, sender, string.Empty, 0f);
         sender.LastTickedAction=40;
         init2=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -453,7 +453,7 @@ public class BTMiliBaseT14 : Tree {
             return;
         }
         init2=true;
-        sender.ResetAgent(40, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.IsDead, sender, string.Empty, 0f);
         rst2=false;
     }
 
@@ -485,7 +485,7 @@ public class BTMiliBaseT14 : Tree {
     {
         rst4=true;
         SetActiveComponent(4);
-        BehaveResult subResult=sender.TickAgent(20, init4, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.GameBegin, init4, sender, string.Empty, 0f);
         sender.LastTickedAction=20;
         init4=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -504,7 +504,7 @@ public class BTMiliBaseT14 : Tree {
             return;
         }
         init4=true;
-        sender.ResetAgent(20, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.GameBegin, sender, string.Empty, 0f);
         rst4=false;
     }
 
@@ -512,7 +512,7 @@ public class BTMiliBaseT14 : Tree {
     {
         rst5=true;
         SetActiveComponent(5);
-        BehaveResult subResult=sender.TickAgent(27, init5, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.Idle, init5, sender, string.Empty, 0f);
         sender.LastTickedAction=27;
         init5=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -531,7 +531,7 @@ public class BTMiliBaseT14 : Tree {
             return;
         }
         init5=true;
-        sender.ResetAgent(27, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.Idle, sender, string.Empty, 0f);
         rst5=false;
     }
 
@@ -575,7 +575,7 @@ public class BTMiliBaseT14 : Tree {
     {
         rst7=true;
         SetActiveComponent(7);
-        BehaveResult subResult=sender.TickAgent(40, init7, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.IsDead, init7, sender, string.Empty, 0f);
         sender.LastTickedAction=40;
         init7=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -594,7 +594,7 @@ public class BTMiliBaseT14 : Tree {
             return;
         }
         init7=true;
-        sender.ResetAgent(40, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.IsDead, sender, string.Empty, 0f);
         rst7=false;
     }
 
@@ -602,7 +602,7 @@ public class BTMiliBaseT14 : Tree {
     {
         rst8=true;
         SetActiveComponent(8);
-        BehaveResult subResult=sender.TickAgent(16, init8, sender, string.Empty, 0f);
+        BehaveResult subResult=sender.TickAgent((int)BLMiliBase.ActionType.Dead, init8, sender, string.Empty, 0f);
         sender.LastTickedAction=16;
         init8=!(subResult==BehaveResult.Running);
         if (subResult==BehaveResult.Success) {
@@ -621,7 +621,7 @@ public class BTMiliBaseT14 : Tree {
             return;
         }
         init8=true;
-        sender.ResetAgent(16, sender, string.Empty, 0f);
+        sender.ResetAgent((int)BLMiliBase.ActionType.Dead, sender, string.Empty, 0f);
         rst8=false;
     }
 }
