@@ -271,7 +271,7 @@ public class BLMiliBase
     /// </summary>
     public static bool IsAction(int id)
     {
-        return id >= 1 && id <= 96;
+        return id >= 1 && id <= (int)ActionType.Unknown;
     }
     
         /// <summary>
@@ -282,6 +282,6 @@ public class BLMiliBase
         {
             // The upper bound marks where the decorator range ends; when DecoratorType grows,
             // raise it to the new highest value.
-            return id >= 97 && id <= 97;
+            return id >= 97 && id <= (int)DecoratorType.Unknown;
         }
 }
