@@ -81,8 +81,8 @@ public class BTMiliBaseT0 : Behave.Runtime.Tree
 	Behave.Runtime.ResetForward ARFHasItemOnPath;
 	Behave.Runtime.TickForward AIFSetItemPos, ATFSetItemPos;
 	Behave.Runtime.ResetForward ARFSetItemPos;
-	int activeComponent = (int)-1;
-	int activeID = (int)-1;
+	int activeComponent = -1;
+	int activeID = -1;
 	string activeStringParameter = System.String.Empty;
 	BLMiliBase.ContextType activeContext = BLMiliBase.ContextType.Unknown;
 	BLMiliBase.ActionType lastTickedAction = BLMiliBase.ActionType.Unknown;
@@ -1762,7 +1762,7 @@ public class BTMiliBaseT0 : Behave.Runtime.Tree
 	{
 		rst4 = true;
 		SetActiveComponent(4);
-		Behave.Runtime.BehaveResult ret = sender.TickAgent(14, init4, sender, System.String.Empty, (float)0.35f);
+		Behave.Runtime.BehaveResult ret = sender.TickAgent(14, init4, sender, System.String.Empty, 0.35f);
 		sender.LastTickedAction = 14;
 		init4 = (ret != Behave.Runtime.BehaveResult.Running);
 		if (ret == Behave.Runtime.BehaveResult.Success) { Reset4(sender); return Behave.Runtime.BehaveResult.Success; }
@@ -1774,7 +1774,7 @@ public class BTMiliBaseT0 : Behave.Runtime.Tree
 	{
 		if (!rst4) return;
 		init4 = true;
-		sender.ResetAgent(14, sender, System.String.Empty, (float)0.35f);
+		sender.ResetAgent(14, sender, System.String.Empty, 0.35f);
 		rst4 = false;
 	}
 
@@ -1786,7 +1786,7 @@ public class BTMiliBaseT0 : Behave.Runtime.Tree
 	{
 		rst5 = true;
 		SetActiveComponent(5);
-		Behave.Runtime.BehaveResult ret = sender.TickAgent(14, init5, sender, System.String.Empty, (float)0.35f);
+		Behave.Runtime.BehaveResult ret = sender.TickAgent(14, init5, sender, System.String.Empty, 0.35f);
 		sender.LastTickedAction = 14;
 		init5 = (ret != Behave.Runtime.BehaveResult.Running);
 		// Inversion: when the check passes, this node fails, and the Tick7 sequence stops at its
@@ -1804,7 +1804,7 @@ public class BTMiliBaseT0 : Behave.Runtime.Tree
 	{
 		if (!rst5) return;
 		init5 = true;
-		sender.ResetAgent(14, sender, System.String.Empty, (float)0.35f);
+		sender.ResetAgent(14, sender, System.String.Empty, 0.35f);
 		rst5 = false;
 	}
 
@@ -2019,7 +2019,7 @@ public class BTMiliBaseT0 : Behave.Runtime.Tree
 	{
 		rst12 = true;
 		SetActiveComponent(12);
-		Behave.Runtime.BehaveResult ret = sender.TickAgent(14, init12, sender, System.String.Empty, (float)0.35f);
+		Behave.Runtime.BehaveResult ret = sender.TickAgent(14, init12, sender, System.String.Empty, 0.35f);
 		sender.LastTickedAction = 14;
 		init12 = (ret != Behave.Runtime.BehaveResult.Running);
 		if (ret == Behave.Runtime.BehaveResult.Success) { Reset12(sender); return Behave.Runtime.BehaveResult.Failure; }
@@ -2031,7 +2031,7 @@ public class BTMiliBaseT0 : Behave.Runtime.Tree
 	{
 		if (!rst12) return;
 		init12 = true;
-		sender.ResetAgent(14, sender, System.String.Empty, (float)0.35f);
+		sender.ResetAgent(14, sender, System.String.Empty, 0.35f);
 		rst12 = false;
 	}
 
