@@ -303,8 +303,7 @@ public class BTMiliBaseT8 : Tree
     this.init = init;
     this.activeStringParameter = stringParameter;
     this.activeFloatParameter = floatParameter;
-    int id1 = id;
-    switch (id1)
+    switch (id)
     {
       case 14:
         if (init && this.AIFCheckHpMore != null && this.AIFCheckHpMore(sender) == BehaveResult.Failure)
@@ -366,8 +365,7 @@ public class BTMiliBaseT8 : Tree
     this.activeID = id;
     this.activeStringParameter = stringParameter;
     this.activeFloatParameter = floatParameter;
-    int id1 = id;
-    switch (id1)
+    switch (id)
     {
       case 14:
         if (this.ARFCheckHpMore != null)
