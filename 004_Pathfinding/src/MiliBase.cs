@@ -883,20 +883,20 @@ public class MiliBase : MonoBehaviour
 
 	private float CalcDamage(MiliBase kTarget, ESkillDamage eSkillDamage, bool bIsHit, bool bIsCritical)
 	{
-		float num = 0f;
-		num = ((eSkillDamage != 0) ? ((eSkillDamage != ESkillDamage.SD_Magic) ? 0f : GetMagicAttackValue(kTarget)) : GetAttackValue(kTarget));
-		float num2 = 0f;
+		float attackValue = 0f;
+		attackValue = ((eSkillDamage != 0) ? ((eSkillDamage != ESkillDamage.SD_Magic) ? 0f : GetMagicAttackValue(kTarget)) : GetAttackValue(kTarget));
+		float defendValue = 0f;
 		if (!m_bAttackNotDefend)
 		{
-			num2 = ((eSkillDamage != 0) ? ((eSkillDamage != ESkillDamage.SD_Magic) ? 0f : kTarget.GetMagicDefendValue(this)) : kTarget.GetDefendValue(this));
+			defendValue = ((eSkillDamage != 0) ? ((eSkillDamage != ESkillDamage.SD_Magic) ? 0f : kTarget.GetMagicDefendValue(this)) : kTarget.GetDefendValue(this));
 		}
-		float num3 = 0f;
+		float baseDamage = 0f;
 		// Armour formula: when attack is at least half the defence, damage is attack / (1 + 2 *
 		// defence / attack); below that it is a flat tenth of attack. Example: attack 100, defence
 		// 50 gives 100 / 2 = 50; attack 100, defence 300 gives 10. The two branches meet at attack
 		// = defence / 2, where both give attack / 10. If attack is 0 and defence is 0, the first
 		// branch divides 0 by 0.
-		num3 = ((!(num >= num2 / 2f)) ? (num / 10f) : (num / (1f + 2f * num2 / num)));
+		baseDamage = ((!(attackValue >= defendValue / 2f)) ? (attackValue / 10f) : (attackValue / (1f + 2f * defendValue / attackValue)));
 		float damageConstant = GetDamageConstant(kTarget);
 		float damageMultiple = GetDamageMultiple(kTarget);
 		float damageDecConstant = kTarget.GetDamageDecConstant(this);
@@ -905,11 +905,11 @@ public class MiliBase : MonoBehaviour
 		// reduction multiple) scales the base, and (dealer constant - target reduction constant)
 		// is added, rounded up. Example: base 50, multiples 1.2 and 0.2, constants 10 and 4 gives
 		// ceil(50 * 1.0 + 6) = 56.
-		float num4 = Mathf.Ceil(num3 * (damageMultiple - damageDecMultiple) + (damageConstant - damageDecConstant));
+		float damage = Mathf.Ceil(baseDamage * (damageMultiple - damageDecMultiple) + (damageConstant - damageDecConstant));
 		// Random spread of about plus or minus 1/80 of the damage, rounded up. For 56 that is
 		// ceil(0.7) = 1, so the roll falls between -1 and 1.
-		float num5 = UnityEngine.Random.Range(0f - Mathf.Ceil(num4 / 80f), Mathf.Ceil(num4 / 80f));
-		float num6 = 0f;
+		float spread = UnityEngine.Random.Range(0f - Mathf.Ceil(damage / 80f), Mathf.Ceil(damage / 80f));
+		float finalDamage = 0f;
 		if (bIsHit)
 		{
 			if (bIsCritical)
@@ -917,14 +917,14 @@ public class MiliBase : MonoBehaviour
 				float criticalValue = GetCriticalValue();
 				// A critical hit multiplies by the critical value and never deals less than 2; a
 				// normal hit never deals less than 1. A miss leaves the result at 0.
-				num6 = Mathf.Max(Mathf.Ceil((num4 + num5) * criticalValue), 2f);
+				finalDamage = Mathf.Max(Mathf.Ceil((damage + spread) * criticalValue), 2f);
 			}
 			else
 			{
-				num6 = Mathf.Max(Mathf.Ceil(num4 + num5), 1f);
+				finalDamage = Mathf.Max(Mathf.Ceil(damage + spread), 1f);
 			}
 		}
-		return num6;
+		return finalDamage;
 	}
 
 	public List<MiliBase> SkillTarget(Skill skill, MiliBase target, float rangeFactor = 1f)
@@ -961,10 +961,10 @@ public class MiliBase : MonoBehaviour
 				{
 					skillReleaseSide = GetEnemySide();
 				}
-				List<Army> list2 = FightData.Instance().kFightMain.SkillFindArmysByArea(skillReleaseSide, pos, dirFrom, range, range2, range3, (ESkillArea)skillDesc.m_eSkillArea);
-				for (int i = 0; i < list2.Count; i++)
+				List<Army> armiesAroundTarget = FightData.Instance().kFightMain.SkillFindArmysByArea(skillReleaseSide, pos, dirFrom, range, range2, range3, (ESkillArea)skillDesc.m_eSkillArea);
+				for (int i = 0; i < armiesAroundTarget.Count; i++)
 				{
-					list.Add(list2[i]);
+					list.Add(armiesAroundTarget[i]);
 				}
 			}
 		}
@@ -979,15 +979,15 @@ public class MiliBase : MonoBehaviour
 			{
 				skillReleaseSide2 = GetEnemySide();
 			}
-			List<Army> list3 = FightData.Instance().kFightMain.SkillFindArmysByArea(skillReleaseSide2, GetPos(), dir, range4, range5, range6, (ESkillArea)skillDesc.m_eSkillArea);
-			for (int j = 0; j < list3.Count; j++)
+			List<Army> armiesInFront = FightData.Instance().kFightMain.SkillFindArmysByArea(skillReleaseSide2, GetPos(), dir, range4, range5, range6, (ESkillArea)skillDesc.m_eSkillArea);
+			for (int j = 0; j < armiesInFront.Count; j++)
 			{
-				list.Add(list3[j]);
+				list.Add(armiesInFront[j]);
 			}
 		}
 		else if (skillDesc.m_eSkillReleaseTarget == 7)
 		{
-			int num = ((skillDesc.m_eSkillArea > 0) ? 1 : 0);
+			int atOrAboveRatio = ((skillDesc.m_eSkillArea > 0) ? 1 : 0);
 			ESide skillReleaseSide3 = ((skillDesc.m_fEffectRange != 1f) ? GetAllySide() : GetEnemySide());
 			List<Army> armysBySide = FightData.Instance().kFightMain.GetArmysBySide(skillReleaseSide3);
 			for (int k = 0; k < armysBySide.Count; k++)
@@ -998,11 +998,11 @@ public class MiliBase : MonoBehaviour
 				}
 				// A positive area value selects units at or above the HP ratio in m_fEffectRange2;
 				// otherwise it selects units below it.
-				if (num != 0 && armysBySide[k].GetMiliData().fHP / armysBySide[k].GetHpInit() >= skillDesc.m_fEffectRange2)
+				if (atOrAboveRatio != 0 && armysBySide[k].GetMiliData().fHP / armysBySide[k].GetHpInit() >= skillDesc.m_fEffectRange2)
 				{
 					list.Add(armysBySide[k]);
 				}
-				if (num == 0 && armysBySide[k].GetMiliData().fHP / armysBySide[k].GetHpInit() < skillDesc.m_fEffectRange2)
+				if (atOrAboveRatio == 0 && armysBySide[k].GetMiliData().fHP / armysBySide[k].GetHpInit() < skillDesc.m_fEffectRange2)
 				{
 					list.Add(armysBySide[k]);
 				}
@@ -1023,12 +1023,12 @@ public class MiliBase : MonoBehaviour
 		}
 		else if (skillDesc.m_eSkillReleaseTarget == 9)
 		{
-			bool num2 = skillDesc.m_eSkillArea < 0;
+			bool downToUp = skillDesc.m_eSkillArea < 0;
 			ESide skillReleaseSide5 = ((skillDesc.m_fEffectRange != 1f) ? GetAllySide() : GetEnemySide());
 			// When the third effect range is 0, 999 is passed instead, so the percentage filter is
 			// effectively unlimited.
 			int hpPer = ((skillDesc.m_fEffectRange3 != 0) ? skillDesc.m_fEffectRange3 : 999);
-			List<Army> armyBySideHPPer = FightData.Instance().kFightMain.GetArmyBySideHPPer(skillReleaseSide5, hpPer, num2);
+			List<Army> armyBySideHPPer = FightData.Instance().kFightMain.GetArmyBySideHPPer(skillReleaseSide5, hpPer, downToUp);
 			for (int m = 0; m < armyBySideHPPer.Count; m++)
 			{
 				if (armyBySideHPPer[m].CanBeAttack)
@@ -1065,15 +1065,15 @@ public class MiliBase : MonoBehaviour
 						Army army = kTarget as Army;
 						if (data.m_eBuff == 26)
 						{
-							Vector3 vector = kTarget.GetPos() - GetPos();
-							army.SetBeatBackInfo(vector.normalized, (float)data.m_fLifeTime / 1000f);
+							Vector3 toTarget = kTarget.GetPos() - GetPos();
+							army.SetBeatBackInfo(toTarget.normalized, (float)data.m_fLifeTime / 1000f);
 						}
 						army.GetBuffMgr().AddBuff(data, this, kSkill);
 						if (LogDamage && skillDesc.m_eSkill == 0)
 						{
-							string text = ((kTarget.GetSide() != ESide.SIDE_Self && kTarget.GetSide() != ESide.SIDE_Ally) ? " 对敌方 " : " 对我方 ");
-							string text2 = ((m_eMySide == ESide.SIDE_Self || m_eMySide == ESide.SIDE_Ally) ? "============我方 " : "============敌方 ");
-							Debug.LogWarning(text2 + m_strName + "使用技能： " + skillDesc.m_strName + text + kTarget.m_strName + " 添加了Buff, buff名字是： " + data.m_strName);
+							string targetSideLabel = ((kTarget.GetSide() != ESide.SIDE_Self && kTarget.GetSide() != ESide.SIDE_Ally) ? " 对敌方 " : " 对我方 ");
+							string casterSideLabel = ((m_eMySide == ESide.SIDE_Self || m_eMySide == ESide.SIDE_Ally) ? "============我方 " : "============敌方 ");
+							Debug.LogWarning(casterSideLabel + m_strName + "使用技能： " + skillDesc.m_strName + targetSideLabel + kTarget.m_strName + " 添加了Buff, buff名字是： " + data.m_strName);
 						}
 					}
 				}
@@ -1083,30 +1083,30 @@ public class MiliBase : MonoBehaviour
 					{
 						continue;
 					}
-					Army army2 = this as Army;
+					Army selfArmy = this as Army;
 					if (data.m_eBuff == 31)
 					{
-						Vector3 vector2 = kTarget.GetPos() - GetPos();
-						army2.m_kConcussionDir = vector2.normalized;
+						Vector3 toTarget = kTarget.GetPos() - GetPos();
+						selfArmy.m_kConcussionDir = toTarget.normalized;
 						if (skillDesc.m_eSkillReleaseTarget == 5)
 						{
-							army2.m_fConcussionDistance = skillDesc.m_fBulletMoveDistance;
+							selfArmy.m_fConcussionDistance = skillDesc.m_fBulletMoveDistance;
 						}
-						army2.m_fConcussionSpeed = skillDesc.m_fBulletSpeed;
+						selfArmy.m_fConcussionSpeed = skillDesc.m_fBulletSpeed;
 					}
 					else if (data.m_eBuff == 30)
 					{
-						army2.m_kBlinkTarget = kTarget;
+						selfArmy.m_kBlinkTarget = kTarget;
 					}
 					else if (data.m_eBuff == 44)
 					{
-						army2.m_kAbsorbAttrTarget = kTarget;
+						selfArmy.m_kAbsorbAttrTarget = kTarget;
 					}
-					army2.GetBuffMgr().AddBuff(data, this, kSkill);
+					selfArmy.GetBuffMgr().AddBuff(data, this, kSkill);
 					if (LogDamage && skillDesc.m_eSkill == 0)
 					{
-						string text3 = ((m_eMySide != ESide.SIDE_Self && m_eMySide != ESide.SIDE_Ally) ? "============敌方 " : "============我方 ");
-						Debug.LogWarning(text3 + m_strName + "使用技能： " + skillDesc.m_strName + "对自己 添加了Buff, buff名字是： " + data.m_strName);
+						string casterSideLabel = ((m_eMySide != ESide.SIDE_Self && m_eMySide != ESide.SIDE_Ally) ? "============敌方 " : "============我方 ");
+						Debug.LogWarning(casterSideLabel + m_strName + "使用技能： " + skillDesc.m_strName + "对自己 添加了Buff, buff名字是： " + data.m_strName);
 					}
 				}
 			}
@@ -1114,17 +1114,17 @@ public class MiliBase : MonoBehaviour
 			{
 				AudioManager.Instance.Play3DSound(skillDesc.m_strHurtAudio, GetTrans());
 				int fParas2 = skillEffectList[i].m_fParas;
-				SummonDesc data2 = DataManager.Instance.SummonDescContainer.GetData(fParas2);
-				int nCount = data2.m_nCount;
-				for (int j = 0; j < data2.m_nCount; j++)
+				SummonDesc summonDesc = DataManager.Instance.SummonDescContainer.GetData(fParas2);
+				int nCount = summonDesc.m_nCount;
+				for (int j = 0; j < summonDesc.m_nCount; j++)
 				{
 					// Summons are lined up 5 units apart, centred behind the caster, and placed in
 					// local space 5 units back. Example: a count of 3 gives x = -5, 0 and 5.
-					Vector3 vector3 = new Vector3(((float)j - ((float)nCount - 1f) / 2f) * 5f, 0f, -5f);
-					Vector3 pos = GetTrans().TransformPoint(vector3);
-					int nMonsterId = data2.m_nMonsterId;
-					MonsterDesc data3 = DataManager.Instance.MonsterDescContainer.GetData(nMonsterId);
-					FightData.Instance().kFightMain.SummonMiliBase(data3, data2, pos, GetSide(), this, GetMiliData().GetSummonLifeTimeValue(), GetMiliData().GetSummonLifeTimeFactor());
+					Vector3 localOffset = new Vector3(((float)j - ((float)nCount - 1f) / 2f) * 5f, 0f, -5f);
+					Vector3 pos = GetTrans().TransformPoint(localOffset);
+					int nMonsterId = summonDesc.m_nMonsterId;
+					MonsterDesc monsterDesc = DataManager.Instance.MonsterDescContainer.GetData(nMonsterId);
+					FightData.Instance().kFightMain.SummonMiliBase(monsterDesc, summonDesc, pos, GetSide(), this, GetMiliData().GetSummonLifeTimeValue(), GetMiliData().GetSummonLifeTimeFactor());
 				}
 			}
 			else if (skillEffectList[i].m_eSkillEffect == 3)
@@ -1162,8 +1162,8 @@ public class MiliBase : MonoBehaviour
 			else if (skillEffectList[i].m_eSkillEffect == 4)
 			{
 				int fParas4 = skillEffectList[i].m_fParas;
-				Army army3 = this as Army;
-				Skill passiveSkillsByTempId = army3.GetPassiveSkillsByTempId(fParas4);
+				Army selfArmy = this as Army;
+				Skill passiveSkillsByTempId = selfArmy.GetPassiveSkillsByTempId(fParas4);
 				if (passiveSkillsByTempId != null)
 				{
 					SkillAffect(kTarget, passiveSkillsByTempId, eState);
@@ -1175,8 +1175,8 @@ public class MiliBase : MonoBehaviour
 				{
 					continue;
 				}
-				Army army4 = kTarget as Army;
-				army4.GetBuffMgr().RemoveAllDeBuff();
+				Army targetArmy = kTarget as Army;
+				targetArmy.GetBuffMgr().RemoveAllDeBuff();
 			}
 		}
 	}
@@ -1209,15 +1209,15 @@ public class MiliBase : MonoBehaviour
 			// Example: hit 100, dodge 100 gives 0.25 + 0.65 = 0.90. Equal hit and dodge therefore
 			// still hit most of the time, and any chance above 1 always hits. When both are 0 the
 			// chance is 0, which avoids dividing by zero.
-			float num = ((hitRating == 0f && dodge == 0f) ? 0f : (Mathf.Ceil(2500f + hitRating / (hitRating + dodge) * 13000f) / 10000f));
-			bool flag = num > UnityEngine.Random.Range(0f, 1f);
+			float hitChance = ((hitRating == 0f && dodge == 0f) ? 0f : (Mathf.Ceil(2500f + hitRating / (hitRating + dodge) * 13000f) / 10000f));
+			bool isHit = hitChance > UnityEngine.Random.Range(0f, 1f);
 			// Damage raised by a buff event always hits and never crits, so buff ticks do not
 			// depend on dice.
 			if (state == EState.S_BuffEvent)
 			{
-				flag = true;
+				isHit = true;
 			}
-			if (!flag && IsArmyType())
+			if (!isHit && IsArmyType())
 			{
 				Army army = this as Army;
 				for (int i = 0; i < army.GetPassiveSkills().Count; i++)
@@ -1230,36 +1230,36 @@ public class MiliBase : MonoBehaviour
 			// Crit chance is crit / (crit + 9 * tenacity), rounded up to four decimals. Example:
 			// crit 90, tenacity 10 gives 90 / 180 = 0.5. When both are 0 the chance is 0, which
 			// avoids dividing by zero.
-			float num2 = ((criticalChance == 0f && ten == 0f) ? 0f : (Mathf.Ceil(10000f * criticalChance / (criticalChance + 9f * ten)) / 10000f));
-			bool flag2 = num2 > UnityEngine.Random.Range(0f, 1f);
+			float critChance = ((criticalChance == 0f && ten == 0f) ? 0f : (Mathf.Ceil(10000f * criticalChance / (criticalChance + 9f * ten)) / 10000f));
+			bool isCritical = critChance > UnityEngine.Random.Range(0f, 1f);
 			if (state == EState.S_BuffEvent)
 			{
-				flag2 = false;
+				isCritical = false;
 			}
-			if (flag2)
+			if (isCritical)
 			{
 				SkillAffect(kTarget, skill, EState.S_MakeCritical);
 			}
-			float num3 = CalcDamage(kTarget, (ESkillDamage)skillDesc.m_eSkillDamage, flag, flag2);
-			num3 *= skill.damageFactor;
+			float damage = CalcDamage(kTarget, (ESkillDamage)skillDesc.m_eSkillDamage, isHit, isCritical);
+			damage *= skill.damageFactor;
 			if (IsArmyType() && skill.isSkill)
 			{
-				Army army2 = this as Army;
-				BuffMgr.Buff skillHit1Buff = army2.GetBuffMgr().GetSkillHit1Buff();
+				Army selfArmy = this as Army;
+				BuffMgr.Buff skillHit1Buff = selfArmy.GetBuffMgr().GetSkillHit1Buff();
 				if (skill.hitNums == 1 && skillHit1Buff != null)
 				{
 					SkillAffect(kTarget, skillHit1Buff.GetCasterSkill(), EState.S_SkillHitNumEQ1);
 				}
-				BuffMgr.Buff skillHitNumToDamageBuff = army2.GetBuffMgr().GetSkillHitNumToDamageBuff();
+				BuffMgr.Buff skillHitNumToDamageBuff = selfArmy.GetBuffMgr().GetSkillHitNumToDamageBuff();
 				if (skillHitNumToDamageBuff != null)
 				{
 					// Damage scales with the count of hits so far: hitNums * paras + 1, but never
 					// less than the buff's second parameter.
-					num3 *= Mathf.Max((float)skill.hitNums * skillHitNumToDamageBuff.GetParas() + 1f, skillHitNumToDamageBuff.GetBuffParas2());
+					damage *= Mathf.Max((float)skill.hitNums * skillHitNumToDamageBuff.GetParas() + 1f, skillHitNumToDamageBuff.GetBuffParas2());
 				}
 				if (state == EState.S_MakeDamage)
 				{
-					BuffMgr.Buff skillMainTargetShockWaveBuff = army2.GetBuffMgr().GetSkillMainTargetShockWaveBuff();
+					BuffMgr.Buff skillMainTargetShockWaveBuff = selfArmy.GetBuffMgr().GetSkillMainTargetShockWaveBuff();
 					if (skillMainTargetShockWaveBuff != null && skill.target == kTarget)
 					{
 						SkillAffect(kTarget, skillMainTargetShockWaveBuff.GetCasterSkill(), EState.S_MakeDamage);
@@ -1268,32 +1268,32 @@ public class MiliBase : MonoBehaviour
 			}
 			if (LogDamage)
 			{
-				string text = ((state == EState.S_BuffEvent) ? "buff阶段" : "一般伤害阶段");
-				string text2 = ((m_eMySide == ESide.SIDE_Self || m_eMySide == ESide.SIDE_Ally) ? "################我方 " : "################敌方 ");
-				string text3 = ((kTarget.GetSide() != ESide.SIDE_Self && kTarget.GetSide() != ESide.SIDE_Ally) ? " 对敌方 " : " 对我方 ");
-				Debug.LogWarning(text2 + m_strName + "使用技能： " + skillDesc.m_strName + "在" + text + text3 + kTarget.m_strName + " 造成 " + num3 + " 的伤害");
+				string phaseLabel = ((state == EState.S_BuffEvent) ? "buff阶段" : "一般伤害阶段");
+				string casterSideLabel = ((m_eMySide == ESide.SIDE_Self || m_eMySide == ESide.SIDE_Ally) ? "################我方 " : "################敌方 ");
+				string targetSideLabel = ((kTarget.GetSide() != ESide.SIDE_Self && kTarget.GetSide() != ESide.SIDE_Ally) ? " 对敌方 " : " 对我方 ");
+				Debug.LogWarning(casterSideLabel + m_strName + "使用技能： " + skillDesc.m_strName + "在" + phaseLabel + targetSideLabel + kTarget.m_strName + " 造成 " + damage + " 的伤害");
 			}
 			// Whether the target was already dead is read before HP changes. A kill is counted
 			// only on the hit that moves it from alive to dead, so hitting a corpse never counts a
 			// second kill.
-			bool flag3 = kTarget.IsDead();
-			float num4 = 0f;
-			// HPChange returns the signed change it actually applied. The sign is flipped so num4
+			bool wasDead = kTarget.IsDead();
+			float dealt = 0f;
+			// HPChange returns the signed change it actually applied. The sign is flipped so dealt
 			// holds the damage really dealt, after shields and other effects. Reflect and
-			// lifesteal below are based on that value, not on num3.
-			num4 = ((!flag) ? (0f - kTarget.HPChange(this, 0f - num3, EDamageText.DT_Dodge | damageText)) : ((!flag2) ? (0f - kTarget.HPChange(this, 0f - num3, EDamageText.DT_None | damageText)) : (0f - kTarget.HPChange(this, 0f - num3, EDamageText.DT_Critical | damageText))));
+			// lifesteal below are based on that value, not on damage.
+			dealt = ((!isHit) ? (0f - kTarget.HPChange(this, 0f - damage, EDamageText.DT_Dodge | damageText)) : ((!isCritical) ? (0f - kTarget.HPChange(this, 0f - damage, EDamageText.DT_None | damageText)) : (0f - kTarget.HPChange(this, 0f - damage, EDamageText.DT_Critical | damageText))));
 			float extraBacklashDamageMultiple = kTarget.GetExtraBacklashDamageMultiple();
 			float extraBacklashDamageConstant = kTarget.GetExtraBacklashDamageConstant();
 			// Reflected damage is the target's multiple times the damage dealt plus its constant.
 			// For example, a multiple of 0.1 with 56 dealt and a constant of 0 reflects 5.6 back
 			// to the attacker.
-			float num5 = extraBacklashDamageMultiple * num4 + extraBacklashDamageConstant;
-			if (num5 > 0f && IsArmyType())
+			float reflected = extraBacklashDamageMultiple * dealt + extraBacklashDamageConstant;
+			if (reflected > 0f && IsArmyType())
 			{
-				Army army3 = this as Army;
-				if (!army3.m_bBacklashNotEffect)
+				Army selfArmy = this as Army;
+				if (!selfArmy.m_bBacklashNotEffect)
 				{
-					HPChange(kTarget, 0f - num5, EDamageText.DT_Backlash);
+					HPChange(kTarget, 0f - reflected, EDamageText.DT_Backlash);
 				}
 			}
 			float extraVampiricMultiple = GetExtraVampiricMultiple();
@@ -1301,28 +1301,28 @@ public class MiliBase : MonoBehaviour
 			float extraVampiricFactor = GetExtraVampiricFactor();
 			// Lifesteal is factor * (dealt * multiple + constant). With factor 1, multiple 0.2 and
 			// 56 dealt, 11.2 HP is healed. It only heals when the result is positive.
-			float num6 = extraVampiricFactor * (num4 * extraVampiricMultiple + extraVampiricConstant);
-			bool flag4 = false;
-			if (num6 > 0f)
+			float lifesteal = extraVampiricFactor * (dealt * extraVampiricMultiple + extraVampiricConstant);
+			bool healed = false;
+			if (lifesteal > 0f)
 			{
-				flag4 = true;
-				HPChange(kTarget, num6, EDamageText.DT_Vampiric);
+				healed = true;
+				HPChange(kTarget, lifesteal, EDamageText.DT_Vampiric);
 			}
 			if (kTarget.IsArmyType())
 			{
-				Army army4 = kTarget as Army;
-				BuffMgr.Buff hitAddHp = army4.GetBuffMgr().GetHitAddHp();
+				Army targetArmy = kTarget as Army;
+				BuffMgr.Buff hitAddHp = targetArmy.GetBuffMgr().GetHitAddHp();
 				if (hitAddHp != null)
 				{
-					flag4 = true;
+					healed = true;
 					HPChange(kTarget, hitAddHp.GetParas(), EDamageText.DT_Vampiric);
 				}
 			}
-			if (flag4)
+			if (healed)
 			{
 				EffectManager.Instance.ShowEffectAtTrans(m_kTrans, "effect_vampiric", 1.5f);
 			}
-			if (!flag3 && kTarget.IsDead())
+			if (!wasDead && kTarget.IsDead())
 			{
 				// Gates, towers, summons and units with a resurrection buff do not count toward
 				// kill statistics. The skill's kill effects and killNums below still run for them.
