@@ -32,28 +32,28 @@ public class ChiBiZhiZhanPanel : IView
         {
             // At most 15 messages are shown, taken from the front of the list; extra labels from
             // earlier, longer lists are hidden below and kept for reuse.
-            int num = (msgList.Count > 15) ? 15 : msgList.Count;
-            for (int i = 0; i < num; i++)
+            int shownCount = (msgList.Count > 15) ? 15 : msgList.Count;
+            for (int i = 0; i < shownCount; i++)
             {
                 if (m_lblMessageList.Count <= i)
                 {
                     GameObject go = CloneTemplate(m_objMessage);
-                    UILabel component = go.GetComponent<UILabel>();
-                    m_lblMessageList.Add(component);
+                    UILabel label = go.GetComponent<UILabel>();
+                    m_lblMessageList.Add(label);
                 }
                 m_lblMessageList[i].gameObject.SetActive(true);
-                string text = string.Empty;
+                string messageText = string.Empty;
                 if (bPublic)
                 {
-                    text = TransferPublicMessage(msgList[i]);
+                    messageText = TransferPublicMessage(msgList[i]);
                 }
                 else
                 {
-                    text = TranferSelfMessage(msgList[i]);
+                    messageText = TranferSelfMessage(msgList[i]);
                 }
-                m_lblMessageList[i].text = text;
+                m_lblMessageList[i].text = messageText;
             }
-            for (int j = num; j < m_lblMessageList.Count; j++)
+            for (int j = shownCount; j < m_lblMessageList.Count; j++)
             {
                 m_lblMessageList[j].gameObject.SetActive(false);
             }
@@ -65,35 +65,35 @@ public class ChiBiZhiZhanPanel : IView
 
         private string TransferPublicMessage(string message)
         {
-            string text = string.Empty;
+            string chatText = string.Empty;
             // Public message fields: 0 is the text key, 1 is the time, 2 is the camp (1 gives
             // ShuCamp, anything else gives WeiCamp), 3 is a name. The fields after that depend on
             // the key.
             string strValue = XmlHelper.GetStrValue(message, 0);
-            long num = XmlHelper.Str2Long(XmlHelper.GetStrValue(message, 1));
+            long time = XmlHelper.Str2Long(XmlHelper.GetStrValue(message, 1));
             int intValue = XmlHelper.GetIntValue(message, 2);
-            string text2 = string.Empty;
+            string campName = string.Empty;
             if (intValue == 1)
             {
-                text2 = UIHelper.GetReplaceText("ShuCamp");
+                campName = UIHelper.GetReplaceText("ShuCamp");
             }
             else
             {
-                text2 = UIHelper.GetReplaceText("WeiCamp");
+                campName = UIHelper.GetReplaceText("WeiCamp");
             }
             string strValue2 = XmlHelper.GetStrValue(message, 3);
             string content = string.Empty;
-            string text3 = strValue;
-            switch (text3)
+            string key = strValue;
+            switch (key)
             {
                 case "CbBattle7":
                 case "CbBattle8":
                     {
                         int intValue3 = XmlHelper.GetIntValue(message, 4);
                         content = GetItemNameByItemList(XmlHelper.GetStrValue(message, 5));
-                        text = UIHelper.GetReplaceText(strValue, new object[]
+                        chatText = UIHelper.GetReplaceText(strValue, new object[]
 						{
-							text2, 
+							campName, 
 							strValue2, 
 							intValue3, 
 							content
@@ -106,9 +106,9 @@ public class ChiBiZhiZhanPanel : IView
                         string strValue3 = XmlHelper.GetStrValue(message, 4);
                         int intValue4 = XmlHelper.GetIntValue(message, 5);
                         content = GetItemNameByItemList(XmlHelper.GetStrValue(message, 6));
-                        text = UIHelper.GetReplaceText(strValue, new object[]
+                        chatText = UIHelper.GetReplaceText(strValue, new object[]
 						{
-							text2, 
+							campName, 
 							strValue2, 
 							strValue3, 
 							intValue4, 
@@ -124,9 +124,9 @@ public class ChiBiZhiZhanPanel : IView
                         string strValue4 = XmlHelper.GetStrValue(message, 4);
                         int intValue5 = XmlHelper.GetIntValue(message, 5);
                         content = GetItemNameByItemList(XmlHelper.GetStrValue(message, 6));
-                        text = UIHelper.GetReplaceText(strValue, new object[]
+                        chatText = UIHelper.GetReplaceText(strValue, new object[]
 						{
-							text2, 
+							campName, 
 							strValue2, 
 							strValue4, 
 							intValue5, 
@@ -138,9 +138,9 @@ public class ChiBiZhiZhanPanel : IView
                     {
                         int intValue6 = XmlHelper.GetIntValue(message, 4);
                         content = GetItemNameByItemList(XmlHelper.GetStrValue(message, 5));
-                        text = UIHelper.GetReplaceText(strValue, new object[]
+                        chatText = UIHelper.GetReplaceText(strValue, new object[]
 						{
-							text2, 
+							campName, 
 							strValue2, 
 							intValue6, 
 							content
@@ -148,12 +148,12 @@ public class ChiBiZhiZhanPanel : IView
                         break;
                     }
             }
-            text = UIHelper.GetReplaceText("SystemChatContent", new object[]
+            chatText = UIHelper.GetReplaceText("SystemChatContent", new object[]
 			{
-				CommonHelper.GetTime(num), 
-				text
+				CommonHelper.GetTime(time), 
+				chatText
 			});
-            return text;
+            return chatText;
         }
 
         private string GetItemNameByItemList(string itemStr)
@@ -161,43 +161,43 @@ public class ChiBiZhiZhanPanel : IView
             // Item ids whose description is missing are skipped. The "or" separator goes in front
             // of every item after index 0, so if the first id is missing the result starts with
             // the separator.
-            int[] array = XmlHelper.Str2IntArray(itemStr);
-            string text = string.Empty;
-            for (int i = 0; i < array.Length; i++)
+            int[] itemIds = XmlHelper.Str2IntArray(itemStr);
+            string itemNames = string.Empty;
+            for (int i = 0; i < itemIds.Length; i++)
             {
-                ItemDesc itemData = DataManager.Instance.ItemDescContainer.GetItemData(array[i]);
+                ItemDesc itemData = DataManager.Instance.ItemDescContainer.GetItemData(itemIds[i]);
                 if (itemData != null)
                 {
-                    string text2 = UIHelper.GetColorString(itemData.m_name, itemData.m_color);
+                    string itemName = UIHelper.GetColorString(itemData.m_name, itemData.m_color);
                     if (i == 0)
                     {
-                        text = text2;
+                        itemNames = itemName;
                     }
                     else
                     {
-                        text = text + UIHelper.GetReplaceText("or") + text2;
+                        itemNames = itemNames + UIHelper.GetReplaceText("or") + itemName;
                     }
                 }
             }
-            return text;
+            return itemNames;
         }
 
         private string TranferSelfMessage(string message)
         {
-            string text = string.Empty;
+            string chatText = string.Empty;
             // Self message fields: 0 is the key and 1 is the time; the others depend on the key.
             // Keys that are not listed leave only the time prefix.
             string strValue = XmlHelper.GetStrValue(message, 0);
-            long num = XmlHelper.Str2Long(XmlHelper.GetStrValue(message, 1));
-            string text2 = strValue;
-            switch (text2)
+            long time = XmlHelper.Str2Long(XmlHelper.GetStrValue(message, 1));
+            string key = strValue;
+            switch (key)
             {
                 case "CbBattle1":
                 case "CbBattle2":
                     {
                         string strValue2 = XmlHelper.GetStrValue(message, 2);
                         int intValue = XmlHelper.GetIntValue(message, 3);
-                        text = UIHelper.GetReplaceText(strValue, new object[]
+                        chatText = UIHelper.GetReplaceText(strValue, new object[]
 						{
 							strValue2, 
 							intValue
@@ -207,7 +207,7 @@ public class ChiBiZhiZhanPanel : IView
                 case "CbBattle4":
                     {
                         string strValue3 = XmlHelper.GetStrValue(message, 2);
-                        text = UIHelper.GetReplaceText(strValue, new object[]
+                        chatText = UIHelper.GetReplaceText(strValue, new object[]
 						{
 							strValue3
 						});
@@ -216,7 +216,7 @@ public class ChiBiZhiZhanPanel : IView
                 case "CbBattle5":
                     {
                         int intValue2 = XmlHelper.GetIntValue(message, 2);
-                        text = UIHelper.GetReplaceText(strValue, new object[]
+                        chatText = UIHelper.GetReplaceText(strValue, new object[]
 						{
 							intValue2
 						});
@@ -224,7 +224,7 @@ public class ChiBiZhiZhanPanel : IView
                     }
                 case "CbBattle6":
                     {
-                        string text3 = string.Empty;
+                        string campName = string.Empty;
                         int intValue3 = XmlHelper.GetIntValue(message, 2);
                         string strValue4 = XmlHelper.GetStrValue(message, 3);
                         int intValue4 = XmlHelper.GetIntValue(message, 4);
@@ -233,15 +233,15 @@ public class ChiBiZhiZhanPanel : IView
                         // public messages.
                         if (intValue3 == 1)
                         {
-                            text3 = UIHelper.GetReplaceText("ShuCamp");
+                            campName = UIHelper.GetReplaceText("ShuCamp");
                         }
                         else
                         {
-                            text3 = UIHelper.GetReplaceText("WeiCamp");
+                            campName = UIHelper.GetReplaceText("WeiCamp");
                         }
-                        text = UIHelper.GetReplaceText(strValue, new object[]
+                        chatText = UIHelper.GetReplaceText(strValue, new object[]
 						{
-							text3, 
+							campName, 
 							strValue4, 
 							intValue4, 
 							content
@@ -249,12 +249,12 @@ public class ChiBiZhiZhanPanel : IView
                         break;
                     }
             }
-            text = UIHelper.GetReplaceText("SystemChatContent", new object[]
+            chatText = UIHelper.GetReplaceText("SystemChatContent", new object[]
 			{
-				CommonHelper.GetTime(num), 
-				text
+				CommonHelper.GetTime(time), 
+				chatText
 			});
-            return text;
+            return chatText;
         }
     }
 
@@ -542,8 +542,8 @@ public class ChiBiZhiZhanPanel : IView
         // fight button stays enabled.
         if (enableStartMatchingTime != 0f)
         {
-            float num = Time.realtimeSinceStartup - enableStartMatchingTime;
-            if (num < 0f)
+            float sinceEnable = Time.realtimeSinceStartup - enableStartMatchingTime;
+            if (sinceEnable < 0f)
             {
                 if (m_btnFight.isEnabled)
                 {
@@ -551,10 +551,10 @@ public class ChiBiZhiZhanPanel : IView
                 }
                 // The seconds left are truncated, so with 0.7 s remaining the label shows 0 while
                 // the button is still disabled.
-                int num2 = (int)(0f - num);
+                int secondsLeft = (int)(0f - sinceEnable);
                 m_lblMatchingCD.text = UIHelper.GetReplaceText("CDTime", new object[]
 				{
-					num2
+					secondsLeft
 				});
             }
             else
@@ -577,19 +577,19 @@ public class ChiBiZhiZhanPanel : IView
         ActFunctionManager.FunctionDetails funcD = GamePlayer.Instance.GetActFunctionManager().GetFunctionDeatils(ActFunctionManager.FUNCTIONTYPE.CHIBIZHIZHAN);
         if (funcD != null && funcD.isOpen)
         {
-            float num3 = Time.realtimeSinceStartup - funcD.locTime;
+            float elapsedSeconds = Time.realtimeSinceStartup - funcD.locTime;
             // locTime is in seconds since startup (like realtimeSinceStartup), while coldTime is
             // in milliseconds, so the elapsed seconds are multiplied by 1000.
-            float num4 = funcD.coldTime - num3 * 1000f;
+            float cooldownLeftMs = funcD.coldTime - elapsedSeconds * 1000f;
             // While the cooldown is still running the label is left as it is.
-            if (num4 <= 0)
+            if (cooldownLeftMs <= 0)
             {
-                // Times are in milliseconds. After the cooldown (num4 <= 0), the time left is
+                // Times are in milliseconds. After the cooldown (cooldownLeftMs <= 0), the time left is
                 // endTime - coldTime minus the overrun past the cooldown. For example, endTime -
                 // coldTime = 600000 and 30000 ms past the cooldown gives 570000, shown as "09:30".
-                float num5 = Mathf.Max(0f, (funcD.endTime - funcD.coldTime) + num4);
-                m_lblTime.text = ((int)Mathf.Max(0f, num5 / 60000f)).ToString("00") + ":" +
-                                 ((int)Mathf.Max(0f, num5 % 60000f / 1000f)).ToString("00");
+                float timeLeftMs = Mathf.Max(0f, (funcD.endTime - funcD.coldTime) + cooldownLeftMs);
+                m_lblTime.text = ((int)Mathf.Max(0f, timeLeftMs / 60000f)).ToString("00") + ":" +
+                                 ((int)Mathf.Max(0f, timeLeftMs % 60000f / 1000f)).ToString("00");
                 m_lblTime.color = Color.green;
             }
         }
@@ -716,18 +716,18 @@ public class ChiBiZhiZhanPanel : IView
                 // when the grid sorts by name.
                 go.name = i.ToString("00000");
                 go.GetComponent<UIDragScrollView>().scrollView = m_scrollViewLeft;
-                PlayerItem value = new PlayerItem(go);
-                m_dicLeftPlayers.Add(go, value);
+                PlayerItem playerItem = new PlayerItem(go);
+                m_dicLeftPlayers.Add(go, playerItem);
             }
             if (i < m_dicLeftPlayers.Count)
             {
                 // Items are looked up by the child index under the grid, so this relies on child
                 // order matching how the items were added. Any other child under Players would
                 // break the dictionary lookup.
-                GameObject gameObject = m_gridLeft.transform.GetChild(i).gameObject;
-                gameObject.name = i.ToString("00000");
+                GameObject row = m_gridLeft.transform.GetChild(i).gameObject;
+                row.name = i.ToString("00000");
                 ScoreRankData scoreRankData = m_ChiBiManager.ChiBiData.rightRank[i];
-                m_dicLeftPlayers[gameObject].InitData(scoreRankData.charInfo, scoreRankData.rank, scoreRankData.score, scoreRankData.streakCnt);
+                m_dicLeftPlayers[row].InitData(scoreRankData.charInfo, scoreRankData.rank, scoreRankData.score, scoreRankData.streakCnt);
             }
         }
         for (int j = count; j < m_dicLeftPlayers.Count; j++)
@@ -762,15 +762,15 @@ public class ChiBiZhiZhanPanel : IView
                 // would not scroll the list.
                 go.GetComponent<UIDragScrollView>().scrollView = m_scrollViewRight;
                 go.name = i.ToString("00000");
-                PlayerItem value = new PlayerItem(go);
-                m_dicRightPlayers.Add(go, value);
+                PlayerItem playerItem = new PlayerItem(go);
+                m_dicRightPlayers.Add(go, playerItem);
             }
             if (i < m_dicRightPlayers.Count)
             {
-                GameObject gameObject = m_gridRight.transform.GetChild(i).gameObject;
-                gameObject.name = i.ToString("00000");
+                GameObject row = m_gridRight.transform.GetChild(i).gameObject;
+                row.name = i.ToString("00000");
                 ScoreRankData scoreRankData = m_ChiBiManager.ChiBiData.leftRank[i];
-                m_dicRightPlayers[gameObject].InitData(scoreRankData.charInfo, scoreRankData.rank, scoreRankData.score, scoreRankData.streakCnt);
+                m_dicRightPlayers[row].InitData(scoreRankData.charInfo, scoreRankData.rank, scoreRankData.score, scoreRankData.streakCnt);
             }
         }
         for (int j = count; j < m_dicRightPlayers.Count; j++)
