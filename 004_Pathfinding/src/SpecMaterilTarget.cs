@@ -61,9 +61,9 @@ public class SpecMaterilTarget
 			m_objEffect = UIHelper.GetChild(m_obj, "Effect");
 			// The fragment overlay is a clone of the rank sprite, sized like the gem and drawn one
 			// depth above it so it covers the icon.
-			GameObject gameObject = UIHelper.CloneTemplate(m_sprRank.gameObject);
-			gameObject.name = "sprFragment";
-			sprFragment = gameObject.GetComponent<UISprite>();
+			GameObject fragment = UIHelper.CloneTemplate(m_sprRank.gameObject);
+			fragment.name = "sprFragment";
+			sprFragment = fragment.GetComponent<UISprite>();
 			sprFragment.width = m_sprGem.width;
 			sprFragment.height = m_sprGem.height;
 			sprFragment.depth = m_sprGem.depth + 1;
@@ -79,7 +79,7 @@ public class SpecMaterilTarget
 		/// mainType selects the data table: 2 item, 1 equipment, 7 hero. Any other value leaves the
 		/// slot's visuals unchanged.
 		/// </summary>
-		public void UpdateData(int itemId, int mainType, bool bResult, int num)
+		public void UpdateData(int itemId, int mainType, bool bResult, int count)
 		{
 			m_objEffect.SetActive(value: false);
 			m_curItemId = itemId;
@@ -92,28 +92,28 @@ public class SpecMaterilTarget
 			{
 				ItemDesc itemData = DataManager.Instance.ItemDescContainer.GetItemData(itemId);
 				// m_resCode is either a plain icon name or '#'-separated, with the icon at index 1
-				// and the fragment overlay at index 2. A two-part code would fail at array[2]
+				// and the fragment overlay at index 2. A two-part code would fail at resParts[2]
 				// below.
-				string[] array = itemData.m_resCode.Split('#');
-				ItemType mainType2 = (ItemType)itemData.m_mainType;
-				m_curItemType = mainType2;
+				string[] resParts = itemData.m_resCode.Split('#');
+				ItemType itemType = (ItemType)itemData.m_mainType;
+				m_curItemType = itemType;
 				m_curColor = itemData.m_color;
 				m_curLevel = itemData.m_itemLv;
 				m_curName = itemData.m_name;
 				m_obj.SetActive(value: true);
 				m_sprGem.gameObject.SetActive(value: true);
 				string icon = string.Empty;
-				if (array.Length == 1)
+				if (resParts.Length == 1)
 				{
 					icon = itemData.m_resCode;
 				}
 				else
 				{
-					icon = array[1];
+					icon = resParts[1];
 				}
-				if (mainType2 != ItemType.Soul)
+				if (itemType != ItemType.Soul)
 				{
-					if (mainType2 == ItemType.Material && itemData.m_subType == 8)
+					if (itemType == ItemType.Material && itemData.m_subType == 8)
 					{
 						UIHelper.SetSoulIcon(m_sprGem, icon);
 					}
@@ -134,9 +134,9 @@ public class SpecMaterilTarget
 				{
 					m_lblName.text = itemData.m_name;
 				}
-				else if (num > 1)
+				else if (count > 1)
 				{
-					m_lblName.text = $"{itemData.m_name} x{num}";
+					m_lblName.text = $"{itemData.m_name} x{count}";
 				}
 				else
 				{
@@ -145,8 +145,8 @@ public class SpecMaterilTarget
 				m_lblName.color = UIHelper.GetQualityColor(itemData.m_color);
 				int itemCount = GamePlayer.Instance.GetItemManager().GetItemCount(itemId);
 				// Shown as owned/required; it turns red when owned is below required.
-				m_lblRemain.text = $"{itemCount}/{num}";
-				if (itemCount < num)
+				m_lblRemain.text = $"{itemCount}/{count}";
+				if (itemCount < count)
 				{
 					m_lblRemain.color = Color.red;
 				}
@@ -154,9 +154,9 @@ public class SpecMaterilTarget
 				{
 					m_lblRemain.color = Color.green;
 				}
-				if (array.Length != 1)
+				if (resParts.Length != 1)
 				{
-					UIHelper.SetItemIcon(sprFragment, array[2]);
+					UIHelper.SetItemIcon(sprFragment, resParts[2]);
 					sprFragment.gameObject.SetActive(value: true);
 				}
 			}
@@ -178,12 +178,12 @@ public class SpecMaterilTarget
 				}
 				else
 				{
-					m_lblName.text = $"{equipmentsData.m_name} x{num}";
+					m_lblName.text = $"{equipmentsData.m_name} x{count}";
 				}
 				m_lblName.color = UIHelper.GetQualityColor(equipmentsData.m_color);
 				int equipCount = GamePlayer.Instance.GetEquipManager().GetEquipCount(itemId);
-				m_lblRemain.text = $"{equipCount}/{num}";
-				if (equipCount < num)
+				m_lblRemain.text = $"{equipCount}/{count}";
+				if (equipCount < count)
 				{
 					m_lblRemain.color = Color.red;
 				}
@@ -218,18 +218,18 @@ public class SpecMaterilTarget
 		public void InitAniObj(int compoundNum)
 		{
 			UISprite child = UIHelper.GetChild<UISprite>(m_obj, "Spr_GemTemp");
-			UISprite child2 = UIHelper.GetChild<UISprite>(child.gameObject, "Spr_Rank");
-			UISprite child3 = UIHelper.GetChild<UISprite>(child.gameObject, "sprEffect");
-			GameObject child4 = UIHelper.GetChild(child.gameObject, "Spr_SoulTip");
-			child4.SetActive(value: false);
-			UILabel child5 = UIHelper.GetChild<UILabel>(child.gameObject, "Lbl_Num");
+			UISprite rankSprite = UIHelper.GetChild<UISprite>(child.gameObject, "Spr_Rank");
+			UISprite effectSprite = UIHelper.GetChild<UISprite>(child.gameObject, "sprEffect");
+			GameObject soulTip = UIHelper.GetChild(child.gameObject, "Spr_SoulTip");
+			soulTip.SetActive(value: false);
+			UILabel numLabel = UIHelper.GetChild<UILabel>(child.gameObject, "Lbl_Num");
 			if (m_curMainType == 1)
 			{
 				UIHelper.SetEquipIcon(child, m_sprGem.spriteName);
 			}
 			else if (m_curItemType == ItemType.Soul && m_curItemId != 1)
 			{
-				child4.SetActive(value: true);
+				soulTip.SetActive(value: true);
 				UIHelper.SetHeroHeadSprite(child, m_sprGem.spriteName);
 			}
 			else
@@ -237,51 +237,51 @@ public class SpecMaterilTarget
 				UIHelper.SetItemIcon(child, m_sprGem.spriteName);
 			}
 			// The count badge appears only for bulk results above one.
-			child5.gameObject.SetActive(compoundNum > 1);
-			child5.text = compoundNum.ToString();
-			child2.spriteName = m_sprRank.spriteName;
-			UIHelper.SetItemEffect(child3, m_curColor);
+			numLabel.gameObject.SetActive(compoundNum > 1);
+			numLabel.text = compoundNum.ToString();
+			rankSprite.spriteName = m_sprRank.spriteName;
+			UIHelper.SetItemEffect(effectSprite, m_curColor);
 			child.gameObject.SetActive(value: true);
-			Animation component = child.transform.GetComponent<Animation>();
-			component.Play();
+			Animation anim = child.transform.GetComponent<Animation>();
+			anim.Play();
 		}
 
 		public void HideAniObj()
 		{
 			UISprite child = UIHelper.GetChild<UISprite>(m_obj, "Spr_GemTemp");
 			child.gameObject.SetActive(value: false);
-			Animation component = child.transform.GetComponent<Animation>();
-			component.Rewind();
+			Animation anim = child.transform.GetComponent<Animation>();
+			anim.Rewind();
 		}
 
 		public void InitFailAniObj(int compoundNum)
 		{
 			UISprite child = UIHelper.GetChild<UISprite>(m_obj, "Spr_GemTemp2");
-			UISprite child2 = UIHelper.GetChild<UISprite>(child.gameObject, "Spr_Rank");
-			UISprite child3 = UIHelper.GetChild<UISprite>(child.gameObject, "sprEffect");
-			GameObject child4 = UIHelper.GetChild(child.gameObject, "Spr_SoulTip");
-			UILabel child5 = UIHelper.GetChild<UILabel>(child.gameObject, "Lbl_Num");
-			child4.SetActive(value: false);
+			UISprite rankSprite = UIHelper.GetChild<UISprite>(child.gameObject, "Spr_Rank");
+			UISprite effectSprite = UIHelper.GetChild<UISprite>(child.gameObject, "sprEffect");
+			GameObject soulTip = UIHelper.GetChild(child.gameObject, "Spr_SoulTip");
+			UILabel numLabel = UIHelper.GetChild<UILabel>(child.gameObject, "Lbl_Num");
+			soulTip.SetActive(value: false);
 			if (m_curMainType == 1)
 			{
 				UIHelper.SetEquipIcon(child, m_sprGem.spriteName);
 			}
 			else if (m_curItemType == ItemType.Soul && m_curItemId != 1)
 			{
-				child4.SetActive(value: true);
+				soulTip.SetActive(value: true);
 				UIHelper.SetHeroHeadSprite(child, m_sprGem.spriteName);
 			}
 			else
 			{
 				UIHelper.SetItemIcon(child, m_sprGem.spriteName);
 			}
-			child2.spriteName = m_sprRank.spriteName;
-			UIHelper.SetItemEffect(child3, m_curColor);
+			rankSprite.spriteName = m_sprRank.spriteName;
+			UIHelper.SetItemEffect(effectSprite, m_curColor);
 			child.gameObject.SetActive(value: true);
-			child5.gameObject.SetActive(value: false);
-			child5.text = compoundNum.ToString();
-			Animation component = child.transform.GetComponent<Animation>();
-			component.Play();
+			numLabel.gameObject.SetActive(value: false);
+			numLabel.text = compoundNum.ToString();
+			Animation anim = child.transform.GetComponent<Animation>();
+			anim.Play();
 			// The failure float text is shown again after 1 second, on top of the one
 			// PlayAnimation shows at once.
 			TimerManager.Instance.AddTimer("ShowFusionItemFail", 1f, ShowFusionItemFail);
@@ -296,8 +296,8 @@ public class SpecMaterilTarget
 		{
 			UISprite child = UIHelper.GetChild<UISprite>(m_obj, "Spr_GemTemp2");
 			child.gameObject.SetActive(value: false);
-			Animation component = child.transform.GetComponent<Animation>();
-			component.Rewind();
+			Animation anim = child.transform.GetComponent<Animation>();
+			anim.Rewind();
 		}
 
 		public void ShowWgt()
@@ -441,8 +441,8 @@ public class SpecMaterilTarget
 		for (int i = 0; i < 5; i++)
 		{
 			m_objMat[i] = UIHelper.GetChild(m_wgt, (i + 1).ToString());
-			SpecMatTargetItem value = new SpecMatTargetItem(m_objMat[i]);
-			m_matList[m_objMat[i]] = value;
+			SpecMatTargetItem matItem = new SpecMatTargetItem(m_objMat[i]);
+			m_matList[m_objMat[i]] = matItem;
 			m_objArrow[i] = UIHelper.GetChild(m_wgt, "Target/Arrow/Arrow_" + (i + 1));
 		}
 		m_objResult = UIHelper.GetChild(m_wgt, "Target");
@@ -510,31 +510,31 @@ public class SpecMaterilTarget
 	/// </summary>
 	public void PlayAnimation()
 	{
-		int num = 1;
+		int fusionCount = 1;
 		if (m_bIfCompoundAll)
 		{
-			num = m_nEnableFusionNum;
+			fusionCount = m_nEnableFusionNum;
 		}
 		if (m_bIfSucceed)
 		{
-			m_matResult.InitAniObj(num);
+			m_matResult.InitAniObj(fusionCount);
 			int itemId = m_curDesc.m_itemId;
-			int num2 = m_curDesc.m_mainType;
-			int num3 = m_curDesc.m_num * num;
-			string nameAndNumByData = UIHelper.GetNameAndNumByData(num2, itemId, num3);
+			int mainType = m_curDesc.m_mainType;
+			int resultNum = m_curDesc.m_num * fusionCount;
+			string nameAndNumByData = UIHelper.GetNameAndNumByData(mainType, itemId, resultNum);
 			string content = $"{UIHelper.GetReplaceText("FusionItemSucceed")}{UIHelper.GetReplaceText("GongXiHuoDe", nameAndNumByData)}";
 			GUIManager.Instance.ShowFloatView(content);
 		}
 		else
 		{
 			GUIManager.Instance.ShowFloatView("FusionItemFail");
-			m_matResult.InitFailAniObj(num);
+			m_matResult.InitFailAniObj(fusionCount);
 		}
 		// The material slots and the result icon are hidden so only the animation copy stays
 		// visible until the panel is refreshed.
-		foreach (SpecMatTargetItem value in m_matList.Values)
+		foreach (SpecMatTargetItem matItem in m_matList.Values)
 		{
-			value.HideWgt();
+			matItem.HideWgt();
 		}
 		m_matResult.HideResult();
 		m_matResult.TemporarilyHide();
@@ -563,32 +563,32 @@ public class SpecMaterilTarget
 		m_lblCost.text = string.Format("{0}：{1}", DataManager.Instance.LanguageContainer.GetText("Cost"), data.m_materialCoin);
 		m_sprCoin.gameObject.SetActive(value: true);
 		m_sprCoin.UpdateAnchors();
-		int num = data.m_material.Length;
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
-		List<int> list3 = new List<int>();
+		int materialCount = data.m_material.Length;
+		List<int> idList = new List<int>();
+		List<int> typeList = new List<int>();
+		List<int> numList = new List<int>();
 		// Starts as true and is cleared by any material with fewer owned than required; the
 		// buttons and click handlers read this flag.
 		m_bEnableOp = true;
-		int num2 = 0;
+		int ownedCount = 0;
 		for (int i = 0; i < data.m_material.Length; i++)
 		{
-			int intValue = XmlHelper.GetIntValue(data.m_material[i]);
-			int intValue2 = XmlHelper.GetIntValue(data.m_material[i], 1);
-			int intValue3 = XmlHelper.GetIntValue(data.m_material[i], 2);
-			int num3 = 0;
-			if (intValue2 == 1)
+			int materialId = XmlHelper.GetIntValue(data.m_material[i]);
+			int materialType = XmlHelper.GetIntValue(data.m_material[i], 1);
+			int needNum = XmlHelper.GetIntValue(data.m_material[i], 2);
+			int batchCount = 0;
+			if (materialType == 1)
 			{
-				num2 = GamePlayer.Instance.GetEquipManager().GetEquipCount(intValue);
+				ownedCount = GamePlayer.Instance.GetEquipManager().GetEquipCount(materialId);
 			}
 			else
 			{
-				num2 = GamePlayer.Instance.GetItemManager().GetItemCount(intValue);
+				ownedCount = GamePlayer.Instance.GetItemManager().GetItemCount(materialId);
 			}
 			// Batches this material allows, by integer division: owning 7 with 3 required per
 			// fusion gives 2. A required count of zero here would throw.
-			num3 = num2 / intValue3;
-			if (num2 < intValue3)
+			batchCount = ownedCount / needNum;
+			if (ownedCount < needNum)
 			{
 				m_bEnableOp = false;
 			}
@@ -596,15 +596,15 @@ public class SpecMaterilTarget
 			// seeds it.
 			if (i == 0)
 			{
-				m_nEnableFusionNum = num3;
+				m_nEnableFusionNum = batchCount;
 			}
-			else if (num3 < m_nEnableFusionNum)
+			else if (batchCount < m_nEnableFusionNum)
 			{
-				m_nEnableFusionNum = num3;
+				m_nEnableFusionNum = batchCount;
 			}
-			list.Add(intValue);
-			list2.Add(intValue2);
-			list3.Add(intValue3);
+			idList.Add(materialId);
+			typeList.Add(materialType);
+			numList.Add(needNum);
 		}
 		// Coin also caps the bulk count: 1000 coin at 300 per fusion allows 3. The zero check
 		// keeps free recipes from dividing by zero.
@@ -613,9 +613,9 @@ public class SpecMaterilTarget
 			m_nEnableFusionNum = (int)(GamePlayer.Instance.Coin / m_nNeedMoney);
 		}
 		int mainType = data.m_mainType;
-		int num4 = data.m_num;
-		m_matResult.UpdateData(itemId, mainType, bResult: true, num4);
-		ShowSacrificeMaterial(num, list, list2, list3);
+		int resultNum = data.m_num;
+		m_matResult.UpdateData(itemId, mainType, bResult: true, resultNum);
+		ShowSacrificeMaterial(materialCount, idList, typeList, numList);
 		ChangeBtnState();
 	}
 
@@ -668,9 +668,9 @@ public class SpecMaterilTarget
 		AudioManager.Instance.Play2DSound("Sound_130027");
 		m_bIfCompoundAll = false;
 		NetLogicManager.Instance.GetNetLogic<PlayerNetLogic>().SendItemFusion(m_nTargetMat, 1);
-		foreach (SpecMatTargetItem value in m_matList.Values)
+		foreach (SpecMatTargetItem matItem in m_matList.Values)
 		{
-			value.TemporarilyHide();
+			matItem.TemporarilyHide();
 		}
 		m_btnCompound.gameObject.SetActive(value: false);
 		m_btnAllCompound.gameObject.SetActive(value: false);
@@ -695,7 +695,7 @@ public class SpecMaterilTarget
 			AudioManager.Instance.Play2DSound("Sound_130027");
 			// The popup text takes, in order: total coin, batch count, the result's quality color
 			// as hex, and the result name.
-			object[] array = new object[4]
+			object[] popupArgs = new object[4]
 			{
 				m_nEnableFusionNum * m_nNeedMoney,
 				m_nEnableFusionNum,
@@ -703,7 +703,7 @@ public class SpecMaterilTarget
 				m_matResult.m_curName
 			};
 			CommonObjectDelegate view = ConfirmAllCompound;
-			GUIManager.Instance.ShowPopView("CostSomeMoneyToCompoundAll", view, array, array[0], array[1], array[2], array[3]);
+			GUIManager.Instance.ShowPopView("CostSomeMoneyToCompoundAll", view, popupArgs, popupArgs[0], popupArgs[1], popupArgs[2], popupArgs[3]);
 		}
 		else
 		{
@@ -740,9 +740,9 @@ public class SpecMaterilTarget
 	{
 		m_bIfCompoundAll = true;
 		NetLogicManager.Instance.GetNetLogic<PlayerNetLogic>().SendItemFusion(m_nTargetMat, m_nEnableFusionNum);
-		foreach (SpecMatTargetItem value in m_matList.Values)
+		foreach (SpecMatTargetItem matItem in m_matList.Values)
 		{
-			value.TemporarilyHide();
+			matItem.TemporarilyHide();
 		}
 		m_btnCompound.gameObject.SetActive(value: false);
 		m_btnAllCompound.gameObject.SetActive(value: false);
