@@ -145,12 +145,12 @@ public class MoneyTreeView : IView
 			this.m_LabPayTimes.gameObject.SetActive(false);
 			// These values are fixed here, not read from data, and fill the reward range in the
 			// text.
-			int num = 10000;
-			int num2 = 21000;
+			int minCoin = 10000;
+			int maxCoin = 21000;
 			this.m_lblFree.text = UIHelper.GetReplaceText("FreeToUseMoneyTree", new object[]
 			{
-				num,
-				num2
+				minCoin,
+				maxCoin
 			});
 			this.m_lblPay.gameObject.SetActive(false);
 			this.m_objVip.SetActive(false);
@@ -165,14 +165,14 @@ public class MoneyTreeView : IView
 			this.m_lblPay.gameObject.SetActive(false);
 			// The gold cost rises by 10 per paid try already made, e.g. 2 earlier paid tries give
 			// 10 * 3 = 30 gold.
-			int num3 = 10 * (GamePlayer.Instance.BuyMoneyTime + 1);
-			int num4 = 10000;
-			int num5 = 21000;
+			int goldCost = 10 * (GamePlayer.Instance.BuyMoneyTime + 1);
+			int minCoin = 10000;
+			int maxCoin = 21000;
 			this.m_lblPay.text = UIHelper.GetReplaceText("SpendGoldToUseMoneyTree", new object[]
 			{
-				num3,
-				num4,
-				num5
+				goldCost,
+				minCoin,
+				maxCoin
 			});
 			this.m_objVip.SetActive(false);
 			UIHelper.SetButtonColor(this.m_btnEarnMoney, Color.white);
