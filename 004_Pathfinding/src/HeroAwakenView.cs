@@ -232,34 +232,34 @@ public class HeroAwakenView : IView
 			return;
 		}
 		// The Dictionary-style indexer throws if the hero's TempId has no soul stone entry.
-		int key = GamePlayer.Instance.GetHeroManager().SoulStoneIndex[this.m_SpecHero.TempId];
-		int num = (int)data.m_needSoul;
+		int soulStoneId = GamePlayer.Instance.GetHeroManager().SoulStoneIndex[this.m_SpecHero.TempId];
+		int needSoul = (int)data.m_needSoul;
 		int awoke = (int)this.m_SpecHero.BaseData.m_awoke;
-		int num2 = data.m_needAwoke;
+		int needAwoke = data.m_needAwoke;
 		string[] awokeMaterial = data.m_awokeMaterial;
 		// The two fixed slots come first: the soul stone, then the hero's awoke item. The
 		// configured materials follow. With 3 entries in m_awokeMaterial this gives 5 icons.
-		int num3 = awokeMaterial.Length + 2;
-		for (int i = 0; i < num3; i++)
+		int iconCount = awokeMaterial.Length + 2;
+		for (int i = 0; i < iconCount; i++)
 		{
 			// Icons are created lazily and reused across refreshes. The list only grows, and icons
-			// at index num3 or above are not touched here.
+			// at index iconCount or above are not touched here.
 			if (this.m_ItemIcon.Count <= i)
 			{
-				GameObject gameObject = UIHelper.CloneTemplate(this.ItemObj);
-				ItemIcon item = new ItemIcon(gameObject);
+				GameObject iconObj = UIHelper.CloneTemplate(this.ItemObj);
+				ItemIcon item = new ItemIcon(iconObj);
 				this.m_ItemIcon.Add(item);
-				gameObject.SetActive(true);
+				iconObj.SetActive(true);
 			}
 			if (i == 0)
 			{
-				this.m_ItemIcon[i].RefreshIcon(2, key, num);
-				int itemCount = GamePlayer.Instance.GetItemManager().GetItemCount(key);
-				this.m_ItemIcon[i].lblNum.text = string.Format("({0}/{1})", itemCount, num);
+				this.m_ItemIcon[i].RefreshIcon(2, soulStoneId, needSoul);
+				int itemCount = GamePlayer.Instance.GetItemManager().GetItemCount(soulStoneId);
+				this.m_ItemIcon[i].lblNum.text = string.Format("({0}/{1})", itemCount, needSoul);
 				// Slot 0 assigns bNumSatisfy outright, which resets the result of the previous
 				// refresh. Slots 1 and up only AND into it, so slot 0 must be processed first.
-				this.bNumSatisfy = (itemCount >= num);
-				if (itemCount >= num)
+				this.bNumSatisfy = (itemCount >= needSoul);
+				if (itemCount >= needSoul)
 				{
 					this.m_ItemIcon[i].lblNum.color = Color.green;
 				}
@@ -270,10 +270,10 @@ public class HeroAwakenView : IView
 			}
 			else if (i == 1)
 			{
-				this.m_ItemIcon[i].RefreshIcon(2, awoke, num2);
-				int itemCount2 = GamePlayer.Instance.GetItemManager().GetItemCount(awoke);
-				this.m_ItemIcon[i].lblNum.text = string.Format("({0}/{1})", itemCount2, num2);
-				if (itemCount2 >= num2)
+				this.m_ItemIcon[i].RefreshIcon(2, awoke, needAwoke);
+				int awokeCount = GamePlayer.Instance.GetItemManager().GetItemCount(awoke);
+				this.m_ItemIcon[i].lblNum.text = string.Format("({0}/{1})", awokeCount, needAwoke);
+				if (awokeCount >= needAwoke)
 				{
 					this.m_ItemIcon[i].lblNum.color = Color.green;
 				}
@@ -281,20 +281,20 @@ public class HeroAwakenView : IView
 				{
 					this.m_ItemIcon[i].lblNum.color = Color.red;
 				}
-				this.bNumSatisfy = (itemCount2 >= num2 && this.bNumSatisfy);
+				this.bNumSatisfy = (awokeCount >= needAwoke && this.bNumSatisfy);
 			}
 			else
 			{
 				// Each material string holds an item id in field 0, an icon type in field 1 and
 				// the needed count in field 2. These match the RefreshIcon(type, id, count) order
 				// used for the fixed slots.
-				int intValue = XmlHelper.GetIntValue(awokeMaterial[i - 2], 0);
-				int intValue2 = XmlHelper.GetIntValue(awokeMaterial[i - 2], 1);
-				int intValue3 = XmlHelper.GetIntValue(awokeMaterial[i - 2], 2);
-				int itemCount3 = GamePlayer.Instance.GetItemManager().GetItemCount(intValue);
-				this.m_ItemIcon[i].RefreshIcon(intValue2, intValue, intValue3);
-				this.m_ItemIcon[i].lblNum.text = string.Format("({0}/{1})", itemCount3, intValue3);
-				if (itemCount3 >= intValue3)
+				int materialId = XmlHelper.GetIntValue(awokeMaterial[i - 2], 0);
+				int iconType = XmlHelper.GetIntValue(awokeMaterial[i - 2], 1);
+				int needCount = XmlHelper.GetIntValue(awokeMaterial[i - 2], 2);
+				int materialCount = GamePlayer.Instance.GetItemManager().GetItemCount(materialId);
+				this.m_ItemIcon[i].RefreshIcon(iconType, materialId, needCount);
+				this.m_ItemIcon[i].lblNum.text = string.Format("({0}/{1})", materialCount, needCount);
+				if (materialCount >= needCount)
 				{
 					this.m_ItemIcon[i].lblNum.color = Color.green;
 				}
@@ -302,7 +302,7 @@ public class HeroAwakenView : IView
 				{
 					this.m_ItemIcon[i].lblNum.color = Color.red;
 				}
-				this.bNumSatisfy = (itemCount3 >= intValue3 && this.bNumSatisfy);
+				this.bNumSatisfy = (materialCount >= needCount && this.bNumSatisfy);
 			}
 			this.m_ItemIcon[i].lblNum.gameObject.SetActive(true);
 		}
