@@ -33,23 +33,23 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2IntArray@ string is null...");
 			return new int[0];
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'|'
 		});
 		// Split always returns at least one element, so this branch never runs.
-		if (array.Length < 1)
+		if (parts.Length < 1)
 		{
 			Debuger.LogError("Error: " + str + " Str2IntArray@ string format is error");
 			return new int[0];
 		}
-		int[] array2 = new int[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		int[] result = new int[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
 		{
 			// No regex guard here: one bad item throws and the whole array is lost.
-			array2[i] = Convert.ToInt32(array[i]);
+			result[i] = Convert.ToInt32(parts[i]);
 		}
-		return array2;
+		return result;
 	}
 
 	public static float Str2Float(string str)
@@ -108,13 +108,13 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2Vector2@ string is null...");
 			return Vector2.zero;
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			','
 		});
-		if (array.Length == 2)
+		if (parts.Length == 2)
 		{
-			return new Vector2(Convert.ToSingle(array[0]), Convert.ToSingle(array[1]));
+			return new Vector2(Convert.ToSingle(parts[0]), Convert.ToSingle(parts[1]));
 		}
 		Debuger.LogError("Error: " + str + " Str2Vector2@ string format is error");
 		return Vector2.zero;
@@ -132,13 +132,13 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2Vector3@ string is null...");
 			return Vector3.zero;
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			','
 		});
-		if (array.Length == 3)
+		if (parts.Length == 3)
 		{
-			return new Vector3(Convert.ToSingle(array[0]), Convert.ToSingle(array[1]), Convert.ToSingle(array[2]));
+			return new Vector3(Convert.ToSingle(parts[0]), Convert.ToSingle(parts[1]), Convert.ToSingle(parts[2]));
 		}
 		Debuger.LogError("Error: " + str + " Str2Vector3@ string format is error");
 		return Vector3.zero;
@@ -152,13 +152,13 @@ public static class XmlHelper
 			// Vector3.zero converts implicitly to a Vector4 with w = 0.
 			return Vector3.zero;
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			','
 		});
-		if (array.Length == 4)
+		if (parts.Length == 4)
 		{
-			return new Vector4(Convert.ToSingle(array[0]), Convert.ToSingle(array[1]), Convert.ToSingle(array[2]), Convert.ToSingle(array[3]));
+			return new Vector4(Convert.ToSingle(parts[0]), Convert.ToSingle(parts[1]), Convert.ToSingle(parts[2]), Convert.ToSingle(parts[3]));
 		}
 		Debuger.LogError("Error: " + str + " Str2Vector4@ string format is error");
 		return Vector3.zero;
@@ -171,22 +171,22 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2Vector3Array@ string is null...");
 			return new Vector3[0];
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'|'
 		});
-		if (array.Length < 1)
+		if (parts.Length < 1)
 		{
 			Debuger.LogError("Error: " + str + " Str2Vector3Array@ string format is error");
 			return new Vector3[0];
 		}
-		Vector3[] array2 = new Vector3[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		Vector3[] result = new Vector3[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
 		{
 			// A malformed element logs and becomes zero instead of failing the array.
-			array2[i] = XmlHelper.Str2Vector3(array[i]);
+			result[i] = XmlHelper.Str2Vector3(parts[i]);
 		}
-		return array2;
+		return result;
 	}
 
 	public static Vector4[] Str2Vector4Array(string str)
@@ -196,21 +196,21 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2Vector4Array@ string is null...");
 			return new Vector4[0];
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'|'
 		});
-		if (array.Length == 0)
+		if (parts.Length == 0)
 		{
 			Debuger.LogError("Error: " + str + " Str2Vector4Array@ string format is error");
 			return new Vector4[0];
 		}
-		Vector4[] array2 = new Vector4[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		Vector4[] result = new Vector4[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
 		{
-			array2[i] = XmlHelper.Str2Vector4(array[i]);
+			result[i] = XmlHelper.Str2Vector4(parts[i]);
 		}
-		return array2;
+		return result;
 	}
 
 	public static string Vector3ToString(Vector3 vec)
@@ -235,28 +235,28 @@ public static class XmlHelper
 
 	public static string GetTimeStr(int second)
 	{
-		int num = second / 60;
-		int num2 = second % 60;
-		string text = string.Empty;
+		int minutePart = second / 60;
+		int secondPart = second % 60;
+		string timeStr = string.Empty;
 		// Pads to two digits; 125 seconds gives "02:05", and 6000 gives "100:00" with no hour
 		// split.
-		if (num <= 9)
+		if (minutePart <= 9)
 		{
-			text = "0" + num + ":";
+			timeStr = "0" + minutePart + ":";
 		}
 		else
 		{
-			text = num + ":";
+			timeStr = minutePart + ":";
 		}
-		if (num2 <= 9)
+		if (secondPart <= 9)
 		{
-			text = text + "0" + num2;
+			timeStr = timeStr + "0" + secondPart;
 		}
 		else
 		{
-			text = text + num2 + string.Empty;
+			timeStr = timeStr + secondPart + string.Empty;
 		}
-		return text;
+		return timeStr;
 	}
 
 	public static string StrArray2Str(string[] strArray)
@@ -279,8 +279,8 @@ public static class XmlHelper
 	public static float ToFloat4(float number)
 	{
 		// Truncates toward zero, not rounds: 1.23456 gives 1.2345 and -1.23456 gives -1.2345.
-		int num = (int)(number * 10000f);
-		return (float)num / 10000f;
+		int truncated = (int)(number * 10000f);
+		return (float)truncated / 10000f;
 	}
 
 	/// <summary>
@@ -292,13 +292,13 @@ public static class XmlHelper
 		{
 			return;
 		}
-		string[] array2 = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'#'
 		});
 		if (array == null)
 		{
-			array = array2;
+			array = parts;
 		}
 		else
 		{
@@ -306,9 +306,9 @@ public static class XmlHelper
 			// old values.
 			for (int i = 0; i < array.Length; i++)
 			{
-				if (i < array2.Length)
+				if (i < parts.Length)
 				{
-					array[i] = array2[i];
+					array[i] = parts[i];
 				}
 			}
 		}
@@ -321,21 +321,21 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2IntToIntArray@ string is null...");
 			return new KeyValuePair<int, int>[0];
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'|'
 		});
-		if (array.Length < 1)
+		if (parts.Length < 1)
 		{
 			Debuger.LogError("Error: " + str + " Str2IntToIntArray@ string format is error");
 			return new KeyValuePair<int, int>[0];
 		}
-		KeyValuePair<int, int>[] array2 = new KeyValuePair<int, int>[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		KeyValuePair<int, int>[] result = new KeyValuePair<int, int>[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
 		{
-			array2[i] = XmlHelper.Str2IntToInt(array[i]);
+			result[i] = XmlHelper.Str2IntToInt(parts[i]);
 		}
-		return array2;
+		return result;
 	}
 
 	public static KeyValuePair<int, int> Str2IntToInt(string str)
@@ -346,18 +346,18 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2IntToInt@ string is null...");
 			return result;
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'#'
 		});
 		// Fewer than two parts returns (0,0); parts beyond the second are ignored, so "3#4#5"
 		// gives (3,4).
-		if (array.Length < 2)
+		if (parts.Length < 2)
 		{
 			Debuger.LogError("Error: " + str + " Str2IntToInt@ string format is error");
 			return result;
 		}
-		return new KeyValuePair<int, int>(XmlHelper.Str2Int(array[0]), XmlHelper.Str2Int(array[1]));
+		return new KeyValuePair<int, int>(XmlHelper.Str2Int(parts[0]), XmlHelper.Str2Int(parts[1]));
 	}
 
 	public static KeyValuePair<string, int>[] Str2StringToIntArray(string str)
@@ -367,21 +367,21 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2StringToIntArray@ string is null...");
 			return new KeyValuePair<string, int>[0];
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'|'
 		});
-		if (array.Length < 1)
+		if (parts.Length < 1)
 		{
 			Debuger.LogError("Error: " + str + " Str2StringToIntArray@ string format is error");
 			return new KeyValuePair<string, int>[0];
 		}
-		KeyValuePair<string, int>[] array2 = new KeyValuePair<string, int>[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		KeyValuePair<string, int>[] result = new KeyValuePair<string, int>[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
 		{
-			array2[i] = XmlHelper.Str2StringToInt(array[i]);
+			result[i] = XmlHelper.Str2StringToInt(parts[i]);
 		}
-		return array2;
+		return result;
 	}
 
 	public static KeyValuePair<string, int> Str2StringToInt(string str)
@@ -392,42 +392,42 @@ public static class XmlHelper
 			Debuger.LogError("Error: Str2StringToInt@ string is null...");
 			return result;
 		}
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'#'
 		});
 		// On error the key is null, not empty.
-		if (array.Length < 2)
+		if (parts.Length < 2)
 		{
 			Debuger.LogError("Error: " + str + " Str2StringToInt@ string format is error");
 			return result;
 		}
-		return new KeyValuePair<string, int>(array[0], XmlHelper.Str2Int(array[1]));
+		return new KeyValuePair<string, int>(parts[0], XmlHelper.Str2Int(parts[1]));
 	}
 
 	public static int GetIntValue(this string str, int index = 0)
 	{
 		// Throws on a null str, unlike the Str2 helpers; an index out of range returns 0.
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'#'
 		});
-		if (index < array.Length && index >= 0)
+		if (index < parts.Length && index >= 0)
 		{
-			return XmlHelper.Str2Int(array[index]);
+			return XmlHelper.Str2Int(parts[index]);
 		}
 		return 0;
 	}
 
 	public static int GetIntValue(string str, int index, char symbol)
 	{
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			symbol
 		});
-		if (index < array.Length && index >= 0)
+		if (index < parts.Length && index >= 0)
 		{
-			return XmlHelper.Str2Int(array[index]);
+			return XmlHelper.Str2Int(parts[index]);
 		}
 		return 0;
 	}
@@ -437,52 +437,52 @@ public static class XmlHelper
 	/// </summary>
 	public static string GetStrValue(string str, int index)
 	{
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'#'
 		});
-		if (index < array.Length && index >= 0)
+		if (index < parts.Length && index >= 0)
 		{
-			return array[index];
+			return parts[index];
 		}
 		return string.Empty;
 	}
 
 	public static float GetFloatValue(string str, int index)
 	{
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'#'
 		});
-		if (index < array.Length && index >= 0)
+		if (index < parts.Length && index >= 0)
 		{
-			return XmlHelper.Str2Float(array[index]);
+			return XmlHelper.Str2Float(parts[index]);
 		}
 		return 0f;
 	}
 
 	public static bool GetBoolValue(string str, int index)
 	{
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'#'
 		});
-		if (index < array.Length && index >= 0)
+		if (index < parts.Length && index >= 0)
 		{
-			return XmlHelper.Str2Bool(array[index]);
+			return XmlHelper.Str2Bool(parts[index]);
 		}
 		return false;
 	}
 
 	public static Vector3 GetVector3Value(string str, int index)
 	{
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'#'
 		});
-		if (index < array.Length && index >= 0)
+		if (index < parts.Length && index >= 0)
 		{
-			return XmlHelper.Str2Vector3(array[index]);
+			return XmlHelper.Str2Vector3(parts[index]);
 		}
 		return Vector3.zero;
 	}
