@@ -136,12 +136,12 @@ public partial class StoreView : IView
 		_5ScrollView = GetChild<UIScrollView>("Content/5Content/UIScrollview");
 		_5Name = GetChild<UILabel>("Content/5/Label1");
 		_5Name1 = GetChild<UILabel>("Content/5/Label2");
-		GameObject go = GetChild("Bk/btnCloseEx");
-		UIEventListener.Get(go).onClick += CloseView;
-		GameObject go2 = GetChild("Content/Details/DetailContents/BtnBuy");
-		UIEventListener.Get(go2).onClick += OnBuy;
-		GameObject go3 = GetChild("Content/BtnRecharge");
-		UIEventListener.Get(go3).onClick += OnRecharge;
+		GameObject closeBtn = GetChild("Bk/btnCloseEx");
+		UIEventListener.Get(closeBtn).onClick += CloseView;
+		GameObject buyBtn = GetChild("Content/Details/DetailContents/BtnBuy");
+		UIEventListener.Get(buyBtn).onClick += OnBuy;
+		GameObject rechargeBtn = GetChild("Content/BtnRecharge");
+		UIEventListener.Get(rechargeBtn).onClick += OnRecharge;
 		_haveGold = GetChild<UILabel>("Content/HaveGold/LabelHave");
 		_haveCoin = GetChild<UILabel>("Content/HaveCoin/LabelHave");
 		_details = new BuyDetails(_buyDetailsObj, OnChangeItemNum);
@@ -210,27 +210,27 @@ public partial class StoreView : IView
 			}
 			else if (shopData.type == 2)
 			{
-				Item item2 = new Item(_itemObj, _2Grid.transform, _2ScrollView, OnItemClick, _2Grid);
-				item2.Init(shopData, GetAlreadyBuy(shopData.id));
-				_2s.Add(item2);
+				Item item = new Item(_itemObj, _2Grid.transform, _2ScrollView, OnItemClick, _2Grid);
+				item.Init(shopData, GetAlreadyBuy(shopData.id));
+				_2s.Add(item);
 			}
 			else if (shopData.type == 3)
 			{
-				Item item3 = new Item(_itemObj, _3Grid.transform, _3ScrollView, OnItemClick, _3Grid);
-				item3.Init(shopData, GetAlreadyBuy(shopData.id));
-				_3s.Add(item3);
+				Item item = new Item(_itemObj, _3Grid.transform, _3ScrollView, OnItemClick, _3Grid);
+				item.Init(shopData, GetAlreadyBuy(shopData.id));
+				_3s.Add(item);
 			}
 			else if (shopData.type == 4)
 			{
-				Item item4 = new Item(_itemObj, _4Grid.transform, _4ScrollView, OnItemClick, _4Grid);
-				item4.Init(shopData, GetAlreadyBuy(shopData.id));
-				_4s.Add(item4);
+				Item item = new Item(_itemObj, _4Grid.transform, _4ScrollView, OnItemClick, _4Grid);
+				item.Init(shopData, GetAlreadyBuy(shopData.id));
+				_4s.Add(item);
 			}
 			else if (shopData.type == 5)
 			{
-				Item item5 = new Item(_itemObj, _5Grid.transform, _5ScrollView, OnItemClick, _5Grid);
-				item5.Init(shopData, GetAlreadyBuy(shopData.id));
-				_5s.Add(item5);
+				Item item = new Item(_itemObj, _5Grid.transform, _5ScrollView, OnItemClick, _5Grid);
+				item.Init(shopData, GetAlreadyBuy(shopData.id));
+				_5s.Add(item);
 			}
 		}
 		_1Grid.Reposition();
@@ -348,8 +348,8 @@ public partial class StoreView : IView
 					// The clamp can give 0 once the limit is used up, for example purchase 5 and
 					// bought 5; OnBuy then rejects the buy with "BuyOut".
 					_currentNums = Mathf.Max(0, Mathf.Min(_currentShopData.purchase - GetAlreadyBuy(_currentShopData.id), _currentNums));
-					int cost2 = _currentNums * _currentShopData.realPrice;
-					_details.SetNumAndCost(_currentShopData, GetAlreadyBuy(_currentShopData.id), _currentNums, cost2);
+					int cost = _currentNums * _currentShopData.realPrice;
+					_details.SetNumAndCost(_currentShopData, GetAlreadyBuy(_currentShopData.id), _currentNums, cost);
 				}
 			}
 		}
@@ -410,9 +410,9 @@ public partial class StoreView : IView
 	/// </summary>
 	private void OnItemClick(GameObject obj)
 	{
-		string[] array = obj.name.Split('_');
-		int num = int.Parse(array[1]);
-		if (_currentShopData == null || _currentShopData.id != num)
+		string[] nameParts = obj.name.Split('_');
+		int shopId = int.Parse(nameParts[1]);
+		if (_currentShopData == null || _currentShopData.id != shopId)
 		{
 			if (_currentShopData != null)
 			{
@@ -420,7 +420,7 @@ public partial class StoreView : IView
 			}
 			for (int i = 0; i < kShopsData.list.Count; i++)
 			{
-				if (kShopsData.list[i].id == num)
+				if (kShopsData.list[i].id == shopId)
 				{
 					_currentShopData = kShopsData.list[i];
 					break;
@@ -434,7 +434,7 @@ public partial class StoreView : IView
 				_currentNums = Mathf.Max(0, Mathf.Min(_currentShopData.purchase - GetAlreadyBuy(_currentShopData.id), _currentNums));
 			}
 			ItemSelect(_currentShopData);
-			_details.ItemSelect(_currentShopData, GetAlreadyBuy(num));
+			_details.ItemSelect(_currentShopData, GetAlreadyBuy(shopId));
 			int cost = _currentNums * _currentShopData.realPrice;
 			_details.SetNumAndCost(_currentShopData, GetAlreadyBuy(_currentShopData.id), _currentNums, cost);
 			AudioManager.Instance.Play2DSound("Sound_130026");
@@ -446,8 +446,8 @@ public partial class StoreView : IView
 			{
 				_currentNums = Mathf.Max(0, Mathf.Min(_currentShopData.purchase - GetAlreadyBuy(_currentShopData.id), _currentNums));
 			}
-			int cost2 = _currentNums * _currentShopData.realPrice;
-			_details.SetNumAndCost(_currentShopData, GetAlreadyBuy(_currentShopData.id), _currentNums, cost2);
+			int cost = _currentNums * _currentShopData.realPrice;
+			_details.SetNumAndCost(_currentShopData, GetAlreadyBuy(_currentShopData.id), _currentNums, cost);
 			AudioManager.Instance.Play2DSound("Sound_130026");
 		}
 	}
@@ -491,10 +491,10 @@ public partial class StoreView : IView
 			// a cost confirmation when that switch is on.
 			if (_currentShopData.currencyType != 1)
 			{
-				int num = _currentNums * _currentShopData.realPrice;
+				int cost = _currentNums * _currentShopData.realPrice;
 				if (VersionDifferenceConstantManager.Instance.GetIsOpen(VersionDiffenceType.TipShowCostGold))
 				{
-					GUIManager.Instance.ShowPopView(POP_TYPE.ConsumeGold, "BuySomething", EnsureGoldCost, null, num);
+					GUIManager.Instance.ShowPopView(POP_TYPE.ConsumeGold, "BuySomething", EnsureGoldCost, null, cost);
 				}
 				else
 				{
@@ -646,17 +646,17 @@ public partial class StoreView : IView
 	{
 		for (int i = 0; i < kShopsData.list.Count; i++)
 		{
-			bool flag = false;
+			bool logged = false;
 			for (int j = 0; j < kShopsData.logList.Count; j++)
 			{
 				if (kShopsData.list[i].id == kShopsData.logList[j].id)
 				{
-					flag = true;
+					logged = true;
 					buydatas.Add(new BuyData(kShopsData.logList[j].id, kShopsData.logList[j].cnt));
 					break;
 				}
 			}
-			if (!flag)
+			if (!logged)
 			{
 				buydatas.Add(new BuyData(kShopsData.list[i].id, 0));
 			}
