@@ -70,9 +70,9 @@ public partial class StoreView
 			_parentGrid = gird;
 			// Extra sprite drawn one depth above the icon. It stays hidden unless the item's
 			// resource code has '#' parts.
-			GameObject gameObject = UIHelper.CloneTemplate(_quality.gameObject);
-			gameObject.name = "sprFragment";
-			m_SprItenIcon = gameObject.GetComponent<UISprite>();
+			GameObject fragment = UIHelper.CloneTemplate(_quality.gameObject);
+			fragment.name = "sprFragment";
+			m_SprItenIcon = fragment.GetComponent<UISprite>();
 			m_SprItenIcon.width = _icon.width;
 			m_SprItenIcon.height = _icon.height;
 			m_SprItenIcon.depth = _icon.depth + 1;
@@ -107,40 +107,40 @@ public partial class StoreView
 			{
 				ItemDesc itemData = DataManager.Instance.ItemDescContainer.GetItemData(data.item.tempID);
 				// A resCode split on '#' uses index 1 for the main icon and index 2 for the
-				// overlay. A code with exactly two parts would fail at array[2].
-				string[] array = itemData.m_resCode.Split('#');
-				string text = string.Empty;
-				if (array.Length == 1)
+				// overlay. A code with exactly two parts would fail at resParts[2].
+				string[] resParts = itemData.m_resCode.Split('#');
+				string icon = string.Empty;
+				if (resParts.Length == 1)
 				{
-					text = itemData.m_resCode;
+					icon = itemData.m_resCode;
 				}
 				else
 				{
-					text = array[1];
+					icon = resParts[1];
 				}
 				if (itemData.m_mainType == 2)
 				{
-					UIHelper.SetSoulIcon(_icon, text);
+					UIHelper.SetSoulIcon(_icon, icon);
 				}
 				else if (itemData.m_mainType == 8 && itemData.m_subType == 8)
 				{
-					if (array.Length == 1)
+					if (resParts.Length == 1)
 					{
 						UIHelper.SetSoulIcon(_icon, itemData.m_resCode);
 					}
 					else
 					{
-						UIHelper.SetSoulIcon(_icon, array[1]);
+						UIHelper.SetSoulIcon(_icon, resParts[1]);
 					}
 				}
 				else
 				{
-					UIHelper.SetItemIcon(_icon, text);
+					UIHelper.SetItemIcon(_icon, icon);
 				}
 				UIHelper.SetItemEffect(_qualityEffect, itemData.m_color);
-				if (array.Length != 1)
+				if (resParts.Length != 1)
 				{
-					UIHelper.SetItemIcon(m_SprItenIcon, array[2]);
+					UIHelper.SetItemIcon(m_SprItenIcon, resParts[2]);
 					m_SprItenIcon.gameObject.SetActive(true);
 				}
 			}
@@ -170,8 +170,8 @@ public partial class StoreView
 			}
 			else if (data.item.type == 7)
 			{
-				HeroDesc data2 = DataManager.Instance.HeroDesContainer.GetData(data.item.tempID);
-				if (data2 == null)
+				HeroDesc heroDesc = DataManager.Instance.HeroDesContainer.GetData(data.item.tempID);
+				if (heroDesc == null)
 				{
 					Debuger.LogError("hero : " + data.item.tempID + " is not found~!");
 					// Returning here skips the price, badge and restriction setup, so the cell
@@ -182,7 +182,7 @@ public partial class StoreView
 				{
 					UIHelper.SetHeadIcon(_icon, data.item.tempID, false);
 					_quality.spriteName = UIHelper.GetQualityIcon(data.item.type, data.item.tempID);
-					UIHelper.SetItemEffect(_qualityEffect, data2.m_quality);
+					UIHelper.SetItemEffect(_qualityEffect, heroDesc.m_quality);
 				}
 			}
 			else if (data.item.type == 15)
@@ -207,9 +207,9 @@ public partial class StoreView
 			}
 			else if (data.item.type == 20)
 			{
-				FashionDesc data3 = DataManager.Instance.FashionDescContainer.GetData(data.item.tempID);
-				UIHelper.SetFashionIcon(_icon, data3.m_resCode);
-				UIHelper.SetItemEffect(_qualityEffect, data3.m_color);
+				FashionDesc fashionDesc = DataManager.Instance.FashionDescContainer.GetData(data.item.tempID);
+				UIHelper.SetFashionIcon(_icon, fashionDesc.m_resCode);
+				UIHelper.SetItemEffect(_qualityEffect, fashionDesc.m_color);
 			}
 			else if (data.item.type == 21)
 			{
@@ -249,19 +249,19 @@ public partial class StoreView
 					_labelDiscount.gradientBottom = new Color32(byte.MaxValue, 217, 116, byte.MaxValue);
 					_labelDiscount.effectColor = new Color32(26, 18, 0, byte.MaxValue);
 					// The value is in tenths of a percent. For example, realPrice 75 and price 100
-					// give 750, and value2 is 75. With discountNum 10 the label reads "7.5" plus
+					// give 750, and pricePercent is 75. With discountNum 10 the label reads "7.5" plus
 					// the discount word; otherwise it reads "25%". price must be non-zero.
-					int value = data.realPrice * 1000 / data.price;
-					float value2 = Mathf.Round(value / 10f);
+					int pricePermille = data.realPrice * 1000 / data.price;
+					float pricePercent = Mathf.Round(pricePermille / 10f);
 					float discountNum = VersionDifferenceConstantManager.Instance.GetDiscountNum();
 					if(discountNum == 10f)
 					{
-						_labelDiscount.text = (value2 / 10f).ToString() + DataManager.Instance.LanguageContainer.GetText("discount"); 
+						_labelDiscount.text = (pricePercent / 10f).ToString() + DataManager.Instance.LanguageContainer.GetText("discount"); 
                     }
 					else
 					{
-						float num = 100f - value2;
-						_labelDiscount.text = num + "%";
+						float percentOff = 100f - pricePercent;
+						_labelDiscount.text = percentOff + "%";
 					}
 				}
 				else if ((discountType & DiscountType.RestrictNum) != 0)
@@ -376,13 +376,13 @@ public partial class StoreView
 			// The countdown runs in real time from locTime. For example, 7265 s left shows
 			// "02:01:05". When it reaches zero the cell destroys itself and the grid closes the
 			// gap, but the Item stays in the view's list.
-			float num = Time.realtimeSinceStartup - locTime;
-			int num2 = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - num) / 3600;
-			int num3 = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - num) % 3600 / 60;
-			int num4 = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - num) % 60;
-			if ((float)(_data.endTime - _data.startTime) - num > 0f)
+			float elapsed = Time.realtimeSinceStartup - locTime;
+			int hoursLeft = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - elapsed) / 3600;
+			int minutesLeft = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - elapsed) % 3600 / 60;
+			int secondsLeft = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - elapsed) % 60;
+			if ((float)(_data.endTime - _data.startTime) - elapsed > 0f)
 			{
-				_labelRestrict.text = string.Format("{0:00}", num2) + ":" + string.Format("{0:00}", num3) + ":" + string.Format("{0:00}", num4);
+				_labelRestrict.text = string.Format("{0:00}", hoursLeft) + ":" + string.Format("{0:00}", minutesLeft) + ":" + string.Format("{0:00}", secondsLeft);
 			}
 			else
 			{
@@ -486,11 +486,11 @@ public partial class StoreView
 			_discount = UIHelper.GetChild(_detailContents, "Discount");
 			_labelDiscount = UIHelper.GetChild<UILabel>(_detailContents, "Discount/LabelDiscount");
 			_labelCountNums = UIHelper.GetChild<UILabel>(_detailContents, "CountNums/LabelCountNums");
-			GameObject child = UIHelper.GetChild(_detailContents, "CountNums/Add");
-			UIEventListener.Get(child).onClick += OnClick;
+			GameObject addBtn = UIHelper.GetChild(_detailContents, "CountNums/Add");
+			UIEventListener.Get(addBtn).onClick += OnClick;
 			_add = UIHelper.GetChild<UISprite>(_detailContents, "CountNums/Add");
-			GameObject child2 = UIHelper.GetChild(_detailContents, "CountNums/Sub");
-			UIEventListener.Get(child2).onClick += OnClick;
+			GameObject subBtn = UIHelper.GetChild(_detailContents, "CountNums/Sub");
+			UIEventListener.Get(subBtn).onClick += OnClick;
 			_sub = UIHelper.GetChild<UISprite>(_detailContents, "CountNums/Sub");
 			_labelCost = UIHelper.GetChild<UILabel>(_detailContents, "Cost/LabelCost");
 			_sprCostMoneyType = UIHelper.GetChild<UISprite>(_detailContents, "Cost/MoneyType");
@@ -532,14 +532,14 @@ public partial class StoreView
 				_labelOldPrice.text = data.price.ToString();
 				// Builds a strikethrough of two spaces per digit to cover the old price. For
 				// example, price 250 has 3 digits, giving 6 spaces. price must be at least 1.
-				int num = (int)Mathf.Log10(data.price) + 1;
-				string text = string.Empty;
-				for (int i = 0; i < 2 * num; i++)
+				int digits = (int)Mathf.Log10(data.price) + 1;
+				string strike = string.Empty;
+				for (int i = 0; i < 2 * digits; i++)
 				{
-					text += " ";
+					strike += " ";
 				}
-				text = "[s]" + text + "[/s]";
-				_labelOldPriceLine.text = text;
+				strike = "[s]" + strike + "[/s]";
+				_labelOldPriceLine.text = strike;
 				_sprOldMoneyType.spriteName = ((data.currencyType != 1) ? "icon_yuanbao" : "icon_tongqian");
 				_oldPrice.SetActive(true);
 			}
@@ -570,18 +570,18 @@ public partial class StoreView
 					_labelDiscount.gradientTop = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
 					_labelDiscount.gradientBottom = new Color32(byte.MaxValue, 217, 116, byte.MaxValue);
 					_labelDiscount.effectColor = new Color32(26, 18, 0, byte.MaxValue);
-					int value = data.realPrice * 1000 / data.price;
-					float value2 = Mathf.Round(value / 10f);
+					int pricePermille = data.realPrice * 1000 / data.price;
+					float pricePercent = Mathf.Round(pricePermille / 10f);
 					float _discountNum = VersionDifferenceConstantManager.Instance.GetDiscountNum();
 
 					if(_discountNum == 10f)
 					{
-						_labelDiscount.text = (value2 / 10f).ToString() + DataManager.Instance.LanguageContainer.GetText("discount"); 
+						_labelDiscount.text = (pricePercent / 10f).ToString() + DataManager.Instance.LanguageContainer.GetText("discount"); 
                     }
 					else
 					{
-						float num2 = 100f - value2;
-						_labelDiscount.text = num2 + "%";
+						float percentOff = 100f - pricePercent;
+						_labelDiscount.text = percentOff + "%";
 					}	
 				}
 				else if ((discountType & DiscountType.RestrictNum) != 0)
@@ -788,13 +788,13 @@ public partial class StoreView
 
 		private void BuyDetailsTimeRecount()
 		{
-			float num = Time.realtimeSinceStartup - locTime;
-			int num2 = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - num) / 3600;
-			int num3 = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - num) % 3600 / 60;
-			int num4 = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - num) % 60;
-			if ((float)(_data.endTime - _data.startTime) - num > 0f)
+			float elapsed = Time.realtimeSinceStartup - locTime;
+			int hoursLeft = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - elapsed) / 3600;
+			int minutesLeft = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - elapsed) % 3600 / 60;
+			int secondsLeft = (int)Mathf.Max(0f, (float)(_data.endTime - _data.startTime) - elapsed) % 60;
+			if ((float)(_data.endTime - _data.startTime) - elapsed > 0f)
 			{
-				_labelRestrictTime.text = string.Format("{0:00}", num2) + ":" + string.Format("{0:00}", num3) + ":" + string.Format("{0:00}", num4);
+				_labelRestrictTime.text = string.Format("{0:00}", hoursLeft) + ":" + string.Format("{0:00}", minutesLeft) + ":" + string.Format("{0:00}", secondsLeft);
 			}
 			else
 			{
