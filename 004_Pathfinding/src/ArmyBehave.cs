@@ -1493,7 +1493,7 @@ public class ArmyBehave : BAMiliBase_MiliBaseBehave
         fBlinkParas = blinkBuff.GetParas();
         eBlinkParasType = blinkBuff.GetParasType();
         //是否是突击冲锋 增加冲锋次数buff检测
-        if (blinkBuff.GetCasterSkill().skillId == 800003)
+        if (blinkBuff.GetCasterSkill().skillId == InnateType.TUJI)
         {
             BuffMgr.Buff tujiTimeAddBuff = owner.GetBuffMgr().GetTujiTimeAddBuff();
             if (tujiTimeAddBuff != null)

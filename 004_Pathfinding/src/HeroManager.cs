@@ -1424,9 +1424,9 @@ public class HeroManager
         int heroId2 = 20006;
         int heroId3 = 30002;
 
-        int innateId1 = 800005;
-        int innateId2 = 800004;
-        int innateId3 = 800002;
+        int innateId1 = InnateType.DUNSHOU;
+        int innateId2 = InnateType.BEIXI;
+        int innateId3 = InnateType.YUANSHE;
         int firstId = GamePlayer.Instance.m_nFirstSelectHeroId;
 
         int skillId = 0;
@@ -1715,9 +1715,9 @@ public class HeroManager
         int heroId2 = 20006;
         int heroId3 = 30002;
 
-        int innateId1 = 800005;
-        int innateId2 = 800004;
-        int innateId3 = 800002;
+        int innateId1 = InnateType.DUNSHOU;
+        int innateId2 = InnateType.BEIXI;
+        int innateId3 = InnateType.YUANSHE;
         int firstId = GamePlayer.Instance.m_nFirstSelectHeroId;
 
         int skillId = 0;

@@ -157,24 +157,24 @@ public class InnatePreviewView : IView
             int nId = (int)package.EventObject[0];
             // Picks the caption sprite for the previewed army type by skill id; an id not listed
             // keeps the previous sprite but the tween still plays.
-            if (nId == 800005)
+            if (nId == InnateType.DUNSHOU)
             {
                 this.m_SpriteFont.spriteName = "icon_dunshou";
             }
-            else if (nId == 800001)
+            else if (nId == InnateType.QUNSHANGE)
             {
 
                 this.m_SpriteFont.spriteName = "icon_qunshang";
             }
-            else if (nId == 800002)
+            else if (nId == InnateType.YUANSHE)
             {
                 this.m_SpriteFont.spriteName = "icon_yuanshe";
             }
-            else if (nId == 800003)
+            else if (nId == InnateType.TUJI)
             {
                 this.m_SpriteFont.spriteName = "icon_tuji";
             }
-            else if (nId == 800004)
+            else if (nId == InnateType.BEIXI)
             {
                 this.m_SpriteFont.spriteName = "icon_beixi";
             }

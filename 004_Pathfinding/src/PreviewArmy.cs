@@ -649,7 +649,7 @@ public class PreviewArmy : MonoBehaviour
             {
                 // Innate 800001 fires one bullet at each listed enemy instead of one at the
                 // current target; a null list falls back to the single target.
-                if (m_InnateId == 800001 && m_AttackEnemy != null)
+                if (m_InnateId == InnateType.QUNSHANGE && m_AttackEnemy != null)
                 {
                     for (int i = 0; i < m_AttackEnemy.Count; i++)
                     {
@@ -682,7 +682,7 @@ public class PreviewArmy : MonoBehaviour
             {
                 // Melee types report the hit at the animation's Affect1 point, since they fire no
                 // bullet.
-                if (m_InnateId == 800004)
+                if (m_InnateId == InnateType.BEIXI)
                 {
                     LogicEventDispatcher.Instance.SendLogicEvent(LogicEventType.InnatePreview_Update, m_InnateId);
                 }
@@ -700,7 +700,7 @@ public class PreviewArmy : MonoBehaviour
     {
         // Only innates 800002 and 800001 report bullet hits; with 800001 every bullet that hits
         // sends its own event.
-        if (m_InnateId == 800002 || m_InnateId == 800001)
+        if (m_InnateId == InnateType.YUANSHE || m_InnateId == InnateType.QUNSHANGE)
         {
             LogicEventDispatcher.Instance.SendLogicEvent(LogicEventType.InnatePreview_Update, m_InnateId);
         }
@@ -781,7 +781,7 @@ public class PreviewArmy : MonoBehaviour
         }
 
         //如果是突击天赋
-        if (m_InnateId == 800003)
+        if (m_InnateId == InnateType.TUJI)
         {
             // The charge effect is created once, on the first tick with this innate, and reused
             // afterwards.

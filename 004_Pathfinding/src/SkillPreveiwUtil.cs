@@ -112,35 +112,35 @@ public class SkillPreveiwUtil : MonoBehaviour
             // Each talent's handler is created once and reused on later selections.
             switch (innateId)
             {
-                case 800001:
+                case InnateType.QUNSHANGE:
                     if (m_QSPreviewInnate == null)
                     {
                         m_QSPreviewInnate = new QSPreviewInnate(this, innateId);
                     }
                     m_PreviewInnate = m_QSPreviewInnate;
                     break;
-                case 800002:
+                case InnateType.YUANSHE:
                     if (m_YSPreviewInnate == null)
                     {
                         m_YSPreviewInnate = new YSPreviewInnate(this, innateId);
                     }
                     m_PreviewInnate = m_YSPreviewInnate;
                     break;
-                case 800003:
+                case InnateType.TUJI:
                     if (m_TJPreviewInnate == null)
                     {
                         m_TJPreviewInnate = new TJPreviewInnate(this, innateId);
                     }
                     m_PreviewInnate = m_TJPreviewInnate;
                     break;
-                case 800004:
+                case InnateType.BEIXI:
                     if (m_BXPreviewInnate == null)
                     {
                         m_BXPreviewInnate = new BXPreviewInnate(this, innateId);
                     }
                     m_PreviewInnate = m_BXPreviewInnate;
                     break;
-                case 800005:
+                case InnateType.DUNSHOU:
                     if (m_DSPreviewInnate == null)
                     {
                         m_DSPreviewInnate = new DSPreviewInnate(this, innateId);

@@ -3833,25 +3833,25 @@ public class UIHelper
     {
         List<EMili> armyList = new List<EMili>();
 
-        if (tempId == 800001)
+        if (tempId == InnateType.QUNSHANGE)
         {
             armyList.Add(EMili.MT_Qiang);
             armyList.Add(EMili.MT_Ceshi);
         }
-        else if (tempId == 800005)
+        else if (tempId == InnateType.DUNSHOU)
         {
             armyList.Add(EMili.MT_Qiang);
         }
-        else if (tempId == 800004)
+        else if (tempId == InnateType.BEIXI)
         {
             armyList.Add(EMili.MT_Qiang);
             armyList.Add(EMili.MT_Qi);
         }
-        else if (tempId == 800003)
+        else if (tempId == InnateType.TUJI)
         {
             armyList.Add(EMili.MT_Qi);
         }
-        else if (tempId == 800002)
+        else if (tempId == InnateType.YUANSHE)
         {
             armyList.Add(EMili.MT_Gong);
         }
@@ -3879,23 +3879,23 @@ public class UIHelper
         {
             if (desc.m_subType == (int)ENatureSkillType.Innate1)
             {
-                armyList = GetInnateSkillArmies(800001);
+                armyList = GetInnateSkillArmies(InnateType.QUNSHANGE);
             }
             else if (desc.m_subType == (int)ENatureSkillType.Innate2)
             {
-                armyList = GetInnateSkillArmies(800002);
+                armyList = GetInnateSkillArmies(InnateType.YUANSHE);
             }
             else if (desc.m_subType == (int)ENatureSkillType.Innate3)
             {
-                armyList = GetInnateSkillArmies(800003);
+                armyList = GetInnateSkillArmies(InnateType.TUJI);
             }
             else if (desc.m_subType == (int)ENatureSkillType.Innate4)
             {
-                armyList = GetInnateSkillArmies(800004);
+                armyList = GetInnateSkillArmies(InnateType.BEIXI);
             }
             else if (desc.m_subType == (int)ENatureSkillType.Innate5)
             {
-                armyList = GetInnateSkillArmies(800005);
+                armyList = GetInnateSkillArmies(InnateType.DUNSHOU);
             }
 
             return armyList;
