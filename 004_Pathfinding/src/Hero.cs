@@ -481,31 +481,25 @@ public class Hero
 
     private void InitTempInniateSkill()
     {
-        const int tempQiangInnate = 800001;
-        const int tempGongInnate = 800002;
-        const int tempQiInnate = 800003;
-        const int boatInnate = 800004;
-        const int FamianxingInnate = 800005;
-
         m_TempInnateSkillData = new List<int>();
         // Army types that have no case here get an empty list.
         switch (m_BaseData.m_armyType)
         {
             case (int)EMili.MT_Qiang:
-                m_TempInnateSkillData.Add(tempQiangInnate);
-                m_TempInnateSkillData.Add(boatInnate);
-                m_TempInnateSkillData.Add(FamianxingInnate);
+                m_TempInnateSkillData.Add(InnateType.QUNSHANGE);
+                m_TempInnateSkillData.Add(InnateType.BEIXI);
+                m_TempInnateSkillData.Add(InnateType.DUNSHOU);
                 break;
             case (int)EMili.MT_Qi:
-                m_TempInnateSkillData.Add(boatInnate);
-                m_TempInnateSkillData.Add(tempQiInnate);
+                m_TempInnateSkillData.Add(InnateType.BEIXI);
+                m_TempInnateSkillData.Add(InnateType.TUJI);
                 break;
             case (int)EMili.MT_Gong:
-                m_TempInnateSkillData.Add(tempGongInnate);
+                m_TempInnateSkillData.Add(InnateType.YUANSHE);
                 break;
             case (int)EMili.MT_Ceshi:
-                m_TempInnateSkillData.Add(tempGongInnate);
-                m_TempInnateSkillData.Add(tempQiangInnate);
+                m_TempInnateSkillData.Add(InnateType.YUANSHE);
+                m_TempInnateSkillData.Add(InnateType.QUNSHANGE);
                 break;
         }
     }

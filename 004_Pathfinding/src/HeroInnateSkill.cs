@@ -21,12 +21,6 @@ public class HeroInnateSkill : IView
 
     GameObject m_wgtHeroInnateActivate;
 
-    int m_nQunShangID   = 800001;
-    int m_nYuansheID    = 800002;
-    int m_nTuJiID       = 800003;
-    int m_nBeiXiID      = 800004;
-    int m_nDunShouID    = 800005;
-
     Hero m_curHero;
     Skill m_curSkill;
     SkillDesc m_curSkillDesc;
@@ -156,20 +150,20 @@ public class HeroInnateSkill : IView
         switch ((EMili)curHero.BaseData.m_armyType)
         {
             case EMili.MT_Qiang:
-                m_nCurSkillList.Add(m_nDunShouID);
-                m_nCurSkillList.Add(m_nQunShangID);
-                m_nCurSkillList.Add(m_nBeiXiID);
+                m_nCurSkillList.Add(InnateType.DUNSHOU);
+                m_nCurSkillList.Add(InnateType.QUNSHANGE);
+                m_nCurSkillList.Add(InnateType.BEIXI);
                 break;
             case EMili.MT_Qi:
-                m_nCurSkillList.Add(m_nBeiXiID);
-                m_nCurSkillList.Add(m_nTuJiID);
+                m_nCurSkillList.Add(InnateType.BEIXI);
+                m_nCurSkillList.Add(InnateType.TUJI);
                 break;
             case EMili.MT_Gong:
-                m_nCurSkillList.Add(m_nYuansheID);
+                m_nCurSkillList.Add(InnateType.YUANSHE);
                 break;
             case EMili.MT_Ceshi:
-                m_nCurSkillList.Add(m_nYuansheID);
-                m_nCurSkillList.Add(m_nQunShangID);
+                m_nCurSkillList.Add(InnateType.YUANSHE);
+                m_nCurSkillList.Add(InnateType.QUNSHANGE);
                 break;
         }
     }
