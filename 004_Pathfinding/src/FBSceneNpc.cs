@@ -44,7 +44,7 @@ public class FBSceneNpc : SceneNpc {
 
         m_GameObj = GameObject.Instantiate(go) as GameObject;
         m_GameObj.name = m_Id.ToString();
-        m_GameObj.layer = 24;
+        m_GameObj.layer = CommonDefine.Layer_Npc;
 
         ShadowEffect shadow = EffectManager.Instance.GetShadowPool().AttachTarget(m_GameObj);
         if (shadow != null)

@@ -103,7 +103,7 @@ public class OtherPlayer : SceneUnit
         }
 
         m_GameObj.name = "OtherPlayer" + m_PlayerData.cid;
-        m_GameObj.layer = 23;
+        m_GameObj.layer = CommonDefine.Layer_OtherRole;
 
         ShadowEffect shadow = EffectManager.Instance.GetShadowPool().AttachTarget(m_GameObj);
         if (shadow != null)
