@@ -26,7 +26,7 @@ public class TransferDoor : MonoBehaviour
 		
 		// Scene 30001 uses the passed exit point; every other target takes it from the city scene
 		// table.
-		if(transferId == 30001)
+		if(transferId == CitySceneManager.CHAPTER_SCENE)
 		{
 			m_ExitPosition = exitPoint;
 		}
