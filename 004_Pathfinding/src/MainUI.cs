@@ -565,7 +565,7 @@ public class MainUI : SingleView
 
     bool IsSHowBeautyTips(List<Item> itemList)
     {
-		return itemList.Any(a =>a.TempId == 40001);
+		return itemList.Any(a =>a.TempId == BeautyManager.PracticeItemId);
     }
 
     void OnClickGiftBag()
@@ -1258,7 +1258,7 @@ public class MainUI : SingleView
     {
         if (IsShowTips())
         {
-            int freeNum = GamePlayer.Instance.GetItemManager().GetItemCount(40001);
+            int freeNum = GamePlayer.Instance.GetItemManager().GetItemCount(BeautyManager.PracticeItemId);
             int practiceNum = GamePlayer.Instance.GetPracticeLeftFreeTimes();
             // The dot also needs item 40001 in stock or free practice times left.
             RefreshButtonTip(btnBeauty.gameObject, freeNum > 0 || practiceNum > 0);
