@@ -10,9 +10,6 @@ public class BeautyView : IView
 {
     #region
 
-    private const int PracticeItemId = 40001;
-    private const int BreakItemId = 70005;
-
     private UITexture m_TexBeautyCard;
     private TweenAlpha m_taTexBeautyCard;
 
@@ -245,10 +242,10 @@ public class BeautyView : IView
             RefreshButtonTip(btnOnePractice.gameObject, false);
         }
 
-        int ItemNum = GamePlayer.Instance.GetItemManager().GetItemCount(PracticeItemId);
+        int ItemNum = GamePlayer.Instance.GetItemManager().GetItemCount(BeautyManager.PracticeItemId);
         m_LabPItemNum.text = ItemNum.ToString();
         m_LabPItemNum.color = ItemNum > 0 ? Color.green : Color.red;
-        m_LabLoveItemName.text = string.Format("{0}:", DataManager.Instance.ItemDescContainer.GetItemName(PracticeItemId));
+        m_LabLoveItemName.text = string.Format("{0}:", DataManager.Instance.ItemDescContainer.GetItemName(BeautyManager.PracticeItemId));
     }
 
 
@@ -277,7 +274,7 @@ public class BeautyView : IView
     {
         // Free training times and owned practice items count the same, so 3 free plus 8 items
         // gives 11, and the ten-times hint lights up.
-        int count = GamePlayer.Instance.GetItemManager().GetItemCount(PracticeItemId) + GamePlayer.Instance.GetPracticeLeftFreeTimes();
+        int count = GamePlayer.Instance.GetItemManager().GetItemCount(BeautyManager.PracticeItemId) + GamePlayer.Instance.GetPracticeLeftFreeTimes();
         RefreshButtonTip(btnTenPractice.gameObject, count >= 10);
         // At most one hint is on at a time. Ten or more lights only the ten-times button, and 1 to
         // 9 lights only the single button.
@@ -435,7 +432,7 @@ public class BeautyView : IView
     //Practice
     private void OnBtnOnePracticeHandler()
     {
-        if (GamePlayer.Instance.GetPracticeLeftFreeTimes() + GamePlayer.Instance.GetItemManager().GetItemCount(PracticeItemId) > 0)
+        if (GamePlayer.Instance.GetPracticeLeftFreeTimes() + GamePlayer.Instance.GetItemManager().GetItemCount(BeautyManager.PracticeItemId) > 0)
         {
             NetLogicManager.Instance.GetNetLogic<PlayerNetLogic>().SendLoveBeauty(m_SelectBeautyId, 1);
         }
@@ -449,7 +446,7 @@ public class BeautyView : IView
     }
     private void OnBtnTenPracticeHandler()
     {
-        if (GamePlayer.Instance.GetPracticeLeftFreeTimes() + GamePlayer.Instance.GetItemManager().GetItemCount(PracticeItemId) >= 10)
+        if (GamePlayer.Instance.GetPracticeLeftFreeTimes() + GamePlayer.Instance.GetItemManager().GetItemCount(BeautyManager.PracticeItemId) >= 10)
         {
             NetLogicManager.Instance.GetNetLogic<PlayerNetLogic>().SendLoveBeauty(m_SelectBeautyId, 10);
         }
@@ -464,7 +461,7 @@ public class BeautyView : IView
     {
         // m_curNeedBItemNum is set by the last UpdateActiveAttrInfo that reached the break branch.
         // It stays 0 until then, and with 0 any item count passes this check.
-        if (GamePlayer.Instance.GetItemManager().GetItemCount(BreakItemId) >= m_curNeedBItemNum)
+        if (GamePlayer.Instance.GetItemManager().GetItemCount(BeautyManager.BreakItemId) >= m_curNeedBItemNum)
         {
             NetLogicManager.Instance.GetNetLogic<PlayerNetLogic>().SendBreakBeauty(m_SelectBeautyId);
         }
@@ -657,14 +654,14 @@ public class BeautyView : IView
                 // for BreakItemId sets the needed number, and if it is absent the need stays 0.
                 int id = XmlHelper.GetIntValue(content[i], 0);
                 int count = XmlHelper.GetIntValue(content[i], 2);
-                if (id == BreakItemId)
+                if (id == BeautyManager.BreakItemId)
                 {
                     needNum = count;
                     beautyName = DataManager.Instance.ItemDescContainer.GetItemName(id);
                 }
             }
             m_curNeedBItemNum = needNum;
-            int hasNum = GamePlayer.Instance.GetItemManager().GetItemCount(BreakItemId);
+            int hasNum = GamePlayer.Instance.GetItemManager().GetItemCount(BeautyManager.BreakItemId);
             m_lblBreakItemNum.text = string.Format("{0}/{1}", hasNum, needNum);
             m_lblBreakItemNum.color = hasNum >= needNum ? Color.green : Color.red;
             m_lblBreakItemName.text = string.Format("{0}：", beautyName);
@@ -684,10 +681,10 @@ public class BeautyView : IView
             m_objLove.SetActive(true);
             m_objBreak.SetActive(false);
 
-            int ItemNum = GamePlayer.Instance.GetItemManager().GetItemCount(PracticeItemId);
+            int ItemNum = GamePlayer.Instance.GetItemManager().GetItemCount(BeautyManager.PracticeItemId);
             m_LabPItemNum.text = ItemNum.ToString();
             m_LabPItemNum.color = ItemNum > 0 ? Color.green : Color.red;
-            m_LabLoveItemName.text = string.Format("{0}:", DataManager.Instance.ItemDescContainer.GetItemName(PracticeItemId));
+            m_LabLoveItemName.text = string.Format("{0}:", DataManager.Instance.ItemDescContainer.GetItemName(BeautyManager.PracticeItemId));
 
             int freeTimes = GamePlayer.Instance.GetPracticeLeftFreeTimes();
             if (freeTimes > 0)
