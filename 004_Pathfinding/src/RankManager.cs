@@ -87,7 +87,7 @@ public class RankManager
         // Group 0 is sent to the server as -1.
         if( g == 0 )
         {
-            g = (int)-1;
+            g = -1;
         }
         if (index == ERankType.FightValue)
         {

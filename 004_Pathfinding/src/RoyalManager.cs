@@ -66,7 +66,7 @@ public class RoyalManager
         for (int i = 0; i < officalList.Count; i++)
         {
             // Offices missing from config and empty seats (heroId 0) add no bonus.
-            if (desDic.ContainsKey(officalList[i].key) && officalList[i].heroId != (int)0)
+            if (desDic.ContainsKey(officalList[i].key) && officalList[i].heroId != 0)
             {
                 Hero hero = GamePlayer.Instance.GetHeroManager().GetHero(officalList[i].heroId);
                 
