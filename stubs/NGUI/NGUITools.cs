@@ -14,7 +14,7 @@ public static class NGUITools
 	/// <summary>An instance of prefab as a child of parent, at the parent's origin with unit scale.</summary>
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
-		GameObject go = (GameObject)Object.Instantiate(prefab);
+		GameObject go = Object.Instantiate(prefab);
 		Attach(parent, go);
 		return go;
 	}

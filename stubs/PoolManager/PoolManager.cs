@@ -163,7 +163,7 @@ namespace PathologicalGames
 
         Transform NewInstance()
         {
-            GameObject go = (GameObject)Object.Instantiate(prefab.gameObject);
+            GameObject go = Object.Instantiate(prefab.gameObject);
             go.name = prefab.name + (spawned.Count + despawned.Count + 1).ToString("000");
             return go.transform;
         }
