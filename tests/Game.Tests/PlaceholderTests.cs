@@ -70,7 +70,8 @@ namespace Game.Tests
         public void GuildColourMapRoutesTheTapByThePixelUnderTheFinger()
         {
             EnterCity("guild.json");
-            Tap("MainUI/bottomObject/showGrid/7btnForce", 30);
+            Tap("MainUI/bottomObject/showGrid/7btnForce");
+            RunUntil(() => GUIManager.Instance.IsViewEnabled<ForceView>());
             // The shipped map: lower row, middle column is the shop's colour (30,255,0); its top row is no building.
             Assert.True(UICamera.Tap("ForceView/BgColor", new Vector2(640, 690)));
             PlayerLoop.RunFrames(10);
