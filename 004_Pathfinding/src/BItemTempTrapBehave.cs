@@ -72,9 +72,9 @@ public class BItemTempTrapBehave : BAMiliBase_MiliBaseBehave {
 			List<Army> pArmyList = FightData.Instance().kFightMain.GetArmysBySide(owner.GetEnemySide());
 			for(int i = 0;i < pArmyList.Count;i++)
 			{
-				// Unlike the supply, this check does not skip dead armies. Any enemy army within
-				// range, alive or not, triggers the skill.
-				if(Vector3.Distance(pArmyList[i].GetPos(),owner.GetPos()) < owner.GetAttackRange())
+				// Like the supply, dead armies are skipped, so only a living enemy in range triggers
+				// the skill.
+				if(!pArmyList[i].IsDead() && Vector3.Distance(pArmyList[i].GetPos(),owner.GetPos()) < owner.GetAttackRange())
 				{
 					owner.SkillAffect(pArmyList[i]);
 					// Like the supply, this starts the death with OnDeathInit rather than SetDead.

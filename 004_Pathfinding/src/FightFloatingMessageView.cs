@@ -475,8 +475,8 @@ public class FightFloatingMessageView : IView
 	}
 
 	/// <summary>
-	/// The removal happens only while the list is non-empty. After OnHide has cleared the list, the
-	/// current banner is kept and shown again.
+	/// The finished banner is dropped even when OnHide has already cleared the list, so a banner
+	/// replayed after a show ends once its fade finishes.
 	/// </summary>
 	private void OnShowFinished()
 	{
@@ -487,8 +487,8 @@ public class FightFloatingMessageView : IView
 		if (m_FloatingMessageList.Count > 0)
 		{
 			m_FloatingMessageList.Remove(m_CurFloatingMessage);
-			m_CurFloatingMessage = null;
 		}
+		m_CurFloatingMessage = null;
 		ParseNextMsg();
 	}
 

@@ -327,15 +327,14 @@ public class FuBenManager
 
     private void UpdateFubenInviteTime()
     {
+        // The shared counter drops once per tick, however many invites are pending.
+        if (this.m_nInviteRemainTime > 0)
+        {
+            this.m_nInviteRemainTime--;
+        }
         for (int i = 0; i < this.m_nInviteTimeDic.Count; i++)
         {
             this.m_nInviteTimeDic[i]--;
-            // The shared counter drops once per list entry per tick, so with 3 invites it falls 3
-            // per second.
-            if (this.m_nInviteRemainTime > 0)
-            {
-                this.m_nInviteRemainTime--;
-            }
             if (this.m_nInviteTimeDic[i] <= 0)
             {
                 this.m_nInviteTimeDic.RemoveAt(i);

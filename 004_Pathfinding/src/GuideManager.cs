@@ -256,8 +256,8 @@ public class GuideManager
 
 	/// <summary>
 	/// This drops the current guide locally without telling the server, then re-adds fresh Guide
-	/// objects from its description. It re-sends the event so the guide can restart from its start
-	/// condition.
+	/// objects from its description. It listens for guide events again, as dropping the last guide
+	/// stops that, and re-sends the event so the guide can restart from its start condition.
 	/// </summary>
 	public void RestTriggerCurGuide(string eventType, object args)
 	{
@@ -278,6 +278,7 @@ public class GuideManager
 				OnAddTriggerGuide(guideDescList[i]);
 			}
 		}
+		LogicEventDispatcher.Instance.AddListener(LogicEventType.GuideEvent, OnGuideEvent);
 
 		LogicEventDispatcher.Instance.SendLogicEvent(LogicEventType.GuideEvent, new object[] { eventType, args });
 		return;
@@ -331,7 +332,7 @@ public class GuideManager
 	}
 
 	/// <summary>
-	/// A null guide counts as skipped. An empty skip condition never skips. A type of Null always
+	/// A null guide counts as skipped. An empty skip condition never skips. A type of None always
 	/// skips. A type that matches no branch leaves result false. A skipped guide is finished and
 	/// reported to the server as a side effect.
 	/// </summary>
@@ -352,6 +353,7 @@ public class GuideManager
 		SkipGuideCondition type = (SkipGuideCondition)XmlHelper.GetIntValue(condition, 0);
 		if (type == SkipGuideCondition.None)
 		{
+			SetFinishGuide(guide);
 			return true;
 		}
 		

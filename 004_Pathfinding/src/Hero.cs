@@ -800,9 +800,9 @@ public class Hero
 		CalcFightValue();
 
         // Every fight value change re-sorts the hero list. Team fight values are refreshed only
-        // for a hero in the PVE team, and the PVP refresh happens inside that same check.
+        // for a hero in the PVE or the PVP team.
         GamePlayer.Instance.GetHeroManager().SortHeroList();
-        if (GamePlayer.Instance.GetHeroManager().IsInPVETeam(Uid))
+        if (GamePlayer.Instance.GetHeroManager().IsInPVETeam(Uid) || GamePlayer.Instance.GetHeroManager().PvpTeamData.ContainsKey(Uid))
         {
             GamePlayer.Instance.GetHeroManager().UpdatePveTeamFV();
             GamePlayer.Instance.GetHeroManager().UpdatePvpTeamFV();

@@ -405,6 +405,7 @@ public class HeroAttributeWidget
         var num = 0;
 
         var activeSkillNum = 0;
+        var shownRows = new bool[3];
         foreach (var skillInfo in specHeroDesc.m_skill)
         {
             // Each m_skill entry is looked up by key and value in the skill description container.
@@ -427,14 +428,17 @@ public class HeroAttributeWidget
             }
             m_lblActiveSkillDescription[activeSkillNum].text = skillDes.m_strDesc;
             ShowActiveSkillDesc(activeSkillNum);
+            shownRows[activeSkillNum] = true;
             num++;
         }
 
-        // Hiding starts at the count of skills shown, not at the rows actually used. The two match
-        // only when the skills fill rows from 0 upward.
-        for (int index = num; index < 3; index++)
+        // Every row no skill filled is hidden, so skills in rows 0 and 2 hide only row 1.
+        for (int index = 0; index < 3; index++)
         {
-            HideActiveSkillDesc(index);
+            if (!shownRows[index])
+            {
+                HideActiveSkillDesc(index);
+            }
         }
 
         m_UIRichGrid.repositionNow = true;

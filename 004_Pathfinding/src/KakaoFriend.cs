@@ -31,6 +31,14 @@ public class KakaoFriend : IGroup
     {
         m_Data = data;
         m_UIGameObj.name = name;
+        // A row past the loaded friends gets null and stays blank, with no invite, until its page
+        // arrives.
+        if (data == null)
+        {
+            m_LblName.text = string.Empty;
+            m_BtnInvite.isEnabled = false;
+            return;
+        }
         
         m_LblName.text = data.NickName;
 

@@ -176,6 +176,9 @@ namespace Game.Tests
             Assert.Contains("[ffc800]Orange[-]", Labels(Attr + "Lbl_AwakenQuality"));
             Assert.Equal(new[] { "Halberdier" }, Labels("HeroAwakenView/Wgt_HeroInfo"));
             Assert.Contains("[ff00ff]Purple[-]", Labels("RichPopView/Wgt_HeroAwaken"));
+            // Halberdier fights in the arena team only; that team's power follows his awakening.
+            HeroManager heroes = GamePlayer.Instance.GetHeroManager();
+            Assert.Equal(heroes.GetHero(101L).FightValue + heroes.GetHero(103L).FightValue, heroes.TeamPvpFightValue);
             Assert.Empty(PlayerLoop.Exceptions);
         }
 

@@ -49,6 +49,7 @@ namespace Game.Tests
             Tap("JJCHeroTeamView/JJCHeroTeam/btnCloseEx");
             Assert.Contains("pvpTeam=[{heroId=101, pos=1}, {heroId=102, pos=5}]", WaitRequest("setPvpTeam"));
             RunUntil(() => Labels("JJCHeroTeamView").Count == 0);   // hidden on the server's team update
+            RunUntil(() => UICamera.Find("PvpView/ShowPanel/self/btnAdd") != null);   // the arena shows again on its data
             Open("PvpView/ShowPanel/self/btnAdd", () => Labels("BuyNumsPopView").Contains("10"));
             Tap("BuyNumsPopView/btnBuy");
             Assert.Contains("Spend 10 gold?", Labels("PopView"));
@@ -89,6 +90,7 @@ namespace Game.Tests
             Tap("JJCHeroTeamView/JJCHeroTeam/btnCloseEx");
             Assert.Contains("pvpTeam=[{heroId=101, pos=1}, {heroId=103, pos=2}]", WaitRequest("setKuafuTeam"));
             RunUntil(() => Labels("JJCHeroTeamView").Count == 0);
+            RunUntil(() => UICamera.Find("PvpKuaFuFightView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight") != null);
 
             Tap("PvpKuaFuFightView/ShowPanel/EnemyPanel/UIGrid/enemyTemplate(Clone)/btnFight");
             Assert.Contains("DoubleIntData {key=3001, value=4}", WaitRequest("startKuafuPvp"));
@@ -199,6 +201,11 @@ namespace Game.Tests
             Assert.Contains("Best streak: 12 kills", labels);
             Assert.Contains("Tries: 2/3", labels);
             Assert.Contains("4000 coins", labels);
+            // Bob and Cleo invited at once; the invite countdown still falls one a second.
+            FuBenManager fuben = GamePlayer.Instance.GetFuBenManager();
+            RunUntil(() => fuben.m_nInviteRemainTime == 30);
+            RunUntil(() => fuben.m_nInviteRemainTime < 30);
+            Assert.Equal(29, fuben.m_nInviteRemainTime);
 
             Tap("FuBenHanShiView/Btn_Exit", 30);
             Open("FightWorldView/top/3DongZhuo", () => Labels("FuBenDongZhuoView").Contains("Cleo"));

@@ -235,6 +235,11 @@ namespace Game.Tests
             Tap("TalkView/BtnNext");
             Assert.Contains("data=1", WaitRequest("acceptTask"));
             RunUntil(() => Active("MainUI/rightObject/showGrid/3btnRank"));
+
+            // The beauty guide's skip condition 0 always skips it: it is finished, not run.
+            Tap("MainUI/topObject/btnBeauty", 30);
+            RunUntil(() => Requests("updateGuide").Count == 2);
+            Assert.Contains("data=2", Requests("updateGuide").Last());
             Assert.Empty(PlayerLoop.Exceptions);
         }
     }
