@@ -48,6 +48,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LockedHeroShowsTheActiveSkillsOfItsRow()
+        {
+            OpenHeroInfo("d230003");
+            Tap(Info + "Wgt_HeroInfo/Btn_ShowHeroAttribute", 30);
+            // The Crossbowman's row has Charge and Guard, big skills 1 and 3: the middle row stays hidden.
+            const string Skills = Info + "Wgt_HeroAttribute/Scroll View/Grid/Lbl_ActiveSkill_";
+            Assert.Equal(new[] { "Charge" }, Labels(Skills + "1_Name"));
+            Assert.Empty(Labels(Skills + "2_Name"));
+            Assert.Equal(new[] { "Guard" }, Labels(Skills + "3_Name"));
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+
+        [Fact]
         public void StarUpRaisesTheRank()
         {
             OpenHeroInfo();
