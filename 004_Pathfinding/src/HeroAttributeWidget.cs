@@ -402,8 +402,6 @@ public class HeroAttributeWidget
 
         var container = DataManager.Instance.SkillDescContainer;
 
-        var num = 0;
-
         var activeSkillNum = 0;
         var shownRows = new bool[3];
         foreach (var skillInfo in specHeroDesc.m_skill)
@@ -429,7 +427,6 @@ public class HeroAttributeWidget
             m_lblActiveSkillDescription[activeSkillNum].text = skillDes.m_strDesc;
             ShowActiveSkillDesc(activeSkillNum);
             shownRows[activeSkillNum] = true;
-            num++;
         }
 
         // Every row no skill filled is hidden, so skills in rows 0 and 2 hide only row 1.
